@@ -1,0 +1,21 @@
+namespace Cloud.Common.Contracts.Common
+{
+    /// <summary>
+    /// Describes type of service in Azure Service Fabric.
+    /// </summary>
+    public enum ServiceType
+    {
+        /// <summary>
+        /// None service.
+        /// </summary>
+        None = 0,
+        /// <summary>
+        /// Stateful service.
+        /// </summary>
+        Stateful = 1,
+        /// <summary>
+        /// Stateless service.
+        /// </summary>
+        Stateless = 2,
+    }
+}

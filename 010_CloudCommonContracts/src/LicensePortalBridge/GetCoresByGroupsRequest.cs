@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Cloud.Common.Contracts.Common.Query;
+
+namespace Cloud.Common.Contracts.LicensePortalBridge
+{
+	/// <summary>
+	/// Represents a request for getting cores by group identifiers
+	/// </summary>
+	[DataContract]
+	public class GetCoresByGroupsRequest
+	{
+		/// <summary>
+		/// Gets or sets the group identifiers.
+		/// </summary>
+		/// <value>
+		/// The group identifiers.
+		/// </value>
+		[DataMember]
+		public IEnumerable<Guid> GroupIdentifier { get; set; }
+
+		/// <summary>
+		/// Gets or sets the query parameters.
+		/// </summary>
+		/// <value>
+		/// The query.
+		/// </value>
+		[DataMember]
+		public QueryParameters Query { get; set; }
+	}
+}

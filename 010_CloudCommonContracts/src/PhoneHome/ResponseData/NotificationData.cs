@@ -1,0 +1,23 @@
+namespace Cloud.Common.Contracts.PhoneHome.ResponseData
+{
+    using System.Collections.Generic;
+    using System.Runtime.Serialization;
+
+    using Cloud.Common.Contracts.Utils;
+
+    /// <summary>
+    /// A notification carries its messages keyed per language.
+    /// </summary>
+    [DataContract]
+    public class NotificationData
+    {
+        /// <summary>
+        /// Has no DataMember attribute, so it never goes on the wire and is always 0 after
+        /// deserialization.
+        /// </summary>
+        public int ID { get; set; } 
+
+        [DataMember]
+        public Dictionary<string, string> LocalizedMessages { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Replay.Core.Contracts.BackupStorage
+{
+    public interface IBackupSnapshotRegistryFactory
+    {
+        IBackupSnapshotRegistry Create(IBackupRepository repository);
+    }
+}

@@ -1,0 +1,14 @@
+namespace Replay.Core.Contracts.Events.EventDefinitions.NightlyJobs
+{
+    /// <summary>
+    /// Repository-scoped start of the nightly agent-log download. It carries only the base details.
+    /// </summary>
+    [EventAttribute(EventLevel.Informational, EventScope.Repository, EnabledByDefault = true)]
+    public class DownloadAgentLogsNightlyJobStartedEvent : EventBase<EventDetailsInfo>
+    {
+        public override WindowsEventLogId WindowsEventId
+        {
+            get { return WindowsEventLogId.DownloadAgentLogsNightlyJobStartedEvent; }
+        }
+    }
+}

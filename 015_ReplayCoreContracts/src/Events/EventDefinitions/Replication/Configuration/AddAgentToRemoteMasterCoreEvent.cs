@@ -1,0 +1,25 @@
+using Replay.Core.Contracts.Events.EventDefinitions;
+
+namespace Replay.Core.Contracts.Events.EventDefinitions.Replication.Configuration
+{
+    /// <summary>
+    /// Represents an event that describes the fact of assigning of replication core on a remote master core.
+    /// This event is recorded on master core.
+    /// </summary>
+    [Event(EventLevel.Audit, EventScope.Agent, EnabledByDefault = true)]
+    public class AddAgentToRemoteMasterCoreEvent : EventBase<AgentReplicationEventDetailsInfo>
+    {
+        /// <summary>
+        /// Returns the windows event id
+        /// </summary>
+        public override WindowsEventLogId WindowsEventId
+        {
+            // Keep this id distinct from the slave-side add id.
+            get
+            {
+                // The member name matches the class name, and a rename should change both.
+                return WindowsEventLogId.AddAgentToRemoteMasterCoreEvent;
+            }
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using Replay.Core.Contracts.Events.EventDefinitions;
+
+namespace Replay.Core.Contracts.Events.EventDefinitions.Replication.Configuration
+{
+    /// <summary>
+    /// Represents an event that describes the fact of enabling of the replication on replication core.
+    /// This event is recorded on master core.
+    /// </summary>
+    [Event(EventLevel.Audit, EventScope.Repository, EnabledByDefault = true)]
+
+    public class ReplicationEnabledOnCoreEvent : EventBase<ReplicationEventDetailsInfo>
+    {
+        /// <summary>
+        /// Returns the windows event id
+        /// </summary>
+        public override WindowsEventLogId WindowsEventId
+        {
+            // Details come from ReplicationEventDetailsInfo, which may or may not hold the slave
+            // core name.
+            get
+            {
+                // The member name matches the class name, and a rename should change both.
+                return WindowsEventLogId.ReplicationEnabledOnCoreEvent;
+            }
+        }
+    }
+}

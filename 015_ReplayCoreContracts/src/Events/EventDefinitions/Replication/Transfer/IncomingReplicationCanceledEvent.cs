@@ -1,0 +1,27 @@
+using Replay.Core.Contracts.Events.EventDefinitions;
+using Replay.Core.Contracts.Events.EventDefinitions.Replication.Archiving;
+using Replay.Core.Contracts.Events.EventDefinitions.Replication.Transfer;
+using Replay.Core.Contracts.Events.EventDefinitions.Jobs;
+
+namespace Replay.Core.Contracts.Events.EventDefinitions.Replication.Transfer
+{
+    /// <summary>
+    /// Represents an event that describes process of cancelling the replicating agent from a remote master core to a local slave core
+    /// </summary>
+    [Event(EventLevel.Warning, EventScope.RepositoryAgentCache, EnabledByDefault = true, ParentEventType = typeof(BackgroundJobCanceledEvent))]
+    public class IncomingReplicationCanceledEvent : EventBase<IncomingAgentReplicationEventDetailsInfo>
+    {
+        /// <summary>
+        /// Returns the windows event id
+        /// </summary>
+        public override WindowsEventLogId WindowsEventId
+        {
+            // A warning, enabled by default, with BackgroundJobCanceledEvent as its parent.
+            get
+            {
+                // The member name matches the class name, and a rename should change both.
+                return WindowsEventLogId.IncomingReplicationCanceledEvent;
+            }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using Replay.Core.Contracts.Events.EventDefinitions;
+using Replay.Core.Contracts.Events.EventDefinitions.Replication.Archiving;
+using Replay.Core.Contracts.Events.EventDefinitions.Replication.Transfer;
+using Replay.Core.Contracts.Events.EventDefinitions.Jobs;
+
+namespace Replay.Core.Contracts.Events.EventDefinitions.Replication.Transfer
+{
+    /// <summary>
+    /// Represents an event that describes fact of starting replicating agent from a remote master core to a local slave core
+    /// </summary>
+    [Event(EventLevel.Audit, EventScope.RepositoryAgentCache, EnabledByDefault = false, ParentEventType = typeof(BackgroundJobStartedEvent))]
+    public class IncomingReplicationStartedEvent : EventBase<IncomingAgentReplicationEventDetailsInfo>
+    {
+        /// <summary>
+        /// Returns the windows event id
+        /// </summary>
+        public override WindowsEventLogId WindowsEventId
+        {
+            // Incoming events use the RepositoryAgentCache scope, while outgoing ones use
+            // AgentReplication. This one is off by default.
+            get
+            {
+                // The member name matches the class name, and a rename should change both.
+                return WindowsEventLogId.IncomingReplicationStartedEvent;
+            }
+        }
+    }
+}

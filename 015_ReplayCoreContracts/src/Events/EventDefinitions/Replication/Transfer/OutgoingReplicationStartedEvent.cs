@@ -1,0 +1,26 @@
+using Replay.Core.Contracts.Events.EventDefinitions;
+using Replay.Core.Contracts.Events.EventDefinitions.Jobs;
+
+namespace Replay.Core.Contracts.Events.EventDefinitions.Replication.Transfer
+{
+    /// <summary>
+    /// Represents an event that describes process of replicating agent from local master core to a remote slave core
+    /// </summary>
+    [Event(EventLevel.Audit, EventScope.AgentReplication, EnabledByDefault = false, ParentEventType = typeof(BackgroundJobStartedEvent))]
+    public class OutgoingReplicationStartedEvent : EventBase<OutgoingAgentReplicationEventDetailsInfo>
+    {
+        /// <summary>
+        /// Returns the windows event id
+        /// </summary>
+        public override WindowsEventLogId WindowsEventId
+        {
+            // Off by default and linked to BackgroundJobStartedEvent as its parent, so it is
+            // recorded only when enabled.
+            get
+            {
+                // The member name matches the class name, and a rename should change both.
+                return WindowsEventLogId.OutgoingReplicationStartedEvent;
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using Replay.Core.Contracts.Events;
+using Replay.Core.Contracts.Events.EventDefinitions.Jobs;
+
+namespace Replay.Core.Contracts.Events.EventDefinitions.Rollback.Restore
+{
+	/// <summary>
+	/// Error-level failure of a rollback to a recovery instance, a child of the generic job failed
+	/// event.
+	/// </summary>
+	[Event(EventLevel.Error, EventScope.Server, EnabledByDefault = true, ParentEventType = typeof(BackgroundJobFailedEvent))]
+	public class RollbackToRecoveryInstanceFailedEvent : EventBase<RollbackEventDetailsInfo>
+	{
+		public override WindowsEventLogId WindowsEventId
+		{
+			get { return WindowsEventLogId.RollbackToRecoveryInstanceFailedEvent; }
+		}
+	}
+}

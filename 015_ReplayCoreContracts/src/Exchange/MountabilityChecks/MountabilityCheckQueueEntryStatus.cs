@@ -1,0 +1,29 @@
+namespace Replay.Core.Contracts.Exchange.MountabilityChecks
+{
+    /// <summary>
+    /// Possible status codes for a mountability check queue entry.
+    /// </summary>
+    public enum MountabilityCheckQueueEntryStatus
+    {
+        /// <summary>
+        /// Waiting in queue for the current bottleneck entry to complete.
+        /// </summary>
+        Queued,
+        /// <summary>
+        /// Currently running
+        /// </summary>
+        Running,
+        /// <summary>
+        /// Canceled in admin UI
+        /// </summary>
+        Canceled,
+        /// <summary>
+        /// Failed at some point
+        /// </summary>
+        Failed,
+        /// <summary>
+        /// Completed successfully
+        /// </summary>
+        Completed
+    }
+}

@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+using Replay.Common.Contracts.Cores;
+using Replay.Core.Contracts.BackgroundJobs;
+
+namespace Replay.Core.Contracts.Oracle.IntegrityCheck
+{
+    /// <summary>
+    /// Parent request that names only the recovery point to check.
+    /// </summary>
+    [DataContract(Name = "oracleIntegrityCheckJobRequest", Namespace = XmlIds.SchemaNamespace)]
+    public class OracleIntegrityCheckJobRequest : BackgroundJobRequest
+    {
+        [DataMember(Name = "recoveryPointId")]
+        public string RecoveryPointId { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using Replay.Core.Contracts.RecoveryPoints.Implementation.Mount;
+using Replay.Common.Contracts;
+using Cloud.Common.Contracts.Storage;
+
+namespace Replay.Core.Contracts.RecoveryPoints
+{
+	/// <summary>
+	/// Volume image stored in cloud storage, identified by both core and cloud ids.
+	/// </summary>
+	public interface ICloudVolumeImage : IVolumeImage
+	{
+        Guid CoreId { get; }
+		VolumeImageId CloudImageId { get; }
+		RecoveryPointId CloudRecoveryPointId { get; }
+    }
+}

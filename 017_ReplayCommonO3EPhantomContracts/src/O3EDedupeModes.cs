@@ -1,0 +1,15 @@
+namespace Replay.Common.O3E.Phantom.Contracts
+{
+    using System;
+
+    /// <summary>
+    /// Choice of dedupe behaviour passed to Configure.
+    /// </summary>
+    [Flags]
+    public enum O3EDedupeModes
+    {
+        Auto,
+        Optimized,
+        PassThrough
+    }
+}

@@ -1,0 +1,16 @@
+namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
+{
+    using System;
+
+    /// <summary>
+    /// How the cleaner is set to run.
+    /// </summary>
+    [Flags]
+    public enum CleanerRunTypes
+    {
+        None,
+        Auto,
+        RunOnce,
+        Disabled
+    }
+}

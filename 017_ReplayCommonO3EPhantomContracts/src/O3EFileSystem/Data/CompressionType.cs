@@ -1,0 +1,13 @@
+namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
+{
+    /// <summary>
+    /// Compression choice for stored data.
+    /// </summary>
+    public enum CompressionType
+    {
+        None,
+        LZPS,
+        LZPSBalanced,
+        LZPSBest
+    }
+}

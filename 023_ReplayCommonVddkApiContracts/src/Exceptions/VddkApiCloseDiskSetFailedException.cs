@@ -1,0 +1,46 @@
+namespace Replay.Common.VddkApi.Contracts.Exceptions
+{
+    using System;
+    using System.Runtime.Serialization;
+
+    using NativeTypes;
+
+    /// <summary>
+    /// The exception that is thrown when there is an error when attempting to CloseDiskSet operation.
+    /// </summary>
+    [Serializable]
+    public class VddkApiCloseDiskSetFailedException : VddkApiOperationFailedException
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiCloseDiskSetFailedException" /> class.
+        /// </summary>
+        /// <param name="diskHandle">The disk handle.</param>
+        /// <param name="innerException">The inner exception.</param>
+        public VddkApiCloseDiskSetFailedException(IVddkDiskHandle diskHandle, Exception innerException) 
+            : base(BuildMessage("CloseDiskSet", innerException, "diskHandle", diskHandle), innerException)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiCloseDiskSetFailedException" /> class.
+        /// </summary>
+        /// <param name="diskHandle">The disk handle.</param>
+        /// <param name="innerException">The inner exception.</param>
+        public VddkApiCloseDiskSetFailedException(IntPtr diskHandle, Exception innerException)
+            : base(BuildMessage("CloseDiskSet", innerException, "diskHandle", diskHandle), innerException)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiCloseDiskSetFailedException"/> class.
+        /// </summary>
+        /// <param name="info">The <see cref="SerializationInfo"/> that holds the serialized object data about the exception being thrown.</param>
+        /// <param name="context">The <see cref="StreamingContext"/> context that contains contextual information about the source or destination.</param>
+        /// <exception cref="SerializationException">The class name is null or <see cref="Exception.HResult"/> is zero (0). </exception>
+        /// <exception cref="ArgumentNullException"><paramref name="info"/> is null</exception>
+        protected VddkApiCloseDiskSetFailedException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}

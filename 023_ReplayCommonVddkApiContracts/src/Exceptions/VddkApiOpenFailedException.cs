@@ -1,0 +1,70 @@
+namespace Replay.Common.VddkApi.Contracts.Exceptions
+{
+    using System;
+    using System.Runtime.Serialization;
+
+    using NativeTypes;
+
+    /// <summary>
+    /// The exception that is thrown when there is an error when attempting to Open operation.
+    /// </summary>
+    [Serializable]
+    public class VddkApiOpenFailedException : VddkApiOperationFailedException
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiOpenFailedException" /> class.
+        /// </summary>
+        /// <param name="connection">The connection.</param>
+        /// <param name="path">The path.</param>
+        /// <param name="openFlags">The open flags.</param>
+        /// <param name="innerException">The inner exception.</param>
+        public VddkApiOpenFailedException(
+            IVddkConnection connection, 
+            string path, 
+            OpenFlags openFlags, 
+            Exception innerException)
+            : base(
+                BuildMessage(
+                    "Open", 
+                    innerException, 
+                    "connection", connection, 
+                    "path", path, 
+                    "openFlags", openFlags), innerException)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiOpenFailedException" /> class.
+        /// </summary>
+        /// <param name="connection">The connection.</param>
+        /// <param name="path">The path.</param>
+        /// <param name="openFlags">The open flags.</param>
+        /// <param name="innerException">The inner exception.</param>
+        public VddkApiOpenFailedException(
+            IntPtr connection, 
+            string path, 
+            OpenFlags openFlags, 
+            Exception innerException)
+            : base(
+                BuildMessage(
+                    "Open", 
+                    innerException, 
+                    "connection", connection, 
+                    "path", path, 
+                    "openFlags", openFlags), innerException)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiOpenFailedException"/> class.
+        /// </summary>
+        /// <param name="info">The <see cref="SerializationInfo"/> that holds the serialized object data about the exception being thrown.</param>
+        /// <param name="context">The <see cref="StreamingContext"/> context that contains contextual information about the source or destination.</param>
+        /// <exception cref="SerializationException">The class name is null or <see cref="Exception.HResult"/> is zero (0). </exception>
+        /// <exception cref="ArgumentNullException"><paramref name="info"/> is null</exception>
+        protected VddkApiOpenFailedException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}

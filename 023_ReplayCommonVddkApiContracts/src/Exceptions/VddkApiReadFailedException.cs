@@ -1,0 +1,70 @@
+namespace Replay.Common.VddkApi.Contracts.Exceptions
+{
+    using System;
+    using System.Runtime.Serialization;
+
+    using NativeTypes;
+
+    /// <summary>
+    /// The exception that is thrown when there is an error when attempting to Read operation.
+    /// </summary>
+    [Serializable]
+    public class VddkApiReadFailedException : VddkApiOperationFailedException
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiReadFailedException" /> class.
+        /// </summary>
+        /// <param name="diskHandle">The disk handle.</param>
+        /// <param name="startSector">The start sector.</param>
+        /// <param name="numberOfSectors">The number of sectors.</param>
+        /// <param name="innerException">The inner exception.</param>
+        public VddkApiReadFailedException(
+            IVddkDiskHandle diskHandle, 
+            ulong startSector, 
+            ulong numberOfSectors, 
+            Exception innerException)
+            : base(
+                BuildMessage(
+                    "Read", 
+                    innerException, 
+                    "diskHandle", diskHandle, 
+                    "startSector", startSector, 
+                    "numberOfSectors", numberOfSectors), innerException)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiReadFailedException" /> class.
+        /// </summary>
+        /// <param name="diskHandle">The disk handle.</param>
+        /// <param name="startSector">The start sector.</param>
+        /// <param name="numberOfSectors">The number of sectors.</param>
+        /// <param name="innerException">The inner exception.</param>
+        public VddkApiReadFailedException(
+            IntPtr diskHandle, 
+            ulong startSector, 
+            ulong numberOfSectors, 
+            Exception innerException)
+            : base(
+                BuildMessage(
+                    "Read", 
+                    innerException, 
+                    "diskHandle", diskHandle, 
+                    "startSector", startSector, 
+                    "numberOfSectors", numberOfSectors), innerException)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiReadFailedException"/> class.
+        /// </summary>
+        /// <param name="info">The <see cref="SerializationInfo"/> that holds the serialized object data about the exception being thrown.</param>
+        /// <param name="context">The <see cref="StreamingContext"/> context that contains contextual information about the source or destination.</param>
+        /// <exception cref="SerializationException">The class name is null or <see cref="Exception.HResult"/> is zero (0). </exception>
+        /// <exception cref="ArgumentNullException"><paramref name="info"/> is null</exception>
+        protected VddkApiReadFailedException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}

@@ -1,0 +1,70 @@
+namespace Replay.Common.VddkApi.Contracts.Exceptions
+{
+    using System;
+    using System.Runtime.Serialization;
+
+    using NativeTypes;
+
+    /// <summary>
+    /// The exception that is thrown when there is an error when attempting to WriteMetadata operation.
+    /// </summary>
+    [Serializable]
+    public class VddkApiWriteMetadataFailedException : VddkApiOperationFailedException
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiWriteMetadataFailedException" /> class.
+        /// </summary>
+        /// <param name="diskHandle">The disk handle.</param>
+        /// <param name="key">The metadata key.</param>
+        /// <param name="value">The metadata value.</param>
+        /// <param name="innerException">The inner exception.</param>
+        public VddkApiWriteMetadataFailedException(
+            IVddkDiskHandle diskHandle, 
+            string key, 
+            string value, 
+            Exception innerException)
+            : base(
+                BuildMessage(
+                    "WriteMetadata", 
+                    innerException, 
+                    "diskHandle", diskHandle, 
+                    "key", key, 
+                    "value", value), innerException)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiWriteMetadataFailedException" /> class.
+        /// </summary>
+        /// <param name="diskHandle">The disk handle.</param>
+        /// <param name="key">The metadata key.</param>
+        /// <param name="value">The metadata value.</param>
+        /// <param name="innerException">The inner exception.</param>
+        public VddkApiWriteMetadataFailedException(
+            IntPtr diskHandle, 
+            string key, 
+            string value, 
+            Exception innerException)
+            : base(
+                BuildMessage(
+                    "WriteMetadata", 
+                    innerException, 
+                    "diskHandle", diskHandle, 
+                    "key", key, 
+                    "value", value), innerException)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="VddkApiWriteMetadataFailedException"/> class.
+        /// </summary>
+        /// <param name="info">The <see cref="SerializationInfo"/> that holds the serialized object data about the exception being thrown.</param>
+        /// <param name="context">The <see cref="StreamingContext"/> context that contains contextual information about the source or destination.</param>
+        /// <exception cref="SerializationException">The class name is null or <see cref="Exception.HResult"/> is zero (0). </exception>
+        /// <exception cref="ArgumentNullException"><paramref name="info"/> is null</exception>
+        protected VddkApiWriteMetadataFailedException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}

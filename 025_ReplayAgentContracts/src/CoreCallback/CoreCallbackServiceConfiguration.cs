@@ -1,0 +1,180 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
+using Replay.Agent.Contracts;
+
+namespace Replay.Agent.Contracts.CoreCallback
+{
+	[Serializable]
+	[DataContract(Name = "coreCallbackServiceConfiguration", Namespace = "http://ralridor.com/management/api/2010/05")]
+	public class CoreCallbackServiceConfiguration
+	{
+		/// <summary>
+		/// The callback is off by default; Interval defaults to 10000 with no unit stated in this
+		/// type, and the address list starts empty.
+		/// </summary>
+		public CoreCallbackServiceConfiguration()
+		{
+			IPAddressCollection = new IPAddressCollection();
+			Interval = 10000;
+			PerformCallback = false;
+		}
+
+		/// <summary>
+		/// Id of Core
+		/// </summary>
+		[DataMember(Name = "coreId")]
+		public string CoreId { get; set; }
+
+		[DataMember(Name = "port")]
+		public UInt32 Port { get; set; }
+
+		[DataMember(Name = "verifyConnectUriTemplate")]
+		public string VerifyConnectUriTemplate { get; set; }
+
+		[DataMember(Name = "uriTemplate")]
+		public string UriTemplate { get; set; }
+
+		[DataMember(Name = "preferableIpAddress")]
+		public string PreferableIPAddress { get; set; }	
+
+		[DataMember(Name = "interval")]
+		public UInt32 Interval { get; set; }
+
+		[DataMember(Name = "doCallback")]
+		public bool PerformCallback { get; set; }
+
+		[DataMember(Name = "ipAddressCollection")]
+		public IPAddressCollection IPAddressCollection { get; set; }
+
+		/// <summary>
+		/// Compares every serialized member; a null or differently typed argument returns false.
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			var lhs = obj as CoreCallbackServiceConfiguration;
+			if(lhs == null)
+			{
+				return false;
+			}
+			// The two address lists are equal when both are null, or when they hold equal entries
+			// in the same order.
+			var ipAddressesAreEqual = (IPAddressCollection != null && IPAddressCollection.Equals(lhs.IPAddressCollection)) ||
+							(IPAddressCollection == null && lhs.IPAddressCollection == null);
+			return object.Equals(CoreId, lhs.CoreId)
+				&& object.Equals(Port, lhs.Port)
+				&& object.Equals(VerifyConnectUriTemplate, lhs.VerifyConnectUriTemplate)
+				&& object.Equals(UriTemplate, lhs.UriTemplate)
+				&& object.Equals(PreferableIPAddress, lhs.PreferableIPAddress)
+				&& object.Equals(Interval, lhs.Interval)
+				&& PerformCallback.Equals(lhs.PerformCallback)
+				&& ipAddressesAreEqual;
+		}
+
+		/// <summary>
+		/// Goes through object.Equals, so two null values compare equal and a single null does not.
+		/// </summary>
+		public static bool operator ==(CoreCallbackServiceConfiguration left, CoreCallbackServiceConfiguration right)
+		{
+			return object.Equals(left, right);
+		}
+
+		public static bool operator !=(CoreCallbackServiceConfiguration left, CoreCallbackServiceConfiguration right)
+		{
+			return !object.Equals(left, right);
+		}
+
+		/// <summary>
+		/// XORs the member hashes, so objects that are equal always give the same hash; a null
+		/// member adds 0.
+		/// </summary>
+		public override int GetHashCode()
+		{
+			return (CoreId == null ? 0 : CoreId.GetHashCode())
+				^ Port.GetHashCode()
+				^ (VerifyConnectUriTemplate == null ? 0 : VerifyConnectUriTemplate.GetHashCode())
+				^ (UriTemplate == null ? 0 : UriTemplate.GetHashCode())
+				^ (PreferableIPAddress == null ? 0 : PreferableIPAddress.GetHashCode())
+				^ Interval.GetHashCode()
+				^ PerformCallback.GetHashCode()
+				^ (IPAddressCollection == null ? 0 : IPAddressCollection.GetHashCode());
+		}
+	}
+
+	[Serializable]
+	[CollectionDataContract(Name = "ipAddresses", ItemName = "ipAddress",
+		Namespace = "http://ralridor.com/management/api/2010/05")]
+	public class IPAddressCollection
+		: Collection<IPAddressEntry>
+	{
+		/// <summary>
+		/// Order matters: the same addresses in a different order are not equal.
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			var lhs = obj as IPAddressCollection;
+			if(lhs == null || Count != lhs.Count)
+			{
+				return false;
+			}
+			for(var i = 0; i < lhs.Count; i++)
+			{
+				if(!object.Equals(lhs[i], this[i]))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		public static bool operator ==(IPAddressCollection left, IPAddressCollection right)
+		{
+			return object.Equals(left, right);
+		}
+
+		public static bool operator !=(IPAddressCollection left, IPAddressCollection right)
+		{
+			return !object.Equals(left, right);
+		}
+
+		/// <summary>
+		/// XOR ignores order, which still agrees with the ordered Equals, but pairs of identical
+		/// entries cancel each other out.
+		/// </summary>
+		public override int GetHashCode()
+		{
+			var result = 0;
+			foreach (var entry in this)
+			{
+				result ^= entry.GetHashCode();
+			}
+			return result;
+		}
+	}
+
+	[Serializable]
+	[DataContract(Name = "ipAddressEntry", Namespace = "http://ralridor.com/management/api/2010/05")]
+	public class IPAddressEntry
+	{
+		[DataMember(Name = "ipAddress")]
+		public string IPAddress { get; set; }
+
+		/// <summary>
+		/// Compares the address text exactly as a case-sensitive string, without parsing it.
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			var lhs = obj as IPAddressEntry;
+			if(lhs == null)
+			{
+				return false;
+			}
+			return object.Equals(IPAddress, lhs.IPAddress);
+		}
+
+		public override int GetHashCode()
+		{
+			return IPAddress == null ? 0 : IPAddress.GetHashCode();
+		}
+	}
+}

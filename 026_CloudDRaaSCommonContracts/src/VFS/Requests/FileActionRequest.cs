@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace Cloud.DRaaS.Common.Contracts.VFS.Requests
+{
+    /// <summary>
+    /// Action on a file of an open file system.
+    /// </summary>
+    [DataContract]
+    public class FileActionRequest 
+    {
+        [DataMember]
+        public VfsHandle VfsHandle { get; set; }
+
+        [DataMember]
+        public string Path { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.Serialization;
+using Cloud.Common.Contracts.Storage;
+
+namespace Cloud.DRaaS.Common.Contracts.VFS.Requests
+{
+    /// <summary>
+    /// Asks for a download URL for one file in a volume image.
+    /// </summary>
+    [DataContract]
+    public class GetFileDownloadUrlRequest
+    {
+        [DataMember]
+        public Guid CoreId { get; set; }
+
+        [DataMember]
+        public VolumeImageId VolumeImageId { get; set; }
+
+        [DataMember]
+        public string FilePath { get; set; }
+    }
+}

@@ -1,0 +1,38 @@
+using System.ComponentModel.DataAnnotations;
+using Replay.Common.Contracts.Resources;
+
+namespace Replay.Common.Contracts.Cloud
+{
+    using Resources = Replay.Common.Contracts.Resources.EnumLocalization;
+
+    /// <summary>
+    /// Display names resolve from the resource class by key, so each key needs a matching resource
+    /// entry.
+    /// </summary>
+    public enum CloudType
+    {
+        [Display(Name = "CloudType_None", ResourceType = typeof(Resources))]
+        None = 0,
+
+        [Display(Name = "CloudType_WindowsAzure", ResourceType = typeof(Resources))]
+        WindowsAzure = 1,
+
+        [Display(Name = "CloudType_Amazon", ResourceType = typeof(Resources))]
+        Amazon = 2,
+
+        [Display(Name = "CloudType_OpenStack", ResourceType = typeof(Resources))]
+        OpenStack = 3,
+
+        [Display(Name = "CloudType_Rackspace", ResourceType = typeof(Resources))]
+        Rackspace = 4,
+
+        [Display(Name = "CloudType_Google", ResourceType = typeof(Resources))]
+        Google = 5,
+
+        /// <summary>
+        /// New members take the next free number; existing numbers must not move.
+        /// </summary>
+        [Display(Name = "CloudType_WindowsAzureRM", ResourceType = typeof(Resources))]
+        WindowsAzureRM = 6,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Replay.Common.Contracts.Export
+{
+    public interface IVMProxyProcessDescriptor
+    {
+        VMProxyProcessDescription ProxyProcessDescription { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Replay.Common.Contracts.Metadata
+{
+    public enum HyperVVirtualMachineState
+    {
+        Unknown,
+        Running,
+        Saved,
+        PoweredOff,
+    }
+}

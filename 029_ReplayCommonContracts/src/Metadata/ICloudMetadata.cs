@@ -1,0 +1,7 @@
+namespace Replay.Common.Contracts.Metadata
+{
+    public interface ICloudMetadata
+    {
+        MetadataId CloudMetadataId { get; }
+    }
+}

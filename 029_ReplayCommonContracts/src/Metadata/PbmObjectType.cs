@@ -1,0 +1,10 @@
+namespace Replay.Common.Contracts.Metadata
+{
+    public enum PbmObjectType
+    {
+        None,
+        VirtualMachine,
+        VirtualDiskId,
+        Datastore,
+    }
+}

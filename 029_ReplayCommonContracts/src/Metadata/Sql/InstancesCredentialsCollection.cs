@@ -1,0 +1,17 @@
+namespace Replay.Common.Contracts.Metadata.Sql
+{
+  using System;
+  using System.Collections.ObjectModel;
+  using System.Runtime.Serialization;
+
+  /// <summary>
+  /// Both credential types are registered so items can be either type inside the collection.
+  /// </summary>
+  [Serializable]
+  [KnownType(typeof(VirtualInstanceCredentials))]
+  [KnownType(typeof(InstanceCredentials))]
+  [CollectionDataContract(Name = "instancesCredentials", ItemName = "instanceCredentials", Namespace = "http://ralridor.com/management/api/2010/05")]
+  public class InstancesCredentialsCollection : Collection<InstanceCredentials>
+  {
+  }
+}

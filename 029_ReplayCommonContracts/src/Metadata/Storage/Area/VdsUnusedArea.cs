@@ -1,0 +1,12 @@
+namespace Replay.Common.Contracts.Metadata.Storage.Area
+{
+  using System.Runtime.Serialization;
+
+  /// <summary>
+  /// Adds no members; only its contract name sets it apart from other areas.
+  /// </summary>
+  [DataContract(Name = "vdsUnusedArea", Namespace = "http://ralridor.com/management/api/2010/05")]
+  public class VdsUnusedArea : Area
+  {
+  }
+}

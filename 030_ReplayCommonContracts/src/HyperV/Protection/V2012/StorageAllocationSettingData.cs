@@ -1,0 +1,81 @@
+using Replay.Common.Contracts.Metadata.Storage;
+using System.Collections.Generic;
+using System.Management;
+
+namespace Replay.Common.Contracts.HyperV.Protection.V2012
+{
+    /// <summary>
+    /// Disk settings read from a WMI storage allocation object.
+    /// </summary>
+    public class StorageAllocationSettingData : IVirtualHardDiskData
+    {
+        const string IdeControllerSubType = "Microsoft:Hyper-V:Emulated IDE Controller";
+        const string ScsiControllerSubType = "Microsoft:Hyper-V:Synthetic SCSI Controller";
+        private ManagementBaseObject curObj;
+        private IEnumerable<string> _paths;
+
+
+        public StorageAllocationSettingData(ManagementObject theObject)
+        {
+            curObj = theObject;
+            // HostResource is cast to string[]; this throws if it is not a string array and yields
+            // null if it is missing.
+            _paths = (string[])curObj["HostResource"];
+        }
+
+        public IEnumerable<string> Paths
+        {
+            get { return _paths; }
+
+            set{ _paths = value; }
+        }
+
+        /// <summary>
+        /// Climbs two Parent links, from disk to controller and then to that controller's parent,
+        /// and compares ResourceSubType. Each access makes new WMI objects.
+        /// </summary>
+        public StorageBusType StorageBusType
+        {
+            get
+            {
+                using (var controller = new ManagementObject(curObj["Parent"].ToString()))
+                {
+                    using (var ide = new ManagementObject(controller["Parent"].ToString()))
+                    {
+                        // Only these exact subtype strings map to a bus type; every other value
+                        // gives Unknown.
+                        if (ide["ResourceSubType"].ToString() == IdeControllerSubType)
+                        {
+                            return StorageBusType.ATA;
+                        }
+                        else if (ide["ResourceSubType"].ToString() == ScsiControllerSubType)
+                        {
+                            return StorageBusType.SAS;
+                        }
+                        else
+                        {
+                            return StorageBusType.Unknown;
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Missing property on the host surfaces as ManagementException, which is read as not
+        /// shared.
+        /// </summary>
+        public bool IsSharedVhdx
+        {
+            get
+            {
+                try { return (bool)curObj["PersistentReservationsSupported"]; }
+                catch (ManagementException) { return false; }
+            }
+        }
+
+        public string FileName { get; set; }
+
+        public bool IsVhdSet { get; set; }
+    }
+}

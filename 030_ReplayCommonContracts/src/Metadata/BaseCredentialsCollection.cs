@@ -1,0 +1,17 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Runtime.Serialization;
+using Replay.Common.Contracts.Metadata.Containers;
+using Replay.Common.Contracts.Metadata.Logs;
+
+namespace Replay.Common.Contracts.Metadata
+{
+	/// <summary>
+	/// Class BaseCredentialsCollection.
+	/// </summary>
+	[Serializable]
+	[CollectionDataContract(Name = "baseCredentialsCollection", ItemName = "baseCredentials", Namespace = Constants.XmlNamespace)]
+	public class BaseCredentialsCollection : Collection<BaseCredentials>
+	{
+	}
+}

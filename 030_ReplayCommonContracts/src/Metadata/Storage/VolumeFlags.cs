@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Replay.Common.Contracts.Metadata.Storage
+{
+    /// <summary>
+    /// Represents volume special flags
+    /// </summary>
+    [DataContract(Name = "volumeFlags", Namespace = "http://ralridor.com/management/api/2010/05")]
+    [Flags]
+    public enum VolumeFlags
+    {
+        /// <summary>
+        /// Represents 'None' flasgs
+        /// </summary>
+        None = 0, // b000
+
+        /// <summary>
+        /// Volume contains boot files
+        /// </summary>
+        Boot = 1, // b001
+
+        /// <summary>
+        /// Volume is system
+        /// </summary>
+        System = 1 << 1, // b010
+    }
+}

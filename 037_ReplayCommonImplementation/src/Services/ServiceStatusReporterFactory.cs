@@ -1,0 +1,6 @@
+namespace Replay.Common.Implementation.Services
+{
+    public partial class ServiceStatusReporterFactory : IServiceStatusReporterFactory
+    {
+    }
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.Linq;
+using Microsoft.Win32;
+
+namespace Miverex.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
+{
+	[HandlerStaticInfo(HandlerAbstractionLevel.First)]
+	internal sealed class ListHandler : GenericCollectionHandler<IList>
+	{
+		protected override Type RelatedInterfaceDefinition
+		{
+			get { return typeof(System.Collections.Generic.IList<>); }
+		}
+
+		protected override bool TryDefineCollectionContext(Type collectionInterface, out Type context)
+		{
+			context = collectionInterface
+				.GetGenericArguments()
+				.Single();
+
+			return true;
+		}
+
+		protected override void SerializeElements(
+			RegistryKey targetKey,
+			string name,
+			IList container)
+		{
+			var count = container.Count;
+			for (var index = 0; index < count; index++)
+			{
+				// Elements are named by their index as invariant decimals: "0", "1", "2".
+				var key = index.ToString(CultureInfo.InvariantCulture);
+				var value = container[index];
+
+				RegistrySerializer
+					.Serialize(value, targetKey, key);
+			}
+		}
+
+		protected override void DeserializeElements(IList container, RegistryKey regKey)
+		{
+			var containerType = container
+				.GetType();
+
+			var elementType = GetSerializingContext(containerType);
+			// Nothing here sorts names numerically. Read order follows GetElementNames, where
+			// subkeys come before values, so a list mixing nested and plain elements can read back
+			// reordered.
+			var names = GetElementNames(regKey);
+
+			foreach (var value in names.Select(
+				entryName => RegistrySerializer.Deserialize(elementType, regKey, entryName)))
+			{
+				container.Add(value);
+			}
+		}
+	}
+}

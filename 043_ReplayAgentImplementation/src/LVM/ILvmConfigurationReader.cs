@@ -1,0 +1,10 @@
+using System.ComponentModel.Composition;
+using Replay.Common.Contracts.Lvm;
+
+namespace Replay.Agent.Implementation.LVM
+{
+	public interface ILvmConfigurationReader
+	{
+		LvmConfiguration ReadConfiguration();
+	}
+}

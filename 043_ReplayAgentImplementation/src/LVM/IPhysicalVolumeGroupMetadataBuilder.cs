@@ -1,0 +1,11 @@
+using System;
+using System.ComponentModel.Composition;
+using Replay.Common.Contracts.Lvm;
+
+namespace Replay.Agent.Implementation.LVM
+{
+	public interface IPhysicalVolumeGroupMetadataBuilder
+	{
+		PhysicalVolumeGroup BuildMetadata(Byte[] metadataBuffer);
+	}
+}

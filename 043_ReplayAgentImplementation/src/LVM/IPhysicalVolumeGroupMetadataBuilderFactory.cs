@@ -1,0 +1,9 @@
+using System.ComponentModel.Composition;
+
+namespace Replay.Agent.Implementation.LVM
+{
+	public interface IPhysicalVolumeGroupMetadataBuilderFactory
+	{
+		IPhysicalVolumeGroupMetadataBuilder Create();
+	}
+}

@@ -1,0 +1,9 @@
+using System.ComponentModel.Composition;
+
+namespace Replay.Agent.Implementation.Raid
+{
+	public interface IRaidVolumeGroupMetadataBuilderFactory
+	{
+		IRaidVolumeGroupMetadataBuilder Create();
+	}
+}

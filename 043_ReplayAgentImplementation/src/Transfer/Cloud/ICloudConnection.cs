@@ -1,0 +1,10 @@
+using System.ComponentModel.Composition;
+using Replay.Agent.Contracts.Transfer;
+
+namespace Replay.Agent.Implementation.Transfer.Cloud
+{
+	public interface ICloudConnection
+	{
+		ICloudSnapshotFileWriter CreateFileWriter(CloudVolumeTransferParameters transferInfo);
+	}
+}
