@@ -6,7 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting;
 using System.Threading;
-using Ioc;
+using Replay.Common.Ioc;
 using Replay.Logging;
 using ServiceHost.InMemoryHosting.AsyncCachedExecution;
 using ServiceHost.InMemoryHosting.Resources;

@@ -5,7 +5,7 @@ using System.Linq;
 using Castle.Core;
 using Castle.Core.Internal;
 using Castle.Core.Resource;
-using Castle.Facilities.FactorySupport;
+using CommonServiceLocator;
 using Castle.MicroKernel;
 using Castle.MicroKernel.Facilities;
 using Castle.MicroKernel.Registration;
@@ -236,7 +236,8 @@ namespace Replay.Common.Ioc
         /// <param name="name">chave utilizada no cadastro do componente</param>
         public void UnregisterComponent(string name)
         {
-            _container.Kernel.RemoveComponent(name);
+            // Windsor 3 and later cannot remove a registered component.
+            throw new NotSupportedException("Removing component '" + name + "' is not supported by the container.");
         }
 
         /// <summary>
@@ -272,15 +273,10 @@ namespace Replay.Common.Ioc
         {
             var naming = (INamingSubSystem)_container.Kernel.GetSubSystem(SubSystemConstants.NamingKey);
             var result = new List<String>();
-            foreach (IHandler handler in naming.GetHandlers())
+            foreach (IHandler handler in naming.GetAllHandlers())
             {
+                // A forwarded registration shares its component's one handler.
                 IHandler foundHandler = handler;
-                // Forwarded registrations are unwrapped so the check runs against the real
-                // implementation type.
-                if (handler is Castle.MicroKernel.Handlers.ForwardingHandler) 
-                {
-                    foundHandler = ((Castle.MicroKernel.Handlers.ForwardingHandler)handler).Target;
-                }
                 // The second test lets an open generic definition match, e.g. typeof(IRepo<>)
                 // against a registered closed implementation.
                 if (serviceType.IsAssignableFrom(foundHandler.ComponentModel.Implementation) 
@@ -310,13 +306,9 @@ namespace Replay.Common.Ioc
             var implementations = new List<String>();
 
             //Recuperando Todos
-            foreach (IHandler handler in naming.GetHandlers())
+            foreach (IHandler handler in naming.GetAllHandlers())
             {
                 IHandler foundHandler = handler;
-                if (handler is Castle.MicroKernel.Handlers.ForwardingHandler)
-                {
-                    foundHandler = ((Castle.MicroKernel.Handlers.ForwardingHandler)handler).Target;
-                }
 
                 // Same dedupe by name as FindAllImplementationsOf, so forwarded handlers do not
                 // add a component twice.
@@ -466,9 +458,9 @@ namespace Replay.Common.Ioc
 
         private void AddDependencies(Type serviceType, ComponentModel component, List<string> dependencies )
         {
-            // Adjacencies are cast straight to ComponentModel; any other GraphNode type would
+            // Dependents are cast straight to ComponentModel; any other GraphNode type would
             // throw here.
-            foreach (var to in component.Adjacencies)
+            foreach (var to in component.Dependents)
             {
                 var model = (ComponentModel) to;
                 // A matching dependency ends the walk on that branch, so only the nearest matching
@@ -538,7 +530,7 @@ namespace Replay.Common.Ioc
             _configurationStores = new List<IConfigurationStore>();
         }
 
-        public override void ProcessResource(IResource resource, IConfigurationStore store)
+        public override void ProcessResource(IResource resource, IConfigurationStore store, IKernel kernel)
         {
             var outerStore = new DefaultConfigurationStore();
 
@@ -547,7 +539,7 @@ namespace Replay.Common.Ioc
                 var innerStore = new DefaultConfigurationStore();
                 using (var innerConfigurationResource = new AssemblyResource(new CustomUri(extendedConfigurationSource)))
                 {
-                    base.ProcessResource((IResource)innerConfigurationResource, innerStore);
+                    base.ProcessResource((IResource)innerConfigurationResource, innerStore, kernel);
                 }
 
                 // Stores accumulate across calls, so processing a second resource with the same
@@ -557,7 +549,7 @@ namespace Replay.Common.Ioc
 
             // The main resource goes into a separate store so its entries can be filtered against
             // the extended ones.
-            base.ProcessResource(resource, outerStore);
+            base.ProcessResource(resource, outerStore, kernel);
 
             foreach (var configurationStore in _configurationStores)
             {

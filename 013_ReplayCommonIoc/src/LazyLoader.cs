@@ -9,7 +9,7 @@ namespace Replay.Common.Ioc
 {
     class LazyLoader : ILazyComponentLoader 
     { 
-        public IRegistration Load(string key, Type service, IDictionary arguments)
+        public IRegistration Load(string key, Type service, Arguments arguments)
         {
             // Returning null leaves abstract types and interfaces unresolved, since there is no
             // concrete type to build.

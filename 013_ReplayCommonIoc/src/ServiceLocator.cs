@@ -1,4 +1,4 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Replay.Common.Ioc
 {
@@ -12,17 +12,17 @@ namespace Replay.Common.Ioc
             SetDefaultLocator();
         }
 
-        public static Microsoft.Practices.ServiceLocation.IServiceLocator Current
+        public static CommonServiceLocator.IServiceLocator Current
         {
             // Each read calls the provider, so with the default provider a new adapter is created
             // every time.
-            get { return Microsoft.Practices.ServiceLocation.ServiceLocator.Current; }
+            get { return CommonServiceLocator.ServiceLocator.Current; }
         }
 
         public static void SetLocator(IServiceLocator locator)
         {
             // The same locator object is returned on each call.
-            Microsoft.Practices.ServiceLocation.ServiceLocator.
+            CommonServiceLocator.ServiceLocator.
                 SetLocatorProvider(() => locator);
         }
 
@@ -30,7 +30,7 @@ namespace Replay.Common.Ioc
         {
             // Reads Container.Current on every call, so a RefreshConfigurations is picked up by
             // the next lookup.
-            Microsoft.Practices.ServiceLocation.ServiceLocator.
+            CommonServiceLocator.ServiceLocator.
                 SetLocatorProvider(() => Container.Current.CreateServiceLocator());
         }
     }
