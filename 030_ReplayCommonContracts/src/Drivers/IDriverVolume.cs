@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using Replay.Common.Contracts.Metadata.Storage.BootCd;
 using Replay.Common.Containers.Contracts.Collections;
 
 namespace Replay.Common.Contracts.Drivers

@@ -12,9 +12,9 @@ namespace Replay.Common.Contracts.HyperV
         public ShadowCopyType ShadowCopyType { get; set; }
 
         /// <summary>
-        /// The shadow copy type defaults to VssFull when the caller omits it.
+        /// The shadow copy type defaults to Full when the caller omits it.
         /// </summary>
-        public static StableStateParameters For(StableStateFlags stateFlags, ShadowCopyType shadowCopyType = ShadowCopyType.VssFull)
+        public static StableStateParameters For(StableStateFlags stateFlags, ShadowCopyType shadowCopyType = ShadowCopyType.Full)
         {
             return new StableStateParameters
             {
@@ -29,7 +29,7 @@ namespace Replay.Common.Contracts.HyperV
         }
 
         /// <summary>
-        /// Metadata uses NonVss flags while keeping the default VssFull copy type.
+        /// Metadata uses NonVss flags while keeping the default Full copy type.
         /// </summary>
         public static StableStateParameters ForMetadata()
         {

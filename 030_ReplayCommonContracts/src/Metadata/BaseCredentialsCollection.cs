@@ -1,8 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Metadata.Containers;
-using Replay.Common.Contracts.Metadata.Logs;
 
 namespace Replay.Common.Contracts.Metadata
 {

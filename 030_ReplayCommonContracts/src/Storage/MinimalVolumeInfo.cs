@@ -30,6 +30,6 @@ namespace Replay.Common.Contracts.Storage
 
 	public class MinimalVolumeInfoWindows : MinimalVolumeInfoBase
 	{
-		public Win32Api.NativeTypes.DriveType DriveType { get; set; }
+		public Contracts.Win32Api.NativeTypes.DriveType DriveType { get; set; }
 	}
 }

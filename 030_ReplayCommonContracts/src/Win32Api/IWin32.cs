@@ -16,6 +16,7 @@ using Replay.Common.Containers.Contracts.Collections;
 using Replay.Common.Implementation.Win32Api.NativeTypes;
 using DriveType = Replay.Common.Contracts.Win32Api.NativeTypes.DriveType;
 using FileAttributes = Replay.Common.Contracts.Win32Api.NativeTypes.FileAttributes;
+using IPAddress = System.Net.IPAddress;
 
 namespace Replay.Common.Contracts.Win32Api
 {

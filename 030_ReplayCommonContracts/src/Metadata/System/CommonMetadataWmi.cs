@@ -1,16 +1,6 @@
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Metadata.Containers;
-using Replay.Common.Contracts.Metadata.Cryptography;
-using Replay.Common.Contracts.Metadata.HyperV;
-using Replay.Common.Contracts.Metadata.Pads;
-using Replay.Common.Contracts.Metadata.Simplivity;
 using Replay.Common.Contracts.Metadata.Storage;
-using Replay.Common.Contracts.Metadata.StorageSnap;
 using Replay.Common.Contracts.Metadata.Storage.Quota;
-using Replay.Common.Contracts.Metadata.Storage.StorageTier;
-using Replay.Common.Contracts.Metadata.VDisk;
-using Replay.Common.Contracts.Metadata.VMware;
-using Replay.Common.Contracts.Metadata.WindowsServerBackup;
 using Replay.Common.Contracts.WmiApi.Environment;
 
 namespace Replay.Common.Contracts.Metadata.System

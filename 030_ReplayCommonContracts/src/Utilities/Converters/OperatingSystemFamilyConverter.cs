@@ -4,6 +4,7 @@ using System.Linq;
 using Replay.Common.Contracts.Metadata.System;
 
 namespace Replay.Common.Contracts.Utilities.Converters {
+    using OperatingSystem = global::System.OperatingSystem;
     /// <summary>
     /// Converts between OperatingSystemFamily values, Windows version numbers and free-text OS
     /// names. Display names come from one table built at type load, which is used for lookups in

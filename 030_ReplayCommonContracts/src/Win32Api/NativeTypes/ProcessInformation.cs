@@ -1,0 +1,9 @@
+namespace Replay.Common.Contracts.Win32Api.NativeTypes
+{
+    /// <summary>
+    /// The handles and identifiers of a created process.
+    /// </summary>
+    public struct ProcessInformation
+    {
+    }
+}

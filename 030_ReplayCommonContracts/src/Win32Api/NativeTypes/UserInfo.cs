@@ -1,0 +1,9 @@
+namespace Replay.Common.Contracts.Win32Api.NativeTypes
+{
+    /// <summary>
+    /// The account information of a user.
+    /// </summary>
+    public struct UserInfo
+    {
+    }
+}
