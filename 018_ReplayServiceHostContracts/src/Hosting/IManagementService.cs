@@ -5,6 +5,13 @@ using WCFClientBase;
 namespace Replay.ServiceHost.Contracts.Hosting
 {
 	/// <summary>
+	/// Marks a class whose service contracts are served by a service host.
+	/// </summary>
+	public interface IManagementService
+	{
+	}
+
+	/// <summary>
 	/// Handler for http errors, detected during client request processing.
 	/// </summary>
 	/// <param name="ex">Error.</param>

@@ -1,7 +1,7 @@
 using System;
-using Miverex.ServiceHost.Contracts.Hosting;
+using Replay.ServiceHost.Contracts.Hosting;
 
-namespace Miverex.ServiceHost.Implementation.Hosting
+namespace Replay.ServiceHost.Implementation.Hosting
 {
     public class AuthenticationSchemeArgs : IAuthenticationSchemeArgs
     { 

@@ -1,13 +1,13 @@
 using System;
-using Miverex.ServiceHost.Contracts.Hosting;
-using Miverex.ServiceHost.Contracts.Configuration;
+using Replay.ServiceHost.Contracts.Hosting;
+using Replay.ServiceHost.Contracts.Configuration;
 using System.Configuration;
 using System.Net;
-using Miverex.ServiceHost.Implementation.Configuration;
+using Replay.ServiceHost.Implementation.Configuration;
 using System.Globalization;
-using Miverex.Logging;
+using Replay.Logging;
 
-namespace Miverex.ServiceHost.Implementation.Hosting
+namespace Replay.ServiceHost.Implementation.Hosting
 {
     /// <summary>
     /// Host that accepts only self-authenticating services and checks credentials by asking the

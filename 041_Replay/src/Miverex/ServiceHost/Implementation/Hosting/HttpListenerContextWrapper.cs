@@ -1,8 +1,8 @@
 using System.Net;
 using System.Security.Principal;
-using Miverex.ServiceHost.Contracts.Hosting;
+using Replay.ServiceHost.Contracts.Hosting;
 
-namespace Miverex.ServiceHost.Implementation.Hosting
+namespace Replay.ServiceHost.Implementation.Hosting
 {
     /// <summary>
     /// Wraps the <see cref="HttpListenerContext"/> from the underlying HTTP hosting mechanism. Is

@@ -1,8 +1,8 @@
-using Miverex.ServiceHost.Contracts.Hosting;
+using Replay.ServiceHost.Contracts.Hosting;
 using System.Security.Principal;
 using MonoListener;
 
-namespace Miverex.ServiceHost.Implementation.Hosting
+namespace Replay.ServiceHost.Implementation.Hosting
 {
 	/// <summary>
 	/// Wraps the <see cref="HttpListenerContext"/> from the underlying HTTP hosting mechanism. Is

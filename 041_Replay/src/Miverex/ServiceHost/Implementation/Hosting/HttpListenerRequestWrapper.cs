@@ -3,9 +3,9 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Net;
 using System.Security.Cryptography.X509Certificates;
-using Miverex.ServiceHost.Contracts.Hosting;
+using Replay.ServiceHost.Contracts.Hosting;
 
-namespace Miverex.ServiceHost.Implementation.Hosting
+namespace Replay.ServiceHost.Implementation.Hosting
 {
     /// <summary>
     /// Wraps the <see cref="HttpListenerRequest"/> from the underlying Http hosting mechanism.

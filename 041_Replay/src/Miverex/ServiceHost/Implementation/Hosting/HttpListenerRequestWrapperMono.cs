@@ -5,12 +5,12 @@ using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using MonoListener;
 
-namespace Miverex.ServiceHost.Implementation.Hosting
+namespace Replay.ServiceHost.Implementation.Hosting
 {
 	/// <summary>
 	/// Wraps the <see cref="HttpListenerRequest"/> from the underlying Http hosting mechanism.
 	/// </summary>
-	public class HttpListenerRequestWrapperMono : Miverex.ServiceHost.Contracts.Hosting.IHttpListenerRequest
+	public class HttpListenerRequestWrapperMono : Replay.ServiceHost.Contracts.Hosting.IHttpListenerRequest
 	{
 		private readonly MonoListener.HttpListenerRequest _listenerRequest;
 

@@ -1,9 +1,9 @@
 using System.IO;
 using System.Net;
 using System.Text;
-using Miverex.ServiceHost.Contracts.Hosting;
+using Replay.ServiceHost.Contracts.Hosting;
 
-namespace Miverex.ServiceHost.Implementation.Hosting
+namespace Replay.ServiceHost.Implementation.Hosting
 {
     /// <summary>
     /// Wraps the <see cref="HttpListenerResponse"/> from the underlying Http hosting mechanism.

@@ -1,10 +1,10 @@
 using System.IO;
 using System.Net;
 using System.Text;
-using Miverex.ServiceHost.Contracts.Hosting;
+using Replay.ServiceHost.Contracts.Hosting;
 using MonoListener;
 
-namespace Miverex.ServiceHost.Implementation.Hosting
+namespace Replay.ServiceHost.Implementation.Hosting
 {
 	/// <summary>
 	/// Wraps the <see cref="HttpListenerResponse"/> from the underlying Http hosting mechanism.

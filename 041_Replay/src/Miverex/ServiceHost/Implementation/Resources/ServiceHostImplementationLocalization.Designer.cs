@@ -1,4 +1,4 @@
-namespace Miverex.ServiceHost.Implementation.Resources {
+namespace Replay.ServiceHost.Implementation.Resources {
     using System;
     
     
@@ -25,7 +25,7 @@ namespace Miverex.ServiceHost.Implementation.Resources {
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Miverex.ServiceHost.Implementation.Resources.ServiceHostImplementationLocaliz" +
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Replay.ServiceHost.Implementation.Resources.ServiceHostImplementationLocaliz" +
                             "ation", typeof(ServiceHostImplementationLocalization).Assembly);
                     resourceMan = temp;
                 }

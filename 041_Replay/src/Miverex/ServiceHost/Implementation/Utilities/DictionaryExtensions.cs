@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace Miverex.ServiceHost.Implementation.Utilities
+namespace Replay.ServiceHost.Implementation.Utilities
 {
     public static class DictionaryExtensions
     {

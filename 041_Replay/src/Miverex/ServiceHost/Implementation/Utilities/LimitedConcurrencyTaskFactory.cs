@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 
-namespace  Miverex.ServiceHost.Implementation.Utilities
+namespace  Replay.ServiceHost.Implementation.Utilities
 {
     /// <summary>
     /// Starts tasks while limiting how many of them run at the same time.

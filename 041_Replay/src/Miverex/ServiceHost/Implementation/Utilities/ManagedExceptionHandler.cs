@@ -1,8 +1,8 @@
 using System;
-using Miverex.Logging;
+using Replay.Logging;
 using System.Threading.Tasks;
 
-namespace Miverex.ServiceHost.Implementation.Utilities
+namespace Replay.ServiceHost.Implementation.Utilities
 {
     public static class ManagedExceptionHandler
     {

@@ -9,12 +9,7 @@ namespace Replay.ServiceHost.Implementation.Certificates
     using System.Security.Cryptography.X509Certificates;
     using System.Threading;
 
-    using Replay.BackupRestore;
     using Replay.Common.Contracts;
-    using Replay.Common.Contracts.Certificates;
-    using Replay.Common.Contracts.Configuration;
-    using Replay.Common.Contracts.Models;
-    using Replay.Common.Contracts.Services;
     using Replay.Logging;
     using Replay.ServiceHost.Contracts.Certificates;
     using Replay.ServiceHost.Contracts.Configuration;
@@ -493,10 +488,10 @@ namespace Replay.ServiceHost.Implementation.Certificates
         /// <returns>Serialized certificate</returns>
         public string SerializeCertificate(X509Certificate2 certificate)
         {
-            // The PFX is exported without a password, and DeserializeCertificate imports it with a
+            // The PFX is exported with an empty password, and DeserializeCertificate imports it with a
             // null password to match. The Base64 text takes 4 characters per 3 bytes, so a
             // 3000-byte PFX becomes 4000 characters.
-            var pfxCertificate = certificate.Export(X509ContentType.Pfx);
+            var pfxCertificate = certificate.Export(X509ContentType.Pfx, string.Empty);
             return Convert.ToBase64String(pfxCertificate);
         }
 
@@ -604,7 +599,7 @@ namespace Replay.ServiceHost.Implementation.Certificates
                                 // Each certificate is written as a separate object under its cache
                                 // key. An export failure is logged and skipped, so one bad
                                 // certificate does not stop the backup of the rest.
-                                var rawData = keyValuePair.Value.Export(X509ContentType.Pfx);
+                                var rawData = keyValuePair.Value.Export(X509ContentType.Pfx, string.Empty);
                                 var serializedCertificate = new SerializedCertificates
                                 {
                                     CertificatesData = new Collection<byte[]> { rawData.ToArray() }

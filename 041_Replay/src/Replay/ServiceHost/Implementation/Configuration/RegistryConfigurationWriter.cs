@@ -4,8 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using Microsoft.Win32;
-using Replay.Annotations;
-using Replay.Common.Contracts.Reflection;
+using JetBrains.Annotations;
 using Replay.ServiceHost.Contracts.Configuration;
 using Replay.ServiceHost.Implementation.Resources;
 

@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using Replay.Common.Contracts.Reflection;
 using Replay.Logging;
 using Replay.ServiceHost.Contracts.Configuration;
 

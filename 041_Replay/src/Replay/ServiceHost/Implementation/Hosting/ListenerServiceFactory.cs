@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel.Design;
-using Ioc.Contracts;
+using Replay.Common.Ioc;
 using Replay.ServiceHost.Contracts.Certificates;
 using Replay.ServiceHost.Contracts.Hosting;
 using Replay.Logging;

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Replay.Logging;
 using Replay.ServiceHost.Contracts.Hosting;
+using Replay.ServiceHost.Implementation.Utilities;
 
 namespace Replay.ServiceHost.Implementation.Hosting
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using Replay.Logging;
 using Replay.ServiceHost.Contracts.Configuration;
 using Replay.ServiceHost.Contracts.Services;

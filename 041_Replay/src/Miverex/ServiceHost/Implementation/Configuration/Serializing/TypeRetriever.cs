@@ -2,9 +2,9 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Reflection;
-using Miverex.ServiceHost.Implementation.Resources;
+using Replay.ServiceHost.Implementation.Resources;
 
-namespace Miverex.ServiceHost.Implementation.Configuration.Serializing
+namespace Replay.ServiceHost.Implementation.Configuration.Serializing
 {
 	internal class TypeRetriever : ITypeRetriever
 	{

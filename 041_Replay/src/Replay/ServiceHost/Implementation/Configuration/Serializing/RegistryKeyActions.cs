@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Microsoft.Win32;
-using Replay.Resharper.Annotations;
+using JetBrains.Annotations;
 using Replay.ServiceHost.Implementation.Resources;
 
 namespace Replay.ServiceHost.Implementation.Configuration.Serializing

@@ -2,7 +2,7 @@ using System;
 using System.Xml;
 using Microsoft.Win32;
 
-namespace Miverex.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
+namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
 {
 	[HandlerStaticInfo(HandlerAbstractionLevel.First)]
 	internal sealed class DateTimeHandler : RegistryStringHandler

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Win32;
 
-namespace Miverex.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
+namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
 {
 	/// <summary>
 	/// Handles dictionaries whose key type is TDictionaryKey. Each entry is stored under a name

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Win32;
-using Miverex.Logging;
-using Miverex.ServiceHost.Contracts.Configuration;
-using Miverex.ServiceHost.Contracts.Configuration.Serializing;
+using Replay.Logging;
+using Replay.ServiceHost.Contracts.Configuration;
+using Replay.ServiceHost.Contracts.Configuration.Serializing;
 
-namespace Miverex.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
+namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
 {
 	/// <summary>
 	/// Fallback for plain objects. Every public writable instance property without the ignore

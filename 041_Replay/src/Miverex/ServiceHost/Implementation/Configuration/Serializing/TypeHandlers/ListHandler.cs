@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Linq;
 using Microsoft.Win32;
 
-namespace Miverex.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
+namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
 {
 	[HandlerStaticInfo(HandlerAbstractionLevel.First)]
 	internal sealed class ListHandler : GenericCollectionHandler<IList>

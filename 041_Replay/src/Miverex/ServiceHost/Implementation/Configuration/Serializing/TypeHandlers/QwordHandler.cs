@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Win32;
 
-namespace Miverex.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
+namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
 {
 	[HandlerStaticInfo(HandlerAbstractionLevel.First)]
 	internal sealed class QwordHandler : TrivialPrimitiveHandler

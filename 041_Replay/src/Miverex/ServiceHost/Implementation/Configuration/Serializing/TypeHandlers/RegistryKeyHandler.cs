@@ -1,9 +1,9 @@
 using System;
 using Microsoft.Win32;
-using Miverex.ServiceHost.Contracts.Configuration;
-using Miverex.ServiceHost.Implementation.Resources;
+using Replay.ServiceHost.Contracts.Configuration;
+using Replay.ServiceHost.Implementation.Resources;
 
-namespace Miverex.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
+namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
 {
 	/// <summary>
 	/// Base for types stored as a subkey named after the member. The key's unnamed default value

@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Win32;
 
-namespace Miverex.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
+namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
 {
 	/// <summary>
 	/// Values are stored as REG_SZ. Writing uses ToString, so subclasses usually only parse the

@@ -3,7 +3,7 @@ using System.Collections.Concurrent;
 using System.Globalization;
 using Microsoft.Win32;
 
-namespace Miverex.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
+namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
 {
 	/// <summary>
 	/// Caches, per type, the context found by TryDefineSerializingContext. Only successes are

@@ -1,6 +1,6 @@
 using Microsoft.Win32;
 
-namespace Miverex.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
+namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
 {
 	[HandlerStaticInfo(HandlerAbstractionLevel.First)]
 	internal sealed class StringDictionaryHandler : DictionaryHandler<string>

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using Microsoft.Win32;
 
-namespace Miverex.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
+namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandlers
 {
 	[HandlerStaticInfo(HandlerAbstractionLevel.First)]
 	internal sealed class TimeSpanHandler : RegistryStringHandler

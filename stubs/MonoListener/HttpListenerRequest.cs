@@ -1,0 +1,46 @@
+// Stand-in for the MonoListener HTTP listener library (not served by any registry): hands on to System.Net.HttpListenerRequest.
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Security.Cryptography.X509Certificates;
+
+namespace MonoListener
+{
+    public sealed class HttpListenerRequest
+    {
+        private readonly System.Net.HttpListenerRequest _request;
+
+        public HttpListenerRequest(System.Net.HttpListenerRequest request)
+        {
+            _request = request;
+        }
+
+        public Uri Url => _request.Url;
+
+        public IPEndPoint RemoteEndPoint => _request.RemoteEndPoint;
+
+        public IPEndPoint LocalEndPoint => _request.LocalEndPoint;
+
+        public string HttpMethod => _request.HttpMethod;
+
+        public NameValueCollection Headers => _request.Headers;
+
+        public Stream InputStream => _request.InputStream;
+
+        public string RawUrl => _request.RawUrl;
+
+        public Version ProtocolVersion => _request.ProtocolVersion;
+
+        public bool IsSecureConnection => _request.IsSecureConnection;
+
+        public long ContentLength64 => _request.ContentLength64;
+
+        public string ContentType => _request.ContentType;
+
+        public X509Certificate2 GetClientCertificate()
+        {
+            return _request.GetClientCertificate();
+        }
+    }
+}
