@@ -54,7 +54,7 @@ namespace Replay.Common.Contracts.Metadata.Cluster
                     return null;
                 }
 
-                string quorumRoot = System.IO.Path.GetPathRoot(QuorumPath);
+                string quorumRoot = global::System.IO.Path.GetPathRoot(QuorumPath);
 
                 // A volume with a null VolumeName throws here.
                 return Disks.AllVolumes.FirstOrDefault(volume => volume.VolumeName.DisplayName == quorumRoot);

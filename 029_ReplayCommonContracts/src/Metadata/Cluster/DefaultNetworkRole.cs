@@ -1,6 +1,6 @@
 namespace Replay.Common.Contracts.Metadata.Cluster
 {
-    using System.ComponentModel;
+    using global::System.ComponentModel;
 
     /// <summary>
     /// Numbers 1 and 2 combine into 3, internal and client.

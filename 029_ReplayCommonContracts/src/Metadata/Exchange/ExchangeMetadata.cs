@@ -33,7 +33,7 @@ namespace Replay.Common.Contracts.Metadata.Exchange
         /// <summary>
         /// Does the this instance's <see cref="ExchangeServer"/> think it represents a cluster.
         /// </summary>
-        public bool HasCluster => ExchangeServer != null && ExchangeServer.ClusterType != ExchangeClusterType.NoCluster;
+        public bool HasCluster => ExchangeServer != null && ExchangeServer.ClusterType != ExchangeClusterType.None;
 
         /// <summary>
         /// Checks if the <see cref="ExchangeServer"/> has a supported <see cref="ExchangeServerVersion"/>.

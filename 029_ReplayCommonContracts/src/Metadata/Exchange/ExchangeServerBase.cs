@@ -63,7 +63,7 @@ namespace Replay.Common.Contracts.Metadata.Exchange
     /// A non-ExchangeServerBase argument becomes null through "as", and the operator then returns
     /// false.
     /// </summary>
-    public override bool Equals(System.Object obj)
+    public override bool Equals(global::System.Object obj)
     {
       ExchangeServerBase exchangeServerBase = obj as ExchangeServerBase;
       return this == exchangeServerBase;

@@ -94,7 +94,7 @@ namespace Replay.Common.Contracts.Metadata.Exchange
     }
     #endregion
 
-    public override bool Equals(System.Object obj)
+    public override bool Equals(global::System.Object obj)
     {
       LegacyMailStoreBase legacyMailStoreBase = obj as LegacyMailStoreBase;
       return this == legacyMailStoreBase;

@@ -132,7 +132,7 @@ namespace Replay.Common.Contracts.Metadata.Exchange
     /// <summary>
     /// A non-MailStoreBase argument becomes null through "as", so Equals returns false.
     /// </summary>
-    public override bool Equals(System.Object obj)
+    public override bool Equals(global::System.Object obj)
     {
       MailStoreBase mailStoreBase = obj as MailStoreBase;
       return this == mailStoreBase;

@@ -1,6 +1,6 @@
 namespace Replay.Common.Contracts.Metadata.Sql
 {
-  using System.Runtime.Serialization;
+  using global::System.Runtime.Serialization;
 
   using Replay.Common.Contracts.Metadata.Sql.Base;
 

@@ -1,8 +1,8 @@
 namespace Replay.Common.Contracts.Metadata.Sql
 {
-  using System.Collections.ObjectModel;
-  using System.Linq;
-  using System.Runtime.Serialization;
+  using global::System.Collections.ObjectModel;
+  using global::System.Linq;
+  using global::System.Runtime.Serialization;
 
   /// <summary>
   /// No ItemName is set, so item elements use the default name for the item type.

@@ -1,7 +1,7 @@
 namespace Replay.Common.Contracts.Metadata.Sql
 {
-  using System.Linq;
-  using System.Runtime.Serialization;
+  using global::System.Linq;
+  using global::System.Runtime.Serialization;
 
   using Replay.Common.Contracts.Metadata.Sql.Base;
   using Replay.Common.Contracts.Metadata.Storage;

@@ -1,7 +1,7 @@
 namespace Replay.Common.Contracts.Metadata.Sql
 {
-  using System;
-  using System.Runtime.Serialization;
+  using global::System;
+  using global::System.Runtime.Serialization;
 
   /// <summary>
   /// VirtualInstanceCredentials is registered so it can travel where this type is declared.

@@ -1,7 +1,7 @@
 namespace Replay.Common.Contracts.Metadata.Sql
 {
-  using System.Collections.ObjectModel;
-  using System.Runtime.Serialization;
+  using global::System.Collections.ObjectModel;
+  using global::System.Runtime.Serialization;
 
   /// <summary>
   /// Each item is serialized as an "instanceSummary" element.

@@ -1,8 +1,8 @@
 namespace Replay.Common.Contracts.Metadata.Sql
 {
-  using System;
-  using System.Collections.ObjectModel;
-  using System.Runtime.Serialization;
+  using global::System;
+  using global::System.Collections.ObjectModel;
+  using global::System.Runtime.Serialization;
 
   /// <summary>
   /// Both credential types are registered so items can be either type inside the collection.

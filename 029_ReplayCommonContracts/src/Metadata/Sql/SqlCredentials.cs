@@ -1,8 +1,8 @@
 namespace Replay.Common.Contracts.Metadata.Sql
 {
-  using System;
-  using System.Linq;
-  using System.Runtime.Serialization;
+  using global::System;
+  using global::System.Linq;
+  using global::System.Runtime.Serialization;
 
   [Serializable]
   [DataContract(Name = "sqlCredentials", Namespace = "http://ralridor.com/management/api/2010/05")]

@@ -1,10 +1,10 @@
 namespace Replay.Common.Contracts.Metadata.Sql
 {
-  using System;
-  using System.Collections.Generic;
-  using System.Collections.ObjectModel;
-  using System.Linq;
-  using System.Runtime.Serialization;
+  using global::System;
+  using global::System.Collections.Generic;
+  using global::System.Collections.ObjectModel;
+  using global::System.Linq;
+  using global::System.Runtime.Serialization;
 
   using Replay.Common.Contracts.Metadata.Sql.Base;
 

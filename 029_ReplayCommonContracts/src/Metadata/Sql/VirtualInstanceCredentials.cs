@@ -1,7 +1,7 @@
 namespace Replay.Common.Contracts.Metadata.Sql
 {
-  using System;
-  using System.Runtime.Serialization;
+  using global::System;
+  using global::System.Runtime.Serialization;
 
   /// <summary>
   /// Adds the virtual server name, which the inherited Equals and GetHashCode do not compare.

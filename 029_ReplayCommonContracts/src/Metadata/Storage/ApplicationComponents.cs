@@ -310,7 +310,7 @@ namespace Replay.Common.Contracts.Metadata.Storage
         /// <summary>When possible getting all available types from the specified assembly.</summary>
         /// <param name="assembly">The assembly.</param>
         /// <returns>List of available types</returns>
-        private static IEnumerable<Type> GetLoadableTypes(System.Reflection.Assembly assembly)
+        private static IEnumerable<Type> GetLoadableTypes(global::System.Reflection.Assembly assembly)
         {
             // GetTypes can fail partway when some of the assembly's dependencies are missing. The
             // types that did load are still used.
@@ -320,7 +320,7 @@ namespace Replay.Common.Contracts.Metadata.Storage
                 // and then to KnownTypes.
                 return assembly.GetTypes();
             }
-            catch (System.Reflection.ReflectionTypeLoadException ex)
+            catch (global::System.Reflection.ReflectionTypeLoadException ex)
             {
                 // Stryker disable once all : unkillable : since the null types are not serialized, this is a safe-fail when LC replaced "!=" by "=="
                 return ex.Types.Where(p => p != null);

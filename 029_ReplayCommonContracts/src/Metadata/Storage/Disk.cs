@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Replay.Common.Contracts.Metadata.Storage.Area;
-using Replay.Common.Contracts.Metadata.Storage.Extensions;
-using Replay.Common.Contracts.Metadata.Storage.Volume;
 using Replay.Common.Contracts.Resources;
 using Replay.Common.Contracts.Storage;
 

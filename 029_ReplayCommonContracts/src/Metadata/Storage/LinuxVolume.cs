@@ -5,7 +5,7 @@ using Replay.Common.Contracts.Virtualization.Linux;
 namespace Replay.Common.Contracts.Metadata.Storage
 {
     [DataContract(Name = "linuxVolume", Namespace = "http://ralridor.com/management/api/2010/05")]
-    public class LinuxVolume : Volume.Volume
+    public class LinuxVolume : Volume
     {
         public LinuxVolume()
         {

@@ -168,10 +168,10 @@ namespace Replay.Common.Contracts.Virtualization.HyperV
             // Generation 2 is not supported on HyperV 2008
             if ((!_useVhdx && _generation == 2) ||
                 (_secureBoot && (_generation != 2)) ||
-                (_hyperVVersion < HyperVVersion.HyperV2012 && _hyperVVersion != HyperVVersion.Unknown && _generation == 2))
+                (_hyperVVersion < HyperVVersion.Version3 && _hyperVVersion != HyperVVersion.Unknown && _generation == 2))
             {
                 // Thrown for generation 2 without VHDX, secure boot on any generation other than
-                // 2, or generation 2 on a known version earlier than HyperV2012. An Unknown
+                // 2, or generation 2 on a known version earlier than Version3 (Hyper-V 2012). An Unknown
                 // version never causes this on its own.
                 throw new InvalidOperationException(VirtualizationLocalization.HyperVExtendedParametersInvalid);
             }

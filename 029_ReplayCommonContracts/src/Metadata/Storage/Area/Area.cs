@@ -1,6 +1,6 @@
 namespace Replay.Common.Contracts.Metadata.Storage.Area
 {
-  using System.Runtime.Serialization;
+  using global::System.Runtime.Serialization;
 
   /// <summary>
   /// Every concrete area type must be listed here so the serializer accepts it wherever the

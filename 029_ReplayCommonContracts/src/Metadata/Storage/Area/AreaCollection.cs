@@ -1,7 +1,7 @@
 namespace Replay.Common.Contracts.Metadata.Storage.Area
 {
-  using System.Collections.ObjectModel;
-  using System.Runtime.Serialization;
+  using global::System.Collections.ObjectModel;
+  using global::System.Runtime.Serialization;
 
   /// <summary>
   /// Items may be any known Area subtype, each serialized with its own contract name.

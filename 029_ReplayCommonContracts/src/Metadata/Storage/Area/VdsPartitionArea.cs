@@ -1,6 +1,6 @@
 namespace Replay.Common.Contracts.Metadata.Storage.Area
 {
-  using System.Runtime.Serialization;
+  using global::System.Runtime.Serialization;
 
   /// <summary>
   /// The only area type here with members of its own, a volume name and a volume type.

@@ -1,6 +1,6 @@
 namespace Replay.Common.Contracts.Metadata.Storage.Area
 {
-  using System.Runtime.Serialization;
+  using global::System.Runtime.Serialization;
 
   /// <summary>
   /// Adds no members; only its contract name sets it apart from other areas.

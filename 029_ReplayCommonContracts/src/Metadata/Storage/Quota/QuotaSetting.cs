@@ -1,7 +1,7 @@
 namespace Replay.Common.Contracts.Metadata.Storage.Quota
 {
-    using System;
-    using System.Runtime.Serialization;
+    using global::System;
+    using global::System.Runtime.Serialization;
 
     /// <summary>
     /// Marked both Serializable and DataContract, so binary and contract serializers can both

@@ -11,7 +11,7 @@ namespace Replay.Common.Contracts.Metadata.Storage.StorageSpaces
     /// Storage node
     /// </summary>
     [DataContract(Name = "storageNode", Namespace = "http://ralridor.com/management/api/2010/05")]
-    [System.Serializable]
+    [global::System.Serializable]
     public sealed class StorageNode : StorageObject
     {
         /// <summary>
@@ -45,7 +45,7 @@ namespace Replay.Common.Contracts.Metadata.Storage.StorageSpaces
     /// Storage node collection
     /// </summary>
     [CollectionDataContract(Name = "storageNodes", Namespace = "http://ralridor.com/management/api/2010/05", ItemName = "storageNode")]
-    public class StorageNodeCollection : System.Collections.ObjectModel.Collection<StorageNode>
+    public class StorageNodeCollection : global::System.Collections.ObjectModel.Collection<StorageNode>
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="StorageNodeCollection"/> class.
@@ -81,7 +81,7 @@ namespace Replay.Common.Contracts.Metadata.Storage.StorageSpaces
     /// Storage object
     /// </summary>
     [DataContract(Name = "storageObject", Namespace = "http://ralridor.com/management/api/2010/05")]
-    [System.Serializable]
+    [global::System.Serializable]
     public class StorageObject
     {
 
@@ -98,7 +98,7 @@ namespace Replay.Common.Contracts.Metadata.Storage.StorageSpaces
     /// Storage pool
     /// </summary>
     [DataContract(Name = "storagePool", Namespace = "http://ralridor.com/management/api/2010/05")]
-    [System.Serializable()]
+    [global::System.Serializable()]
     public sealed class StoragePool : StorageObject
     {
         /// <summary>
@@ -216,7 +216,7 @@ namespace Replay.Common.Contracts.Metadata.Storage.StorageSpaces
     /// </summary>
     [CollectionDataContract(Name = "storagePools", Namespace = "http://ralridor.com/management/api/2010/05", 
         ItemName = "storagePool")]
-    public class StoragePoolCollection : System.Collections.ObjectModel.Collection<StoragePool>
+    public class StoragePoolCollection : global::System.Collections.ObjectModel.Collection<StoragePool>
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="StoragePoolCollection"/> class.
@@ -250,7 +250,7 @@ namespace Replay.Common.Contracts.Metadata.Storage.StorageSpaces
     /// Virtual disk
     /// </summary>
     [DataContract(Name = "virtualDisk", Namespace = "http://ralridor.com/management/api/2010/05")]
-    [System.Serializable()]
+    [global::System.Serializable()]
     public sealed class VirtualDisk : StorageObject
     {
         /// <summary>

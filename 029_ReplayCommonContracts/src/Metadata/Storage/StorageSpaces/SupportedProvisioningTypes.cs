@@ -1,6 +1,6 @@
 namespace Replay.Common.Contracts.Metadata.Storage.StorageSpaces
 {
-    using System;
+    using global::System;
 
     [Flags]
     public enum SupportedProvisioningTypes : ushort

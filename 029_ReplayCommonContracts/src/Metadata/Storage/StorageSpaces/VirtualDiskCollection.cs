@@ -1,9 +1,9 @@
 namespace Replay.Common.Contracts.Metadata.Storage.StorageSpaces
 {
-  using System.Collections.Generic;
-  using System.Collections.ObjectModel;
-  using System.Linq;
-  using System.Runtime.Serialization;
+  using global::System.Collections.Generic;
+  using global::System.Collections.ObjectModel;
+  using global::System.Linq;
+  using global::System.Runtime.Serialization;
 
   using Replay.Common.Contracts.CollectionAlgorithms;
 
