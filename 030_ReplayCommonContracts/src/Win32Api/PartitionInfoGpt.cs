@@ -17,7 +17,7 @@ namespace Replay.Common.Contracts.Win32Api
 
         public Guid PartitionId { get; set; }
 
-        public GptPartitionAttributes Attributes { get; set; }
+        public ulong Attributes { get; set; }
 
         public string Name { get; set; }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Replay.Common.Contracts.Cloud.Amazon;
 using Replay.Common.Contracts.Metadata;
-using Replay.Common.Contracts.Metadata.System.Product;
 
 namespace Replay.Common.Contracts.Cloud.Metadata
 {

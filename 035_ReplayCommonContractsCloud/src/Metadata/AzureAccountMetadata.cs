@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Replay.Common.Contracts.Metadata;
-using Replay.Common.Contracts.Metadata.System.Product;
 
 namespace Replay.Common.Contracts.Cloud.Metadata
 {

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using Attributes;
 
 namespace Replay.Common.Contracts.Cloud.WindowsAzure
 {

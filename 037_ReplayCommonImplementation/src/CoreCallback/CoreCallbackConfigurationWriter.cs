@@ -4,21 +4,14 @@ namespace Replay.Common.Implementation.CoreCallback
     using System.Diagnostics.CodeAnalysis;
     using System.IO;
 
-    using Replay.Common.Constants;
-    using Replay.Common.Contracts.Composition;
     using Replay.Common.Contracts.CoreCallback;
     using Replay.Common.Contracts.Diagnostics;
     using Replay.Common.Contracts.Metadata;
     using Replay.Common.Contracts.Metadata.Storage;
     using Replay.Common.Contracts.Metadata.System;
-    using Replay.Common.Contracts.ProtectedMachine;
-    using Replay.Common.Contracts.Tracing;
     using Replay.Common.Contracts.Virtualization;
-    using Replay.Common.Implementation.Metadata.Json;
-    using Replay.Common.Implementation.Performance;
     using Replay.Common.Implementation.Utilities;
     using Replay.Logging;
-    using Replay.ServiceHost.Contracts.Composition;
 
     /// <summary>
     /// Writes the file of CoreCallback service configuration for the files extended on e2v/p2v/v2v etc.

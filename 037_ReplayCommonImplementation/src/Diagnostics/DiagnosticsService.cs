@@ -60,5 +60,15 @@ namespace Replay.Common.Implementation.Diagnostics
         {
             return String.Empty;
         }
+
+        /// <summary>
+        /// Asks this agent process to stop once its running work is done (SIGUSR1, as the program
+        /// handles it); the service manager then starts it again.
+        /// </summary>
+        public void RestartService()
+        {
+            _logger.Info(@"Restart requested, stopping the agent after the current work");
+            Mono.Unix.Native.Syscall.kill(Mono.Unix.Native.Syscall.getpid(), Mono.Unix.Native.Signum.SIGUSR1);
+        }
     }
 }

@@ -76,13 +76,13 @@ namespace Replay.Common.Implementation.Drivers
             DriverMetadataFlags flags = DriverMetadataFlags.None;
             if (_metadataManager.IsClean(partition))
             {
-                // Clean also reports Usn, so a clean volume is always presented with both flags
+                // CleanShutdown also reports CleanDismount, so a clean volume is always presented with both flags
                 // together.
-                flags |= DriverMetadataFlags.Clean | DriverMetadataFlags.Usn;
+                flags |= DriverMetadataFlags.CleanShutdown | DriverMetadataFlags.CleanDismount;
             }
             if (_metadataManager.IsEnabled(partition))
             {
-                flags |= DriverMetadataFlags.Enabled;
+                flags |= DriverMetadataFlags.VolumeEnabled;
             }
             return flags;
         }
@@ -98,9 +98,9 @@ namespace Replay.Common.Implementation.Drivers
             // State is rebuilt from scratch: only Enabled and Clean carry over from the flags, and
             // every other state bit already stored is cleared.
             vi.VolumeState = VolumeStateFlags.None;
-            if(flags.HasFlag(DriverMetadataFlags.Enabled))
+            if(flags.HasFlag(DriverMetadataFlags.VolumeEnabled))
                 vi.VolumeState |= VolumeStateFlags.Enabled;
-            if (flags.HasFlag(DriverMetadataFlags.Clean))
+            if (flags.HasFlag(DriverMetadataFlags.CleanShutdown))
                 vi.VolumeState |= VolumeStateFlags.Clean;
             _metadataManager.WriteVolumeInformation(mountPoint, vi);
         }
@@ -519,7 +519,7 @@ namespace Replay.Common.Implementation.Drivers
 
                 // Bitmap and copy-on-write files are requested only for Linux file systems; for
                 // any other file system, all three driver flags are false.
-                var isLinux = partition.FileSystem.ToFileSystemType().IsLinux();
+                var isLinux = FileSystemTypeConverter.ToFileSystemType(partition.FileSystem).IsLinux();
 
                 _blksnap.AttachDevice(partition.DevicePath, partition.MountPoint != null ? partition.MountPoint.DevicePath : "", isLinux && !_metadataManager.IsBitmapFilePresent(partition), isLinux && !_metadataManager.IsCopyOnWriteFilePresent(partition), isLinux);
             }

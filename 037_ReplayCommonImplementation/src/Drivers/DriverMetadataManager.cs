@@ -253,7 +253,7 @@ namespace Replay.Common.Implementation.Drivers
             {
                 vi = new VolumeInformation();
 
-                if ((partition.Disk.DriveType == DriveType.DRIVE_FIXED) && !partition.IsSnapshot)
+                if ((partition.Disk.DriveType == DriveType.DriveFixed) && !partition.IsSnapshot)
                 {
                     isProtectable = true;
                 }
@@ -264,7 +264,7 @@ namespace Replay.Common.Implementation.Drivers
             {
                 vi.Guid = partition.UniqueId;
 
-                if ((partition.Disk.DriveType == DriveType.DRIVE_FIXED) && !partition.IsSnapshot)
+                if ((partition.Disk.DriveType == DriveType.DriveFixed) && !partition.IsSnapshot)
                 {
                     shouldSetGuid = true;
                 }

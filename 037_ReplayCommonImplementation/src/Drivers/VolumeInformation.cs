@@ -32,5 +32,17 @@ namespace Replay.Common.Implementation.Drivers
         public UInt32 PreviousEpoch { get; set; }
 
         public Guid Guid { get; set; }
+
+        public VolumeMetadataLinux ToVolumeMetadata()
+        {
+            return new VolumeMetadataLinux
+            {
+                VolumeStateFlags = VolumeState,
+                Epoch = Epoch,
+                PreviousEpoch = PreviousEpoch,
+                RestoredEpoch = RestoredEpoch,
+                Id = Guid
+            };
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 
 using Replay.Common.Implementation.Hash;
+using Crc32 = Force.Crc32.Crc32Algorithm;
 
 namespace Replay.Common.Implementation.HashAlgorithms
 {

@@ -29,7 +29,6 @@ using Replay.Common.Contracts.Metadata.System;
 using Replay.Common.Contracts.Metadata.VolumeGroups;
 using Replay.Common.Contracts.Product;
 using Replay.Common.Contracts.Storage;
-using Replay.Common.Contracts.UnifiedEndpointManager;
 using Replay.Common.Contracts.Win32Api;
 using Replay.Common.Contracts.Win32Api.NativeTypes;
 using Replay.ServiceHost.Contracts.Certificates;
@@ -42,7 +41,6 @@ using Replay.Common.Implementation.Storage;
 using Replay.Common.Implementation.Drivers;
 using Replay.Common.Contracts.Virtualization.Linux;
 using Replay.Common.Contracts.Metadata.System.Kernel;
-using Replay.Common.Contracts.Metadata.Device;
 using IPAddress = Replay.Common.Contracts.Metadata.Network.IPAddress;
 
 namespace Replay.Common.Implementation.Metadata
@@ -574,11 +572,11 @@ namespace Replay.Common.Implementation.Metadata
             }
             else if (IsLinuxInAmazoneCloud())
             {
-                metadata.CloudType = CloudType.AmazonElasticCompute;
+                metadata.CloudType = CloudType.Amazon;
             }
             else if (metadata.IsEc2Instance)
             {
-                metadata.CloudType = CloudType.AmazonElasticCompute;
+                metadata.CloudType = CloudType.Amazon;
             }
         }
         #endregion
@@ -1085,10 +1083,10 @@ namespace Replay.Common.Implementation.Metadata
                 // in this method, so as shown they are always false.
                 volume.HasPageFile = pageFileVolumesDisplayName.Contains(volumeMetadata.DisplayName);
                 volume.IsDeduplicationEnabled = volumeMetadata.Name != null && volumeMetadata.Name.GuidName != null && deduplicationVolumesGuid.Contains(volumeMetadata.Name.GuidName);
-                VolumeMetadataLinux linuxVolumeMetadata = volumeMetadata as VolumeMetadataLinux;
+                Storage.VolumeMetadataLinux linuxVolumeMetadata = volumeMetadata as Storage.VolumeMetadataLinux;
                 // Only Linux volume metadata carries a partition type. Any other kind is reported
                 // as an unused partition entry.
-                volume.PartitionType = linuxVolumeMetadata != null ? linuxVolumeMetadata.PartitionType : PartitionType.PARTITION_ENTRY_UNUSED;
+                volume.PartitionType = linuxVolumeMetadata != null ? linuxVolumeMetadata.PartitionType : PartitionType.PartitionEntryUnused;
 
                 GetLinuxVolumeMetadata(volume);
 
@@ -1124,7 +1122,7 @@ namespace Replay.Common.Implementation.Metadata
                 //VMWare?
                 if (disks.Any(d => d.Vendor.Contains("VMware") || d.Model.Contains("VMware")))
                 {
-                    return VirtualMachineType.VmWare;
+                    return VirtualMachineType.VMWare;
                 }
                 if (disks.Any(d => d.Vendor.Contains("Msft")))
                 {
@@ -1139,7 +1137,7 @@ namespace Replay.Common.Implementation.Metadata
             // these checks false instead of throwing.
             if (serverType.Contains("VMware"))
             {
-                return VirtualMachineType.VmWare;
+                return VirtualMachineType.VMWare;
             }
 
             string serverManufacturer = GetProcessOutput(queryScript, "-c 'dmidecode -s bios-version'");
@@ -1153,7 +1151,7 @@ namespace Replay.Common.Implementation.Metadata
                 GetProcessOutput(queryScript, "-c 'dmidecode | grep -i \"HVM dom\"'").ToLowerInvariant().Contains("hvm dom") ||
                 GetProcessOutput(queryScript, "-c 'dmesg | grep \"Xen version:\"'").ToLowerInvariant().Contains("xen version:"))
             {
-                return VirtualMachineType.Xen;
+                return VirtualMachineType.XenServer;
             }
 
             return VirtualMachineType.None;
@@ -1332,10 +1330,10 @@ namespace Replay.Common.Implementation.Metadata
         {
             if (Environment.Is64BitOperatingSystem)
             {
-                return ProcessorArchitecture.X86_X64;
+                return ProcessorArchitecture.amd64;
             }
 
-            return ProcessorArchitecture.X86;
+            return ProcessorArchitecture.i386;
         }
 
         /// <summary>
@@ -1381,7 +1379,7 @@ namespace Replay.Common.Implementation.Metadata
                 else
                 {
                     // debian_version alone, with no release file, is reported as plain Debian.
-                    return OperatingSystemFamily.Debian;
+                    return OperatingSystemFamily.LinuxDebian;
                 }
 
                 if (String.Equals(osName, "ubuntu", StringComparison.OrdinalIgnoreCase))
@@ -1389,25 +1387,25 @@ namespace Replay.Common.Implementation.Metadata
                     switch (osVersion)
                     {
                         case "12":
-                            return OperatingSystemFamily.Ubuntu12;
+                            return OperatingSystemFamily.LinuxUbuntu12;
                         case "13":
-                            return OperatingSystemFamily.Ubuntu13;
+                            return OperatingSystemFamily.LinuxUbuntu13;
                         case "14":
-                            return OperatingSystemFamily.Ubuntu14;
+                            return OperatingSystemFamily.LinuxUbuntu14;
                         case "15":
-                            return OperatingSystemFamily.Ubuntu15;
+                            return OperatingSystemFamily.LinuxUbuntu15;
                         case "16":
-                            return OperatingSystemFamily.Ubuntu16;
+                            return OperatingSystemFamily.LinuxUbuntu16;
                         case "17":
-                            return OperatingSystemFamily.Ubuntu17;
+                            return OperatingSystemFamily.LinuxUbuntu17;
                         case "18":
-                            return OperatingSystemFamily.Ubuntu18;
+                            return OperatingSystemFamily.LinuxUbuntu18;
                         case "19":
-                            return OperatingSystemFamily.Ubuntu19;
+                            return OperatingSystemFamily.LinuxUbuntu19;
                         case "20":
-                            return OperatingSystemFamily.Ubuntu20;
+                            return OperatingSystemFamily.LinuxUbuntu20;
                         default:
-                            return OperatingSystemFamily.Ubuntu;
+                            return OperatingSystemFamily.LinuxUbuntu;
                     }
                 }
                 if (String.Equals(osName, "debian", StringComparison.OrdinalIgnoreCase))
@@ -1415,21 +1413,21 @@ namespace Replay.Common.Implementation.Metadata
                     switch (osVersion)
                     {
                         case "7":
-                            return OperatingSystemFamily.Debian7;
+                            return OperatingSystemFamily.LinuxDebian7;
                         case "8":
-                            return OperatingSystemFamily.Debian8;
+                            return OperatingSystemFamily.LinuxDebian8;
                         case "9":
-                            return OperatingSystemFamily.Debian9;
+                            return OperatingSystemFamily.LinuxDebian9;
                         case "10":
-                            return OperatingSystemFamily.Debian10;
+                            return OperatingSystemFamily.LinuxDebian10;
                         default:
-                            return OperatingSystemFamily.Debian;
+                            return OperatingSystemFamily.LinuxDebian;
                     }
                 }
 
                 // Any other distribution that ships /etc/debian_version is reported as plain
                 // Debian.
-                return OperatingSystemFamily.Debian;
+                return OperatingSystemFamily.LinuxDebian;
             }
 
             // Need to extract the  information from /etc/redhat-release and /etc/oracle-release
@@ -1453,51 +1451,51 @@ namespace Replay.Common.Implementation.Metadata
                     // hit wins. Content with none of them maps to the "Other" family member.
                     if (content.Contains("VERSION = 11"))
                     {
-                        return OperatingSystemFamily.Sles11;
+                        return OperatingSystemFamily.LinuxSles11;
                     }
                     else if (content.Contains("VERSION = 12"))
                     {
-                        return OperatingSystemFamily.Sles12;
+                        return OperatingSystemFamily.LinuxSles12;
                     }
                     else if (content.Contains("VERSION = 15"))
                     {
-                        return OperatingSystemFamily.Sles15;
+                        return OperatingSystemFamily.LinuxSles15;
                     }
                     else
                     {   // SLES, new version
-                        return OperatingSystemFamily.SlesOther;
+                        return OperatingSystemFamily.LinuxSles;
                     }
                 }
                 else if (content.StartsWith("SUSE Linux Enterprise Desktop", StringComparison.InvariantCultureIgnoreCase))
                 {
                     if (content.Contains("VERSION = 11"))
                     {
-                        return OperatingSystemFamily.Sled11;
+                        return OperatingSystemFamily.LinuxSled11;
                     }
                     else if (content.Contains("VERSION = 12"))
                     {
-                        return OperatingSystemFamily.Sled12;
+                        return OperatingSystemFamily.LinuxSled12;
                     }
                     else if (content.Contains("VERSION = 15"))
                     {
-                        return OperatingSystemFamily.Sled15;
+                        return OperatingSystemFamily.LinuxSled15;
                     }
                     else
                     {   // SLED, new version
-                        return OperatingSystemFamily.SledOther;
+                        return OperatingSystemFamily.LinuxSled;
                     }
                 }
                 else if (content.Contains("VERSION = 12"))
                 {
-                    return OperatingSystemFamily.OpenSuse12;
+                    return OperatingSystemFamily.LinuxOpensuse12;
                 }
                 else if (content.Contains("VERSION = 15"))
                 {
-                    return OperatingSystemFamily.OpenSuse15;
+                    return OperatingSystemFamily.LinuxOpensuse15;
                 }
                 else
                 {   // Linux SUSE, new version
-                    return OperatingSystemFamily.Suse;      
+                    return OperatingSystemFamily.LinuxOpensuse;      
                 }
             }
 
@@ -1524,54 +1522,54 @@ namespace Replay.Common.Implementation.Metadata
                             // VERSION="42.1"
                             if (!String.IsNullOrEmpty(osVer) && osVer.Contains("12"))
                             {
-                                return OperatingSystemFamily.OpenSuse12;
+                                return OperatingSystemFamily.LinuxOpensuse12;
                             }
                             if (!String.IsNullOrEmpty(osVer) && osVer.Contains("15"))
                             {
-                                return OperatingSystemFamily.OpenSuse15;
+                                return OperatingSystemFamily.LinuxOpensuse15;
                             }
                             else
                             {
-                                return OperatingSystemFamily.Suse;
+                                return OperatingSystemFamily.LinuxOpensuse;
                             }
                         }
                         else if (osName.Contains("SLES"))
                         {
                             if (!String.IsNullOrEmpty(osVer) && osVer.Contains("11"))
                             {
-                                return OperatingSystemFamily.Sles11;
+                                return OperatingSystemFamily.LinuxSles11;
                             }
                             else if (!String.IsNullOrEmpty(osVer) && osVer.Contains("12"))
                             {
-                                return OperatingSystemFamily.Sles12;
+                                return OperatingSystemFamily.LinuxSles12;
                             }
                             if (!String.IsNullOrEmpty(osVer) && osVer.Contains("15"))
                             {
-                                return OperatingSystemFamily.Sles15;
+                                return OperatingSystemFamily.LinuxSles15;
                             }
                             // New versions SLES
                             else
                             {
-                                return OperatingSystemFamily.SlesOther;
+                                return OperatingSystemFamily.LinuxSles;
                             }
                         }
                         else if (osName.Contains("SLED"))
                         {
                             if (!String.IsNullOrEmpty(osVer) && osVer.Contains("11"))
                             {
-                                return OperatingSystemFamily.Sled11;
+                                return OperatingSystemFamily.LinuxSled11;
                             }
                             else if (!String.IsNullOrEmpty(osVer) && osVer.Contains("12"))
                             {
-                                return OperatingSystemFamily.Sled12;
+                                return OperatingSystemFamily.LinuxSled12;
                             }
                             if (!String.IsNullOrEmpty(osVer) && osVer.Contains("15"))
                             {
-                                return OperatingSystemFamily.Sled15;
+                                return OperatingSystemFamily.LinuxSled15;
                             }
                             else
                             {
-                                return OperatingSystemFamily.SledOther;
+                                return OperatingSystemFamily.LinuxSled;
                             }
                         }
                     }
@@ -1598,7 +1596,7 @@ namespace Replay.Common.Implementation.Metadata
                 return;
             }
 
-            if (volume.FileSystem == FileSystemType.BTRFS)
+            if (volume.FileSystem == FileSystemType.Btrfs)
             {
                 if (!volume.IsSimple || KernelVersion.Current.VanillaVersion < MinBtrfsKernelVersion) // btrfs volume is supported from Linux kernel 4.2. Hence we want to avoid querying disk-aggregator for extents too.
                 {
@@ -1698,7 +1696,7 @@ namespace Replay.Common.Implementation.Metadata
                 // For CentOS-Stream there is no version available!
                 if (osVersion == 0 || !Enum.TryParse("Linux" + osName + osVersion, out operatingSystem))
                 {
-                    operatingSystem = OperatingSystemFamily.LinuxOther;
+                    operatingSystem = OperatingSystemFamily.Linux;
                 }
             }
 

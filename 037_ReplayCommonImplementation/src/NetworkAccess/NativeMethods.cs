@@ -10,6 +10,9 @@ namespace Replay.Common.Implementation.NetworkAccess
         /// they can be OR-ed together.
         /// </summary>
         public const int RESOURCETYPE_DISK = 0x00000001;
+        public const int RESOURCE_GLOBALNET = 0x00000002;
+        public const int RESOURCEDISPLAYTYPE_SHARE = 0x00000003;
+        public const int RESOURCEUSAGE_CONNECTABLE = 0x00000001;
 
         public const int CONNECT_TEMPORARY = 0x00000004;
         public const int CONNECT_INTERACTIVE = 0x00000008;

@@ -9,6 +9,7 @@ namespace Replay.Common.Implementation.Rollback
     using global::Replay.Logging;
     using global::Replay.Common.Contracts.Rollback;
     using global::Replay.Common.Implementation.Sockets;
+    using Socket = global::System.Net.Sockets.Socket;
 
     /// <summary>
     /// Aavdisk data reader.

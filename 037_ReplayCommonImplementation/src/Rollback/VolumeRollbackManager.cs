@@ -75,7 +75,7 @@ namespace Replay.Common.Implementation.Rollback
             _instantRollback = instantRollback;
             RenewGuid = false;
             DoNotReenable = false;
-            FsType = FileSystemType.UNKNOWN;
+            FsType = FileSystemType.Unknown;
             MountTimeout = 30000;
             // Records the starting mount and attach state; PrepareVolumeForRollback,
             // PerformPostRollbackOperations and Dispose restore or undo based on these flags.
@@ -187,7 +187,7 @@ namespace Replay.Common.Implementation.Rollback
             {
                 // Btrfs may report a mount failure while the volume ended up mounted; if a mount
                 // point now exists the failure is ignored.
-                if (FsType == FileSystemType.BTRFS)
+                if (FsType == FileSystemType.Btrfs)
                 {
                     _logger.Debug("Trying to get mountpoint for btrfs device '{0}'.", _devicePath);
                     _linuxHardware.RefreshDevices();

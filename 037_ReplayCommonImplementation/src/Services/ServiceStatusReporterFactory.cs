@@ -2,5 +2,9 @@ namespace Replay.Common.Implementation.Services
 {
     public partial class ServiceStatusReporterFactory : IServiceStatusReporterFactory
     {
+        public IServiceStatusReporter Create(System.IntPtr serviceHandle)
+        {
+            return new ServiceStatusReporter(serviceHandle);
+        }
     }
 }

@@ -5,6 +5,7 @@ namespace Replay.Common.Implementation.Sockets
 	using System.Runtime.InteropServices;
 	using System.Threading;
 	using System.Threading.Tasks;
+	using System.Net.Sockets;
 
 	using Replay.Logging;
 	using Replay.Common.Containers.Contracts.Buffers;
@@ -97,7 +98,7 @@ namespace Replay.Common.Implementation.Sockets
 			{
 				// size is not checked against the buffer the allocator hands out, so structures
 				// must fit in one allocator buffer.
-				Socket.ReceiveExactly(buffer.Block, (int)buffer.StartingOffset, size);
+				Socket.ReceiveExactly(buffer.Block, (int)buffer.StartingOffset, size, SocketFlags.None);
 			}
 			catch
 			{
@@ -109,7 +110,7 @@ namespace Replay.Common.Implementation.Sockets
 
 		protected void ReceiveExactly(byte[] buffer, int size)
 		{
-			Socket.ReceiveExactly(buffer, 0, size);
+			Socket.ReceiveExactly(buffer, 0, size, SocketFlags.None);
 		}
 
 		protected virtual Task<IBuffer<byte>> StartReceiveExactly(int size)
@@ -159,7 +160,7 @@ namespace Replay.Common.Implementation.Sockets
 			try
 			{
 				buffer.WriteStructure(ref structure);
-				return Socket.StartSend(buffer, size)
+				return Socket.StartSend(buffer, size, SocketFlags.None)
 					.ContinueWith(
 						antecedent =>
 						{
@@ -259,7 +260,7 @@ namespace Replay.Common.Implementation.Sockets
 		{
 			try
 			{
-				return Socket.StartReceiveExactly(buffer, size).ContinueWith(
+				return Socket.StartReceiveExactly(buffer, size, SocketFlags.None).ContinueWith(
 					antecedent =>
 					{
 						if (antecedent.IsFaulted)

@@ -54,9 +54,9 @@ namespace Replay.Common.Implementation.Storage
         /// <summary>
         /// Asks the disk for its current attributes on every read; the value is not cached.
         /// </summary>
-        public bool IsReadOnly => Win32.GetDiskAttributes(Name).HasFlag(DiskAttributes.IsReadOnly);
+        public bool IsReadOnly => Win32.GetDiskAttributes(Name).HasFlag(DiskAttributes.ReadOnly);
 
-        public bool IsOnline => !Win32.GetDiskAttributes(Name).HasFlag(DiskAttributes.IsOffline);
+        public bool IsOnline => !Win32.GetDiskAttributes(Name).HasFlag(DiskAttributes.Offline);
 
         protected IWin32 Win32 { get; set; }
 
@@ -75,7 +75,7 @@ namespace Replay.Common.Implementation.Storage
                 DiskLayoutInfo = Win32.GetDiskLayoutInformationEx(Name);
                 if (DiskLayoutInfo != null)
                 {
-                    if (DiskLayoutInfo.PartitionStyle == PartitionStyle.Mbr)
+                    if (DiskLayoutInfo.PartitionStyle == PartitionStyle.MBR)
                     {
                         // A plain cast would be safer here: if the layout object is not
                         // DiskLayoutInfoMbr, the as cast gives null and this line throws
@@ -83,7 +83,7 @@ namespace Replay.Common.Implementation.Storage
                         Signature = (DiskLayoutInfo as DiskLayoutInfoMbr).Signature;
                         Id = CalculateIdMbr(Signature);
                     }
-                    else if (DiskLayoutInfo.PartitionStyle == PartitionStyle.Gpt)
+                    else if (DiskLayoutInfo.PartitionStyle == PartitionStyle.GPT)
                     {
                         Id = CalculateIdGpt((DiskLayoutInfo as DiskLayoutInfoGpt).DiskId);
                     }

@@ -6,12 +6,8 @@ using Replay.Common.Contracts.Storage;
 using Replay.Common.Containers.Contracts.Collections;
 using Replay.Common.Contracts.Win32Api;
 using Replay.Common.Contracts.Win32Api.NativeTypes;
-using Replay.Common.Implementation.LifetimeClasses;
-using Replay.Common.Implementation.Remoting;
 using Replay.Common.Implementation.Storage.DiskArea;
-using Replay.Common.Implementation.Storage.DiskScan;
 using Replay.Common.Implementation.Storage.LinuxApiWrapper;
-using Replay.Common.Implementation.Storage.LogicalGroups;
 using Replay.Common.Implementation.Utilities;
 using Replay.Common.Implementation.Win32Api;
 using Replay.Logging;
@@ -103,8 +99,8 @@ namespace Replay.Common.Implementation.Storage
 
 				//// For each extended partition
 				var extendedMbrPartitions = from p in DiskInfo.DiskLayoutInfo.Partitions.OfType<PartitionInfoMbr>()
-											where p.PartitionType == PartitionType.Extended ||
-												  p.PartitionType == PartitionType.ExtendedX13H
+											where p.PartitionType == PartitionType.PartitionExtended ||
+												  p.PartitionType == PartitionType.PartitionXInt13Extended
 											select p;
 				foreach (var extendedPartitionInfo in extendedMbrPartitions)
 				{
@@ -169,7 +165,7 @@ namespace Replay.Common.Implementation.Storage
 
 			// Parse volumes/partitions
 			if (PartitionStyle == PartitionStyle.Master ||
-				PartitionStyle == PartitionStyle.Lvm ||
+				PartitionStyle == PartitionStyle.LVM ||
 				PartitionStyle == PartitionStyle.RaidOrMultipath ||
 				PartitionStyle == PartitionStyle.Dmraid)
 			{
@@ -408,7 +404,7 @@ namespace Replay.Common.Implementation.Storage
 				lvmMetadata.Count);
 
 			if (lvmMetadata.Count == 0 &&
-				PartitionStyle == PartitionStyle.Raid)
+				PartitionStyle == PartitionStyle.RAID)
 			{
 				var disk = _linuxHardware.GetDiskByNumber((int)Number);
 				if (disk != null)

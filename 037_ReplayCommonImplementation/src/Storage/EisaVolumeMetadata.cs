@@ -44,15 +44,15 @@ namespace Replay.Common.Implementation.Storage
             // unlisted type is reported as RAW.
             switch (PartitionType)
             {
-                case Replay.Common.Contracts.Win32Api.NativeTypes.PartitionType.Fat16:
-                case Replay.Common.Contracts.Win32Api.NativeTypes.PartitionType.Huge:
-                case Replay.Common.Contracts.Win32Api.NativeTypes.PartitionType.DellUtility:
-                    return FileSystemType.FAT16;
-                case Replay.Common.Contracts.Win32Api.NativeTypes.PartitionType.Fat32:
-                case Replay.Common.Contracts.Win32Api.NativeTypes.PartitionType.DellRestore:
-                    return FileSystemType.FAT;
+                case Replay.Common.Contracts.Win32Api.NativeTypes.PartitionType.PartitionFat16:
+                case Replay.Common.Contracts.Win32Api.NativeTypes.PartitionType.PartitionFat16BigDos:
+                case Replay.Common.Contracts.Win32Api.NativeTypes.PartitionType.PartitionTorritixEisaFat16:
+                    return FileSystemType.Fat16;
+                case Replay.Common.Contracts.Win32Api.NativeTypes.PartitionType.PartitionFat32:
+                case Replay.Common.Contracts.Win32Api.NativeTypes.PartitionType.PartitionTorritixEisaFat32:
+                    return FileSystemType.Fat32;
                 default:
-                    return FileSystemType.RAW;
+                    return FileSystemType.Raw;
             }
         }
     }

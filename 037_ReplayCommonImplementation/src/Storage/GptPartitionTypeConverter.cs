@@ -16,44 +16,44 @@ namespace Replay.Common.Implementation.Storage
         public static PartitionType ToMbrPartitionType(Guid gptGuid, bool useFakeValues = false)
         {
             if (gptGuid == GptPartitionType.PartitionLinuxFileSystemData)            
-                return PartitionType.LinuxFilesystemData;            
+                return PartitionType.PartitionLinux;            
 
             if (gptGuid == GptPartitionType.PartitionLinuxSwap)            
-                return PartitionType.LinuxSwap;    
+                return PartitionType.PartitionLinuxSwap;    
             
             if (gptGuid == GptPartitionType.PartitionLinuxLvm)            
-                return PartitionType.LinuxLogicalVolumeManager;            
+                return PartitionType.PartitionLinuxLvm;            
 
             if (gptGuid == GptPartitionType.PartitionLinuxRaid)            
-                return PartitionType.LinuxSoftwareRaid;
+                return PartitionType.PartitionLinuxRaid;
                         
             if (gptGuid == GptPartitionType.PartitionLinuxLuks)            
-                return PartitionType.LinuxLUKSEncrypted;            
+                return PartitionType.PartitionLinuxLuks;            
 
             // Recognised GUIDs map to a specific code, and the checks are independent, so their
             // order does not matter.
             if (gptGuid == GptPartitionType.PartitionSystem)            
-                return PartitionType.EfiSystem;
+                return PartitionType.PartitionEfiFat;
             
             if (gptGuid == GptPartitionType.PartitionRecovery)            
-                return PartitionType.RecoveryPartition;            
+                return PartitionType.PartitionRecovery;            
 
             // Use NTFS for GPT BASIC_DATA partitions due to lack of better match/mapping.
             if (gptGuid == GptPartitionType.PartitionBasicData)            
-                return PartitionType.Ntfs;
+                return PartitionType.PartitionIfs;
             
             if (gptGuid == GptPartitionType.PartitionMsftReserved)            
-                return PartitionType.MsftReserved;            
+                return PartitionType.PartitionMsr;            
 
             if (gptGuid == GptPartitionType.PartitionLdmData)            
-                return PartitionType.WindowsLdmDynamicVolums;
+                return PartitionType.PartitionLdm;
 
             // some modified raw bootltr partition for legacy machines, used for tests only
             if (gptGuid == GptPartitionType.PartitionBiosBoot && useFakeValues)
-                return PartitionType.NtfsForLegacyGpt;            
+                return PartitionType.PartitionIfs;            
 
             // Unrecognised GUIDs map to Unused rather than throwing.
-            return PartitionType.Unused;
+            return PartitionType.PartitionEntryUnused;
         }
     }
 }

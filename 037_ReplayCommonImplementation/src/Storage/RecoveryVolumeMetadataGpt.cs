@@ -23,12 +23,12 @@ namespace Replay.Common.Implementation.Storage
 
         public override PartitionType PartitionType
         {
-            get { return PartitionType.RecoveryPartition; }
+            get { return PartitionType.PartitionRecovery; }
         }
 
         /// <summary>
         /// This is a fixed value and is not read from the partition.
         /// </summary>
-        public override FileSystemType FileSystem => FileSystemType.NTFS;
+        public override FileSystemType FileSystem => FileSystemType.Ntfs;
     }
 }

@@ -28,7 +28,7 @@ namespace Replay.Common.Implementation.Storage
 
         public override PartitionType PartitionType
         {
-            get { return PartitionType.RecoveryPartition; }
+            get { return PartitionType.PartitionRecovery; }
         }
 
         public override FileSystemType FileSystem

@@ -151,21 +151,21 @@ namespace Replay.Common.Implementation.Storage
         private bool DoesVolumeHaveBootIndicator()
         {
             // Under MBR, the boot flag comes straight from the partition entry.
-            if (PartitionInfo.PartitionStyle == PartitionStyle.Mbr)
+            if (PartitionInfo.PartitionStyle == PartitionStyle.MBR)
             {
                 var mbr = PartitionInfo as PartitionInfoMbr;
                 return mbr.BootIndicator;
             }
 
-            if (PartitionInfo.PartitionStyle == PartitionStyle.Gpt)
+            if (PartitionInfo.PartitionStyle == PartitionStyle.GPT)
             {
                 var gpt = PartitionInfo as PartitionInfoGpt;
                 // Under GPT, an EFI system partition counts only without the required, read-only
                 // and hidden attributes. A BIOS boot partition always counts.
                 return (gpt.PartitionType == GptPartitionType.PartitionSystem
-                        && ((gpt.Attributes & GptPartitionAttributes.RequiredPartition) == 0
-                        && (gpt.Attributes & GptPartitionAttributes.ReadOnly) == 0
-                        && (gpt.Attributes & GptPartitionAttributes.HiddenPartiton) == 0))
+                        && ((gpt.Attributes & GptPartitionType.GptAttributePlatformRequired) == 0
+                        && (gpt.Attributes & GptPartitionType.GptBasicDataAttributeReadOnly) == 0
+                        && (gpt.Attributes & GptPartitionType.GptBasicDataAttributeHidden) == 0))
                        || gpt.PartitionType == GptPartitionType.PartitionBiosBoot;
             }
 

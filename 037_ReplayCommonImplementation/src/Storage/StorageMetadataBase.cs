@@ -386,7 +386,7 @@ namespace Replay.Common.Implementation.Storage
                             if (diskLayoutInformation != null)
                             {
                                 //RECOVERY
-                                var partitions = diskLayoutInformation.Partitions.Cast<PartitionInfoMbr>().Where(p => p.PartitionType == NativeTypes.PartitionType.PartitionIfsNtfsBigfatFat32);
+                                var partitions = diskLayoutInformation.Partitions.Cast<PartitionInfoMbr>().Where(p => p.PartitionType == Contracts.Win32Api.NativeTypes.PartitionType.PartitionIfs);
                                 volumesRecoveryMbrParts.AddRange(partitions
                                     .Select(p => new MbrPartition()
                                     {
@@ -396,8 +396,8 @@ namespace Replay.Common.Implementation.Storage
 
                                 //HIDDEN (EISA)
                                 partitions = diskLayoutInformation.Partitions.Cast<PartitionInfoMbr>().Where(p =>
-                                    p.PartitionType == NativeTypes.PartitionType.PartitionHiddenNtfsWinRe ||
-                                    p.PartitionType == NativeTypes.PartitionType.PartitionHiddenFat32Lba);
+                                    p.PartitionType == Contracts.Win32Api.NativeTypes.PartitionType.PartitionRecovery ||
+                                    p.PartitionType == Contracts.Win32Api.NativeTypes.PartitionType.PartitionHiddenFat32Lba);
                                 volumesEisaMbrParts.AddRange(partitions
                                     .Select(p => new MbrPartition()
                                     {
@@ -558,12 +558,12 @@ namespace Replay.Common.Implementation.Storage
             foreach (var gptPartition in uefiGptPartitions)
             {
                 var uefiVolume = new UefiVolumeMetadata(
-                    partition: gptPartition.PartitionInfo,
+                    partitionInfo: gptPartition.PartitionInfo,
                     diskMetadata: gptPartition.DiskMetadata,
                     deviceName: gptPartition.DeviceName,
                     diskExtent: gptPartition.DiskExtent,
                     win32: Win32,
-                    index: GetVolumeIndex(gptPartition.PartitionInfo.PartitionNumber, gptPartition.DiskMetadata.Number, Disks));
+                    volumeIndex: GetVolumeIndex(gptPartition.PartitionInfo.PartitionNumber, gptPartition.DiskMetadata.Number, Disks));
 
                 AddVolume(uefiVolume);
             }
@@ -581,12 +581,12 @@ namespace Replay.Common.Implementation.Storage
                 // constructed name.
                 var volumeName = new VolumeName(string.Concat(@"\\?\Volume{", gptPartition.PartitionInfo.PartitionId, @"}\"));
                 var recoveryVolume = new RecoveryVolumeMetadataGpt(
-                    partition: gptPartition.PartitionInfo,
+                    partitionInfo: gptPartition.PartitionInfo,
                     diskMetadata: gptPartition.DiskMetadata,
-                    volumeGuidName: volumeName.GuidName,
+                    deviceName: volumeName.GuidName,
                     diskExtent: gptPartition.DiskExtent,
                     win32: Win32,
-                    index: GetVolumeIndex(gptPartition.PartitionInfo.PartitionNumber, gptPartition.DiskMetadata.Number, Disks));
+                    volumeIndex: GetVolumeIndex(gptPartition.PartitionInfo.PartitionNumber, gptPartition.DiskMetadata.Number, Disks));
 
                 AddVolume(recoveryVolume);
             }
@@ -608,13 +608,13 @@ namespace Replay.Common.Implementation.Storage
                 var fileSystemType = FileSystemTypeConverter.ToFileSystemType(fileSystemName);
 
                 var recoveryVolume = new RecoveryVolumeMetadataMbr(
-                    partition: mbrPartition.PartitionInfo,
+                    partitionInfo: mbrPartition.PartitionInfo,
                     diskMetadata: mbrPartition.DiskMetadata,
-                    volumeGuidName: volumeGuidName,
+                    deviceName: volumeGuidName,
                     diskExtent: mbrPartition.DiskExtent,
                     win32: Win32,
-                    index: GetVolumeIndex(mbrPartition.PartitionInfo.PartitionNumber, mbrPartition.DiskMetadata.Number, Disks),
-                    fileSystemType: fileSystemType);
+                    volumeIndex: GetVolumeIndex(mbrPartition.PartitionInfo.PartitionNumber, mbrPartition.DiskMetadata.Number, Disks),
+                    fileSystem: fileSystemType);
 
                 AddVolume(recoveryVolume);
             }
@@ -628,12 +628,12 @@ namespace Replay.Common.Implementation.Storage
             foreach (var eisaMbrPartition in eisaMbrPartitions)
             {
                 var eisaVolume = new EisaVolumeMetadata(
-                    partition: eisaMbrPartition.PartitionInfo,
+                    partitionInfo: eisaMbrPartition.PartitionInfo,
                     diskMetadata: eisaMbrPartition.DiskMetadata,
                     deviceName: eisaMbrPartition.DeviceName,
                     diskExtent: eisaMbrPartition.DiskExtent,
                     win32: Win32,
-                    index: GetVolumeIndex(eisaMbrPartition.PartitionInfo.PartitionNumber, eisaMbrPartition.DiskMetadata.Number, Disks));
+                    volumeIndex: GetVolumeIndex(eisaMbrPartition.PartitionInfo.PartitionNumber, eisaMbrPartition.DiskMetadata.Number, Disks));
 
                 AddVolume(eisaVolume);
             }

@@ -1,4 +1,3 @@
-using Replay.Common.Constants;
 using Replay.Common.Contracts.Lvm;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Metadata.System;
@@ -6,7 +5,6 @@ using Replay.Common.Contracts.Storage;
 using Replay.Common.Contracts.Storage.Win32Api;
 using Replay.Common.Contracts.Win32Api;
 using Replay.Common.Implementation.Metadata;
-using Replay.Common.Implementation.UserModeBackup;
 using Replay.Common.Implementation.Utilities;
 using Replay.Common.Implementation.Win32Api;
 using Replay.Common.Implementation.Storage.LinuxApiWrapper;
@@ -47,7 +45,7 @@ namespace Replay.Common.Implementation.Storage
         #region Constructor
         /// <exception cref="Win32ApiFailedException">Failed to get the volume name</exception>
         public StorageMetadataLinux(IStorageService storageService, IWin32 win32, LinuxHardware linuxHardware, ILvmPartitionMetadataHelper lvmHelper, IRaidPartitionMetadataHelper raidHelper, bool force = false, bool autoMount = false)
-            :base(storageService, win32)
+            :base(storageService, win32, null, null)
         {
             _linuxHardware  = linuxHardware;
             _win32  = win32;
@@ -125,7 +123,7 @@ namespace Replay.Common.Implementation.Storage
                 // swap or is mounted on a fixed drive.
                 if (!includeNonSnapableVolumes)
                 {
-                    if ((partition == null || !partition.IsSwap) && (!linuxApiVolume.IsMount || partition.MountPoint.DriveType != DriveType.Fixed))
+                    if ((partition == null || !partition.IsSwap) && (!linuxApiVolume.IsMount || partition.MountPoint.DriveType != System.IO.DriveType.Fixed))
                     {
                         _logger.Trace("Skipping volume '{0}'. Is mount '{1}'. Drive type '{2}'", volumeName, linuxApiVolume.IsMount, partition.MountPoint != null ? partition.MountPoint.DriveType.ToString() : "(null)");
                         continue;
@@ -138,8 +136,8 @@ namespace Replay.Common.Implementation.Storage
                         // level linear or raid0 are skipped. Other levels, and other systems, pass
                         // through.
                         if (operatingSystemFamily.IsCentos6Based()
-                            || operatingSystemFamily == OperatingSystemFamily.Ubuntu
-                            || operatingSystemFamily == OperatingSystemFamily.Ubuntu16)
+                            || operatingSystemFamily == OperatingSystemFamily.LinuxUbuntu
+                            || operatingSystemFamily == OperatingSystemFamily.LinuxUbuntu16)
                         {
                             // The md level is read from sysfs under the partition's path. If that
                             // file is missing, the volume is kept.
@@ -157,7 +155,7 @@ namespace Replay.Common.Implementation.Storage
                                         volumeName,
                                         partition.DevicePath,
                                         raidLevel,
-                                        operatingSystemFamily.ToOperatingSystemFamilyName());
+                                        OperatingSystemFamilyConverter.ToOperatingSystemFamilyName(operatingSystemFamily));
                                     continue;
                                 }
                             }
@@ -592,7 +590,7 @@ namespace Replay.Common.Implementation.Storage
                 {
                     return true;
                 }
-                if (((LinuxApiVolume)_linuxApiVolume).VolumeGeneralInfo.FileSystemFlags.HasFlag(FileSystemFlags.ReadOnlyVolume))
+                if (((LinuxApiVolume)_linuxApiVolume).VolumeGeneralInfo.FileSystemFlags.HasFlag(FileSystemFlags.FileReadOnlyVolume))
                 {
                     return true;
                 }
@@ -698,7 +696,7 @@ namespace Replay.Common.Implementation.Storage
             {
                 // Only ReFS and CSVFS are reported as unsuitable.
                 return _linuxApiVolume.FileSystemType == FileSystemType.ReFs
-                       || _linuxApiVolume.FileSystemType == FileSystemType.CsvFs;
+                       || _linuxApiVolume.FileSystemType == FileSystemType.Csvfs;
             }
         }
 

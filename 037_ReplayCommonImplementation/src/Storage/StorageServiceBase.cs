@@ -1,7 +1,5 @@
-using Replay.Common.Constants.NativeApi;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Storage;
-using Replay.Common.Contracts.Storage.LinuxApiWrapper;
 using Replay.Common.Contracts.TevoLib;
 using Replay.Common.Contracts.Win32Api;
 using Replay.Common.Implementation.Win32Api;

@@ -19,9 +19,9 @@ namespace Replay.Common.Implementation.Storage
         {
         }
 
-        public override FileSystemType FileSystem => FileSystemType.FAT;
+        public override FileSystemType FileSystem => FileSystemType.Fat32;
 
-        public override PartitionType PartitionType => PartitionType.EfiSystem;
+        public override PartitionType PartitionType => PartitionType.PartitionEfiFat;
 
         /// <summary>
         /// This volume is excluded from VSS snapshots.

@@ -39,7 +39,7 @@ namespace Replay.Common.Implementation.Storage
         /// striped segment, because striping spreads consecutive clusters across disks.
         /// </summary>
         public override bool IsSimple =>
-            _lvmHelper.GetLvmVolumePhysicalDiskExtents(Name.GuidName, (uint) AllocationUnitSize).Count() == 1
+            _lvmHelper.GetLvmVolumePhysicalDiskExtents(Name.GuidName, (uint) AllocationUnitSize, false).Count() == 1
             && !_lvmHelper.GetLogicalVolumeForVolumeGuidName(Name.GuidName).Segments.Any(s => s.Type == LogicalVolumeSegmentType.Striped);
 
         public override IVolumeDiskExtents DiskExtents
@@ -55,7 +55,7 @@ namespace Replay.Common.Implementation.Storage
 
                 // When no block device matches Label, -1 is passed as the drive number.
                 foreach (var map in _lvmHelper.GetLvmVolumePhysicalDiskExtents(Name.GuidName,
-                    (uint) AllocationUnitSize, driveNumber: blockDevice?.DriveNumber ?? -1))
+                    (uint) AllocationUnitSize, false, lvmDiskNumber: blockDevice?.DriveNumber ?? -1))
                 {
                     // Single throws if the mapped disk number is missing from
                     // StorageMetadata.Disks or appears twice.
@@ -96,7 +96,7 @@ namespace Replay.Common.Implementation.Storage
             // The extents are fetched again on every call, and the actual mapping is done by the
             // LVM translator.
             var lvmMappings = _lvmHelper.GetLvmVolumePhysicalDiskExtents(Name.GuidName, (uint) AllocationUnitSize,
-                driveNumber: blockDevice?.DriveNumber ?? -1);
+                false, lvmDiskNumber: blockDevice?.DriveNumber ?? -1);
             var translator = new LogicalToPhysicalTranslatorLvm(StorageMetadata.Disks, lvmMappings,
                 (uint) AllocationUnitSize);
 

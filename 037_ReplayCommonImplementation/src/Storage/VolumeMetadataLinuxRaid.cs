@@ -1,16 +1,12 @@
 using Replay.Common.Contracts.Raid;
 using Replay.Common.Contracts.Storage;
-using Replay.Common.Contracts.Storage.Compare;
-using Replay.Common.Contracts.Storage.FileSystem;
 using Replay.Common.Contracts.Storage.Win32Api;
-using Replay.Common.Contracts.Utility;
 using Replay.Common.Contracts.Win32Api;
 using Replay.Common.Implementation.Win32Api;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Replay.Common.Contracts.Storage.Win32Api.Enumerations;
 
 namespace Replay.Common.Implementation.Storage
 {
@@ -35,8 +31,8 @@ namespace Replay.Common.Implementation.Storage
             get
             {
                 // Simple only when the helper reports exactly one physical extent and the logical
-                // volume type is Simple; both conditions are required.
-                return ((this._raidHelper.GetRaidVolumePhysicalDiskExtents(this.Name.GuidName, (uint)this.AllocationUnitSize, false, -1).Count() == 1) && (this._raidHelper.GetLogicalVolumeForVolumeGuidName(this.Name.GuidName, null).Type == RaidLogicalVolumeType.Simple));
+                // volume type is Linear; both conditions are required.
+                return ((this._raidHelper.GetRaidVolumePhysicalDiskExtents(this.Name.GuidName, (uint)this.AllocationUnitSize, false, -1).Count() == 1) && (this._raidHelper.GetLogicalVolumeForVolumeGuidName(this.Name.GuidName, null).Type == RaidLogicalVolumeType.Linear));
             }
         }
         public override IVolumeDiskExtents DiskExtents
@@ -51,7 +47,7 @@ namespace Replay.Common.Implementation.Storage
                     this.Name.GuidName,
                     (uint)AllocationUnitSize,
                     false,
-                    driveNumberMap: (disk != null) ? disk.DriveNumber : -1);
+                    raidDiskNumber: (disk != null) ? disk.DriveNumber : -1);
 
                 foreach (var map in pmPhysicalDiskExtents)
                 {
@@ -99,7 +95,7 @@ namespace Replay.Common.Implementation.Storage
                     this.Name.GuidName, 
                     (uint)this.AllocationUnitSize,
                     false,
-                    driveNumberMap: (disk != null) ? disk.DriveNumber : -1),
+                    raidDiskNumber: (disk != null) ? disk.DriveNumber : -1),
                 (uint)this.AllocationUnitSize);
 
             return lvmtranslator.TranslateLogicalRangeToPhysical(clusterOffset, clusterLength);

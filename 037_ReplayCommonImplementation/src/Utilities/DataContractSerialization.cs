@@ -58,7 +58,7 @@ namespace Replay.Common.Implementation.Utilities
         {
             // Disposing the writer ends the upload, so the object is not complete in the container
             // until the using block exits.
-            using (var file = cloudProvider.GetWriter(containerName, path, cancellationToken))
+            using (var file = cloudProvider.GetWriter(containerName, path, cancellationToken, null))
             {
                 var serializer = new DataContractSerializer(typeof(T));
                 serializer.WriteObject(file, item);

@@ -37,23 +37,20 @@ namespace Replay.Common.Implementation.Utilities
 
             switch (os)
             {
-                case OperatingSystemFamily.Ubuntu:
-                case OperatingSystemFamily.UbuntuServer:
-                case OperatingSystemFamily.Debian6:
-                case OperatingSystemFamily.Debian7:
-                case OperatingSystemFamily.Debian8:
-                case OperatingSystemFamily.Cent7:
-                case OperatingSystemFamily.Fedora19:
-                case OperatingSystemFamily.Sles11:
-                case OperatingSystemFamily.Sles12:
+                case OperatingSystemFamily.LinuxUbuntu:
+                case OperatingSystemFamily.LinuxDebian7:
+                case OperatingSystemFamily.LinuxDebian8:
+                case OperatingSystemFamily.LinuxCentos7:
+                case OperatingSystemFamily.LinuxSles11:
+                case OperatingSystemFamily.LinuxSles12:
                     prefix = "SuSE";
                     break;
 
-                case OperatingSystemFamily.Cent5:
-                case OperatingSystemFamily.Cent6:
-                case OperatingSystemFamily.Rhel5:
-                case OperatingSystemFamily.Rhel6:
-                case OperatingSystemFamily.OracleLinux6:
+                case OperatingSystemFamily.LinuxCentos5:
+                case OperatingSystemFamily.LinuxCentos6:
+                case OperatingSystemFamily.LinuxRedhat5:
+                case OperatingSystemFamily.LinuxRedhat6:
+                case OperatingSystemFamily.LinuxOracle6:
                     prefix = "redhat";
                     break;
 

@@ -27,7 +27,7 @@ namespace Replay.Common.Implementation.Utilities
     /// <summary>
     /// Provides utilities that uses os commands
     /// </summary>
-    public class LinuxUtilities
+    public static class LinuxUtilities
     {
         /// <summary>
         /// thread safe logger
@@ -253,11 +253,11 @@ namespace Replay.Common.Implementation.Utilities
                 // specific OS family supported
                 switch (osInfo)
                 {
-                    case OperatingSystemFamily.Redhat:
-                    case OperatingSystemFamily.CentOS:
-                    case OperatingSystemFamily.SLES:
-                    case OperatingSystemFamily.Ubuntu1404:
-                    case OperatingSystemFamily.Ubuntu1604:
+                    case OperatingSystemFamily.LinuxRedhat:
+                    case OperatingSystemFamily.LinuxCentos:
+                    case OperatingSystemFamily.LinuxSles:
+                    case OperatingSystemFamily.LinuxUbuntu14:
+                    case OperatingSystemFamily.LinuxUbuntu16:
 
                     // covers the entire CentOS8+ branch
                     case OperatingSystemFamily cO8B when cO8B.IsCentos8Based():
@@ -550,7 +550,7 @@ namespace Replay.Common.Implementation.Utilities
         /// <param name="link">file to read</param>
         /// <param name="waitTime">timeout</param>
         /// <returns>link target or null</returns>
-        public static string ReadLinkTarget(string link, int waitTime = -1)
+        public static string ReadLinkTarget(this string link, int waitTime = -1)
         {
             lock (_readLinkTargetLock)
             {
@@ -1253,7 +1253,7 @@ namespace Replay.Common.Implementation.Utilities
                 var psi = new ProcessStartInfo(LinuxUtilities.Partprobe, devicePath);
                 var runnerOut = new StringBuilder();
                 var runnerErr = new StringBuilder();
-                using (var runner = _processRunnerFactory.Create(psi, _statusWriterFactory.Create(runnerOut, runnerErr), willRedirectStandardOutput: false))
+                using (var runner = _processRunnerFactory.Create(psi, _statusWriterFactory.Create(runnerOut, runnerErr)))
                 {
                     runner.Execute();
                     // partprobe counts as successful only with exit code 0 and nothing on stderr.
@@ -1270,7 +1270,7 @@ namespace Replay.Common.Implementation.Utilities
                     var partxpsi = new ProcessStartInfo(LinuxUtilities.Partx, args);
                     runnerOut = new StringBuilder();
                     runnerErr = new StringBuilder();
-                    using (var partxrunner = _processRunnerFactory.Create(partxpsi, _statusWriterFactory.Create(runnerOut, runnerErr), willRedirectStandardOutput: false))
+                    using (var partxrunner = _processRunnerFactory.Create(partxpsi, _statusWriterFactory.Create(runnerOut, runnerErr)))
                     {
                         partxrunner.Execute();
                         if (partxrunner.ExitCode == 0 && runnerErr.Length == 0)
@@ -1378,7 +1378,7 @@ namespace Replay.Common.Implementation.Utilities
             // In case of processes that piped data there may be a deadlock when we try to read one stream synchronously while the other is still busy. 
             // When running the child process with a privy to logg the output/error log traces this causes a significant slow-down especially with big data output. 
             // Hence writing child process output to logger async to avoid a deadlock with the parent process fast pipe and slow output/error processing.  
-            using (var processRunner = _processRunnerFactory.Create(psi, _statusWriterFactory.Create(standardOut, standardError), willRedirectStandardOutput: false))
+            using (var processRunner = _processRunnerFactory.Create(psi, _statusWriterFactory.Create(standardOut, standardError)))
             {
                 LinuxUtilities._logger.Trace("Executing '{0} {1}'", processName, args);
                 try

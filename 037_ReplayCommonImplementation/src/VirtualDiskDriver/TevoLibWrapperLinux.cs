@@ -29,6 +29,7 @@ using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Drivers;
 using Replay.Common.Containers.Contracts.Collections;
 using Replay.Common.Containers.Implementation.Collections;
+using MountFlags = Replay.Common.Contracts.VirtualDiskDriver.MountFlags;
 
 namespace Replay.Common.Implementation.VirtualDiskDriver
 {
@@ -675,7 +676,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                     // at all, are treated as Raw rather than as the reported type.
                     FileSystemType fsTypeDevice = fsInfo == null || (string.CompareOrdinal(fsInfo.FsType, "LVM2_member") == 0
                         || string.CompareOrdinal(fsInfo.FsType, "isw_raid_member") == 0 || string.CompareOrdinal(fsInfo.FsType, "linux_raid_member") == 0)
-                            ? FileSystemType.Raw : fsInfo.FsType.ToFileSystemType();
+                            ? FileSystemType.Raw : FileSystemTypeConverter.ToFileSystemType(fsInfo.FsType);
                     if (fsTypeDevice.IsLinuxProtectable())
                     {
                         if (fsTypeDevice.IsLinux())
@@ -685,7 +686,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                             // Instant rollback needs every condition here: the caller asked for
                             // it, it is enabled in the configuration, the file system is on the
                             // supported list, and the blksnap API version is 7 or higher.
-                            instantRollback = instantRollback && _enableInstantRollback && IsInstantRollbackSupportedFileSystem(fsTypeDevice.ToFileSystemName()) && _blksnap.GetBlockSnapApiVersion() >= 7;
+                            instantRollback = instantRollback && _enableInstantRollback && IsInstantRollbackSupportedFileSystem(FileSystemTypeConverter.ToFileSystemName(fsTypeDevice)) && _blksnap.GetBlockSnapApiVersion() >= 7;
                             if (instantRollback)
                             {
                                 // This third query asks for the file-system block information that
@@ -709,7 +710,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                         {
                             if (instantRollback)
                             {
-                                _logger.Debug($"Can not perform instant rollback for '{virtualVolumeDriveLetter}' with '{fsTypeDevice.ToFileSystemName()}' file system.");
+                                _logger.Debug($"Can not perform instant rollback for '{virtualVolumeDriveLetter}' with '{FileSystemTypeConverter.ToFileSystemName(fsTypeDevice)}' file system.");
                             }
 
                             // Protectable but non-native file systems always get a full rollback
@@ -726,15 +727,15 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                     }
                     else
                     {
-                        _logger.Debug($"Drive '{virtualVolumeDriveLetter}' contains not supported file system '{fsTypeDevice.ToFileSystemName()}'.");
+                        _logger.Debug($"Drive '{virtualVolumeDriveLetter}' contains not supported file system '{FileSystemTypeConverter.ToFileSystemName(fsTypeDevice)}'.");
                         instantRollback = false;
                         if (fsTypeDevice.IsWindows())
                         {
-                            throw new ApplicationException(string.Format("The file system of source volume '{0}' does not compatible with machine's operating system.", fsTypeDevice.ToFileSystemName()));
+                            throw new ApplicationException(string.Format("The file system of source volume '{0}' does not compatible with machine's operating system.", FileSystemTypeConverter.ToFileSystemName(fsTypeDevice)));
                         }
                         else // raw drive
                         {
-                            throw new ApplicationException(string.Format("The file system of source volume '{0}' is not linux protectable.", fsTypeDevice.ToFileSystemName()));
+                            throw new ApplicationException(string.Format("The file system of source volume '{0}' is not linux protectable.", FileSystemTypeConverter.ToFileSystemName(fsTypeDevice)));
                         }
                     }
 
@@ -744,7 +745,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
 
                     // XFS skips this pre-check and is handled after the copy by journal repair.
                     // UFS and Rise are never checked.
-                    if (checkFileSystem && fsTypeDevice.IsLinux() && fsTypeDevice != FileSystemType.UFS && fsTypeDevice != FileSystemType.XFS && fsTypeDevice != FileSystemType.Rise)
+                    if (checkFileSystem && fsTypeDevice.IsLinux() && fsTypeDevice != FileSystemType.UFS && fsTypeDevice != FileSystemType.Xfs && fsTypeDevice != FileSystemType.Rise)
                     {
                         //check file system fs integrity before rollback.
                         volRollback.CheckFileSystem(virtualVolumeDriveLetter);
@@ -772,7 +773,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
 
                     // On XFS, a delta rollback of a volume that was mounted does a mount and
                     // unmount cycle before the changed blocks are collected.
-                    if (volRollback.WasMounted && (fsTypeDevice == FileSystemType.XFS))
+                    if (volRollback.WasMounted && (fsTypeDevice == FileSystemType.Xfs))
                     {
                         // xfs patch
                         if ((flags & BlockBasedRollbackFlag) != 0 || (flags & ReplayCompatibleRollbackFlag) != 0)
@@ -913,7 +914,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                         }
                     }
 
-                    if (fsTypeDevice == FileSystemType.XFS)
+                    if (fsTypeDevice == FileSystemType.Xfs)
                     {
                         if (volRollback.WasMounted)
                         {
@@ -947,13 +948,13 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                     if (fsTypeDevice == FileSystemType.Swap || fsTypeDevice == FileSystemType.Raw)
                     {
                         _logger.Trace(String.Format("Restore volume '{0}': Post processing '{1}' file system, getting partition for device '{2}'.",
-                                        volume, fsTypeDevice.ToFileSystemName(), deviceForRestore));
+                                        volume, FileSystemTypeConverter.ToFileSystemName(fsTypeDevice), deviceForRestore));
 
                         var raw = _linuxHardware.GetPartitionForDevice(deviceForRestore);
 
                         viTemp.Guid = raw.UniqueId;
                         _logger.Trace(String.Format("Restore volume '{0}': Post processing '{1}' file system, writing volume information.",
-                            volume, fsTypeDevice.ToFileSystemName()));
+                            volume, FileSystemTypeConverter.ToFileSystemName(fsTypeDevice)));
                         _metadataManager.WriteVolumeInformation(raw.VolumeName, viTemp);
                         replayVolume = raw.GuidName;
                     }
@@ -1126,7 +1127,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
             }
 
             var fsInfo = FileSystemLinux.GetFileSystemInformation(partition.DevicePath, true, false, true);
-            var fsType = fsInfo == null ? FileSystemType.Raw : fsInfo.FsType.ToFileSystemType();
+            var fsType = fsInfo == null ? FileSystemType.Raw : FileSystemTypeConverter.ToFileSystemType(fsInfo.FsType);
             // Swap and raw volumes cannot be mounted, so the epoch is set on the partition
             // directly. File systems are mounted and attached first, and the epoch is set through
             // the mount point.
@@ -1218,7 +1219,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
         private IBitmap GetRestoreBitmap(uint flags, ulong diskLength, uint sectorSize, ulong totalSectorsInPart, string sourceDevice, string targetDevice, string mountPoint, FsInfoLinux fsInfo)
         {
             IBitmap bitmap = null;
-            FileSystemType fsType = fsInfo == null ? FileSystemType.Raw : fsInfo.FsType.ToFileSystemType();
+            FileSystemType fsType = fsInfo == null ? FileSystemType.Raw : FileSystemTypeConverter.ToFileSystemType(fsInfo.FsType);
             if (fsType.IsLinux())
             {
                 if ((flags & BlockBasedRollbackFlag) != 0 || (flags & ReplayCompatibleRollbackFlag) != 0)
@@ -1316,7 +1317,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
             // A full rollback copies only the blocks the file system marks as used, when the
             // bitmap and geometry are available and the restore bitmap is enabled. Otherwise every
             // cluster is copied.
-            if (fsInfo != null && fsInfo.FsType.ToFileSystemType().IsLinux()
+            if (fsInfo != null && FileSystemTypeConverter.ToFileSystemType(fsInfo.FsType).IsLinux()
                 && _useRestoreBitmap && fsInfo != null
                 && fsInfo.FsBitmap != null && fsInfo.BlockSize != 0 && fsInfo.BlockCount != 0)
             {

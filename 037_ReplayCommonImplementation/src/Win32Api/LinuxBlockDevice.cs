@@ -125,9 +125,9 @@ namespace Replay.Common.Implementation.Win32Api
         protected virtual DriveType GetDriveType(string diskSysPath)
         {
             if (GetMediaType(diskSysPath) == MediaType.RemovableMedia)
-                return DriveType.Removable;
+                return DriveType.DriveRemovable;
 
-            return DriveType.Fixed;
+            return DriveType.DriveFixed;
         }
 
         protected static MediaType GetMediaType(string sysPath)

@@ -9,8 +9,6 @@ using Mono.Unix;
 
 using Replay.Common.Contracts.Utilities.ProcessRunner;
 using Replay.Common.Contracts.Utilities.StatusWriter;
-using Replay.Common.Contracts.Volume;
-using Replay.Common.Contracts.Volume.NativeTypes;
 using Replay.Common.Contracts.Storage;
 using Replay.Common.Contracts.Win32Api;
 using Replay.Common.Implementation.Storage.DiskLabel;
@@ -19,7 +17,6 @@ using Replay.Common.Implementation.Utilities.ProcessRunner;
 using Replay.Common.Implementation.Utilities.StatusWriter;
 using Replay.Common.Implementation.Storage;
 using Replay.Logging;
-using Replay.Common.Implementation.Utilities.ParameterValidation;
 using System.Text;
 
 namespace Replay.Common.Implementation.Win32Api
@@ -442,11 +439,11 @@ namespace Replay.Common.Implementation.Win32Api
             }
             if (deviceTransport.StartsWith("sbp", StringComparison.Ordinal))
             {
-                return Contracts.Metadata.Storage.StorageBusType.Firewire;
+                return Contracts.Metadata.Storage.StorageBusType.Type1394;
             }
             if (deviceTransport.StartsWith("fc", StringComparison.Ordinal))
             {
-                return Contracts.Metadata.Storage.StorageBusType.Fc;
+                return Contracts.Metadata.Storage.StorageBusType.Fibre;
             }
 
             return Contracts.Metadata.Storage.StorageBusType.Unknown;
@@ -458,7 +455,7 @@ namespace Replay.Common.Implementation.Win32Api
             // lsscsi at all.
             if (IsDeviceVirtualRaid(devicePath) || IsDeviceLvm(devicePath) || IsDeviceVd(devicePath) || IsDeviceXvd(devicePath))
             {
-                return Contracts.Metadata.Storage.StorageBusType.VirtualDiskWithReplayDriver;
+                return Contracts.Metadata.Storage.StorageBusType.Virtual;
             }
 
             // Callers classifying many devices pass one map in, so lsscsi runs once instead of
@@ -615,32 +612,32 @@ namespace Replay.Common.Implementation.Win32Api
                         }
                         if (_diskType == DiskType.BiosRaid)
                         {
-                            return PartitionStyle.RAIDv08;
+                            return PartitionStyle.BIOSRAID;
                         }
                         if (_diskType == DiskType.PhysicalRaid)
                         {
-                            return PartitionStyle.PhysicalRAID;
+                            return PartitionStyle.PHYSICALRAID;
                         }
                         // A plain sd or xvd disk without a readable label is still reported as
                         // GPT; General has no such fallback and becomes Unsupported.
                         if (_diskType == DiskType.Sd || _diskType == DiskType.Xvd)
                         {
-                            return PartitionStyle.GuidPartition;
+                            return PartitionStyle.GPT;
                         }
 
-                        return PartitionStyle.Unsupported;
+                        return PartitionStyle.Unknown;
                     case DiskType.LvmDisk:
-                        return PartitionStyle.LVMDisk;
+                        return PartitionStyle.LVMDISK;
                     case DiskType.RaidDisk:
-                        return PartitionStyle.RAIDDisk;
+                        return PartitionStyle.RAIDDISK;
                     case DiskType.BiosRaidDisk:
-                        return PartitionStyle.RAIDv08Disk;
+                        return PartitionStyle.BIOSRAIDDISK;
                     case DiskType.FsData:
-                        return PartitionStyle.GuidPartition;
+                        return PartitionStyle.GPT;
                     case DiskType.DmCrypt:
-                        return PartitionStyle.DmCrypt;
+                        return PartitionStyle.DMCRYPT;
                     default:
-                        return PartitionStyle.Unsupported;
+                        return PartitionStyle.Unknown;
                 }
             }
         }

@@ -130,7 +130,7 @@ namespace Replay.Common.Implementation.Win32Api
                     _logger.Trace("Get disk type for '{0}'.", entry.Name);
                     LinuxDisk.DiskType diskType = LinuxDisk.GetDiskType(entry.Name, allDevices, lvmDevices,
                         raidDevices, biosRaidDevices);
-                    if (LinuxDisk.DiskType.Unknown == diskType)
+                    if (LinuxDisk.DiskType.Unsupported == diskType)
                     {
                         _logger.Trace(string.Format("Type of disk '{0}' is unsupported. Will skip it", entry.Name));
                         continue;
@@ -146,12 +146,12 @@ namespace Replay.Common.Implementation.Win32Api
                     }
                     // Non-fixed media are only logged, except removable media, which is dropped.
                     // PhysicalRaid is exempt and is always kept whatever its media type.
-                    if (disk.Geometry.MediaType != NativeTypes.MediaType.FixedMedia
+                    if (disk.Geometry.MediaType != Contracts.Win32Api.NativeTypes.MediaType.FixedMedia
                         && LinuxDisk.DiskType.PhysicalRaid != diskType)
                     {
                         _logger.Info(string.Format("Disk '{0}' is not fixed media. The type of media is '{1}'.", disk.DevicePath, disk.Geometry.MediaType.ToString()));
                     
-                        if (disk.Geometry.MediaType == NativeTypes.MediaType.RemovableMedia)
+                        if (disk.Geometry.MediaType == Contracts.Win32Api.NativeTypes.MediaType.RemovableMedia)
                         {
                             continue;
                         }

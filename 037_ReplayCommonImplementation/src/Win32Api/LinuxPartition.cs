@@ -449,7 +449,7 @@ namespace Replay.Common.Implementation.Win32Api
       me.IsSwap = swapDevices.TryGetValue(me.DevicePath, out strValue) && !cryptTabDevices.ContainsValue(strValue);
       me.IsLvm = lvmDevices.TryGetValue(me.DevicePath, out strValue);
       me.IsRaid = raidDevices.TryGetValue(me.DevicePath, out strValue);
-      me.IsCrypt = disk.PartitionStyle == PartitionStyle.PARTITION_STYLE_CRYPT;
+      me.IsCrypt = disk.PartitionStyle == PartitionStyle.DMCRYPT;
 
       // The mount is matched by device number, not by path, so aliases such as /dev/mapper links
       // still match.

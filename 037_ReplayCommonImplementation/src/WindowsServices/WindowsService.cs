@@ -217,7 +217,7 @@ namespace Replay.Common.Implementation.WindowsServices
         {
             // Sets the start type to Auto through the Win32 wrapper; it does not start the
             // service.
-            _win32.ChangeWindowsServiceStartType(_serviceController.ServiceName, WindowsServiceStartType.Auto);
+            _win32.ChangeWindowsServiceStartType(_serviceController.ServiceName, WindowsServiceStartType.SERVICE_AUTO_START);
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace Replay.Common.Implementation.WindowsServices
         /// </summary>
         public void Disable()
         {
-            _win32.ChangeWindowsServiceStartType(_serviceController.ServiceName, WindowsServiceStartType.Disabled);
+            _win32.ChangeWindowsServiceStartType(_serviceController.ServiceName, WindowsServiceStartType.SERVICE_DISABLED);
         }
 
         /// <summary>

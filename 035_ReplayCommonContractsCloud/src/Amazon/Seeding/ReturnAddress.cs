@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Replay.Common.ChangeTracking;
 using System.ComponentModel.DataAnnotations;
 using System;
 

@@ -1,4 +1,3 @@
-using Replay.Common.ChangeTracking;
 using System.Runtime.Serialization;
 using System.Collections.ObjectModel;
 using System;

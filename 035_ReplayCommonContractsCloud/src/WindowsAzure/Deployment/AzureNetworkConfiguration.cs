@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using Attributes;
 using Replay.Common.Contracts.CollectionDataContracts;
 using Replay.Common.Contracts.Metadata.System;
 

@@ -44,7 +44,7 @@ namespace Replay.Common.Contracts.Cloud.WindowsAzure.Deployment
                             // stays available; missing or non-Azure metadata makes it unavailable.
                             return account != null && account.IsPremiumStorageAccount != true;
                         }
-                    case CloudType.WindowsAzureResourceManager:
+                    case CloudType.WindowsAzureRM:
                         {
                             return false;
                         }

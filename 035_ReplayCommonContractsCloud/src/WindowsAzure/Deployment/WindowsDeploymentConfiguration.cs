@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using Replay.Common.Contracts.CollectionDataContracts;
-using Replay.Common.Contracts.Attributes;
 using Replay.Common.Contracts.Metadata.System;
-using Replay.Common.Contracts.Metadata.System.Product;
 
 namespace Replay.Common.Contracts.Cloud.WindowsAzure.Deployment
 {

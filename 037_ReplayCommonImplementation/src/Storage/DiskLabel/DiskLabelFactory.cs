@@ -1,5 +1,4 @@
 using Replay.Common.Contracts.Exceptions;
-using Replay.Common.Contracts.Machines;
 using Replay.Common.Contracts.Win32Api.NativeTypes;
 using Replay.Logging;
 using System;

@@ -49,7 +49,7 @@ namespace Replay.Common.Implementation.Storage.LinuxApiWrapper
             : base(name, win32)
         {
             _partition = partition;
-            _partitionType = PartitionType.Unknown;
+            _partitionType = PartitionType.PartitionEntryUnused;
             CollectBaseVolumeInfo(null);
         }
 
@@ -201,14 +201,14 @@ namespace Replay.Common.Implementation.Storage.LinuxApiWrapper
                         
                         if (thisPartition != null)
                         {
-                            if (thisPartition.PartitionStyle == PartitionStyle.Mbr)
+                            if (thisPartition.PartitionStyle == PartitionStyle.MBR)
                             {
                                 var mbrPartInfo = thisPartition as PartitionInfoMbr;
-                                system = mbrPartInfo != null && (mbrPartInfo.PartitionType == PartitionType.IfsNtfs ||
+                                system = mbrPartInfo != null && (mbrPartInfo.PartitionType == PartitionType.PartitionIfs ||
                                                                  mbrPartInfo.PartitionType == (PartitionType)0xDE     || 
                                                                  mbrPartInfo.PartitionType == (PartitionType)0xDB);
                             }
-                            else if (thisPartition.PartitionStyle == PartitionStyle.Gpt)
+                            else if (thisPartition.PartitionStyle == PartitionStyle.GPT)
                             {
                                 var gptPartInfo = thisPartition as PartitionInfoGpt;
                                 system = gptPartInfo != null && gptPartInfo.PartitionType == GptPartitionType.PartitionRecovery;
@@ -261,12 +261,12 @@ namespace Replay.Common.Implementation.Storage.LinuxApiWrapper
 
                         if (thisPartition != null)
                         {
-                            if (thisPartition.PartitionStyle == PartitionStyle.Mbr)
+                            if (thisPartition.PartitionStyle == PartitionStyle.MBR)
                             {
                                 var mbrPartInfo = thisPartition as PartitionInfoMbr;
                                 boot = mbrPartInfo != null && mbrPartInfo.BootIndicator;
                             }
-                            else if (thisPartition.PartitionStyle == PartitionStyle.Gpt)
+                            else if (thisPartition.PartitionStyle == PartitionStyle.GPT)
                             {
                                 var gptPartInfo = thisPartition as PartitionInfoGpt;
                                 boot = gptPartInfo != null && (
@@ -312,7 +312,7 @@ namespace Replay.Common.Implementation.Storage.LinuxApiWrapper
             base.UpdatePartitionInfo(partitions);
             switch (_partition.Disk.PartitionStyle)
             {
-                case PartitionStyle.Mbr:
+                case PartitionStyle.MBR:
                     if (partitions != null)
                     {
                         var partition = partitions.FirstOrDefault(p => p.PartitionNumber == _partition.PartitionNumber);
@@ -328,7 +328,7 @@ namespace Replay.Common.Implementation.Storage.LinuxApiWrapper
 
                     // When no MBR entry matched, the type is read from the device named by Label.
                     // Failure is only logged and the type stays Unknown.
-                    if (_partitionType == PartitionType.Unknown)
+                    if (_partitionType == PartitionType.PartitionEntryUnused)
                     {
                         try
                         {
@@ -341,7 +341,7 @@ namespace Replay.Common.Implementation.Storage.LinuxApiWrapper
                     }
 
                     break;
-                case PartitionStyle.Gpt:
+                case PartitionStyle.GPT:
                     if (partitions != null)
                     {
                         var partition = partitions.FirstOrDefault(p => p.PartitionNumber == _partition.PartitionNumber);

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
-using Miverex.Common.Contracts.NetworkAccess;
+using Replay.Common.Contracts.NetworkAccess;
 
-namespace Miverex.Common.Implementation.NetworkAccess
+namespace Replay.Common.Implementation.NetworkAccess
 {
     public class NetworkDriveHelper : INetworkDriveHelper
     {

@@ -5,13 +5,13 @@ using System.Linq;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Text.RegularExpressions;
-using Miverex.Common.Contracts.NetworkAccess;
-using Miverex.Common.Implementation.NetworkAccess;
-using Miverex.Common.Implementation.Utilities;
-using Miverex.Localization.Base.Contracts;
-using Miverex.Logging;
+using Replay.Common.Contracts.NetworkAccess;
+using Replay.Common.Implementation.NetworkAccess;
+using Replay.Common.Implementation.Utilities;
+using Replay.Localization.Base.Contracts;
+using Replay.Logging;
 
-namespace Miverex.Common.Implementation.NetworkAccess
+namespace Replay.Common.Implementation.NetworkAccess
 {
     // ReSharper disable InconsistentNaming
 

@@ -2,16 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using Miverex.Common.Contracts.Metadata.Storage;
-using Miverex.Common.Contracts.Storage;
-using Miverex.Common.Contracts.Storage.Win32Api;
-using Miverex.Common.Contracts.Win32Api;
-using Miverex.Common.Contracts.Win32Api.NativeTypes;
-using Miverex.Logging;
-using Miverex.Common.Containers.Contracts.Collections;
-using Miverex.Common.Containers.Implementation.Collections;
+using Replay.Common.Contracts.Metadata.Storage;
+using Replay.Common.Contracts.Storage;
+using Replay.Common.Contracts.Storage.Win32Api;
+using Replay.Common.Contracts.Win32Api;
+using Replay.Common.Contracts.Win32Api.NativeTypes;
+using Replay.Logging;
+using Replay.Common.Containers.Contracts.Collections;
+using Replay.Common.Containers.Implementation.Collections;
 
-namespace Miverex.Common.Implementation.Storage
+namespace Replay.Common.Implementation.Storage
 {
     /// <summary>
     /// Builds a per-disk bitmap of sectors that hold partitioning metadata rather than volume data.
@@ -97,8 +97,8 @@ namespace Miverex.Common.Implementation.Storage
                 var metadataSectors = new Dictionary<ulong, ulong>();
 
                 foreach (var mbrPartitionInfo in _diskInfo.DiskLayoutInfo.Partitions.OfType<PartitionInfoMbr>()
-                    .Where(mbrPartitionInfo => mbrPartitionInfo.PartitionType == PartitionType.Mbr ||
-                                               mbrPartitionInfo.PartitionType == PartitionType.ExtendedLBA))
+                    .Where(mbrPartitionInfo => mbrPartitionInfo.PartitionType == PartitionType.PartitionExtended ||
+                                               mbrPartitionInfo.PartitionType == PartitionType.PartitionExtdLba))
                 {
                     // Sector index of the extended partition start. This area gets one extra
                     // sector, e.g. (1048576 + 512) / 512 = 2049 sectors.
@@ -175,19 +175,19 @@ namespace Miverex.Common.Implementation.Storage
             var diskSectors = Math.Ceiling(_diskInfo.Capacity / (double)_diskInfo.BytesPerSector);
             _metaDataSectors = new SparseBitmap((ulong)diskSectors);
 
-            if (_diskInfo.PartitionStyle == PartitionStyle.Mbr)
+            if (_diskInfo.PartitionStyle == PartitionStyle.MBR)
             {
                 AddMetadataSectorsForMbr(_metaDataSectors);
             }
-            else if (_diskInfo.PartitionStyle == PartitionStyle.Gpt)
+            else if (_diskInfo.PartitionStyle == PartitionStyle.GPT)
             {
                 AddMetadataSectorsForGpt(_metaDataSectors);
             }
-            else if (_diskInfo.PartitionStyle == PartitionStyle.Lvm)
+            else if (_diskInfo.PartitionStyle == PartitionStyle.LVM)
             {
                 AddMetadataSectorsForLvm(_metaDataSectors);
             }
-            else if (_diskInfo.PartitionStyle == PartitionStyle.Raid)
+            else if (_diskInfo.PartitionStyle == PartitionStyle.RAID)
             {
                 AddMetadataSectorsForRaid(_metaDataSectors);
             }

@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Miverex.Common.Contracts.Metadata.Storage;
-using Miverex.Common.Contracts.Storage;
-using Miverex.Common.Contracts.Storage.Win32Api;
-using Miverex.Common.Contracts.Win32Api;
-using Miverex.Common.Contracts.Win32Api.NativeTypes;
-using DriveType = Miverex.Common.Contracts.Win32Api.NativeTypes.DriveType;
+using Replay.Common.Contracts.Metadata.Storage;
+using Replay.Common.Contracts.Storage;
+using Replay.Common.Contracts.Storage.Win32Api;
+using Replay.Common.Contracts.Win32Api;
+using Replay.Common.Contracts.Win32Api.NativeTypes;
+using DriveType = Replay.Common.Contracts.Win32Api.NativeTypes.DriveType;
 
-namespace Miverex.Common.Implementation.Storage
+namespace Replay.Common.Implementation.Storage
 {
     /// <summary>
     /// Common volume data gathered through Win32. CollectBaseVolumeInfo must run before DriveType,
@@ -67,7 +67,7 @@ namespace Miverex.Common.Implementation.Storage
                 // Non-MBR disks must also use partition number 1.
                 if (_partitionInfos.Count == 1 && _partitionInfos.Keys.Single() == 0)
                 {
-                    if (_partitionInfos[0].First().PartitionStyle != PartitionStyle.Mbr)
+                    if (_partitionInfos[0].First().PartitionStyle != PartitionStyle.MBR)
                     {
                         if (_partitionInfos[0].First().PartitionNumber == 1 && DoesVolumeHaveBootIndicator())
                         {
@@ -218,12 +218,12 @@ namespace Miverex.Common.Implementation.Storage
             {
                 PartitionInfo auditedPart = _partitionInfos.First().Value.First();
 
-                if (auditedPart.PartitionStyle == PartitionStyle.Mbr)
+                if (auditedPart.PartitionStyle == PartitionStyle.MBR)
                 {
                     return (auditedPart as PartitionInfoMbr).BootIndicator;
                 }
 
-                if (auditedPart.PartitionStyle == PartitionStyle.Gpt)
+                if (auditedPart.PartitionStyle == PartitionStyle.GPT)
                 {
                     PartitionInfoGpt gptAuditedPart = (PartitionInfoGpt)auditedPart;
                     // A GPT system partition counts when attribute bits 0, 60 and 62 are all

@@ -1,15 +1,15 @@
 using System;
 using System.Threading.Tasks;
-using Miverex.Common.Containers.Contracts.Buffers;
-using Miverex.Common.Contracts.Storage;
-using Miverex.Common.Contracts.Storage.Win32Api;
-using Miverex.Common.Contracts.Win32Api;
-using Miverex.Common.Contracts.Win32Api.NativeTypes;
-using Miverex.Common.Containers.Contracts.Collections;
-using Miverex.Common.Containers.Implementation.Collections;
-using Miverex.Common.Implementation.Win32Api;
+using Replay.Common.Containers.Contracts.Buffers;
+using Replay.Common.Contracts.Storage;
+using Replay.Common.Contracts.Storage.Win32Api;
+using Replay.Common.Contracts.Win32Api;
+using Replay.Common.Contracts.Win32Api.NativeTypes;
+using Replay.Common.Containers.Contracts.Collections;
+using Replay.Common.Containers.Implementation.Collections;
+using Replay.Common.Implementation.Win32Api;
 
-namespace Miverex.Common.Implementation.Storage
+namespace Replay.Common.Implementation.Storage
 {
     /// <summary>
     /// Exposes a Linux partition as a volume that can be read through the given native reader. It
