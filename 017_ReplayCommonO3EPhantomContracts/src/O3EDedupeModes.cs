@@ -10,6 +10,9 @@ namespace Replay.Common.O3E.Phantom.Contracts
     {
         Auto,
         Optimized,
-        PassThrough
+        PassThrough,
+        Extreme = 4,
+        CLIENT_SIDE_DEDUPE = Optimized,
+        SERVER_SIDE_DEDUPE = PassThrough
     }
 }

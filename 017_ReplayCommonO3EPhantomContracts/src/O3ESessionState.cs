@@ -8,6 +8,7 @@ namespace Replay.Common.O3E.Phantom.Contracts
         None = 0,
         ConnectionUp,
         ConnectionDown,
-        ConnectionNotInitialized
+        ConnectionNotInitialized,
+        Error
     }
 }

@@ -18,6 +18,8 @@ namespace Replay.Common.O3E.Phantom.Contracts
         /// <summary>
         /// Only read the requested length
         /// </summary>
-        Off
+        Off,
+
+        Normal = On
     }
 }

@@ -8,6 +8,9 @@ namespace Replay.Common.O3E.Phantom.Contracts
         None,
         Low,
         Medium,
-        High
+        High,
+        Custom,
+        Normal = Medium,
+        NonUrgent = Low
     }
 }

@@ -9,6 +9,8 @@ namespace Replay.Common.O3E.Phantom.Contracts
         Operational,
         Maintenance,
         Error,
-        Offline
+        Offline,
+        Unavailable,
+        NoRespondingServers
     }
 }

@@ -125,7 +125,7 @@ namespace Replay.Common.VddkApi.Contracts
         /// <returns>
         /// The progress of the clone
         /// </returns>
-        CloneDiskResponse GetCloneDiskProgress(string id);
+        Replay.Common.Contracts.Virtualization.VddkApi.CloneDiskFromLocalToRemoteProgressResponse GetCloneDiskProgress(string id);
 
         /// <summary>
         /// The cancel clone disk.

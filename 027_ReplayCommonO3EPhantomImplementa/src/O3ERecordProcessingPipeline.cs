@@ -8,6 +8,7 @@ using Replay.Common.Containers.Implementation.Utilities;
 using Replay.Common.O3E.Phantom.Contracts;
 using Replay.Common.O3E.Phantom.Contracts.DvmCompatibility;
 using Replay.Common.O3E.Phantom.Implementation.Internal;
+using NativeMethods = Replay.Common.O3E.Phantom.Implementation.Internal.NativeMethods;
 using Replay.Logging;
 
 namespace Replay.Common.O3E.Phantom.Implementation

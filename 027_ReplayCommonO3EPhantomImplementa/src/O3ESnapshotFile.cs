@@ -3,7 +3,7 @@ using System.Threading;
 using Replay.Common.Containers.Contracts.Collections;
 using Replay.Common.Containers.Implementation.Collections;
 using Replay.Common.O3E.Phantom.Contracts;
-using Replay.Common.O3E.Phantom.Contracts.EntityKeys;
+using Replay.Common.O3E.Phantom.Contracts.Internal;
 using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem;
 using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data;
 using Replay.Common.O3E.Phantom.Contracts.Operations.O3E;
@@ -71,7 +71,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
             using (UnderlyingWrapper.OperationLocker.LockForExclusiveOperation())
             {
                 var snapshotFile = UnderlyingWrapper.GetWritableFile();
-                using (DiagnosticsMessageProcessor.SendMessage<FlushOperation>(Device.ParentStorageGroup.ParentSession.SessionHostName, Scid, OperationTypes.O3EFlush))
+                using (DiagnosticsMessageProcessor.SendMessage<FlushOperation>(Device.ParentStorageGroup.ParentSession.SessionHostName, Scid, OperationTypes.FlushSnapshot))
                 {
                     snapshotFile.Flush();
                 }
@@ -84,7 +84,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
             using (UnderlyingWrapper.OperationLocker.LockForO3EOperation())
             {
                 var olderSnapshot = (O3ESnapshotFile) older;
-                using (DiagnosticsMessageProcessor.SendMessage<ChangesetOperation>(Device.ParentStorageGroup.ParentSession.SessionHostName, Scid, olderSnapshot.Scid, OperationTypes.O3EGetChangeset))
+                using (DiagnosticsMessageProcessor.SendMessage<ChangesetOperation>(Device.ParentStorageGroup.ParentSession.SessionHostName, Scid, olderSnapshot.Scid, OperationTypes.GetChanges))
                 {
                     return Device.GetChangesBetweenSnapshots(UnderlyingWrapper, olderSnapshot.UnderlyingWrapper, includeWritableChanges);
                 }
@@ -139,7 +139,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
                     var offset = pair.Index*blockSize;
                     var sourceOffset = offset;
                     var length = pair.Length*blockSize;
-                    using(DiagnosticsMessageProcessor.SendMessage<ReplicateOperation>(OperationTypes.ReplicateFileChunk, Device.Name, FullPath, targetFile.FullPath, offset, length))
+                    using(DiagnosticsMessageProcessor.SendMessage<ReplicateOperation>(OperationTypes.Replicate, Device.Name, FullPath, targetFile.FullPath, offset, length))
                     {
                         Device.ReplicateToFile(UnderlyingWrapper, target.UnderlyingWrapper, offset, sourceOffset, length,
                         currentProgress, cancellationToken, terminationBundle);

@@ -95,7 +95,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
                 var numberOfRecordsToProcess = length / 8192;
                 using (var context = _contextHolder.ObtainDataProcessingContext())
                 {
-                    using(((IO3EDeviceInternal)_device).DiagnosticsMessageProcessor.SendMessage<DataProcessingOperation>(OperationTypes.O3EDataProcessing, ((IO3EDeviceInternal)_device).ParentStorageGroup.ParentSession.SessionHostName, numberOfRecordsToProcess * 8192))
+                    using(((IO3EDeviceInternal)_device).DiagnosticsMessageProcessor.SendMessage<DataProcessingOperation>(OperationTypes.DataProcessing, ((IO3EDeviceInternal)_device).ParentStorageGroup.ParentSession.SessionHostName, numberOfRecordsToProcess * 8192))
                     {
                         _pipeline.ProcessRecordsForWrite(data.Ptr, context.ProcessedDataBuffer.Ptr,
                             context.RecordsMetadataBuffer.Ptr, numberOfRecordsToProcess);

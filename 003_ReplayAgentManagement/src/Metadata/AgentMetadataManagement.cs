@@ -4,7 +4,6 @@ using Replay.Common.Contracts.CollectionDataContracts;
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Metadata.Oracle;
 using Replay.Common.Contracts.Metadata.Storage;
-using Replay.Common.Contracts.Metadata.Storage.Common;
 using Replay.Common.Contracts.Metadata.Storage.Deduplication;
 using Replay.Common.Management.Authentication;
 using Replay.ServiceHost.Contracts.Hosting;

@@ -487,78 +487,76 @@ namespace Replay.Agent.Management.Rollback
                         ignoreScriptFailure = commonMetadata.VirtualMachineType == VirtualMachineType.VirtualBox;
                         switch (fixBootRequest.OSVersion)
                         {
-                            case OperatingSystemFamily.UbuntuGeneric:
-                            case OperatingSystemFamily.Ubuntu11:
-                            case OperatingSystemFamily.Ubuntu12:
-                            case OperatingSystemFamily.Ubuntu13:
-                            case OperatingSystemFamily.Ubuntu14:
-                            case OperatingSystemFamily.Ubuntu15:
-                            case OperatingSystemFamily.Ubuntu16:
-                            case OperatingSystemFamily.Ubuntu17:
-                            case OperatingSystemFamily.Ubuntu18:
-                            case OperatingSystemFamily.Ubuntu20:
+                            case OperatingSystemFamily.LinuxUbuntu:
+                            case OperatingSystemFamily.LinuxUbuntu12:
+                            case OperatingSystemFamily.LinuxUbuntu13:
+                            case OperatingSystemFamily.LinuxUbuntu14:
+                            case OperatingSystemFamily.LinuxUbuntu15:
+                            case OperatingSystemFamily.LinuxUbuntu16:
+                            case OperatingSystemFamily.LinuxUbuntu17:
+                            case OperatingSystemFamily.LinuxUbuntu18:
+                            case OperatingSystemFamily.LinuxUbuntu20:
                                 parameters += string.Format(" -i -v {0} -g {1}", "grub", GrubDisksToParam(grubDisks));
                                 parameters += string.Format(" -c -d {0} ", "ubuntu");
                                 parameters += " -r update-initramfs -k";
                                 break;
-                            case OperatingSystemFamily.DebianGeneric:
-                            case OperatingSystemFamily.DebianGeneric8_x:
-                            case OperatingSystemFamily.DebianGeneric9_x:
-                            case OperatingSystemFamily.DebianGeneric10_x:
-                            case OperatingSystemFamily.Debian10:
+                            case OperatingSystemFamily.LinuxDebian:
+                            case OperatingSystemFamily.LinuxDebian8:
+                            case OperatingSystemFamily.LinuxDebian9:
+                            case OperatingSystemFamily.LinuxDebian10:
                                 parameters += string.Format(" -i -v {0} -g {1}", "grub", GrubDisksToParam(grubDisks));
                                 parameters += string.Format(" -c -d {0} ", "debian");
                                 parameters += " -r update-initramfs -k";
                                 break;
-                            case OperatingSystemFamily.CentOS8Generic:
+                            case OperatingSystemFamily.LinuxCentos8:
                                 {
                                     parameters += FixBootCentOS7Based(tmpRootFolder, "centos", "CentOS 8", newBootPartitionNumber, true);
                                     parameters += " -l";
                                     PrepareEtcDefaultGrub(tmpRootFolder, false, rootOnLVM, mdDevMdadmArray);
                                     break;
                                 }
-                            case OperatingSystemFamily.RedHat8Generic:
+                            case OperatingSystemFamily.LinuxRedhat8:
                                 parameters += FixBootCentOS7Based(tmpRootFolder, "redhat", "Red Hat Enterprise Linux 8", newBootPartitionNumber, true);
                                 parameters += " -l";
                                 PrepareEtcDefaultGrub(tmpRootFolder, false, rootOnLVM, mdDevMdadmArray);
                                 break;
-                            case OperatingSystemFamily.Oracle8Generic:
+                            case OperatingSystemFamily.LinuxOracle8:
                                 parameters += FixBootCentOS7Based(tmpRootFolder, "redhat", "Oracle Linux 8", newBootPartitionNumber, true);
                                 parameters += " -l";
                                 PrepareEtcDefaultGrub(tmpRootFolder, false, rootOnLVM, mdDevMdadmArray);
                                 break;
-                            case OperatingSystemFamily.ScientificLinux8Generic:
+                            case OperatingSystemFamily.LinuxScientific8:
                                 parameters += FixBootCentOS7Based(tmpRootFolder, "redhat", "Scientific Linux 8", newBootPartitionNumber, true);
                                 parameters += " -l";
                                 PrepareEtcDefaultGrub(tmpRootFolder, false, rootOnLVM, mdDevMdadmArray);
                                 break;
-                            case OperatingSystemFamily.CentOS7Generic:
+                            case OperatingSystemFamily.LinuxCentos7:
                                 {
                                     parameters += FixBootCentOS7Based(tmpRootFolder, "centos", "CentOS 7", newBootPartitionNumber, true);
                                     parameters += " -l";
                                     PrepareEtcDefaultGrub(tmpRootFolder, false, rootOnLVM, mdDevMdadmArray);
                                     break;
                                 }
-                            case OperatingSystemFamily.RedHat7Generic:
+                            case OperatingSystemFamily.LinuxRedhat7:
                                 parameters += FixBootCentOS7Based(tmpRootFolder, "redhat", "Red Hat Enterprise Linux 7", newBootPartitionNumber, true);
                                 parameters += " -l";
                                 PrepareEtcDefaultGrub(tmpRootFolder, false, rootOnLVM, mdDevMdadmArray);
                                 break;
-                            case OperatingSystemFamily.Oracle7Generic:
+                            case OperatingSystemFamily.LinuxOracle7:
                                 parameters += FixBootCentOS7Based(tmpRootFolder, "redhat", "Oracle Linux 7", newBootPartitionNumber, true);
                                 parameters += " -l";
                                 PrepareEtcDefaultGrub(tmpRootFolder, false, rootOnLVM, mdDevMdadmArray);
                                 break;
-                            case OperatingSystemFamily.ScientificLinux7Generic:
+                            case OperatingSystemFamily.LinuxScientific7:
                                 parameters += FixBootCentOS7Based(tmpRootFolder, "redhat", "Scientific Linux 7", newBootPartitionNumber, true);
                                 parameters += " -l";
                                 PrepareEtcDefaultGrub(tmpRootFolder, false, rootOnLVM, mdDevMdadmArray);
                                 break;
                             //RHEL/Centos 6.x
-                            case OperatingSystemFamily.RedHat6Generic:
-                            case OperatingSystemFamily.CentOS6Generic:
-                            case OperatingSystemFamily.Oracle6Generic:
-                            case OperatingSystemFamily.ScientificLinux6Generic:
+                            case OperatingSystemFamily.LinuxRedhat6:
+                            case OperatingSystemFamily.LinuxCentos6:
+                            case OperatingSystemFamily.LinuxOracle6:
+                            case OperatingSystemFamily.LinuxScientific6:
                                 ModifyGrubConf(tmpRootFolder, fixBootRequest.OSVersion, systemDevice, rootPath, commonMetadata, null, true);
                                 string osCaption;
                                 // The caption is chosen from release files in the restored tree.
@@ -582,26 +580,23 @@ namespace Replay.Agent.Management.Rollback
                                     parameters += " -r dracut";
                                 break;
                             //SuSE with ELILO boot loader
-                            case OperatingSystemFamily.SusGeneric:
-                            case OperatingSystemFamily.SuSeGeneric10_1:
-                            case OperatingSystemFamily.SuSeGeneric10_2:
-                            case OperatingSystemFamily.SuSeGeneric10_3:
-                            case OperatingSystemFamily.SUSE11:
+                            case OperatingSystemFamily.LinuxSles:
+                            case OperatingSystemFamily.LinuxSles11:
                                 ModifyEliloConf(tmpRootFolder, fixBootRequest.OSVersion, systemDevice);
                                 parameters += string.Format(" -m -f {0} -b \"{1}\" -n {2} -d {3}", "elilo", "SuSE Linux Enterprise 11", newBootPartitionNumber, "SuSE");
                                 if (isSoftwareRaid)
                                     parameters += " -r mkinitrd";
                                 break;
-                            case OperatingSystemFamily.SUSE12:
-                            case OperatingSystemFamily.SLEDGeneric:
-                            case OperatingSystemFamily.SUSE15:
-                            case OperatingSystemFamily.SLED15:
-                            case OperatingSystemFamily.OpenSUSEGeneric:
-                            case OperatingSystemFamily.OpenSUSE15:
+                            case OperatingSystemFamily.LinuxSles12:
+                            case OperatingSystemFamily.LinuxSled:
+                            case OperatingSystemFamily.LinuxSles15:
+                            case OperatingSystemFamily.LinuxSled15:
+                            case OperatingSystemFamily.LinuxOpensuse:
+                            case OperatingSystemFamily.LinuxOpensuse15:
                                 var efiBootDirMask = string.Empty;
-                                if ((fixBootRequest.OSVersion == OperatingSystemFamily.SUSE12) || (fixBootRequest.OSVersion == OperatingSystemFamily.SUSE15))
+                                if ((fixBootRequest.OSVersion == OperatingSystemFamily.LinuxSles12) || (fixBootRequest.OSVersion == OperatingSystemFamily.LinuxSles15))
                                     efiBootDirMask = "sles*";
-                                else if ((fixBootRequest.OSVersion == OperatingSystemFamily.SLEDGeneric) || (fixBootRequest.OSVersion == OperatingSystemFamily.SLED15))
+                                else if ((fixBootRequest.OSVersion == OperatingSystemFamily.LinuxSled) || (fixBootRequest.OSVersion == OperatingSystemFamily.LinuxSled15))
                                     efiBootDirMask = "sled*";
                                 else
                                     efiBootDirMask = "opensuse*";
@@ -646,51 +641,46 @@ namespace Replay.Agent.Management.Rollback
                         parameters = " -i";
                         switch (fixBootRequest.OSVersion)
                         {
-                            case OperatingSystemFamily.DebianGeneric:
-                            case OperatingSystemFamily.DebianGeneric8_x:
-                            case OperatingSystemFamily.DebianGeneric9_x:
-                            case OperatingSystemFamily.DebianGeneric10_x:
-                            case OperatingSystemFamily.Debian10:
-                            case OperatingSystemFamily.UbuntuGeneric:
-                            case OperatingSystemFamily.Ubuntu11:
-                            case OperatingSystemFamily.Ubuntu12:
-                            case OperatingSystemFamily.Ubuntu13:
-                            case OperatingSystemFamily.Ubuntu14:
-                            case OperatingSystemFamily.Ubuntu15:
-                            case OperatingSystemFamily.Ubuntu16:
-                            case OperatingSystemFamily.Ubuntu17:
-                            case OperatingSystemFamily.Ubuntu18:
-                            case OperatingSystemFamily.Ubuntu20:
+                            case OperatingSystemFamily.LinuxDebian:
+                            case OperatingSystemFamily.LinuxDebian8:
+                            case OperatingSystemFamily.LinuxDebian9:
+                            case OperatingSystemFamily.LinuxDebian10:
+                            case OperatingSystemFamily.LinuxUbuntu:
+                            case OperatingSystemFamily.LinuxUbuntu12:
+                            case OperatingSystemFamily.LinuxUbuntu13:
+                            case OperatingSystemFamily.LinuxUbuntu14:
+                            case OperatingSystemFamily.LinuxUbuntu15:
+                            case OperatingSystemFamily.LinuxUbuntu16:
+                            case OperatingSystemFamily.LinuxUbuntu17:
+                            case OperatingSystemFamily.LinuxUbuntu18:
+                            case OperatingSystemFamily.LinuxUbuntu20:
                                 parameters += string.Format(" -v {0} -g {1} -r {2} -k", "grub", GrubDisksToParam(grubDisks), "update-initramfs");
                                 break;
                             //RHEL, CentOS, Oracle, Scientific 7.x and 8.x OSes
-                            case OperatingSystemFamily.CentOS7Generic:
-                            case OperatingSystemFamily.RedHat7Generic:
-                            case OperatingSystemFamily.Oracle7Generic:
-                            case OperatingSystemFamily.ScientificLinux7Generic:
-                            case OperatingSystemFamily.RedHat8Generic:
-                            case OperatingSystemFamily.CentOS8Generic:
-                            case OperatingSystemFamily.Oracle8Generic:
-                            case OperatingSystemFamily.ScientificLinux8Generic:
+                            case OperatingSystemFamily.LinuxCentos7:
+                            case OperatingSystemFamily.LinuxRedhat7:
+                            case OperatingSystemFamily.LinuxOracle7:
+                            case OperatingSystemFamily.LinuxScientific7:
+                            case OperatingSystemFamily.LinuxRedhat8:
+                            case OperatingSystemFamily.LinuxCentos8:
+                            case OperatingSystemFamily.LinuxOracle8:
+                            case OperatingSystemFamily.LinuxScientific8:
                                 parameters += string.Format(" -v {0} -g {1} -r {2} -l -c", "grub2", GrubDisksToParam(grubDisks), "dracut");
                                 PrepareEtcDefaultGrub(tmpRootFolder, false, rootOnLVM, mdDevMdadmArray);
                                 break;
-                            case OperatingSystemFamily.SusGeneric:
-                            case OperatingSystemFamily.SuSeGeneric10_1:
-                            case OperatingSystemFamily.SuSeGeneric10_2:
-                            case OperatingSystemFamily.SuSeGeneric10_3:
-                            case OperatingSystemFamily.SUSE11:
+                            case OperatingSystemFamily.LinuxSles:
+                            case OperatingSystemFamily.LinuxSles11:
                                 // SUSE 11 writes device.map for the first GRUB disk only, and uses
                                 // the hd and partition indexes parsed from the boot device.
                                 AdjustDeviceMap(hdRootOrBootDevice, grubDisks.First(), tmpRootFolder + "/boot/grub/device.map");
                                 parameters += string.Format(" -h {0} -p {1} -r {2}", hdRootOrBootDevice, volumeRootOrBootDevice, "mkinitrd");
                                 break;
-                            case OperatingSystemFamily.SUSE12:
-                            case OperatingSystemFamily.SLEDGeneric:
-                            case OperatingSystemFamily.SUSE15:
-                            case OperatingSystemFamily.SLED15:
-                            case OperatingSystemFamily.OpenSUSEGeneric:
-                            case OperatingSystemFamily.OpenSUSE15:
+                            case OperatingSystemFamily.LinuxSles12:
+                            case OperatingSystemFamily.LinuxSled:
+                            case OperatingSystemFamily.LinuxSles15:
+                            case OperatingSystemFamily.LinuxSled15:
+                            case OperatingSystemFamily.LinuxOpensuse:
+                            case OperatingSystemFamily.LinuxOpensuse15:
                                 string grubFolder = "grub2";
                                 string deviceMapPath = string.Format("{0}/boot/{1}/device.map", tmpRootFolder, grubFolder);
                                 AdjustDeviceMap(hdRootOrBootDevice, grubDisks.First(), deviceMapPath);
@@ -933,7 +923,7 @@ namespace Replay.Agent.Management.Rollback
         /// <summary>
         /// Modification of fstab or mtab files in chroot environment
         /// </summary>
-        private void ModifyMountEntries(string configPath, Dictionary<string, string> volumes, string swapDevicePath = null, OperatingSystemFamily osVersion = OperatingSystemFamily.Undefined)
+        private void ModifyMountEntries(string configPath, Dictionary<string, string> volumes, string swapDevicePath = null, OperatingSystemFamily osVersion = OperatingSystemFamily.Unknown)
         {
             // When the file is missing, nothing is created; a restored system without fstab keeps
             // none.
@@ -1244,67 +1234,61 @@ namespace Replay.Agent.Management.Rollback
                 string efiLoaderMount = null;
                 switch (fixBootRequest.OSVersion)
                 {
-                    case OperatingSystemFamily.LinuxGeneric:
-                    case OperatingSystemFamily.DebianGeneric:
+                    case OperatingSystemFamily.Linux:
+                    case OperatingSystemFamily.LinuxDebian:
                         efiLoaderMount = @"fs0:\efi\debian\grubx64.efi";
                         // LinuxGeneric falls through to the Debian loader path, and the warning
                         // shows it is a guess.
-                        if (fixBootRequest.OSVersion != OperatingSystemFamily.DebianGeneric)
+                        if (fixBootRequest.OSVersion != OperatingSystemFamily.LinuxDebian)
                             _logger.Warn("Can't determine OS name which is some '{0}', due to very old version of an agent which is made this recovery point. Suppose it's use GrubX64 boot loader like Debian.", metadata.OSVersion);
                         break;
-                    case OperatingSystemFamily.DebianGeneric8_x:
-                    case OperatingSystemFamily.DebianGeneric9_x:
-                    case OperatingSystemFamily.DebianGeneric10_x:
-                    case OperatingSystemFamily.Debian10:
+                    case OperatingSystemFamily.LinuxDebian8:
+                    case OperatingSystemFamily.LinuxDebian9:
+                    case OperatingSystemFamily.LinuxDebian10:
                         efiLoaderMount = @"fs0:\efi\debian\grubx64.efi";
                         break;
-                    case OperatingSystemFamily.SusGeneric:
-                    case OperatingSystemFamily.SuSeGeneric10_1:
-                    case OperatingSystemFamily.SuSeGeneric10_2:
-                    case OperatingSystemFamily.SuSeGeneric10_3:
-                    case OperatingSystemFamily.SUSE11:
+                    case OperatingSystemFamily.LinuxSles:
+                    case OperatingSystemFamily.LinuxSles11:
                         efiLoaderMount = @"fs0:\efi\SuSE\elilo.efi";
                         break;
-                    case OperatingSystemFamily.SUSE12:
-                    case OperatingSystemFamily.SUSE15:
+                    case OperatingSystemFamily.LinuxSles12:
+                    case OperatingSystemFamily.LinuxSles15:
                         efiLoaderMount = @"fs0:\efi\sles\grubx64.efi";
                         break;
-                    case OperatingSystemFamily.SLEDGeneric:
-                    case OperatingSystemFamily.SLED15:
+                    case OperatingSystemFamily.LinuxSled:
+                    case OperatingSystemFamily.LinuxSled15:
                         efiLoaderMount = @"fs0:\efi\sled\grubx64.efi";
                         break;
-                    case OperatingSystemFamily.OpenSUSEGeneric:
-                    case OperatingSystemFamily.OpenSUSE15:
+                    case OperatingSystemFamily.LinuxOpensuse:
+                    case OperatingSystemFamily.LinuxOpensuse15:
                         efiLoaderMount = @"fs0:\efi\opensuse\grubx64.efi";
                         break;
-                    case OperatingSystemFamily.UbuntuGeneric:
-                    case OperatingSystemFamily.Ubuntu11:
-                    case OperatingSystemFamily.Ubuntu12:
-                    case OperatingSystemFamily.Ubuntu13:
-                    case OperatingSystemFamily.Ubuntu14:
-                    case OperatingSystemFamily.Ubuntu15:
-                    case OperatingSystemFamily.Ubuntu16:
-                    case OperatingSystemFamily.Ubuntu17:
-                    case OperatingSystemFamily.Ubuntu18:
-                    case OperatingSystemFamily.Ubuntu20:
+                    case OperatingSystemFamily.LinuxUbuntu:
+                    case OperatingSystemFamily.LinuxUbuntu12:
+                    case OperatingSystemFamily.LinuxUbuntu13:
+                    case OperatingSystemFamily.LinuxUbuntu14:
+                    case OperatingSystemFamily.LinuxUbuntu15:
+                    case OperatingSystemFamily.LinuxUbuntu16:
+                    case OperatingSystemFamily.LinuxUbuntu17:
+                    case OperatingSystemFamily.LinuxUbuntu18:
+                    case OperatingSystemFamily.LinuxUbuntu20:
                         efiLoaderMount = @"fs0:\efi\ubuntu\grubx64.efi";
                         break;
                     //RHEL/Centos 5.x/Scientific
-                    case OperatingSystemFamily.RedHat5Generic:
+                    case OperatingSystemFamily.LinuxRedhat5:
                         efiLoaderMount = @"fs0:\efi\redhat\elilo.efi";
                         _logger.Warn("Can't determine exact OS version which is some '{0}', due to very old version of an agent which is made this recovery point. Suppose it's use ELILO boot loader like RHEL/CentOS 5.", fixBootRequest.OSVersion);
                         break;
-                    case OperatingSystemFamily.CentOS5Generic:
-                    case OperatingSystemFamily.CentOS5Generic5_2:
-                    case OperatingSystemFamily.Oracle5Generic:
-                    case OperatingSystemFamily.ScientificLinux5Generic:
+                    case OperatingSystemFamily.LinuxCentos5:
+                    case OperatingSystemFamily.LinuxOracle5:
+                    case OperatingSystemFamily.LinuxScientific5:
                         efiLoaderMount = @"fs0:\efi\redhat\elilo.efi";
                         break;
                     //RHEL/Centos 6.x/Scientific/Oracle
-                    case OperatingSystemFamily.RedHat6Generic:
-                    case OperatingSystemFamily.CentOS6Generic:
-                    case OperatingSystemFamily.Oracle6Generic:
-                    case OperatingSystemFamily.ScientificLinux6Generic:
+                    case OperatingSystemFamily.LinuxRedhat6:
+                    case OperatingSystemFamily.LinuxCentos6:
+                    case OperatingSystemFamily.LinuxOracle6:
+                    case OperatingSystemFamily.LinuxScientific6:
                         // For the RHEL 6 family the loader is copied to the removable-media
                         // fallback path EFI/BOOT/BOOTX64, so efiLoaderMount stays null and no
                         // startup.nsh is written. Copy errors here are not caught.
@@ -1314,17 +1298,17 @@ namespace Replay.Agent.Management.Rollback
                         File.Copy(rootPath + "/boot/efi/EFI/redhat/grub.conf", rootPath + "/boot/efi/EFI/BOOT/BOOTX64.conf", true);
                         break;
                     //CentOS 7.x and 8.x OSes
-                    case OperatingSystemFamily.CentOS7Generic:
-                    case OperatingSystemFamily.CentOS8Generic:
+                    case OperatingSystemFamily.LinuxCentos7:
+                    case OperatingSystemFamily.LinuxCentos8:
                         efiLoaderMount = @"fs0:\efi\centos\grubx64.efi";
                         break;
                     //RHEL based OSes
-                    case OperatingSystemFamily.RedHat7Generic:
-                    case OperatingSystemFamily.Oracle7Generic:
-                    case OperatingSystemFamily.ScientificLinux7Generic:
-                    case OperatingSystemFamily.RedHat8Generic:
-                    case OperatingSystemFamily.Oracle8Generic:
-                    case OperatingSystemFamily.ScientificLinux8Generic:
+                    case OperatingSystemFamily.LinuxRedhat7:
+                    case OperatingSystemFamily.LinuxOracle7:
+                    case OperatingSystemFamily.LinuxScientific7:
+                    case OperatingSystemFamily.LinuxRedhat8:
+                    case OperatingSystemFamily.LinuxOracle8:
+                    case OperatingSystemFamily.LinuxScientific8:
                         efiLoaderMount = @"fs0:\efi\redhat\grubx64.efi";
                         break;
                     // Unknown OSes are bypassed here

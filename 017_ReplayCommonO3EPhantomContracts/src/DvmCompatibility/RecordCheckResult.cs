@@ -1,6 +1,7 @@
 namespace Replay.Common.O3E.Phantom.Contracts.DvmCompatibility
 {
     using System.Runtime.InteropServices;
+    using Replay.Core.Contracts.DedupeVolumeManager;
 
     /// <summary>
     /// Packed with no padding so the layout matches the native buffer.
@@ -13,9 +14,9 @@ namespace Replay.Common.O3E.Phantom.Contracts.DvmCompatibility
         /// Holds O3EErrorCodes bits.
         /// </summary>
         public int ErrorCode;
-        public DvmChecksumKey CurrentDvmChecksumKey;
-        public DvmChecksumKey ExpectedDvmChecksumKey;
-        public DvmDedupeKey CurrentDvmDedupeHash;
-        public DvmDedupeKey ExpectedDvmDedupeHash;
+        public ChecksumKey CurrentDvmChecksumKey;
+        public ChecksumKey ExpectedDvmChecksumKey;
+        public DedupeKey CurrentDvmDedupeHash;
+        public DedupeKey ExpectedDvmDedupeHash;
     }
 }

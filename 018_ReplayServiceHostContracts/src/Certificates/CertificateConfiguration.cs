@@ -6,6 +6,7 @@ namespace Replay.ServiceHost.Contracts.Certificates
     /// Stored settings of the certificate service: the thumbprints of the local client and server
     /// certificates, a serialized copy of each, and how often verified certificates are checked again.
     /// </summary>
+    [Serializable]
     public class CertificateConfiguration
     {
         public CertificateConfiguration()

@@ -126,6 +126,28 @@ namespace Replay.Common.Containers.Implementation.Buffers
         }
 
         /// <summary>
+        /// Reads a structure from the start of a byte buffer's window.
+        /// </summary>
+        public static T ReadStructure<T>(this IBuffer<byte> buffer)
+        {
+            using (IBuffer pinned = buffer.Pin())
+            {
+                return pinned.ReadStructure<T>();
+            }
+        }
+
+        /// <summary>
+        /// Writes a structure to the start of a byte buffer's window.
+        /// </summary>
+        public static void WriteStructure<T>(this IBuffer<byte> buffer, ref T data)
+        {
+            using (IBuffer pinned = buffer.Pin())
+            {
+                pinned.WriteStructure(ref data);
+            }
+        }
+
+        /// <summary>
         /// Gets the size of the buffer.  The size is the count of elements times the size of T.
         /// </summary>
         /// <param name="buffer">

@@ -290,7 +290,7 @@ namespace Replay.Common.Containers.Implementation.Collections
                     .Count(item => item.Value.Count(data => data.Equals(value)) > 0);
             if (matchesCount == 0)
             {
-                throw new ArgumentException(ContainersImplementationLocalization.Culture.Format(ContainersImplementationLocalization.AgentDoesnPresentInQueue, value), nameof(value));
+                throw new ArgumentException(SafeFormatter.Format(ContainersImplementationLocalization.Culture, ContainersImplementationLocalization.AgentDoesnPresentInQueue, value), nameof(value));
             }
         }
 

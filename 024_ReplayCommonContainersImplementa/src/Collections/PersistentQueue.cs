@@ -191,7 +191,7 @@ namespace Replay.Common.Containers.Implementation.Collections {
     ///     Clears the queue, disposes the storage and deletes the used resources.
     /// </summary>
     public void Clear() {
-      _queue.Clear();
+      while (_queue.TryDequeue(out _)) { }
       lock (_lockObj) {
         _header.Tail = _headerSize;
         _header.Head = _headerSize;

@@ -1,4 +1,3 @@
-using C5;
 using Common.Logging;
 using Common.Logging.Configuration;
 using Common.Logging.Simple;

@@ -25,5 +25,10 @@ namespace Replay.Agent.Contracts.Rollback
 		RestoreAllBlocks = 8192,
 		DoNotCheckFileSystem = 16384,
 		RestoreFromCloud = 32768,
+		ReassignDriverVolumeId = 65536,
+		NoLogging = 131072,
+		GenerateNewTevoId = 262144,
+		SkipTimestampUpdate = 524288,
+		ModifySource = 1048576,
 	}
 }

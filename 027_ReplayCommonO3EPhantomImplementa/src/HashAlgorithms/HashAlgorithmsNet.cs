@@ -3,6 +3,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.HashAlgorithms
     using System;
     using System.Runtime.InteropServices;
     using System.Security.Cryptography;
+    using Crc32 = Force.Crc32.Crc32Algorithm;
 
     /// <summary>
     /// Hash algorithms implemented using .NET libraries.

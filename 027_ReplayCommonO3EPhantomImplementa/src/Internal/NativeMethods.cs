@@ -65,7 +65,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal
                                                                        [MarshalAs(UnmanagedType.I1)] Boolean workWithDvmRecordsInsteadOfO3E,
                                                                        [MarshalAs(UnmanagedType.I1)] Boolean sequential,
                                                                        UInt32 maxThreads,
-                                                                       ref IntPtr pipeline);
+                                                                       out IntPtr pipeline);
 
         [DllImport(LibO3eRecordProcessingPipeline)]
         public static extern int O3EAPI_DestroyRecordProcessingPipeline(IntPtr pipeline);
@@ -98,7 +98,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal
                                                              UInt32 recordsCount,
                                                              IntPtr checkResultBuffer,
                                                              UInt32 maxCheckResultCount,
-                                                             ref Int32 errorsCount,
+                                                             out Int32 errorsCount,
                                                              IntPtr pipeline);
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal
         /// registryKey is an Int32 handle value for a predefined root key.
         /// </summary>
         [DllImport(LibO3EUtils, CharSet = CharSet.Unicode, BestFitMapping = false, ThrowOnUnmappableChar = true)]
-        public static extern int O3EAPI_CreateRegistryServiceLocal(Int32 registryKey, ref IntPtr registryService);
+        public static extern int O3EAPI_CreateRegistryServiceLocal(Int32 registryKey, out IntPtr registryService);
 
         [DllImport(LibO3EUtils, CharSet = CharSet.Unicode, BestFitMapping = false, ThrowOnUnmappableChar = true)]
         public static extern int O3EAPI_CreateRegistryServiceRemote(String machine,
@@ -170,7 +170,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal
                                                                     String domain,
                                                                     String password,
                                                                     Int32 registryKey,
-                                                                    ref IntPtr registryService);
+                                                                    out IntPtr registryService);
 
         [DllImport(LibO3EUtils, CharSet = CharSet.Unicode, BestFitMapping = false, ThrowOnUnmappableChar = true)]
         public static extern int O3EAPI_DestroyRegistryService(IntPtr registryService);
@@ -181,9 +181,9 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal
         /// </summary>
         [DllImport(LibO3EUtils, CharSet = CharSet.Unicode, BestFitMapping = false, ThrowOnUnmappableChar = true)]
         public static extern int O3EAPI_RegistryServiceEnumValues(String path,
-                                                                  ref IntPtr names,
-                                                                  ref IntPtr values,
-                                                                  ref Int32 count,
+                                                                  out IntPtr names,
+                                                                  out IntPtr values,
+                                                                  out Int32 count,
                                                                   IntPtr registryService);
 
         [DllImport(LibO3EUtils, CharSet = CharSet.Unicode, BestFitMapping = false, ThrowOnUnmappableChar = true)]
@@ -216,7 +216,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal
                                                                 IntPtr readCallback,
                                                                 IntPtr writeCallback,
                                                                 IntPtr flushCallback,
-                                                                ref IntPtr writeBuffer);
+                                                                out IntPtr writeBuffer);
 
         [DllImport(LibO3EUtils, CharSet = CharSet.Unicode, BestFitMapping = false, ThrowOnUnmappableChar = true)]
         public static extern int O3EAPI_DestroySparseWriteBuffer(IntPtr writeBuffer);

@@ -482,7 +482,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 				: openFileInfo.OpenWritableSnapshot ? StorageOpenModes.WritableSnapshot
 				: StorageOpenModes.Write;
 
-			var operationType = openFileInfo.CreateAfterRollback ? OperationTypes.CreateSnapshotAfterRollback : OperationTypes.CreateSnapshot;
+			var operationType = openFileInfo.CreateAfterRollback ? OperationTypes.CreateAfterRollback : OperationTypes.CreateSnapshot;
 
 			try
 			{

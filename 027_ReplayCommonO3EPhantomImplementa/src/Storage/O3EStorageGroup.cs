@@ -153,8 +153,8 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
                 BytesPostCompression = nativeGroupStats.BytesPostCompression,
                 BytesPostEncryption = nativeGroupStats.BytesPostEncryption,
                 NumberOfNodes = nativeGroupStats.NumberOfNodes,
-                CleanerStatus = nativeGroupStats.CleanerStatus,
-                EncryptionStatus = nativeGroupStats.EncryptionStatus,
+                CleanerStatus = (O3EStorageGroupCleanerStatus)nativeGroupStats.CleanerStatus,
+                EncryptionStatus = (O3EStorageGroupEncryptionStatus)nativeGroupStats.EncryptionStatus,
                 ReadThroughput = nativeGroupStats.ReadThroughput,
                 WriteThroughput = nativeGroupStats.WriteThroughput,
                 DedupeSavings = nativeGroupStats.DedupeSavings,
@@ -374,7 +374,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
             };
         }
 
-        private void Delete()
+        public void Delete()
         {
             _underlyingStorageGroup.Delete();
         }

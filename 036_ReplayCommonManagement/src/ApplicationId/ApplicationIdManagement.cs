@@ -12,7 +12,7 @@ namespace Replay.Common.Management.ApplicationId
     /// be constructor-injected at this time.  Additionally, constructor injection
     /// dependencies must also be registered with IOC as singletons.
     /// </remarks>
-    public class ApplicationIdManagement : IApplicationIdManagement
+    public class ApplicationIdManagement : IApplicationIdManagement, IManagementService
     {
         /// <summary>
         /// Created once for the process, so this dependency must itself be registered as a

@@ -18,7 +18,7 @@ namespace Replay.Common.Management.Diagnostics
     /// be constructor-injected at this time.  Additionally, constructor injection
     /// dependencies must also be registered with IOC as singletons.
     /// </remarks>
-    public class DiagnosticsManagement : NtlmOrCertificateAuthenticatedService, IDiagnosticsManagement
+    public class DiagnosticsManagement : NtlmOrCertificateAuthenticatedService, IDiagnosticsManagement, IManagementService
     {
         /// <summary>
         /// Held for the process lifetime, because this type is created once and never resolved

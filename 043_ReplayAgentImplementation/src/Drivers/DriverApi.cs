@@ -1,6 +1,5 @@
 using Replay.Common.Contracts.Drivers;
 using Replay.Common.Containers.Contracts.Collections;
-using Replay.Common.Containers.Contracts.Exceptions;
 using Replay.Common.Implementation.Drivers;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Implementation.Win32Api;

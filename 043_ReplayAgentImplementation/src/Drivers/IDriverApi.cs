@@ -7,7 +7,6 @@ using Replay.Common.Contracts.Drivers;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Containers.Implementation.Buffers;
 using Replay.Common.Implementation.Drivers;
-using Replay.Common.Implementation.Extensions;
 using Replay.Common.Containers.Implementation.Collections;
 
 namespace Replay.Agent.Implementation.Drivers

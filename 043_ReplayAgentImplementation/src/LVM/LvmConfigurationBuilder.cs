@@ -46,7 +46,7 @@ namespace Replay.Agent.Implementation.LVM
             parser.ReadPhysicalVolumeGroupMetadata(configurationBuffer);
 
             // Setup defaults
-            if (_lvmConfiguration.Format == LvmFormat.Unknown)
+            if (_lvmConfiguration.Format == LvmFormat.None)
             {
                 _lvmConfiguration.Format = LvmFormat.Lvm2;
             }
@@ -132,7 +132,7 @@ namespace Replay.Agent.Implementation.LVM
                 }
                 else
                 {
-                    _lvmConfiguration.Format = LvmFormat.Unknown;
+                    _lvmConfiguration.Format = LvmFormat.None;
                 }
             }
         }

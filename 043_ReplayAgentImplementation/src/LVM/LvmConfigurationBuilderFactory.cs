@@ -1,4 +1,3 @@
-using Replay.Agent.Contracts.LVM;
 
 namespace Replay.Agent.Implementation.LVM
 {

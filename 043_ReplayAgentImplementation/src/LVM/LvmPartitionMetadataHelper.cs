@@ -63,7 +63,7 @@ namespace Replay.Agent.Implementation.LVM
                     var logicalVolumes = vg.LogicalVolumes;
                     foreach (LogicalVolumeSegment volumeMirrorSegment in logicalVolumes
                             .SelectMany(lv => lv.Segments)
-                            .Where(s => s.Type == LogicalVolumeSegmentType.LogicalVolumeMirror))
+                            .Where(s => s.Type == LogicalVolumeSegmentType.Mirror))
                     {
                         var segment = volumeMirrorSegment;
                         // The log volume is located by name within the same group. SingleOrDefault
@@ -300,7 +300,7 @@ namespace Replay.Agent.Implementation.LVM
             }
 
             List<LogicalVolume> lvmVolumes = new List<LogicalVolume>();
-            LogicalVolumeSegment mirrorSegment = lv.Segments.FirstOrDefault(s => s.Type == LogicalVolumeSegmentType.LogicalVolumeMirror);
+            LogicalVolumeSegment mirrorSegment = lv.Segments.FirstOrDefault(s => s.Type == LogicalVolumeSegmentType.Mirror);
             if (mirrorSegment != null)
             {
                 foreach (LogicalVolumeSegmentMirror mirror in mirrorSegment.Mirrors)

@@ -335,7 +335,7 @@ namespace Replay.Agent.Implementation.LVM
 					}
 					else
 					{
-						this._context.CurrentLogicalVolumeSegment.Type = LogicalVolumeSegmentType.Stripe;
+						this._context.CurrentLogicalVolumeSegment.Type = LogicalVolumeSegmentType.Striped;
 					}	
 				}
 				else if (key == "stripe_size")

@@ -12,7 +12,6 @@ using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Metadata.Storage.Deduplication;
 using Replay.Common.Contracts.Raid;
 using Replay.Common.Contracts.Storage;
-using Replay.Common.Contracts.Version;
 using Replay.Common.Implementation.Utilities;
 using Replay.Common.WhiteLabeling.Contracts;
 using Replay.Logging;

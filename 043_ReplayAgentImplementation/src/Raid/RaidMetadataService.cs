@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Caching;
-using Replay.Common.Contracts.DataTransferObjects;
 using Replay.Common.Contracts.Raid;
 using Replay.Logging;
 using Replay.Common.Implementation.Utilities;

@@ -55,16 +55,16 @@ namespace Replay.Agent.Implementation.Raid
                             // MdV0 and MdV1 keep the area at the end of the member device, so the
                             // start is device end minus area size. For example, start 2048, size
                             // 100000 and area size 4096 give 97952.
-                            if (group.SuperblockFormat == RaidSuperblockFormat.MdV0 ||
-                                group.SuperblockFormat == RaidSuperblockFormat.MdV1)
+                            if (group.SuperblockFormat == RaidSuperblockFormat.Version_0_9 ||
+                                group.SuperblockFormat == RaidSuperblockFormat.Version_1_0)
                             {
                                 var data = new Tuple<ulong, ulong>(
                                     physicalVolume.DeviceStart + physicalVolume.DeviceSize - raidMetadataSize,
                                     raidMetadataSize);
                                 metadataAreaLocations.Add(data);
                             }
-                            else if (group.SuperblockFormat == RaidSuperblockFormat.MdV11 ||
-                                     group.SuperblockFormat == RaidSuperblockFormat.MdV12)
+                            else if (group.SuperblockFormat == RaidSuperblockFormat.Version_1_1 ||
+                                     group.SuperblockFormat == RaidSuperblockFormat.Version_1_2)
                             {
                                 var data = new Tuple<ulong, ulong>(physicalVolume.DeviceStart, raidMetadataSize);
                                 metadataAreaLocations.Add(data);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Replay.Common.Contracts.DataTransferObjects;
 using Replay.Common.Contracts.Raid;
 using Replay.Common.Implementation.Utilities;
 using Replay.Common.Implementation.Win32Api;

@@ -13,6 +13,7 @@ using Replay.Common.Contracts.Storage;
 using Replay.Common.Contracts.TevoLib;
 using Replay.Common.Contracts.Win32Api;
 using Replay.Logging;
+using JetBrains.Annotations;
 
 namespace Replay.Agent.Implementation.Rollback
 {

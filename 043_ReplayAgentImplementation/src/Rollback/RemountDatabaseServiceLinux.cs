@@ -1,16 +1,10 @@
 using System.Reactive;
-using Replay.Agent.Contracts.ApplicationConfiguration;
-using Replay.Agent.Contracts.Logging;
 using Replay.Agent.Contracts.Rollback;
-using Replay.Common.Contracts.Logging;
 using Replay.Common.Contracts.Rollback;
-using Replay.Common.Contracts.RpcClients;
 using Replay.Common.Contracts.Utilities;
 using Replay.Common.Implementation.Utilities;
 using Replay.Common.Contracts.Metadata;
-using Replay.Common.Contracts.SeamlessFailover;
 using System.ServiceModel;
-using Replay.Common.Constants.Win32ExitCodes;
 using Replay.Logging;
 
 
@@ -22,6 +16,16 @@ namespace Replay.Agent.Implementation.Rollback
     public class RemountDatabaseServiceLinux : IRemountDatabaseService
     {
         public RemountDatabaseServiceLinux()
+        {
+            //no implementation required for Linux yet
+        }
+
+        public void StartDismount(RemountDatabases remountDatabases)
+        {
+            //no implementation required for Linux yet
+        }
+
+        public void StartMount(RemountDatabases remountDatabases)
         {
             //no implementation required for Linux yet
         }

@@ -72,11 +72,11 @@ namespace Replay.Agent.Implementation.Rollback
 
             if (isNormalRollbackRequired)
             {
-                rollback = new NormalRollbackRunner(startRollbackRequest, _normalRollbackFactory, _tevoLibWrapper, _storageService, _commonMetadataService, _driverService, _coreCallbackConfigurationWriter, _win32, allAgentVolumes, rrcInstance: isRecoveryConsoleRootPathInstance);
+                rollback = new NormalRollbackRunner(startRollbackRequest, _normalRollbackFactory, _tevoLibWrapper, _storageService, _commonMetadataService, _driverService, _coreCallbackConfigurationWriter, _win32, allAgentVolumes, isRecoveryConsoleRootPathInstance, null);
             }
             else if (isInstantRollbackRequired)
             {
-                rollback = new InstantRollbackRunner(startRollbackRequest, _instantRollbackFactory, _tevoLibWrapper, _storageService, _commonMetadataService, _driverService, _coreCallbackConfigurationWriter, _win32, allAgentVolumes, rrcInstance: isRecoveryConsoleRootPathInstance);
+                rollback = new InstantRollbackRunner(startRollbackRequest, _instantRollbackFactory, _tevoLibWrapper, _storageService, _commonMetadataService, _driverService, _coreCallbackConfigurationWriter, _win32, allAgentVolumes, isRecoveryConsoleRootPathInstance, null);
             }
             else
             {

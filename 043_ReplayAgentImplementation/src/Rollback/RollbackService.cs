@@ -10,7 +10,6 @@ using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.ReplayEngine;
 using Replay.Common.Contracts.Rollback;
 using Replay.Common.Contracts.TevoLib;
-using Replay.Common.DataContracts.Rollback;
 using Replay.Localization.Base.Contracts;
 using Replay.Logging;
 using WCFClientBase;

@@ -3,6 +3,7 @@ using Replay.Agent.Contracts.ShadowCopy;
 using Replay.Agent.Implementation.Drivers;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.ShadowCopy;
+using Replay.Common.Contracts.Storage;
 using Replay.Common.Contracts.Utilities.Converters;
 using Replay.Common.Implementation.Drivers;
 using Replay.Common.Implementation.Metadata;

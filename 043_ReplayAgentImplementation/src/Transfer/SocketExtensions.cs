@@ -1,6 +1,8 @@
 using System;
-using System.Disposables;
 using System.Linq;
+using System.Reactive.Disposables;
+using System.Reactive.Linq;
+using System.Reactive.Subjects;
 using System.Net.Sockets;
 
 namespace Replay.Agent.Implementation.Transfer
@@ -31,7 +33,7 @@ namespace Replay.Agent.Implementation.Transfer
             int byteCount,
             SocketFlags flags)
         {
-            return Observable.CreateWithDisposable<byte[]>(
+            return Observable.Create<byte[]>(
                 observer =>
                 {
                     try
@@ -65,7 +67,7 @@ namespace Replay.Agent.Implementation.Transfer
                                             shutdown = true;
                                         }
                                     })))
-                            .Prune((whenCompleted) => whenCompleted.Select((_) => (!shutdown) ? buffer : null))
+                            .Multicast(() => new AsyncSubject<int>(), (whenCompleted) => whenCompleted.Select((_) => (!shutdown) ? buffer : null))
                             .Subscribe(
                             (next) => { if (next != null) observer.OnNext(next); },
                             (ex) =>

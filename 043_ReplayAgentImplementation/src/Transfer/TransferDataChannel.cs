@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reactive.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.Serialization;
@@ -128,8 +129,8 @@ namespace Replay.Agent.Implementation.Transfer
                 else if (syntheticRequest != null)
                     SendData(volume, syntheticRequest, volumeSize, dataToSend);
                 else
-                    SendData(volume, request.BlockOffset*Volume.BAT_BLOCK_RAW_DATA_SIZE,
-                        (ulong)(request.BlockLength*Volume.BAT_BLOCK_RAW_DATA_SIZE), volumeSize, dataToSend);
+                    SendData(volume, request.BlockOffset*Constants.RepositorySectorSize,
+                        (ulong)(request.BlockLength*Constants.RepositorySectorSize), volumeSize, dataToSend);
 
             }
             catch (Exception e)
@@ -141,8 +142,8 @@ namespace Replay.Agent.Implementation.Transfer
                     _logger.ErrorException(
                         e,
                         "Sending of volume data at byte offset 0x{0:x}, byte length 0x{1:x} failed",
-                        request.BlockOffset*Volume.BAT_BLOCK_RAW_DATA_SIZE,
-                        request.BlockLength*Volume.BAT_BLOCK_RAW_DATA_SIZE);
+                        request.BlockOffset*Constants.RepositorySectorSize,
+                        request.BlockLength*Constants.RepositorySectorSize);
 
                     if (_client != null)
                     {
@@ -155,8 +156,8 @@ namespace Replay.Agent.Implementation.Transfer
                     _logger.WarnException(
                         e,
                         "Reading of volume data at byte offset 0x{0:x}, byte length 0x{1:x} failed",
-                        request.BlockOffset * Volume.BAT_BLOCK_RAW_DATA_SIZE,
-                        request.BlockLength * Volume.BAT_BLOCK_RAW_DATA_SIZE);
+                        request.BlockOffset * Constants.RepositorySectorSize,
+                        request.BlockLength * Constants.RepositorySectorSize);
                     volume.CloseForReading();
                 }
                 else
@@ -288,7 +289,7 @@ namespace Replay.Agent.Implementation.Transfer
             {
                 using (var buffer = new AdHocBuffer<byte>(new byte[lengthInBytes]))
                 {
-                    volume.StartRead(buffer, 0, offsetInBytes, lengthInBytes).Wait();
+                    volume.StartRead(buffer, 0, offsetInBytes, lengthInBytes, null).Wait();
                     SendBuffer(buffer.Block, 0, (uint)lengthInBytes);
                 }
             }
@@ -307,10 +308,10 @@ namespace Replay.Agent.Implementation.Transfer
         private void SendData(IVolume volume, TransferCombineDataIORequest request, ulong volumeSize, AdHocBuffer<byte> dataToSend = null)
         {
             //Send length of volume data.	
-            uint volumeDataLength = (uint)request.Blocks.Sum(b => b.Length) * Volume.BAT_BLOCK_RAW_DATA_SIZE;
+            uint volumeDataLength = (uint)request.Blocks.Sum(b => b.Length) * Constants.RepositorySectorSize;
             Send(BitConverter.GetBytes(volumeDataLength));
 
-            ulong offsetInBytes = request.BlockOffset * Volume.BAT_BLOCK_RAW_DATA_SIZE;
+            ulong offsetInBytes = request.BlockOffset * Constants.RepositorySectorSize;
             if (offsetInBytes > volumeSize)
             {
                 throw new ArgumentException(String.Format(CultureInfo.InvariantCulture, "The requested offset (0x{0:x}) is greater then volume raw capacity (0x{1:x})", offsetInBytes, volumeSize));
@@ -335,8 +336,8 @@ namespace Replay.Agent.Implementation.Transfer
 
         private void SendData(IVolume volume, TransferDataIOSyntheticRequest request, ulong volumeSize, AdHocBuffer<byte> dataToSend = null)
         {
-            uint volumeDataLength = request.BlockLength * Volume.BAT_BLOCK_RAW_DATA_SIZE;
-            ulong offsetInBytes = request.BlockOffset * Volume.BAT_BLOCK_RAW_DATA_SIZE;
+            uint volumeDataLength = request.BlockLength * Constants.RepositorySectorSize;
+            ulong offsetInBytes = request.BlockOffset * Constants.RepositorySectorSize;
             if (offsetInBytes > volumeSize)
             {
                 throw new ArgumentException(String.Format(CultureInfo.InvariantCulture, "The requested offset (0x{0:x}) is greater then volume raw capacity (0x{1:x})", offsetInBytes, volumeSize));
@@ -357,13 +358,13 @@ namespace Replay.Agent.Implementation.Transfer
                     int blockNumberSize = sizeof(ulong);
                     using (var blocksStream = new MemoryStream((int)request.BlockLength * blockNumberSize))
                     {
-                        using (var dataStream = new MemoryStream((int)(request.BlockLength * Volume.BAT_BLOCK_RAW_DATA_SIZE)))
+                        using (var dataStream = new MemoryStream((int)(request.BlockLength * Constants.RepositorySectorSize)))
                         {
                             for (int i = 0; i < request.BlockLength; i++)
                             {
                                 var hash = md5.ComputeHash(sendBuffer.Block,
-                                    i * (int)Volume.BAT_BLOCK_RAW_DATA_SIZE,
-                                    (int)Volume.BAT_BLOCK_RAW_DATA_SIZE);
+                                    i * (int)Constants.RepositorySectorSize,
+                                    (int)Constants.RepositorySectorSize);
                                 var expectedHash = new ArraySegment<byte>(request.DataHashes, hashSize * i, hashSize);
                                 if (!hash.SequenceEqual(expectedHash))
                                 {
@@ -372,8 +373,8 @@ namespace Replay.Agent.Implementation.Transfer
                                         0, blockNumberSize);
                                     dataStream.Write(
                                         sendBuffer.Block,
-					 i * (int)Volume.BAT_BLOCK_RAW_DATA_SIZE,
-                                        (int)Volume.BAT_BLOCK_RAW_DATA_SIZE);
+					 i * (int)Constants.RepositorySectorSize,
+                                        (int)Constants.RepositorySectorSize);
                                 }
                             }
 
@@ -398,8 +399,8 @@ namespace Replay.Agent.Implementation.Transfer
         /// <returns></returns>
         private uint ReadDataInternal(IVolume volume, ulong blockOffset, uint blockLength, ulong volumeSize, AdHocBuffer<byte> buffer, uint offsetInBuffer = 0)
         {
-            ulong dataOffset = blockOffset * Volume.BAT_BLOCK_RAW_DATA_SIZE;
-            uint dataLength = blockLength * Volume.BAT_BLOCK_RAW_DATA_SIZE;
+            ulong dataOffset = blockOffset * Constants.RepositorySectorSize;
+            uint dataLength = blockLength * Constants.RepositorySectorSize;
             // Don't send bytes outside of the raw volume.
 
             if (dataOffset + dataLength > volumeSize)
@@ -409,10 +410,10 @@ namespace Replay.Agent.Implementation.Transfer
 
             // Read the data locally and send it (mainly for the WAN connections)
             if (volume.ContainsBadClusters(dataOffset, dataLength) || _disableTransmitFileFeature == true)
-                volume.StartRead(buffer, offsetInBuffer, dataOffset, dataLength).Wait();
+                volume.StartRead(buffer, offsetInBuffer, dataOffset, dataLength, null).Wait();
                 // Use "Reader" in order to avoid the creation of additional VolumeViews
             else
-                volume.Reader.StartRead(buffer, offsetInBuffer, dataOffset, dataLength).Wait();
+                volume.Reader.StartRead(buffer, offsetInBuffer, dataOffset, dataLength, null).Wait();
             return dataLength;
         }
 

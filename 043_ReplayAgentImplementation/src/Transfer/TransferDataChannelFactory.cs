@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using Replay.Common.Contracts.Encryption;
 using Replay.Common.Contracts.Transfer;
 using Replay.Common.Implementation.Hash;
-using Replay.Common.Implementation.Transfer;
 
 #endregion
 

@@ -55,7 +55,7 @@ namespace Replay.Agent.Implementation.Transfer
 
             // The continuation runs only when the read completes successfully; Wait keeps the call
             // synchronous, and a failed read comes out of Wait as an exception.
-            volume.StartRead(_dataBuffer, 0, byteOffset, byteLength - zerosLength).ContinueWith(
+            volume.StartRead(_dataBuffer, 0, byteOffset, byteLength - zerosLength, null).ContinueWith(
             delegate(Task<NativeIOOp> task)
             {
                 // The tail past the end of the volume is zeroed by hand, because a reused buffer

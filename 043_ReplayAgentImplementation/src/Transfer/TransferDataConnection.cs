@@ -135,7 +135,7 @@ namespace Replay.Agent.Implementation.Transfer
                     _cts.Token.ThrowIfCancellationRequested();
                     // Only the challenge request goes through unauthenticated, because the client
                     // needs its nonce and opaque before it can sign anything else.
-                    if (request.Operation != TransferDataOperation.GenerateDigestChallenge
+                    if (request.Operation != TransferDataOperation.Authenticate
                     && !AuthenticateRequest(request))
                     {
                         _logger.Error("Failed to authenticate request");
@@ -143,7 +143,7 @@ namespace Replay.Agent.Implementation.Transfer
                     }
                     switch (request.Operation)
                     {
-                        case TransferDataOperation.GenerateDigestChallenge:
+                        case TransferDataOperation.Authenticate:
                             _logger.Trace("Generating digest authentication challenge");
                             string realm, nonce, opaque;
                             _authenticator.GenerateChallenge(out realm, out nonce, out opaque);
@@ -155,7 +155,7 @@ namespace Replay.Agent.Implementation.Transfer
                             };
                             _channel.SendAuthenticationResponse(response);
                             break;
-                        case TransferDataOperation.ReadVolume:
+                        case TransferDataOperation.ReadData:
                             _logger.Trace("Reading 0x{0:x} blocks at block offset 0x{1:x} from volume '{2}'", request.IO.BlockLength, request.IO.BlockOffset, request.IO.VolumeName);
                             // SingleOrDefault yields null when no key matches, which is reported
                             // below as a volume outside this transfer.

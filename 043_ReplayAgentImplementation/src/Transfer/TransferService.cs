@@ -5,7 +5,6 @@ using Replay.Agent.Contracts.Rollback;
 using Replay.Agent.Contracts.Transfer;
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Transfer;
-using Replay.Common.Implementation.Registry;
 using Replay.Common.Implementation.Storage;
 using Replay.Logging;
 using Replay.ServiceHost.Contracts.Configuration;

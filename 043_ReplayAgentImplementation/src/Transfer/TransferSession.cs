@@ -18,7 +18,7 @@ namespace Replay.Agent.Implementation.Transfer
     /// New sessions are created only if the server receives a take snapshot request
     /// The session is deleted when the transfer related last job is finished
     /// </summary>
-    public sealed class TransferSession : TransferSessionBase
+    public sealed class TransferSession : TransferSessionBase, ITransferSession
     {
         private static readonly ILogger _logger = LoggerFactory.Instance.GetCurrentClassLogger();
         private ITransferDataServer _dataServer;

@@ -3,7 +3,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Replay.Common.Contracts.Execution;
 using Replay.Common.Contracts.Storage;
 using System.Collections.Generic;
 using System.Net.Sockets;
@@ -12,16 +11,11 @@ using System.Linq;
 using System.Net;
 using System.Runtime.InteropServices;
 using Replay.Agent.Contracts.ShadowCopy;
-using Replay.Agent.Contracts.SystemInformation;
 using Replay.Common.Contracts;
-using Replay.Common.Contracts.Buffers;
-using Replay.Common.Contracts.Collections;
-using Replay.Common.Contracts.IoStatistics;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Storage.Win32Api.NativeTypes;
 using Replay.Common.Contracts.Transfer;
 using Replay.Common.Implementation.Storage;
-using Replay.Common.Implementation.Transfer;
 using Replay.Common.Containers.Contracts.Buffers;
 using Replay.Common.Containers.Contracts.Collections;
 using Replay.Common.Containers.Implementation.Buffers;
@@ -31,13 +25,10 @@ using Replay.ServiceHost.Implementation.Hosting;
 using Replay.Localization.Base.Contracts;
 using Replay.Agent.Contracts.Transfer;
 using Replay.Agent.Contracts.Drivers;
-using Replay.Agent.Contracts.Portal;
-using Replay.Common.Contracts.Portal;
 using Replay.Common.Contracts.Settings;
 using Replay.Common.O3E.Phantom.Contracts;
 using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data;
 using System.Globalization;
-using WCFClientBase = Replay.Common.Contracts.Transfer.WCFClientBase;
 
 #endregion
 
@@ -173,8 +164,8 @@ namespace Replay.Agent.Implementation.Transfer
             // context, and its Dispose waits for the old read and write tasks to finish.
             if (_volumeTransferContext != null)
             {
-                if (_volumeTransferContext.Stage != O3EDirectToTargetTransferStage.NotStarted &&
-                    _volumeTransferContext.Stage != O3EDirectToTargetTransferStage.Completed)
+                if (_volumeTransferContext.Stage != O3EDirectToTargetTransferStage.None &&
+                    _volumeTransferContext.Stage != O3EDirectToTargetTransferStage.Finished)
                 {
                     _logger.Warn("Previous volume '{0}' transfer was not finished but new transfer for volume '{1}' has been started.",
                         _volumeTransferContext.VolumeInfo.VolumeName, volume.DisplayName);
@@ -196,7 +187,7 @@ namespace Replay.Agent.Implementation.Transfer
                 BytesTransferred = 0,
                 TotalBytesToTransfer = (long)changedBlocks.CountSetBits() * 8192L,
                 CancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(CancellationToken),
-                Stage = O3EDirectToTargetTransferStage.NotStarted
+                Stage = O3EDirectToTargetTransferStage.None
             };
 
             // The task runs in the background, and its exceptions are swallowed here. Failures
@@ -243,7 +234,7 @@ namespace Replay.Agent.Implementation.Transfer
                     var o3eException = _volumeTransferContext.Exception as O3EException;
                     // Only a DiskOutOfSpace error gets its own message. Every other failure,
                     // including an aggregate of several, gets the generic text.
-                    if (o3eException != null && o3eException.ErrorCode == ErrorCode.DiskOutOfSpace)
+                    if (o3eException != null && o3eException.ErrorCode == ErrorCode.NoSpace)
                     {
                         message = "Failed to send data due to no space in the QoreStor repository";
                     }
@@ -484,7 +475,7 @@ namespace Replay.Agent.Implementation.Transfer
             try
             {
                 _logger.Debug("Creating snapshot data writer");
-                context.Stage = O3EDirectToTargetTransferStage.CreatingSnapshot;
+                context.Stage = O3EDirectToTargetTransferStage.CreatingSnapshotFile;
 
                 // CreateDataWriter runs on the background task. If ConnectToO3EDevice was not
                 // called first, _connection is null and the failure is recorded as the transfer
@@ -658,7 +649,7 @@ namespace Replay.Agent.Implementation.Transfer
             ulong dataToRead = length - bytesPastEndOfVolume;
 
             // Read data from the file
-            var readResult = volumeInfo.Volume.StartRead(buffer, 0, offset, dataToRead);
+            var readResult = volumeInfo.Volume.StartRead(buffer, 0, offset, dataToRead, null);
             readResult.Wait();
 
             // If the file has grown between taking of changes and reading of the volume, assign 0x00 to extra bytes read
@@ -731,7 +722,7 @@ namespace Replay.Agent.Implementation.Transfer
 
             _logger.Debug("Finished writing bitmap and flushed all writes");
             context.BytesTransferred = context.TotalBytesToTransfer;
-            context.Stage = O3EDirectToTargetTransferStage.Completed;
+            context.Stage = O3EDirectToTargetTransferStage.Finished;
         }
 
         /// <summary>
@@ -867,7 +858,7 @@ namespace Replay.Agent.Implementation.Transfer
             public VolumeTransferContext()
             {
                 WriteTasks = new List<Task>();
-                Stage = O3EDirectToTargetTransferStage.NotStarted;
+                Stage = O3EDirectToTargetTransferStage.None;
             }
 
             /// <summary>

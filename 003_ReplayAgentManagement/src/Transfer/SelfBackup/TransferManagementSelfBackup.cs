@@ -17,7 +17,6 @@ using Replay.Common.Contracts.CollectionAlgorithms;
 using Replay.Common.Contracts.CollectionDataContracts;
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Metadata.Storage;
-using Replay.Common.Contracts.Metadata.Storage.Common;
 using Replay.Common.Contracts.Storage;
 using Replay.Common.Contracts.Transfer;
 using Replay.Common.Containers.Contracts.Collections;
@@ -306,7 +305,7 @@ namespace Replay.Agent.Management.Transfer.SelfBackup
                 // The same value is stored whether or not the key already exists.
                 _progresses.AddOrUpdate(volume, n => progress, (n, p) => progress);
 
-                if (progress.TransferStage == TransferStageSelfBackup.Completed)
+                if (progress.TransferStage == TransferStageSelfBackup.Finished)
                 {
                     break;
                 }

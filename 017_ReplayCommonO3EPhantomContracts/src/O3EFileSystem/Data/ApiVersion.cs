@@ -8,6 +8,7 @@ namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
         None,
         Version1,
         Version2,
-        Version3
+        Version3,
+        Last = Version3
     }
 }

@@ -9,6 +9,10 @@ namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
         Start,
         StartAuto,
         Stop,
-        Disable
+        Disable,
+        CleanerStart = Start,
+        CleanerAuto = StartAuto,
+        CleanerCancel = Stop,
+        CleanerDisable = Disable
     }
 }

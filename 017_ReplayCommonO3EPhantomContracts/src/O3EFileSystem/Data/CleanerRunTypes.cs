@@ -11,6 +11,8 @@ namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
         None,
         Auto,
         RunOnce,
-        Disabled
+        Disabled,
+        E_AUTO_CLEAN = Auto,
+        E_MANUAL_CLEAN = RunOnce
     }
 }

@@ -8,6 +8,8 @@ namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
         None,
         LZPS,
         LZPSBalanced,
-        LZPSBest
+        LZPSBest,
+        E_COMPRESSION_NONE = None,
+        E_COMPRESSION_LZ4 = LZPS
     }
 }

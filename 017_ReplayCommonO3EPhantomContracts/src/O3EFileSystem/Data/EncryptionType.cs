@@ -7,6 +7,9 @@ namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
     {
         None,
         Static,
-        Internal
+        Internal,
+        E_ENCRYPTION_NONE = None,
+        E_ENCRYPTION_AES256 = Static,
+        E_ENCRYPTION_BF512 = Internal
     }
 }

@@ -65,5 +65,18 @@ namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
         /// codes.
         /// </summary>
         Max,
+
+        // The names below are the same codes under the engine's own names.
+        OK = Ok,
+        Cancelled = OpCancelled,
+        NotFound = NoSuchFile,
+        NoSuchFileOrDirectory = NoSuchFile,
+        IO = IOError,
+        Stopped = OpAborted,
+        P_ACCESS_DENIED = Access,
+        API_LOGIN_FAILED = LoginFailed,
+        API_DEVICE_EXISTS = Exists,
+        API_DEVICE_NOT_EXIST = NoSuchDevice,
+        SecondaryNotAvailable = NowUnavailable,
     }
 }

@@ -15,6 +15,13 @@ namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
         ArgumentException = -5,
         DllNotFoundException = -3,
         InvalidOperationException = -7,
-        NotSupportedException = -9
+        NotSupportedException = -9,
+        ETimeout = -11,
+        ERuntimeError = -13,
+        ESystemError = UnknownException,
+        EInvalidParameters = ArgumentException,
+        EDllNotFound = DllNotFoundException,
+        EInvalidOperation = InvalidOperationException,
+        ENotSupported = NotSupportedException
     }
 }

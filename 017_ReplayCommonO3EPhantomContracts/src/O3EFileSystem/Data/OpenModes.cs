@@ -65,5 +65,15 @@ namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
         /// Do not wait for the exclusive access.
         /// </summary>
         NoBlock = 128,
+
+        /// <summary>
+        /// Empty the file when it is opened.
+        /// </summary>
+        Truncate = 256,
+
+        ReadWrite = Read | Write,
+        Sharing = ReplicationSource,
+        Fragment = ReplicationTarget,
+        SharedRead = ReplicationSource,
     }
 }

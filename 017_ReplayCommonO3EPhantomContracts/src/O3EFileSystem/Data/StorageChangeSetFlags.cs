@@ -19,5 +19,6 @@ namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
         /// All special scids that were created after the specified scid will be retrieved.
         /// </summary>
         ChangeSetGetSpecial = 1,
+        IncludingWritable = ChangeSetGetSpecial,
     }
 }

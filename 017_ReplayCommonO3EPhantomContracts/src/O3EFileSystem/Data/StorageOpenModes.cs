@@ -43,5 +43,12 @@ namespace Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data
         /// Open in ReadWrite mode to resume a not completed ReadWriteSpecial
         /// </summary>
         ReadWritePartial = 32,
+
+        Read = ReadOnly,
+        Write = ReadWrite,
+        RawWrite = ReadWrite,
+        Partial = ReadWritePartial,
+        Special = ReadOnlySpecial,
+        WritableSnapshot = ReadWriteSpecial,
     }
 }

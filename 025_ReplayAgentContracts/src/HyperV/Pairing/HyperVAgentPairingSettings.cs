@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Collections.ObjectModel;
-using Replay.Common.Contracts.Agent;
 using Replay.Common.Contracts.Pairing;
 
 namespace Replay.Agent.Contracts.HyperV.Pairing

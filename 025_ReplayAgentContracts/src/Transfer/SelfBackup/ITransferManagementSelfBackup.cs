@@ -2,10 +2,9 @@ using System.ServiceModel;
 using System.ServiceModel.Web;
 using Replay.Common.Contracts;
 using Replay.Common.Contracts.Metadata.Storage;
-using Replay.Containers.Contracts;
+using Replay.Common.Containers.Contracts;
 using Replay.ServiceHost.Contracts.Hosting;
 using WCFClientBase;
-using Replay.ServiceHost.Contracts.Management;
 using System;
 using System.ComponentModel;
 

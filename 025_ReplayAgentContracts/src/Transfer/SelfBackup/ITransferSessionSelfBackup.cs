@@ -2,10 +2,8 @@ using System.ServiceModel;
 using Replay.Common.Contracts.Metadata.Storage;
 using WCFClientBase;
 using System.ServiceModel.Web;
-using Replay.Containers.Contracts;
+using Replay.Common.Containers.Contracts;
 using Replay.Common.Contracts;
-using Replay.Common.Contracts.DataContracts;
-using Replay.Common.Contracts.VolumeLib;
 
 namespace Replay.Agent.Contracts.Transfer.SelfBackup
 {

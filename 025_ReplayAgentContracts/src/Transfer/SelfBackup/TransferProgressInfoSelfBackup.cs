@@ -3,6 +3,9 @@ using WCFClientBase;
 
 namespace Replay.Agent.Contracts.Transfer.SelfBackup
 {
+    /// <summary>
+    /// Transfer progress for self backup
+    /// </summary>
     [DataContract(Name = "transferProgressInfoSelfBackup", Namespace = "http://ralridor.com/management/api/2010/05")]
     public class TransferProgressInfoSelfBackup
     {

@@ -3,6 +3,9 @@ using Replay.Common.Contracts.Metadata.Storage;
 
 namespace Replay.Agent.Contracts.Transfer.SelfBackup
 {
+    /// <summary>
+    /// Used for self backup
+    /// </summary>
     [DataContract]
     public class TransferRequestSelfBackup
     {

@@ -6,6 +6,7 @@ using Replay.Common.Contracts.Metadata.Storage;
 namespace Replay.Agent.Contracts.Transfer.SelfBackup
 {
     /// <summary>
+    /// Manifest for specific self-backup
     /// Contains info that agent should provide to client so that client creates its local representation of the volume
     /// </summary>
     [DataContract]

@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 namespace Replay.Agent.Contracts.Transfer.SelfBackup
 {
     /// <summary>
+    /// List of manifests
     /// Collection contract so the list serializes as a plain sequence of entries.
     /// </summary>
     [CollectionDataContract]

@@ -9,6 +9,9 @@ using Replay.Common.Contracts.Storage;
 
 namespace Replay.Agent.Contracts.Transfer.SelfBackup
 {
+    /// <summary>
+    /// Volume's parameters based on which self backup will be created
+    /// </summary>
     [DataContract(Name = "volumeTransferParametersSelfBackup", Namespace = "http://ralridor.com/management/api/2010/05")]
     public class VolumeTransferParametersSelfBackup
     {

@@ -2,13 +2,14 @@ using System;
 using Replay.Common.Containers.Contracts.Buffers;
 using Replay.Common.Containers.Implementation.Buffers;
 using Replay.Common.O3E.Phantom.Contracts.DvmCompatibility;
+using Replay.Core.Contracts.DedupeVolumeManager;
 using Replay.Common.O3E.Phantom.Implementation.HashAlgorithms;
 
 namespace Replay.Common.O3E.Phantom.Implementation.Internal.DvmCompatibility
 {
     public sealed class DvmToO3EMathHelper : IDvmToO3EMathHelper
     {
-        public ulong CalculateBogusRecordIdFromRecordMetadata(DvmRecordMetadata recordMetadata)
+        public ulong CalculateBogusRecordIdFromRecordMetadata(RecordMetadata recordMetadata)
         {
             // Folds both dedupe keys and all four checksum keys into one value by XOR with 17.
             // Equal inputs always give equal ids, but distinct blocks can collide.
@@ -20,20 +21,20 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal.DvmCompatibility
         /// from a SHA-256, both read through pointer casts. The key structs must not be larger than
         /// those hash lengths.
         /// </summary>
-        public unsafe DvmRecordMetadata CreateBogusRecordMetadataForDataBlock(IBuffer<byte> dataBlock)
+        public unsafe RecordMetadata CreateBogusRecordMetadataForDataBlock(IBuffer<byte> dataBlock)
         {
             // Size and TrueSizeAndMode are both set to the raw length, with no mode bits added.
-            var result = new DvmRecordMetadata { Size = dataBlock.Length, TrueSizeAndMode = dataBlock.Length };
+            var result = new RecordMetadata { Size = dataBlock.Length, TrueSizeAndMode = dataBlock.Length };
             using (var resultPtr = CalculateRecordBogusDedupeKeyBuffer(dataBlock).Pin())
             {
-                var dvmDedupeKeyPtr = (DvmDedupeKey*)resultPtr.Ptr.ToPointer();
+                var dvmDedupeKeyPtr = (DedupeKey*)resultPtr.Ptr.ToPointer();
                 result.DedupeHash.Key1 = dvmDedupeKeyPtr->Key1;
                 result.DedupeHash.Key2 = dvmDedupeKeyPtr->Key2;
             }
 
             using (var resultPtr = CalculateRecordDvmChecksumBuffer(dataBlock).Pin())
             {
-                var dvmChecksumKeyPtr = (DvmChecksumKey*)resultPtr.Ptr.ToPointer();
+                var dvmChecksumKeyPtr = (ChecksumKey*)resultPtr.Ptr.ToPointer();
                 result.IntegrityChecksum.Key1 = dvmChecksumKeyPtr->Key1;
                 result.IntegrityChecksum.Key2 = dvmChecksumKeyPtr->Key2;
                 result.IntegrityChecksum.Key3 = dvmChecksumKeyPtr->Key3;
@@ -43,19 +44,19 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal.DvmCompatibility
             return result;
         }
 
-        public unsafe DvmRecordMetadata CreateBogusRecordMetadataForDataBlock(IntPtr dataBlock, uint length)
+        public unsafe RecordMetadata CreateBogusRecordMetadataForDataBlock(IntPtr dataBlock, uint length)
         {
-            var result = new DvmRecordMetadata { Size = length, TrueSizeAndMode = length };
+            var result = new RecordMetadata { Size = length, TrueSizeAndMode = length };
             using (var resultPtr = CalculateRecordBogusDedupeKeyBuffer(dataBlock, length).Pin())
             {
-                var dvmDedupeKeyPtr = (DvmDedupeKey*)resultPtr.Ptr.ToPointer();
+                var dvmDedupeKeyPtr = (DedupeKey*)resultPtr.Ptr.ToPointer();
                 result.DedupeHash.Key1 = dvmDedupeKeyPtr->Key1;
                 result.DedupeHash.Key2 = dvmDedupeKeyPtr->Key2;
             }
 
             using (var resultPtr = CalculateRecordDvmChecksumBuffer(dataBlock, length).Pin())
             {
-                var dvmChecksumKeyPtr = (DvmChecksumKey*)resultPtr.Ptr.ToPointer();
+                var dvmChecksumKeyPtr = (ChecksumKey*)resultPtr.Ptr.ToPointer();
                 result.IntegrityChecksum.Key1 = dvmChecksumKeyPtr->Key1;
                 result.IntegrityChecksum.Key2 = dvmChecksumKeyPtr->Key2;
                 result.IntegrityChecksum.Key3 = dvmChecksumKeyPtr->Key3;

@@ -2,6 +2,7 @@ using System;
 
 using Replay.Common.Containers.Contracts.Buffers;
 using Replay.Common.O3E.Phantom.Contracts.DvmCompatibility;
+using Replay.Core.Contracts.DedupeVolumeManager;
 
 namespace Replay.Common.O3E.Phantom.Implementation.Internal.DvmCompatibility
 {
@@ -14,18 +15,18 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal.DvmCompatibility
         // Dvm record id is calculated from record metadata, not from the record contents
         //
 
-        ulong CalculateBogusRecordIdFromRecordMetadata(DvmRecordMetadata recordMetadata);
+        ulong CalculateBogusRecordIdFromRecordMetadata(RecordMetadata recordMetadata);
 
         /// <summary>
         /// Creates metadata for a data block so that the record id can later be derived from that
         /// metadata alone.
         /// </summary>
-        DvmRecordMetadata CreateBogusRecordMetadataForDataBlock(IBuffer<byte> dataBlock);
+        RecordMetadata CreateBogusRecordMetadataForDataBlock(IBuffer<byte> dataBlock);
 
         //
         // Like the above, but operates on raw data pointer + length
         //
 
-        DvmRecordMetadata CreateBogusRecordMetadataForDataBlock(IntPtr dataBlock, uint length);
+        RecordMetadata CreateBogusRecordMetadataForDataBlock(IntPtr dataBlock, uint length);
     }
 }

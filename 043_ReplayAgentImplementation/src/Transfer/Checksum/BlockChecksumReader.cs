@@ -9,6 +9,7 @@ using Replay.Common.Implementation.Utilities;
 using Replay.Common.Implementation.Utilities.TimeManagement;
 using Replay.Common.Contracts.Storage;
 using Replay.Common.Containers.Implementation.Collections;
+using Replay.Common.Containers.Contracts.Collections;
 using Replay.Common.Containers.Contracts.Buffers;
 using Replay.Logging;
 using Replay.Common.Containers.Implementation.Buffers;
@@ -95,7 +96,7 @@ namespace Replay.Agent.Implementation.Transfer.Checksum
             {
                 await volume.StartRead(buffer, currentBlockCount * Constants.RepositorySectorSize,
                                                extent.Index * Constants.RepositorySectorSize,
-                                               extent.Length * Constants.RepositorySectorSize).WithCancellation(CancellationToken);
+                                               extent.Length * Constants.RepositorySectorSize, null).WithCancellation(CancellationToken);
                 currentBlockCount += (uint)extent.Length;
             }
 

@@ -9,7 +9,6 @@ using Replay.Agent.Contracts.ShadowCopy;
 using Replay.Agent.Contracts.Transfer;
 using Replay.Common.Containers.Contracts.Buffers;
 using Replay.Common.Containers.Contracts.Collections;
-using Replay.Common.Containers.Contracts.Errors;
 using Replay.Common.Containers.Contracts.Memory;
 using Replay.Common.Containers.Implementation.Buffers;
 using Replay.Common.Contracts.Metadata;
@@ -131,7 +130,7 @@ namespace Replay.Agent.Implementation.Transfer.Cloud
                 // Interlocked reads because writer threads update the counter concurrently.
                 result.Transferred = (ulong)System.Threading.Interlocked.Read(ref _volumeTransferContext.BytesTransferred);
                 result.TotalBytesToTransfer = (ulong)System.Threading.Interlocked.Read(ref _volumeTransferContext.TotalBytesToTransfer);
-                result.TransferStage = _volumeTransferContext.IsFinished ? O3EDirectToTargetTransferStage.Ended : O3EDirectToTargetTransferStage.InProgress;
+                result.TransferStage = _volumeTransferContext.IsFinished ? O3EDirectToTargetTransferStage.Finished : O3EDirectToTargetTransferStage.Transferring;
 
                 if (_volumeTransferContext.Exception != null)
                 {
@@ -371,7 +370,7 @@ namespace Replay.Agent.Implementation.Transfer.Cloud
             }
             var validDataLength = length - exceededDataLength;
 
-            var readVolumeBufferTask = volumeInfo.Volume.StartRead(buffer, 0, offset, validDataLength);
+            var readVolumeBufferTask = volumeInfo.Volume.StartRead(buffer, 0, offset, validDataLength, null);
             readVolumeBufferTask.Wait();
 
             if (exceededDataLength > 0)

@@ -21,7 +21,6 @@ using Replay.Common.Contracts.Transfer;
 using Replay.Common.Containers.Contracts.Buffers;
 using Replay.Common.Containers.Contracts.Collections;
 using Replay.Common.Containers.Implementation.Buffers;
-using Replay.Common.Containers.Implementation.Extensions;
 using Replay.Common.Implementation.Storage;
 using Replay.Common.Implementation.Utilities;
 using Replay.Common.Implementation.Utilities.TimeManagement;
@@ -282,7 +281,7 @@ namespace Replay.Agent.Implementation.Transfer.SelfBackup
             try
             {
                 _logger.Debug("Creating snapshot data writer");
-                context.Stage = TransferStageSelfBackup.Creating;
+                context.Stage = TransferStageSelfBackup.CreatingSnapshotFile;
                 context.SnapshotDataWriter = CreateDataWriter(transferParameters);
                 _logger.Debug("Snapshot data writer has been created");
 
@@ -351,7 +350,7 @@ namespace Replay.Agent.Implementation.Transfer.SelfBackup
             // The file is keyed by snapshot directory, volume label and epoch number.
             var filePath = SelfBackupPathHelper.BuildAgentMetadataFilePath(parameters.SnapshotDirectoryPath,
                 parameters.VolumeMetadata.Label,
-                parameters.VolumeDriverMetadata.EpochNumber, writable: true);
+                parameters.VolumeDriverMetadata.EpochNumber, replaceBadChars: true);
 
             // Ensure directory exists
             Directory.CreateDirectory(Path.GetDirectoryName(filePath));
@@ -451,7 +450,7 @@ namespace Replay.Agent.Implementation.Transfer.SelfBackup
                 zeroLength = (offset + length) - volumeSize;
 
             var validLength = (ulong)length - zeroLength;
-            volumeInfo.Volume.StartRead(buffer, 0, offset, validLength).Wait();
+            volumeInfo.Volume.StartRead(buffer, 0, offset, validLength, null).Wait();
 
             if (zeroLength > 0)
                 buffer.ZeroMemory((uint)validLength, (uint)zeroLength);

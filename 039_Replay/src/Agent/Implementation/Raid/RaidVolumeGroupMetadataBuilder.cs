@@ -103,7 +103,7 @@ namespace Replay.Agent.Implementation.Raid
                     throw new InvalidOperationException("Failed to find 'metadata' or 'container' parameter.");
                 }
 
-                raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.MetadataExternal;
+                raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.External;
                 // Skips the key and its separator character, so "container=X" leaves "X".
                 source = source.Substring(parameter.Count() + 1);
                 raidVolumeGroup.Container = source;
@@ -124,23 +124,23 @@ namespace Replay.Agent.Implementation.Raid
 
                 if (string.CompareOrdinal(source, "1.2") == 0)
                 {
-                    raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.Metadata1_2;
+                    raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.Version_1_2;
                 }
                 else if (string.CompareOrdinal(source, "1.1") == 0)
                 {
-                    raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.Metadata1_1;
+                    raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.Version_1_1;
                 }
                 else if (string.CompareOrdinal(source, "1.0") == 0)
                 {
-                    raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.Metadata1_0;
+                    raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.Version_1_0;
                 }
                 else if (string.CompareOrdinal(source, "0.9") == 0)
                 {
-                    raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.Metadata0_9;
+                    raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.Version_0_9;
                 }
                 else if (string.CompareOrdinal(source, "ddf") == 0)
                 {
-                    raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.MetadataIntel;
+                    raidVolumeGroup.SuperblockFormat = RaidSuperblockFormat.Ddf;
                 }
             }
 
@@ -151,7 +151,7 @@ namespace Replay.Agent.Implementation.Raid
                 throw new InvalidOperationException("Failed to determine raid superblock version.");
             }
 
-            if (raidVolumeGroup.SuperblockFormat != RaidSuperblockFormat.MetadataIntel &&
+            if (raidVolumeGroup.SuperblockFormat != RaidSuperblockFormat.Ddf &&
                 raidVolumeGroup.Active &&
                 mdadmDetailParameters.Count() < 5)
             {
@@ -161,7 +161,7 @@ namespace Replay.Agent.Implementation.Raid
             // The name is read only for arrays with internal metadata; external-container arrays
             // go straight to the UUID.
             if (mdadmDetailParameters.Count() > index
-                && raidVolumeGroup.SuperblockFormat != RaidSuperblockFormat.MetadataExternal)
+                && raidVolumeGroup.SuperblockFormat != RaidSuperblockFormat.External)
             {
                 parameter = "name";
                 source = mdadmDetailParameters[index++];
@@ -252,8 +252,8 @@ namespace Replay.Agent.Implementation.Raid
                     raidVolumeGroup.Active =
                         string.CompareOrdinal(mdstatParameters[2], "active") == 0;
 
-                    if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.MetadataIntel
-                        || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.MetadataExternal)
+                    if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Ddf
+                        || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.External)
                     {
                         parameter = "external";
                         source = mdstatParameters2[3];
@@ -286,12 +286,12 @@ namespace Replay.Agent.Implementation.Raid
                         else if (string.CompareOrdinal(
                             mdstatParameters[i], "raid0") == 0)
                         {
-                            raidVolumeGroup.LogicalVolume.Type = RaidLogicalVolumeType.Raid0;
+                            raidVolumeGroup.LogicalVolume.Type = RaidLogicalVolumeType.Striped;
                         }
                         else if (string.CompareOrdinal(
                             mdstatParameters[i], "raid1") == 0)
                         {
-                            raidVolumeGroup.LogicalVolume.Type = RaidLogicalVolumeType.Raid1;
+                            raidVolumeGroup.LogicalVolume.Type = RaidLogicalVolumeType.Mirror;
                         }
                         else if (string.CompareOrdinal(
                             mdstatParameters[i], "raid4") == 0)
@@ -318,9 +318,9 @@ namespace Replay.Agent.Implementation.Raid
                         {
                             raidVolumeGroup.LogicalVolume.Type = RaidLogicalVolumeType.Multipath;
                         }
-                        else if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.MetadataIntel)
+                        else if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Ddf)
                         {
-                            raidVolumeGroup.LogicalVolume.Type = RaidLogicalVolumeType.Container;
+                            raidVolumeGroup.LogicalVolume.Type = RaidLogicalVolumeType.ContainerDdf;
                         }
 
                         // Member parsing begins at the first recognised token, or right after
@@ -372,17 +372,17 @@ namespace Replay.Agent.Implementation.Raid
                                 raidPhysicalVolume.PhysicalDiskNumber = (uint)partition.Disk.DriveNumber;
                                 raidPhysicalVolume.PhysicalDiskVolumeIndex = partition.PartitionNumber;
 
-                                if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Metadata0_9
-                                    || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Metadata1_0
-                                    || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.MetadataIntel
-                                    || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.MetadataExternal)
+                                if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Version_0_9
+                                    || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Version_1_0
+                                    || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Ddf
+                                    || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.External)
                                 {
                                     // For these formats the data is taken to start at the
                                     // partition's first sector.
                                     raidPhysicalVolume.PhysicalExtentStart = 0;
                                 }
-                                else if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Metadata1_2
-                                    || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Metadata1_1)
+                                else if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Version_1_2
+                                    || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Version_1_1)
                                 {
                                     string output = string.Empty;
 
@@ -445,16 +445,16 @@ namespace Replay.Agent.Implementation.Raid
                                 // 0.9/1.0, at the start for 1.1/1.2. Example: 2,000,000 blocks
                                 // with offset 2048 give a count of 1,997,952.
                                 raidPhysicalVolume.PhysicalExtentCount = raidPhysicalVolume.DeviceSize;
-                                if (raidVolumeGroup.SuperblockFormat != RaidSuperblockFormat.MetadataIntel
-                                    && raidVolumeGroup.SuperblockFormat != RaidSuperblockFormat.MetadataExternal)
+                                if (raidVolumeGroup.SuperblockFormat != RaidSuperblockFormat.Ddf
+                                    && raidVolumeGroup.SuperblockFormat != RaidSuperblockFormat.External)
                                 {
-                                    if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Metadata0_9
-                                        || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Metadata1_0)
+                                    if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Version_0_9
+                                        || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Version_1_0)
                                     {
                                         raidPhysicalVolume.PhysicalExtentCount -= RaidMetadata.MetadataSectors;
                                     }
-                                    else if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Metadata1_1
-                                        || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Metadata1_2)
+                                    else if (raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Version_1_1
+                                        || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.Version_1_2)
                                     {
                                         raidPhysicalVolume.PhysicalExtentCount -= raidPhysicalVolume.PhysicalExtentStart;
                                     }
@@ -482,9 +482,9 @@ namespace Replay.Agent.Implementation.Raid
                     }
 
                     if (raidVolumeGroup.Active
-                        && raidVolumeGroup.LogicalVolume.Type != RaidLogicalVolumeType.Raid1
+                        && raidVolumeGroup.LogicalVolume.Type != RaidLogicalVolumeType.Mirror
                         && raidVolumeGroup.LogicalVolume.Type != RaidLogicalVolumeType.Multipath
-                        && raidVolumeGroup.LogicalVolume.Type != RaidLogicalVolumeType.Container)
+                        && raidVolumeGroup.LogicalVolume.Type != RaidLogicalVolumeType.ContainerDdf)
                     {
                         // Reads "level N," from field 4 when present; the trailing comma is
                         // stripped before parsing.
@@ -539,7 +539,7 @@ namespace Replay.Agent.Implementation.Raid
                     }
 
                     if (raidVolumeGroup.Active
-                        && (raidVolumeGroup.LogicalVolume.Type == RaidLogicalVolumeType.Raid1
+                        && (raidVolumeGroup.LogicalVolume.Type == RaidLogicalVolumeType.Mirror
                         || raidVolumeGroup.LogicalVolume.Type == RaidLogicalVolumeType.Raid4
                         || raidVolumeGroup.LogicalVolume.Type == RaidLogicalVolumeType.Raid5
                         || raidVolumeGroup.LogicalVolume.Type == RaidLogicalVolumeType.Raid6))

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem
+namespace Replay.Common.O3E.Phantom.Native.FileSystem
 {
     /// <summary>
     /// Marshals T[] as a NULL-terminated array of pointers, each to its own CoTaskMem copy of one

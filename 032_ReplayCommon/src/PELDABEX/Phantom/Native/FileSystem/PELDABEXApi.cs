@@ -1,20 +1,20 @@
 using System;
 using System.IO;
 using System.Reflection;
-using Replay.Common.PELDABEX.Phantom.Contracts;
-using Replay.Common.PELDABEX.Phantom.Contracts.PELDABEXFileSystem;
-using Replay.Common.PELDABEX.Phantom.Contracts.PELDABEXFileSystem.Data;
-using Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses;
+using Replay.Common.O3E.Phantom.Contracts;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data;
+using Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses;
 using Replay.Logging;
 
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem
+namespace Replay.Common.O3E.Phantom.Native.FileSystem
 {
     /// <summary>
     /// Facade over the native main object; every member but Init, InitForInternalUsage,
     /// IsInitialized, Dispose and TerminateLibrary throws InvalidOperationException until one of
     /// the Init methods has run.
     /// </summary>
-    public class PELDABEXApi : IO3EApi
+    public class O3EApi : IO3EApi
     {
         private readonly ILogger _logger = LoggerFactory.Instance.GetCurrentClassLogger();
 
@@ -41,15 +41,15 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem
         /// <summary>
         /// Calling this or Init again replaces _api without disposing the previous native object.
         /// </summary>
-        public void InitForInternalUsage(ApiVersion apiVersion = ApiVersion.CSLV05)
+        public void InitForInternalUsage(ApiVersion apiVersion = ApiVersion.Version3)
         {
-            _api = new PELDABEXMain(apiVersion, GetDllPath());
+            _api = new O3EMain(apiVersion, GetDllPath());
             _logger.Info("PELDABEX API Initialized without remote server");
         }
 
-        public void Init(PELDABEXCredentials credentials)
+        public void Init(O3ECredentials credentials)
         {
-            _api = new PELDABEXMain(GetDllPath(), credentials);
+            _api = new O3EMain(GetDllPath(), credentials);
             _logger.Info("PELDABEX API Initialized for remote server");
         }
 
@@ -61,10 +61,10 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem
         public void AssureInitialized()
         {
             if (!IsInitialized())
-                throw new InvalidOperationException(PELDABEXNativeFileSystemLocalization.ApiNotInitialized);
+                throw new InvalidOperationException(O3ENativeFileSystemLocalization.ApiNotInitialized);
         }
 
-        public void Configure(uint numberOfProcessors, ulong memorySize, PELDABEXDedupeModes dedupeMode, bool captureStackTraces)
+        public void Configure(uint numberOfProcessors, ulong memorySize, O3EDedupeModes dedupeMode, bool captureStackTraces)
         {
             AssureInitialized();
             _api.Configure(numberOfProcessors, memorySize, dedupeMode, captureStackTraces);
@@ -74,12 +74,12 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem
         /// Native version fields are cast to int for System.Version, whose constructor throws
         /// ArgumentOutOfRangeException on negatives, so a component above int.MaxValue fails here.
         /// </summary>
-        public PELDABEXServerVersionInfo GetVersionInfo(string serverName, int portNumber, string userName, string password)
+        public O3EServerVersionInfo GetVersionInfo(string serverName, int portNumber, string userName, string password)
         {
             AssureInitialized();
             var versionInfo = _api.GetVersionInfo(serverName, portNumber, userName, password);
 
-            return new PELDABEXServerVersionInfo
+            return new O3EServerVersionInfo
             {
                 ModelName = versionInfo.ServerModelName,
                 Version = new Version(
@@ -90,12 +90,12 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem
             };
         }
 
-        public PELDABEXPluginVersionInfo GetPluginVersionInfo()
+        public O3EPluginVersionInfo GetPluginVersionInfo()
         {
             AssureInitialized();
             var versionInfo = _api.GetPluginVersionInfo();
 
-            return new PELDABEXPluginVersionInfo
+            return new O3EPluginVersionInfo
             {
                 Label = versionInfo.PluginLabel,
                 Version = new Version(
@@ -125,12 +125,12 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem
         }
 
         /// <summary>
-        /// Static and independent of any instance, so it can run while PELDABEXApi objects still
+        /// Static and independent of any instance, so it can run while O3EApi objects still
         /// hold native handles.
         /// </summary>
         public static void TerminateLibrary()
         {
-            NativeMethods.PELDABEXTerminateLibrary();
+            NativeMethods.O3ETerminateLibrary();
         }
 
         /// <summary>

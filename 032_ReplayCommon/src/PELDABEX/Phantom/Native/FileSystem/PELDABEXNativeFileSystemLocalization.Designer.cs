@@ -1,21 +1,21 @@
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem {
+namespace Replay.Common.O3E.Phantom.Native.FileSystem {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class PELDABEXNativeFileSystemLocalization {
+    public class O3ENativeFileSystemLocalization {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
         private static global::System.Globalization.CultureInfo resourceCulture;
         
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
-        internal PELDABEXNativeFileSystemLocalization() {
+        internal O3ENativeFileSystemLocalization() {
         }
         
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         public static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Replay.Common.PELDABEX.Phantom.Native.FileSystem.PELDABEXNativeFileSystemLocalization", typeof(PELDABEXNativeFileSystemLocalization).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Replay.Common.O3E.Phantom.Native.FileSystem.O3ENativeFileSystemLocalization", typeof(O3ENativeFileSystemLocalization).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

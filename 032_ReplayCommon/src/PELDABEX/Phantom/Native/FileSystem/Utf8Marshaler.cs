@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem
+namespace Replay.Common.O3E.Phantom.Native.FileSystem
 {
     /// <summary>
     /// Converts between .NET strings and NUL-terminated UTF-8 buffers allocated with CoTaskMem.

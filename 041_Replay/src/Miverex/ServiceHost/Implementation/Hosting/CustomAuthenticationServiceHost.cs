@@ -24,7 +24,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
             IConfigurationService config,
             IListenerServiceFactory listenerServiceFactory,
             Uri urlPrefix)
-            : base(config, listenerServiceFactory, urlPrefix)
+            : base(config, listenerServiceFactory, urlPrefix, null, DefaultConnectionLimit)
         {
             _config = config;
             // Every request's credentials go to the service being called, through Authenticate
@@ -43,9 +43,8 @@ namespace Replay.ServiceHost.Implementation.Hosting
                     // "ralridor/customauth/api/" is built, saved and committed.
                     if (!writer.TryReadSetting<ServiceHostConfiguration>(ConfigurationName, out configuration))
                     {
-                        // Reads BaseUri from the configuration that the failed read left behind,
-                        // before the new default replaces it.
-                        var baseUri = configuration.BaseUri;
+                        // The failed read leaves no configuration; the default base URI is used.
+                        var baseUri = new ServiceHostConfiguration().BaseUri;
                         configuration = new ServiceHostConfiguration
                         {
                             ServiceBaseAddress = new Uri(baseUri,

@@ -28,6 +28,14 @@ namespace Replay.ServiceHost.Implementation.Cryptography
             return Use(store, OpenFlags.ReadOnly, () => store.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, false).Cast<X509Certificate2>().FirstOrDefault());
         }
 
+        /// <summary>
+        /// The newest certificate whose subject holds the name, e.g. a core id within its CN.
+        /// </summary>
+        public static X509Certificate2 FindCertificateByCertificateName(this X509Store store, string certificateName)
+        {
+            return Use(store, OpenFlags.ReadOnly, () => store.Certificates.Find(X509FindType.FindBySubjectName, certificateName, false).Cast<X509Certificate2>().OrderByDescending(c => c.NotBefore).FirstOrDefault());
+        }
+
         public static void AddCertificate(this X509Store store, X509Certificate2 certificate)
         {
             AddCertificates(store, new[] { certificate });

@@ -15,6 +15,7 @@ using System.Security.Authentication;
 using System.Security.Principal;
 using System.ServiceModel;
 using System.ServiceModel.Web;
+using Replay.Common.Contracts.Virtualization.VddkApi;
 using Replay.Logging;
 using Replay.ServiceHost.Contracts.Configuration;
 using Replay.ServiceHost.Contracts.Hosting;
@@ -158,11 +159,11 @@ namespace Replay.ServiceHost.Implementation.Hosting
                 ServiceHostConfiguration config;
                 var success = _config.TryReadSingleSetting(ConfigurationName, out config);
 
-                if ((_config.IsExistingInstallerParameter("Port") && _config.IsUnusedInstallerParameter("Port")) || !success)
+                if ((_config.IsExistingInstallerParameter("Port") && _config.IsUnusedInstallerParameter("Port", (int)VMwareProxyPortUsageFlags.ServicePort)) || !success)
                 {
                     config = new ServiceHostConfiguration();
 
-                    var port = _config.GetInstallerParameter<int>("Port");
+                    var port = _config.GetInstallerParameter<int>("Port", (int)VMwareProxyPortUsageFlags.ServicePort);
 
                     // Ports outside 1–65535 fall back to 8006.
                     if (port <= 0 || port > UInt16.MaxValue) port = 8006;

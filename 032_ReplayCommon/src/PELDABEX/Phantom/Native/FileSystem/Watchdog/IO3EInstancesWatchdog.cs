@@ -1,4 +1,4 @@
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.Watchdog
+namespace Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog
 {
     using System.Collections.Generic;
 

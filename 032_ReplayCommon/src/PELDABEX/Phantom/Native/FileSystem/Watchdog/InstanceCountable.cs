@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using Replay.Logging;
 
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.Watchdog
+namespace Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog
 {
     /// <summary>
     /// Tracks one native object in the watchdog, registering on construction and unregistering on

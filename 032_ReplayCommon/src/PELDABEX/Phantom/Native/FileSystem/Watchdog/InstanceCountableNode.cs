@@ -5,7 +5,7 @@ using Replay.Common.Containers.Contracts.Collections;
 using Replay.Common.Containers.Implementation.Collections;
 using Replay.Logging;
 
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.Watchdog
+namespace Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog
 {
     /// <summary>
     /// An instance that can own children; any still registered at its disposal are reported as

@@ -1,16 +1,16 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses;
+using Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses;
 using Replay.Logging;
 
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.Watchdog
+namespace Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog
 {
     /// <summary>
     /// Maps each live instance to its parent node, null for roots or for parents that are not
     /// nodes.
     /// </summary>
-    public class PELDABEXInstancesWatchdog : IO3EInstancesWatchdog
+    public class O3EInstancesWatchdog : IO3EInstancesWatchdog
     {
         private readonly ConcurrentDictionary<IInstanceCountable, IInstanceCountableNode> _concurrent
             = new ConcurrentDictionary<IInstanceCountable, IInstanceCountableNode>();

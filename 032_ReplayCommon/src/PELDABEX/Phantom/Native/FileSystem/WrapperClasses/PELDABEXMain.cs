@@ -3,19 +3,19 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Replay.Common.PELDABEX.Phantom.Contracts;
-using Replay.Common.PELDABEX.Phantom.Contracts.PELDABEXFileSystem;
-using Replay.Common.PELDABEX.Phantom.Contracts.PELDABEXFileSystem.Data;
-using Replay.Common.PELDABEX.Phantom.Native.FileSystem.Watchdog;
+using Replay.Common.O3E.Phantom.Contracts;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data;
+using Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog;
 using Replay.Logging;
 
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
+namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
 {
     /// <summary>
     /// Wraps one native engine instance: starts it, routes its log messages into the managed
     /// logger, and hands out sessions that share one instances watchdog.
     /// </summary>
-    public class PELDABEXMain 
+    public class O3EMain 
         : IO3EMain
     {
         private static readonly ILogger _logger = LoggerFactory.Instance.GetCurrentClassLogger();
@@ -26,7 +26,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
 
         /// <param name="dllPath">The dynamic library of the native binaries</param>
         /// <param name="credentials">OST catamaran credentials</param>
-        public PELDABEXMain(string dllPath, PELDABEXCredentials credentials)
+        public O3EMain(string dllPath, O3ECredentials credentials)
         {
             // The native side calls back into this delegate, so it must stay reachable for as long
             // as the engine can log; the field and the handle below keep it alive.
@@ -65,17 +65,17 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             // already reach the logger.
             NativeMethods.RegisterLoggerCallback(_loggerCallback);
             VerifyCallResult(
-                NativeMethods.PELDABEXInit(dllPath, out _nativeApi, credentials.Host, (int)credentials.OstPort, credentials.User, credentials.Password), "PELDABEXMain.Init");
+                NativeMethods.O3EInit(dllPath, out _nativeApi, credentials.Host, (int)credentials.OstPort, credentials.User, credentials.Password), "O3EMain.Init");
             // The watchdog is created only after init succeeds; if init throws, Dispose finds it
             // null and skips the instance report.
-            _io3EInstancesWatchdog = new PELDABEXInstancesWatchdog();
+            _io3EInstancesWatchdog = new O3EInstancesWatchdog();
         }
 
         /// <summary>
         /// Second start-up path: loads the library for a given API version and takes no server
         /// credentials.
         /// </summary>
-        internal PELDABEXMain(
+        internal O3EMain(
             ApiVersion apiVersion,
             string dllPath)
         {
@@ -109,15 +109,15 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             _loggerCallbacPin = GCHandle.Alloc(_loggerCallback);
             NativeMethods.RegisterLoggerCallback(_loggerCallback);
             VerifyCallResult(
-                NativeMethods.PELDABEXInitLibrary(
+                NativeMethods.O3EInitLibrary(
                     (int)apiVersion,
                     dllPath,
                     ref _nativeApi),
-                "PELDABEXMain.Init");
-            _io3EInstancesWatchdog = new PELDABEXInstancesWatchdog();
+                "O3EMain.Init");
+            _io3EInstancesWatchdog = new O3EInstancesWatchdog();
         }
         /// <inheritdoc />
-        ~PELDABEXMain()
+        ~O3EMain()
         {
             // Finalizer called => No other references => Instance is unused and ready for collection
             // => There is no need for RAW synchronization here
@@ -131,7 +131,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             {
                 ApiVersion apiVer;
                 // Asks the engine each time; the value is not cached.
-                VerifyCallResult(NativeMethods.PELDABEXGetVersion(out apiVer, _nativeApi), "PELDABEXMain.Version");
+                VerifyCallResult(NativeMethods.O3EGetVersion(out apiVer, _nativeApi), "O3EMain.Version");
                 return apiVer;
             }
         }
@@ -143,11 +143,11 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         }
 
         /// <inheritdoc />
-        public void Configure(uint processorCount, ulong memorySize, PELDABEXDedupeModes dedupeMode, bool captureStackTraces)
+        public void Configure(uint processorCount, ulong memorySize, O3EDedupeModes dedupeMode, bool captureStackTraces)
         {
             VerifyCallResult(
-                NativeMethods.PELDABEXConfigure(processorCount, memorySize, dedupeMode, _nativeApi),
-                "PELDABEXMain.Configure");
+                NativeMethods.O3EConfigure(processorCount, memorySize, dedupeMode, _nativeApi),
+                "O3EMain.Configure");
             // Only the managed watchdog setting; it is applied after the native configure call
             // succeeds, so a failed configure leaves it unchanged.
             _io3EInstancesWatchdog.CaptureStackTraces = captureStackTraces;
@@ -158,8 +158,8 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         {
             IntPtr session;
             VerifyCallResult(
-                NativeMethods.PELDABEXInitSession(server, ostPort, peldabexRemotePort, ostReplicationPort, user, password, out session, _nativeApi),
-                "PELDABEXMain.InitSession");
+                NativeMethods.O3EInitSession(server, ostPort, peldabexRemotePort, ostReplicationPort, user, password, out session, _nativeApi),
+                "O3EMain.InitSession");
             // The session shares this instance's watchdog, so every open session counts as a
             // dependent instance of this engine.
             return new Session(session, _io3EInstancesWatchdog);
@@ -170,8 +170,8 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         {
             VersionInfo versionInfo;
             VerifyCallResult(
-                NativeMethods.PELDABEXGetVersionInfo(server, port, user, password, out versionInfo, _nativeApi),
-                "PELDABEXMain.GetVersionInfo");
+                NativeMethods.O3EGetVersionInfo(server, port, user, password, out versionInfo, _nativeApi),
+                "O3EMain.GetVersionInfo");
             return versionInfo;
         }
 
@@ -180,8 +180,8 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         {
             VersionInfo versionInfo;
             VerifyCallResult(
-                NativeMethods.PELDABEXGetPluginVersionInfo(out versionInfo, _nativeApi),
-                "PELDABEXMain.GetPluginVersionInfo");
+                NativeMethods.O3EGetPluginVersionInfo(out versionInfo, _nativeApi),
+                "O3EMain.GetPluginVersionInfo");
             return versionInfo;
         }
 
@@ -190,8 +190,8 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         {
             ServerStatus serverStatus;
             VerifyCallResult(
-                NativeMethods.PELDABEXGetServerStatus(server, port, user, password, out serverStatus, _nativeApi),
-                "PELDABEXMain.PELDABEXGetServiceStatus");
+                NativeMethods.O3EGetServerStatus(server, port, user, password, out serverStatus, _nativeApi),
+                "O3EMain.O3EGetServiceStatus");
             return serverStatus;
         }
 
@@ -209,8 +209,8 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         {
             if (result > 0)
             {
-                // Positive codes are cast straight to ErrorCode and carried by PELDABEXException.
-                throw new PELDABEXException((ErrorCode)result, methodName);
+                // Positive codes are cast straight to ErrorCode and carried by O3EException.
+                throw new O3EException((ErrorCode)result, methodName);
             }
             if (result < 0)
             {
@@ -223,18 +223,18 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                         throw new NotSupportedException(String.Format(CultureInfo.InvariantCulture,
                             "The following action is not supported because of limitations in current version of PELDABEX engine: '{0}'", methodName));
                     case ErrorType.EInvalidOperation:
-                        throw new InvalidOperationException(String.Format(CultureInfo.InvariantCulture, PELDABEXNativeFileSystemLocalization.Error_InvalidOperation, methodName));
+                        throw new InvalidOperationException(String.Format(CultureInfo.InvariantCulture, O3ENativeFileSystemLocalization.Error_InvalidOperation, methodName));
                     case ErrorType.EInvalidParameters:
                         throw new ArgumentException(String.Format(
-                            CultureInfo.InvariantCulture, PELDABEXNativeFileSystemLocalization.Error_Argument, methodName));
+                            CultureInfo.InvariantCulture, O3ENativeFileSystemLocalization.Error_Argument, methodName));
                     case ErrorType.EDllNotFound:
-                        throw new DllNotFoundException(String.Format(CultureInfo.InvariantCulture, PELDABEXNativeFileSystemLocalization.Error_DllNotFound, methodName));
+                        throw new DllNotFoundException(String.Format(CultureInfo.InvariantCulture, O3ENativeFileSystemLocalization.Error_DllNotFound, methodName));
                     case ErrorType.ESystemError:
-                        throw new InvalidOperationException(String.Format(CultureInfo.InvariantCulture, PELDABEXNativeFileSystemLocalization.Error_Unknown, methodName));
+                        throw new InvalidOperationException(String.Format(CultureInfo.InvariantCulture, O3ENativeFileSystemLocalization.Error_Unknown, methodName));
                     case ErrorType.ETimeout:
                     case ErrorType.ERuntimeError:
                     default:
-                        throw new InvalidOperationException(String.Format(CultureInfo.InvariantCulture, PELDABEXNativeFileSystemLocalization.Error_RDSError, methodName, result));
+                        throw new InvalidOperationException(String.Format(CultureInfo.InvariantCulture, O3ENativeFileSystemLocalization.Error_RDSError, methodName, result));
                 }
             }
         }
@@ -274,7 +274,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             {
                 // If terminate fails this throws, and the logger callback stays registered and the
                 // handle stays pinned.
-                VerifyCallResult(NativeMethods.PELDABEXTerminate(_nativeApi), "PELDABEXMain.Terminate");
+                VerifyCallResult(NativeMethods.O3ETerminate(_nativeApi), "O3EMain.Terminate");
                 // The callback is unregistered only after terminate, so log messages written
                 // during shutdown are still delivered.
                 NativeMethods.RegisterLoggerCallback(null);

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Replay.Common.PELDABEX.Phantom.Contracts;
-using Replay.Common.PELDABEX.Phantom.Contracts.PELDABEXFileSystem;
-using Replay.Common.PELDABEX.Phantom.Contracts.PELDABEXFileSystem.Data;
-using Replay.Common.PELDABEX.Phantom.Native.FileSystem.Watchdog;
+using Replay.Common.O3E.Phantom.Contracts;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data;
+using Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog;
 
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
+namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
 {
     /// <summary>
     /// Owns one native session handle. The lock lets many readers use the handle at once, and lets
@@ -41,7 +41,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                      uint count;
                      // The count returned by the engine is not used; the array is returned as it
                      // comes.
-                     PELDABEXMain.VerifyCallResult(NativeMethods.SessionGetStorageGroups(out storageGroups, out count, _nativeSesion), "Session.StorageGroups");
+                     O3EMain.VerifyCallResult(NativeMethods.SessionGetStorageGroups(out storageGroups, out count, _nativeSesion), "Session.StorageGroups");
                      return storageGroups;
                  });
             }
@@ -55,7 +55,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                 return WithDisposedGuard(() =>
                 {
                     IntPtr nativeUser;
-                    PELDABEXMain.VerifyCallResult(NativeMethods.SessionOpenCurrentUser(out nativeUser, _nativeSesion), "Session.OpenUser");
+                    O3EMain.VerifyCallResult(NativeMethods.SessionOpenCurrentUser(out nativeUser, _nativeSesion), "Session.OpenUser");
                     // The UserManagement object is not registered with the watchdog and has no
                     // close call here.
                     return new UserManagement(nativeUser);
@@ -71,7 +71,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                 return WithDisposedGuard(() =>
                 {
                     ServerStats peldaBexStats;
-                    PELDABEXMain.VerifyCallResult(NativeMethods.SessionGetServerStats(out peldaBexStats, _nativeSesion), "Session.ServerStats");
+                    O3EMain.VerifyCallResult(NativeMethods.SessionGetServerStats(out peldaBexStats, _nativeSesion), "Session.ServerStats");
                     return peldaBexStats;
                 });
             }
@@ -90,14 +90,14 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                     try
                     {
                         SessionStatus peldaBexSessionStatus;
-                        PELDABEXMain.VerifyCallResult(NativeMethods.SessionGetSessionStatus(out peldaBexSessionStatus, _nativeSesion), "Session.SessionStatus");
+                        O3EMain.VerifyCallResult(NativeMethods.SessionGetSessionStatus(out peldaBexSessionStatus, _nativeSesion), "Session.SessionStatus");
                         return peldaBexSessionStatus;
                     }
                     catch (Exception)
                     {
                         return new SessionStatus
                         {
-                            PELDABEXSessionState = PELDABEXSessionState.Error,
+                            O3ESessionState = O3ESessionState.Error,
                             ServerStatus = new ServerStatus{ ServerState = ServerState.Error}
                         };
                     }
@@ -111,7 +111,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             return WithDisposedGuard(() =>
             {
                 IntPtr newStorageGroup;
-                PELDABEXMain.VerifyCallResult(NativeMethods.SessionCreateStorageGroup(name, configuration, out newStorageGroup, _nativeSesion), "Session.CreateStorageGroup");
+                O3EMain.VerifyCallResult(NativeMethods.SessionCreateStorageGroup(name, configuration, out newStorageGroup, _nativeSesion), "Session.CreateStorageGroup");
                 // The storage group is registered as a child of this session, so it counts as a
                 // dependent instance.
                 return new StorageGroup(newStorageGroup, this);
@@ -124,7 +124,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             return WithDisposedGuard(() =>
             {
                 IntPtr newStorageGroup;
-                PELDABEXMain.VerifyCallResult(NativeMethods.SessionOpenStorageGroup(name, out newStorageGroup, _nativeSesion), "Session.OpenStorageGroup");
+                O3EMain.VerifyCallResult(NativeMethods.SessionOpenStorageGroup(name, out newStorageGroup, _nativeSesion), "Session.OpenStorageGroup");
                 return new StorageGroup(newStorageGroup, this);
             });
         }

@@ -1,12 +1,12 @@
 using System;
 using System.Runtime.InteropServices;
-using Replay.Common.PELDABEX.Phantom.Contracts;
-using Replay.Common.PELDABEX.Phantom.Contracts.Internal;
-using Replay.Common.PELDABEX.Phantom.Contracts.PELDABEXFileSystem;
-using Replay.Common.PELDABEX.Phantom.Contracts.PELDABEXFileSystem.Data;
-using Replay.Common.PELDABEX.Phantom.Native.FileSystem.Watchdog;
+using Replay.Common.O3E.Phantom.Contracts;
+using Replay.Common.O3E.Phantom.Contracts.Internal;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data;
+using Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog;
 
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
+namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
 {
     /// <summary>
     /// Snapshot version of File: the same guard and handle management, but with native calls for
@@ -28,7 +28,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                 return WithDisposedGuard(() =>
                 {
                     ulong size;
-                    PELDABEXMain.VerifyCallResult(NativeMethods.SnapshotFileSize(out size, GetNativeHandle()), "SnapshotFile.Size");
+                    O3EMain.VerifyCallResult(NativeMethods.SnapshotFileSize(out size, GetNativeHandle()), "SnapshotFile.Size");
                     return size;
                 });
             }
@@ -42,7 +42,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                 return WithDisposedGuard(() =>
                 {
                     UInt64 localScid;
-                    PELDABEXMain.VerifyCallResult(NativeMethods.SnapshotFileGetScid(out localScid, GetNativeHandle()), "SnapshotFile.Scid");
+                    O3EMain.VerifyCallResult(NativeMethods.SnapshotFileGetScid(out localScid, GetNativeHandle()), "SnapshotFile.Scid");
                     return localScid;
                 });
             }
@@ -51,11 +51,11 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         /// <inheritdoc />
         public void SetLinkage(UInt64 parentScid, UInt64 childScid, UInt64 baseScid)
         {
-            WithDisposedGuard(() => PELDABEXMain.VerifyCallResult(NativeMethods.SnapshotFileSetLinkage(parentScid, childScid, baseScid, GetNativeHandle()), "SnapshotFile.SetLinkage"));
+            WithDisposedGuard(() => O3EMain.VerifyCallResult(NativeMethods.SnapshotFileSetLinkage(parentScid, childScid, baseScid, GetNativeHandle()), "SnapshotFile.SetLinkage"));
         }
 
         /// <inheritdoc />
-        public PELDABEXLinkageInfo GetLinkage()
+        public O3ELinkageInfo GetLinkage()
         {
             // These are set to zero first because the lambda captures them; the native call fills
             // them in.
@@ -63,8 +63,8 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             UInt64 childLocalScid = 0;
             UInt64 baseLocalScid = 0;
             UInt64 writableLocalScid = 0;
-            WithDisposedGuard(() => PELDABEXMain.VerifyCallResult(NativeMethods.SnapshotFileGetLinkage(out parentLocalScid, out childLocalScid, out baseLocalScid, out writableLocalScid, GetNativeHandle()), "SnapshotFile.GetLinkage"));
-            return new PELDABEXLinkageInfo { ParentScid = parentLocalScid, BaseScid = baseLocalScid, ChildScid = childLocalScid, WritableScid = writableLocalScid };
+            WithDisposedGuard(() => O3EMain.VerifyCallResult(NativeMethods.SnapshotFileGetLinkage(out parentLocalScid, out childLocalScid, out baseLocalScid, out writableLocalScid, GetNativeHandle()), "SnapshotFile.GetLinkage"));
+            return new O3ELinkageInfo { ParentScid = parentLocalScid, BaseScid = baseLocalScid, ChildScid = childLocalScid, WritableScid = writableLocalScid };
         }
 
         /// <inheritdoc />
@@ -95,7 +95,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             {
                 UInt64 numBytesRead;
                 // The byte count comes from the engine and may be less than length.
-                PELDABEXMain.VerifyCallResult(NativeMethods.SnapshotFileReadWithPriority(offset, length, buffer, out numBytesRead, (Int32)priority, (Int32)readAhead, GetNativeHandle()), "SnapshotFile.Read");
+                O3EMain.VerifyCallResult(NativeMethods.SnapshotFileReadWithPriority(offset, length, buffer, out numBytesRead, (Int32)priority, (Int32)readAhead, GetNativeHandle()), "SnapshotFile.Read");
                 return numBytesRead;
             });
         }
@@ -126,7 +126,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             return WithDisposedGuard(() =>
             {
                 UInt64 numBytesWritten;
-                PELDABEXMain.VerifyCallResult(NativeMethods.SnapshotFileWrite(offset, length, buffer, out numBytesWritten, GetNativeHandle()), "SnapshotFile.Write");
+                O3EMain.VerifyCallResult(NativeMethods.SnapshotFileWrite(offset, length, buffer, out numBytesWritten, GetNativeHandle()), "SnapshotFile.Write");
                 return numBytesWritten;
             });
         }
@@ -137,7 +137,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             WithDisposedGuard(() =>
             {
                 // Flush with no callback; a null callback and a zero argument are passed.
-                PELDABEXMain.VerifyCallResult(NativeMethods.SnapshotFileFlush(GetNativeHandle(), null, IntPtr.Zero), "SnapshotFile.Flush");
+                O3EMain.VerifyCallResult(NativeMethods.SnapshotFileFlush(GetNativeHandle(), null, IntPtr.Zero), "SnapshotFile.Flush");
             });
         }
 
@@ -146,7 +146,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         {
             WithDisposedGuard(() =>
             {
-                PELDABEXMain.VerifyCallResult(NativeMethods.SnapshotFileFlush(GetNativeHandle(), callback, callbackArg), "SnapshotFile.Flush");
+                O3EMain.VerifyCallResult(NativeMethods.SnapshotFileFlush(GetNativeHandle(), callback, callbackArg), "SnapshotFile.Flush");
             });
         }
 

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using Replay.Common.PELDABEX.Phantom.Contracts.PELDABEXFileSystem;
-using Replay.Common.PELDABEX.Phantom.Contracts.PELDABEXFileSystem.Data;
-using Replay.Common.PELDABEX.Phantom.Native.FileSystem.Watchdog;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data;
+using Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog;
 
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
+namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
 {
     /// <summary>
     /// Owns one native storage group handle, guarded in the same way as Session: many readers at
@@ -38,7 +38,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                 return WithDisposedGuard(() =>
                 {
                     string storageGroupName;
-                    PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupGetName(out storageGroupName, _nativeStorageGroup), "StorageGroup.Name");
+                    O3EMain.VerifyCallResult(NativeMethods.StorageGroupGetName(out storageGroupName, _nativeStorageGroup), "StorageGroup.Name");
                     return storageGroupName;
                 });
             }
@@ -52,7 +52,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                 return WithDisposedGuard(() =>
                 {
                     StorageGroupStats stats;
-                    PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupGetStats(out stats, _nativeStorageGroup), "StorageGroup.Stats");
+                    O3EMain.VerifyCallResult(NativeMethods.StorageGroupGetStats(out stats, _nativeStorageGroup), "StorageGroup.Stats");
                     return stats;
                 });
             }
@@ -66,7 +66,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                 return WithDisposedGuard(() =>
                 {
                     CleanerStats cleanerStats;
-                    PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupGetCleanerStats(out cleanerStats, _nativeStorageGroup), "StorageGroup.CleanerStats");
+                    O3EMain.VerifyCallResult(NativeMethods.StorageGroupGetCleanerStats(out cleanerStats, _nativeStorageGroup), "StorageGroup.CleanerStats");
                     return cleanerStats;
                 });
             }
@@ -80,7 +80,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                 return WithDisposedGuard(() =>
                 {
                     StorageGroupConfiguration cfg;
-                    PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupGetConfig(out cfg, _nativeStorageGroup), "StorageGroup.GetConfig");
+                    O3EMain.VerifyCallResult(NativeMethods.StorageGroupGetConfig(out cfg, _nativeStorageGroup), "StorageGroup.GetConfig");
                     return cfg;
                 });
             }
@@ -90,7 +90,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             {
                 WithDisposedGuard(() =>
                 {
-                    PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupSetConfig(value, _nativeStorageGroup), "StorageGroup.SetConfig");
+                    O3EMain.VerifyCallResult(NativeMethods.StorageGroupSetConfig(value, _nativeStorageGroup), "StorageGroup.SetConfig");
                 });
             }
         }
@@ -104,7 +104,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                 {
                     string[] devArray;
                     uint size;
-                    PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupGetDevices(out devArray, out size, _nativeStorageGroup), "StorageGroup.Devices");
+                    O3EMain.VerifyCallResult(NativeMethods.StorageGroupGetDevices(out devArray, out size, _nativeStorageGroup), "StorageGroup.Devices");
                     // Null or empty names from the native array are removed, for example the
                     // entries a, empty, b give a and b. The size output is not used.
                     return devArray.Where(x => !String.IsNullOrEmpty(x)).ToArray();
@@ -118,7 +118,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             return WithDisposedGuard(() =>
                 {
                     IntPtr openedDevice;
-                    PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupOpenDevice(name, out openedDevice, _nativeStorageGroup), "StorageGroup.OpenDevice");
+                    O3EMain.VerifyCallResult(NativeMethods.StorageGroupOpenDevice(name, out openedDevice, _nativeStorageGroup), "StorageGroup.OpenDevice");
                     // Each opened device is registered as a child of this group for the watchdog.
                     return new Device(openedDevice, this);
                 });
@@ -130,7 +130,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             return WithDisposedGuard(() =>
             {
                 IntPtr newDevice;
-                PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupAddDevice(name, out newDevice, _nativeStorageGroup), "StorageGroup.AddDevice");
+                O3EMain.VerifyCallResult(NativeMethods.StorageGroupAddDevice(name, out newDevice, _nativeStorageGroup), "StorageGroup.AddDevice");
                 return new Device(newDevice, this);
             });
         }
@@ -142,7 +142,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             // Dispose is still needed.
             WithDisposedGuard(() =>
             {
-                PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupDelete(_nativeStorageGroup), "StorageGroup.Delete");
+                O3EMain.VerifyCallResult(NativeMethods.StorageGroupDelete(_nativeStorageGroup), "StorageGroup.Delete");
             });
         }
 
@@ -151,7 +151,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         {
             WithDisposedGuard(() =>
             {
-                PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupRemoveDevice(name, _nativeStorageGroup), "StorageGroup.RemoveDevice");
+                O3EMain.VerifyCallResult(NativeMethods.StorageGroupRemoveDevice(name, _nativeStorageGroup), "StorageGroup.RemoveDevice");
             });
         }
 
@@ -162,7 +162,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             {
                 // All four cleaner methods use one native command and differ only in the
                 // CleanerAction value.
-                PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupStartCleanerCommand(CleanerAction.CleanerStart, _nativeStorageGroup), "StorageGroup.StartCleaner");
+                O3EMain.VerifyCallResult(NativeMethods.StorageGroupStartCleanerCommand(CleanerAction.CleanerStart, _nativeStorageGroup), "StorageGroup.StartCleaner");
             });
         }
 
@@ -171,7 +171,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         {
             WithDisposedGuard(() =>
             {
-                PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupStartCleanerCommand(CleanerAction.CleanerAuto, _nativeStorageGroup), "StorageGroup.StartAutoCleaner");
+                O3EMain.VerifyCallResult(NativeMethods.StorageGroupStartCleanerCommand(CleanerAction.CleanerAuto, _nativeStorageGroup), "StorageGroup.StartAutoCleaner");
             });
         }
 
@@ -180,7 +180,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         {
             WithDisposedGuard(() =>
             {
-                PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupStartCleanerCommand(CleanerAction.CleanerCancel, _nativeStorageGroup), "StorageGroup.StopCleaner");
+                O3EMain.VerifyCallResult(NativeMethods.StorageGroupStartCleanerCommand(CleanerAction.CleanerCancel, _nativeStorageGroup), "StorageGroup.StopCleaner");
             });
         }
 
@@ -189,7 +189,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         {
             WithDisposedGuard(() =>
             {
-                PELDABEXMain.VerifyCallResult(NativeMethods.StorageGroupStartCleanerCommand(CleanerAction.CleanerDisable, _nativeStorageGroup), "StorageGroup.DisableCleaner");
+                O3EMain.VerifyCallResult(NativeMethods.StorageGroupStartCleanerCommand(CleanerAction.CleanerDisable, _nativeStorageGroup), "StorageGroup.DisableCleaner");
             });
         }
 

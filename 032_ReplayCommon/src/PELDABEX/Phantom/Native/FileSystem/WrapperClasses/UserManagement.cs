@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Replay.Common.PELDABEX.Phantom.Contracts.PELDABEXFileSystem;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem;
 
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
+namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
 {
     /// <summary>
     /// A thin wrapper with no lock, no disposed state and no close call; every member calls the
@@ -24,7 +24,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             get
             {
                 string userName;
-                PELDABEXMain.VerifyCallResult(NativeMethods.UserManagementGetName(out userName, _nativeUser), "User.GetName");
+                O3EMain.VerifyCallResult(NativeMethods.UserManagementGetName(out userName, _nativeUser), "User.GetName");
                 return userName;
             }
         }
@@ -36,7 +36,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
             {
                 string[] userBuffer;
                 uint size;
-                PELDABEXMain.VerifyCallResult(NativeMethods.UserManagementGetUsers(out userBuffer, out size, _nativeUser), "User.GetUsers");
+                O3EMain.VerifyCallResult(NativeMethods.UserManagementGetUsers(out userBuffer, out size, _nativeUser), "User.GetUsers");
                 // The size output is not used; the array is returned as it comes.
                 return userBuffer;
             }
@@ -45,7 +45,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         /// <inheritdoc />
         public void Add(string name, string password)
         {
-            PELDABEXMain.VerifyCallResult(NativeMethods.UserManagementAdd(name, password, _nativeUser), "User.Add");
+            O3EMain.VerifyCallResult(NativeMethods.UserManagementAdd(name, password, _nativeUser), "User.Add");
         }
 
         /// <inheritdoc />
@@ -53,19 +53,19 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
         {
             // Reads the current name first, which is a second native call, and then removes that
             // user.
-            PELDABEXMain.VerifyCallResult(NativeMethods.UserManagementRemove(CurrentUserName, _nativeUser), "User.Remove");
+            O3EMain.VerifyCallResult(NativeMethods.UserManagementRemove(CurrentUserName, _nativeUser), "User.Remove");
         }
 
         /// <inheritdoc />
         public void Remove(string userName)
         {
-            PELDABEXMain.VerifyCallResult(NativeMethods.UserManagementRemove(userName, _nativeUser), "User.Remove");
+            O3EMain.VerifyCallResult(NativeMethods.UserManagementRemove(userName, _nativeUser), "User.Remove");
         }
 
         /// <inheritdoc />
         public void SetPassword(string newPassword)
         {
-            PELDABEXMain.VerifyCallResult(NativeMethods.UserManagementSetPassword(newPassword, _nativeUser), "User.SetPassword");
+            O3EMain.VerifyCallResult(NativeMethods.UserManagementSetPassword(newPassword, _nativeUser), "User.SetPassword");
         }
     }
 }

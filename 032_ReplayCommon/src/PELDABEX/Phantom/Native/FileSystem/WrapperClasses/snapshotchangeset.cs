@@ -1,10 +1,10 @@
-namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
+namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
 {
     using System;
     using System.Collections.Generic;
     using System.Runtime.InteropServices;
     using System.Threading;
-    using Contracts.PELDABEXFileSystem;
+    using Contracts.O3EFileSystem;
     using Watchdog;
 
     /// <summary>
@@ -57,7 +57,7 @@ namespace Replay.Common.PELDABEX.Phantom.Native.FileSystem.WrapperClasses
                 ThrowIfDisposed();
 
                 ulong count;
-                PELDABEXMain.VerifyCallResult(NativeMethods.ChangeSetGetChanges(out ptr, out count,
+                O3EMain.VerifyCallResult(NativeMethods.ChangeSetGetChanges(out ptr, out count,
                     _nativeChangeSet), "SnapshotChangeSet.GetChanges");
 
                 // Walks the native array by item size; with 3 changes of 16 bytes the reads are at
