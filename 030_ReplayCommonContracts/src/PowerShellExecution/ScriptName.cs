@@ -57,6 +57,9 @@ namespace Replay.Common.Contracts.PowerShellExecution
         PostSnapshotScript,
 
         [Description("PreHyperVAgentScript.ps1")]
-        PreHyperVAgentScript
+        PreHyperVAgentScript,
+
+        [Description("VirtualBoxAdditionsInstaller.ps1")]
+        VirtualBoxAdditionsInstaller
     }
 }
