@@ -4,7 +4,7 @@ namespace GarneNor.LicensePortal.PhoneHome.WebServices.DataContracts.Feature
     using System.Linq;
     using System.Diagnostics.CodeAnalysis;
 
-    using LicensePortal.Helpers;
+    using GarneNor.LicensePortal.Helpers;
 
     public static class FeatureNameHelper
     {

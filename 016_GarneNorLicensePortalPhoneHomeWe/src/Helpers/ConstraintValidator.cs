@@ -9,8 +9,8 @@ namespace GarneNor.LicensePortal.PhoneHome.WebServices.DataContracts.Helpers
     using System.Diagnostics.CodeAnalysis;
 
     using GarneNor.LicensePortal.PhoneHome.WebServices.DataContracts.DataAnnotations;
-    using LicensePortal.Helpers;
-    using ValidationException = global::LicensePortal.Business.Exceptions.ValidationException;
+    using GarneNor.LicensePortal.Helpers;
+    using ValidationException = global::GarneNor.LicensePortal.Business.Exceptions.ValidationException;
 
     using GarneNor.LicensePortal.Translations;
 

@@ -3,7 +3,7 @@ namespace GarneNor.LicensePortal.PhoneHome.WebServices.DataContracts.Helpers
     using System;
     using System.Diagnostics.CodeAnalysis;
 
-    using LicensePortal.Helpers;
+    using GarneNor.LicensePortal.Helpers;
 
     /// <summary>
     /// Maps enum values and version strings to Version objects; 0.0 stands for "no minimum".
