@@ -8,15 +8,15 @@ namespace Cloud.DRaaS.Common.StorageService.Common
   public interface IDataStreamDeduplicator
   {
     /// <summary>
-    /// dataLength may be smaller than the buffer capacity; only the first dataLength bytes are
+    /// dataSize may be smaller than the buffer capacity; only the first dataSize bytes are
     /// deduplicated.
     /// </summary>
-    DeduplicatedStreamData DeduplicateDataStream<TBlockMetadata>(ITypedBuffer<byte> data, uint dataLength, ITypedBuffer<TBlockMetadata> metadata, Func<TBlockMetadata, INasRecordMetadata> recordMetadataExtractor) where TBlockMetadata : struct;
+    DeduplicatedStreamData DeduplicateDataStream<TBlockMetadata>(ITypedBuffer<byte> data, uint dataSize, ITypedBuffer<TBlockMetadata> recordsMetadata, Func<TBlockMetadata, INasRecordMetadata> castMetadata) where TBlockMetadata : struct;
     /// <summary>
     /// Inverse of deduplication: needs the same metadata and extractor used when the stream was
     /// deduplicated.
     /// </summary>
     ITypedBuffer<byte> RestoreOriginalDataBuffer<TBlockMetadata>(DedupeDataStreamMetadata dedupeMetadata, ITypedBuffer<byte> dedupeBuffer, IEnumerable<TBlockMetadata> metadata, Func<TBlockMetadata, INasRecordMetadata> recordMetadataExtractor);
-    ITypedBuffer<byte> RebuildDataStream(DedupeDataStreamMetadata dedupeMetadata, ITypedBuffer<byte> dedupeStream);
+    ITypedBuffer<byte> RebuildDataStream(DedupeDataStreamMetadata metadata, ITypedBuffer<byte> deduplicatedStream);
   }
 }

@@ -872,7 +872,7 @@ namespace Cloud.DRaaS.Common.StorageService.Common
 
                 var headerBufferStream = new FastMemoryStream(headerBuffer, true);
 
-                ITypedBuffer<byte> recordMetadataBuffer;
+                IBuffer recordMetadataBuffer;
 
                 if (nasRecordType == NasRecordType.Normal)
                 {
@@ -1038,7 +1038,7 @@ namespace Cloud.DRaaS.Common.StorageService.Common
                 // only the header and a filler section follow.
                 if (recordsCount > 0)
                 {
-                    ITypedBuffer<byte> recordMetadataBuffer;
+                    IBuffer recordMetadataBuffer;
 
                     if (nasRecordType == NasRecordType.Normal)
                     {

@@ -33,7 +33,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
             // widened to block boundaries.
             DataExtensions.GetAlignedOffsetAndLength(offset, length, out alignedOffset, out alignedLength, fileHandle.BlockSize);
 
-            using (var stream = StorageServiceCommunicationClient.ReadFile(fileHandle.FileHandleId, alignedOffset, alignedLength, preventZeroBlocksCompression: true))
+            using (var stream = StorageServiceCommunicationClient.ReadFile(fileHandle.FileHandleId, alignedOffset, alignedLength, includeRecordIds: true))
             {
                 var readFileAnswer = StreamComposer.ParseReadBlocksDataStream(stream);
                 if (readFileAnswer.Data.ElementCount == 0)

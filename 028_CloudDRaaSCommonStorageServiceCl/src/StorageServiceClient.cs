@@ -845,6 +845,81 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         }
 
         /// <summary>
+        /// Writes to a file being created: sends the dedupe keys of the blocks, then the processed
+        /// data of the blocks that the service reports missing. A last partial block is padded with
+        /// zeros.
+        /// </summary>
+        /// <param name="fileHandle">The file handle.</param>
+        /// <param name="offset">The offset.</param>
+        /// <param name="length">The length.</param>
+        /// <param name="buffer">The buffer.</param>
+        /// <param name="bufferOffset">The buffer offset.</param>
+        /// <param name="operationId">The operation id.</param>
+        private void WriteRegularFileInternal(IWriteFileHandle fileHandle, ulong offset, uint length, byte[] buffer, uint bufferOffset, ulong operationId)
+        {
+            RemoteFileHandle remoteFileHandle = (RemoteFileHandle)fileHandle;
+            uint blockSize = fileHandle.BlockSize;
+            uint blocksCount = (length + blockSize - 1) / blockSize;
+            byte[] alignedData = new byte[blocksCount * blockSize];
+            Buffer.BlockCopy(buffer, (int)bufferOffset, alignedData, 0, (int)length);
+            BlockNumber[] blockNumbers = Enumerable.Range(0, (int)blocksCount)
+                .Select(i => new BlockNumber { AbsoluteOffset = offset + (ulong)i * blockSize, RelativeOffset = (uint)i }).ToArray();
+
+            using (ITypedBuffer<byte> data = MemoryAllocator.AllocateTypedBuffer(alignedData))
+            using (ITypedBuffer<BlockNumber> blockNumbersBuffer = MemoryAllocator.AllocateTypedBuffer(blockNumbers))
+            {
+                fileHandle.DataProcessor.CalculateDedupeKeys(data, blockNumbersBuffer, out ITypedBuffer<BlockDescriptor> blockDescriptors);
+                MissingBlocksData missingBlocksData = default(MissingBlocksData);
+                using (blockDescriptors)
+                {
+                    WithRetry(isRetry =>
+                    {
+                        var dedupeKeysInfo = new DedupeKeysInfo { Blocks = blockDescriptors, OperationId = operationId, FileHandleId = remoteFileHandle.FileHandleId, IsRetry = isRetry };
+                        Stream responseStream;
+                        using (Stream keysStream = StreamComposer.ComposeDedupeKeysStream(dedupeKeysInfo))
+                        {
+                            responseStream = StorageServiceCommunicationClient.SendDedupeKeysStream(keysStream);
+                            Interlocked.Add(ref remoteFileHandle.Stats.BytesSent, keysStream.Length);
+                        }
+
+                        using (responseStream)
+                        {
+                            missingBlocksData = StreamComposer.ParseMissingBlockNumbersStream(responseStream);
+                        }
+                    }, "WriteRegularFileInternal");
+                }
+
+                using (missingBlocksData)
+                {
+                    if (missingBlocksData.OperationId != operationId)
+                    {
+                        throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Invalid operation ID came from the server. Expected id {0}. Got id {1}", operationId, missingBlocksData.OperationId));
+                    }
+
+                    if (missingBlocksData.BlockDescriptors.ElementCount == 0)
+                    {
+                        return;
+                    }
+
+                    fileHandle.DataProcessor.CompressData(data, missingBlocksData.BlockDescriptors, out ITypedBuffer<byte> compressedData, out uint compressedDataSize, out ITypedBuffer<NasRecordMetadataDescriptor> recordsMetadata);
+                    using (compressedData)
+                    using (recordsMetadata)
+                    {
+                        WithRetry(isRetry =>
+                        {
+                            using (Stream blocksStream = StreamComposer.ComposeBlocksDataStream(recordsMetadata, compressedData, compressedDataSize, operationId, remoteFileHandle.FileHandleId, isRetry))
+                            {
+                                long blocksStreamLength = blocksStream.Length;
+                                StorageServiceCommunicationClient.SendMissingBlocksStream(blocksStream);
+                                Interlocked.Add(ref remoteFileHandle.Stats.BytesSent, blocksStreamLength);
+                            }
+                        }, "WriteRegularFileInternal");
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Writes the data file internal.
         /// </summary>
         /// <param name="fileHandle">The file handle.</param>

@@ -86,7 +86,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
             var blockDescriptors = new BlockDescriptor[count];
             // The key bytes are pinned so they can be read through a pointer as NasDedupeKey
             // values; the pointer is only valid inside this block.
-            using (IBuffer buffer = dedupeKeys.Pin())
+            using (var buffer = dedupeKeys.Pin())
             {
                 for (var i = 0; i < count; i++)
                 {

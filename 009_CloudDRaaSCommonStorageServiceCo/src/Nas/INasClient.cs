@@ -56,7 +56,7 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Nas
     NasStatistics GetStatistics();
 
     void UpdateConfiguration();
-    void MigrateDedupeCache(Contracts.Nas.RedisMigration.MigrateRedisWork work);
+    void MigrateDedupeCache(Cloud.DRaaS.Common.Contracts.Nas.RedisMigration.MigrateRedisWork work);
   }
 
   public interface INasServerConnection

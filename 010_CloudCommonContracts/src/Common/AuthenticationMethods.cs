@@ -22,5 +22,23 @@ namespace Cloud.Common.Contracts.Common
         /// Authentication by certificate.
         /// </summary>
         CertificateAuthentication = 2,
+
+        /// <summary>
+        /// HTTP basic authentication.
+        /// </summary>
+        Basic = 4,
+
+        /// <summary>
+        /// Message security with the caller's machine account.
+        /// </summary>
+        MachineAccountMessageSecurity = 8,
+
+        Anonymous = None,
+
+        Token = JwtTokenAuthentication,
+
+        ClientCertificate = CertificateAuthentication,
+
+        X509Certificate = CertificateAuthentication,
     }
 }

@@ -17,5 +17,13 @@ namespace Cloud.Common.Contracts.Common
         /// Stateless service.
         /// </summary>
         Stateless = 2,
+        /// <summary>
+        /// Service that runs on every node.
+        /// </summary>
+        Node = 3,
+        /// <summary>
+        /// Service reached only from inside the cluster.
+        /// </summary>
+        Internal = 4,
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Runtime.Serialization;
 using Cloud.Common.Contracts.Storage;
 using Cloud.DRaaS.Common.Contracts.RecoveryPoints;
+using Replay.Core.Contracts.RecoveryPoints;
 
 namespace Cloud.DRaaS.Common.Contracts.Commands
 {

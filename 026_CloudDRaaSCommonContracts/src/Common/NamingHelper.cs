@@ -62,7 +62,7 @@ namespace Cloud.DRaaS.Common.Contracts.Common
 		/// <summary>
 		/// Gets the specific address of given service under REST API, nested in reverse proxy
 		/// </summary>
-		public static string GetReverseProxyAddress<TCloudService>(string reverseProxyBaseAddress)
+		public static string GetReverseProxyAddress<TCloudService>(this string reverseProxyBaseAddress)
 			where TCloudService : ICloudService
 		{
 			return string.Format(CultureInfo.InvariantCulture, "{0}/{1}/{2}", reverseProxyBaseAddress.TrimEnd('/'), GetCloudApplicationName<TCloudService>(), GetCloudServiceName<TCloudService>());

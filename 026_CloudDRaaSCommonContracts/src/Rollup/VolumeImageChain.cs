@@ -10,9 +10,9 @@ namespace Cloud.DRaaS.Common.Contracts.Rollup
     public class VolumeImageChain
     {
         [DataMember(EmitDefaultValue = false)]
-        public VolumeImageDto AnchorVolume { get; set; }
+        public VolumeImageInfo AnchorVolume { get; set; }
 
         [DataMember(EmitDefaultValue = false)]
-        public VolumeImageDto[] Volumes { get; set; }
+        public VolumeImageInfo[] Volumes { get; set; }
     }
 }

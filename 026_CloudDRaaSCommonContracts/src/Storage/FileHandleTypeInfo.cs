@@ -9,6 +9,7 @@ namespace Cloud.DRaaS.Common.Contracts.Storage
         WritableFileHandle,
         ReadOnlyFileHandle,
         DataFileHandle,
-        BeingClosedFileHandle
+        BeingClosedFileHandle,
+        ReadWriteDataFileOverMemory
     }
 }

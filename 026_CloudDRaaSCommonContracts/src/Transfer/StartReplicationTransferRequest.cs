@@ -2,6 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using Cloud.Common.Contracts.Storage;
 using Cloud.DRaaS.Common.Contracts.RecoveryPoints;
+using Replay.Core.Contracts.RecoveryPoints;
 using Replay.Common.Contracts.Metadata;
 using Replay.Core.Contracts.Encryption;
 

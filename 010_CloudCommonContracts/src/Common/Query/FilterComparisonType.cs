@@ -84,5 +84,9 @@ namespace Cloud.Common.Contracts.Common.Query
         /// Column value is not empty.
         /// </summary>
         FieldIsNotEmpty,
+        /// <summary>
+        /// Comparison type chosen from the specified value.
+        /// </summary>
+        Auto,
     }
 }

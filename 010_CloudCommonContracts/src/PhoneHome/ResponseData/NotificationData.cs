@@ -3,8 +3,6 @@ namespace Cloud.Common.Contracts.PhoneHome.ResponseData
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
-    using Cloud.Common.Contracts.Utils;
-
     /// <summary>
     /// A notification carries its messages keyed per language.
     /// </summary>

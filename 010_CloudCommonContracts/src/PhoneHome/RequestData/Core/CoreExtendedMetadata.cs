@@ -3,8 +3,6 @@ namespace Cloud.Common.Contracts.PhoneHome.RequestData.Core
     using System.Collections.Generic;
     using System.Runtime.Serialization;
 
-    using Cloud.Common.Contracts.Utils;
-
     /// <summary>
     /// Optional core details; every member here may be missing or null.
     /// </summary>

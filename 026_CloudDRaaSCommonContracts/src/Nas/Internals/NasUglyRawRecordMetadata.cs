@@ -1,0 +1,15 @@
+using System.Runtime.InteropServices;
+
+namespace Cloud.DRaaS.Common.Contracts.Nas.Internals
+{
+    /// <summary>
+    /// A stored record: its identifier and its metadata.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct NasUglyRawRecordMetadata
+    {
+        public NasRecordId RecordId;
+
+        public NasUglyRecordMetadata Metadata;
+    }
+}

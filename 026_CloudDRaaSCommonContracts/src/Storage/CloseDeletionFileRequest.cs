@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace Cloud.DRaaS.Common.Contracts.Storage
+{
+    [DataContract]
+    public class CloseDeletionFileRequest : CloseFileRequestBase
+    {
+    }
+}

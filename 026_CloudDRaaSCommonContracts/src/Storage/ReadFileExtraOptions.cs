@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace Cloud.DRaaS.Common.Contracts.Storage
+{
+    [DataContract]
+    public class ReadFileExtraOptions
+    {
+        [DataMember]
+        public bool IncludeRecordIds { get; set; }
+    }
+}
