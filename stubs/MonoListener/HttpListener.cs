@@ -73,7 +73,17 @@ namespace MonoListener
 
         public HttpListenerContext EndGetContext(IAsyncResult asyncResult)
         {
-            var context = _listener.EndGetContext(asyncResult);
+            System.Net.HttpListenerContext context;
+            try
+            {
+                context = _listener.EndGetContext(asyncResult);
+            }
+            catch (ObjectDisposedException)
+            {
+                // A stopped listener ends the pending wait with the operation-aborted error.
+                throw new HttpListenerException(995, "The listener was stopped.");
+            }
+
             while (!IsBasicPasswordAccepted(context))
             {
                 context.Response.StatusCode = (int)HttpStatusCode.Unauthorized;

@@ -126,12 +126,12 @@ namespace Replay.ServiceHost.Implementation.Hosting
                 string executingPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 if (string.IsNullOrEmpty(CertificatePath))
                 {
-                    CertificatePath = executingPath + @"\" + Uri.Port + ".cer";
+                    CertificatePath = Path.Combine(executingPath, Uri.Port + ".cer");
                 }
 
                 if (string.IsNullOrEmpty(PrivateKeyPath))
                 {
-                    PrivateKeyPath = executingPath + @"\" + Uri.Port + ".key";
+                    PrivateKeyPath = Path.Combine(executingPath, Uri.Port + ".key");
                 }
 
                 if (!File.Exists(CertificatePath) || !File.Exists(PrivateKeyPath))
@@ -258,7 +258,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
         {
             var listenerUriBuilder = new StringBuilder();
             listenerUriBuilder.Append(Uri.Scheme + "://");
-            listenerUriBuilder.Append("+:" + Uri.Port);
+            listenerUriBuilder.Append((System.Configuration.ConfigurationManager.AppSettings["listenerHost"] ?? "+") + ":" + Uri.Port);
             listenerUriBuilder.Append(Uri.PathAndQuery);
 
             return listenerUriBuilder.ToString();

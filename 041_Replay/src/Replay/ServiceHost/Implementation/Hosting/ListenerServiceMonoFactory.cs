@@ -55,6 +55,6 @@ namespace Replay.ServiceHost.Implementation.Hosting
         }
 
         #endregion
-        private readonly string _uriScheme = Uri.UriSchemeHttp;
+        private readonly string _uriScheme = Uri.UriSchemeHttps;
     }
 }
