@@ -15,5 +15,10 @@ namespace Replay.Common.Contracts
         /// The databases that SQL Server 2016 PolyBase creates.
         /// </summary>
         public static readonly string[] MssqlPolyBaseDatabasesNames = { "DWConfiguration", "DWDiagnostics", "DWQueue" };
+
+        /// <summary>
+        /// The system databases of SQL Server.
+        /// </summary>
+        public static readonly string[] MssqlSystemDatabasesNames = { "master", "model", "msdb", "tempdb" };
     }
 }

@@ -34,5 +34,10 @@ namespace Replay.Common.Contracts.Appliance
         /// Device is a Bushmaster (or Virtual Appliance).
         /// </summary>
         Bushmaster = -1,
+
+        /// <summary>
+        /// The server runs as a cloud service.
+        /// </summary>
+        Cloud = 5,
     }
 }

@@ -37,6 +37,15 @@ namespace Replay.Core.Contracts.Agents
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="AgentIdsCollection"/> class with one agent id.
+        /// </summary>
+        /// <param name="agentId">The Agent id.</param>
+        public AgentIdsCollection(Guid agentId)
+        {
+            Add(agentId);
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="AgentIdsCollection"/> class.
         /// </summary>
         /// <param name="agentIds">The Agent ids.</param>

@@ -6,7 +6,6 @@ using System.Linq;
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Metadata.Oracle.Enums;
 using Replay.Common.Contracts.Metadata.Storage;
-using Replay.Common.Contracts.Offload;
 using Replay.Common.Contracts.Transfer;
 using Replay.Common.Contracts.WmiApi.Environment;
 using Replay.Core.Contracts.Licensing;
@@ -14,7 +13,6 @@ using Replay.Core.Contracts.RecoveryPoints;
 using Replay.Core.Contracts.Repositories;
 using Replay.Core.Contracts.Replication.Status;
 using Replay.Core.Contracts.Transfer;
-using Replay.Core.Contracts.Transfer.OffhostData;
 using Replay.Common.Contracts.Metadata.Cluster;
 using WCFClientBase;
 using Replay.Core.Contracts.Transfer.TransferSchedule;
@@ -936,5 +934,7 @@ namespace Replay.Core.Contracts.Agents
         /// serialized, so existing ones must not be renumbered.
         /// </summary>
         SmbServer = 0x00000080,
+
+        RelatedServer = 0x00000100,
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using Replay.Core.Contracts.Transfer;
-using Replay.Common.Contracts.BackgroundJobs;
 using Replay.Common.Contracts.CollectionDataContracts;
 
 namespace Replay.Core.Contracts.BackgroundJobs

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 
 using Replay.Core.Contracts.Backup.Locations;
-using Replay.Core.Contracts.Propagation;
 using Replay.Core.Contracts.Replication.SeedDrive;
 using Replay.Core.Contracts.Backup;
 using Replay.Core.Contracts.BackgroundJobs;

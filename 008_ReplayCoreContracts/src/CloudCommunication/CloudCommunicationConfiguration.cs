@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Metadata.Configuration.AppConfiguration;
 
 namespace Replay.Core.Contracts.CloudCommunication
 {

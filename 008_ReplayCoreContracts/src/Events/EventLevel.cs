@@ -5,7 +5,8 @@ namespace Replay.Core.Contracts.Events
 
 	/// <summary>
 	/// Event severity in rising order from None to Fatal, so numeric comparisons order by severity.
-	/// Keep that order when adding levels; display names come from the resource keys.
+	/// Keep that order when adding levels; display names come from the resource keys. The names
+	/// after Fatal are other names of the levels above.
 	/// </summary>
 	public enum EventLevel
     {
@@ -25,6 +26,12 @@ namespace Replay.Core.Contracts.Events
         Error,
 
         [Display(Name = "EventLevel_Fatal", ResourceType = typeof(CoreContractsEnumLocalization))]
-        Fatal
+        Fatal,
+
+        Verbose = Debug,
+        Information = Info,
+        Informational = Info,
+        Audit = Info,
+        Warn = Warning
     }
 }

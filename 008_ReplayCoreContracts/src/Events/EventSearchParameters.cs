@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Attributes.ComponentModel;
 using Replay.Common.Contracts.CollectionDataContracts;
 
 namespace Replay.Core.Contracts.Events

@@ -10,6 +10,11 @@ namespace Replay.Core.Contracts.Repositories
 	{
 		None = 0x0000,
 
+		/// <summary>
+		/// No check recorded for the repository itself, so the core-wide setting applies.
+		/// </summary>
+		UseGlobalCoreConfiguration = None,
+
 		IntegrityCheckedAfterUpgrade = 0x0001
 	}
 }

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Replay.Common.Contracts.Validation;
 using Replay.Core.Contracts.Validation;
 using Replay.Core.Contracts.Resources;
 

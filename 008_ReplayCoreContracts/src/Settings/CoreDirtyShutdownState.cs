@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Replay.Common.Contracts.Attributes;
 
 namespace Replay.Core.Contracts.Settings
 {

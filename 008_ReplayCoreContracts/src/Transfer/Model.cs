@@ -3,17 +3,13 @@ namespace Replay.Core.Contracts.Transfer
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using Attributes;
     using Replay.Common.Contracts.Resources;
     using Replay.Core.Contracts.Repositories;
     using Replay.Core.Contracts.Replication;
     using Replay.Core.Contracts.Resources;
-    using Replay.Core.Contracts.Retention;
     using Replay.Core.Contracts.Rollup;
     using Replay.Core.Contracts.Scheduling;
-    using Replay.Core.Contracts.Upgrade;
     using Replay.Core.Contracts.Validation;
-    using Replay.Core.Contracts.Wcf;
     using Replay.Core.Contracts.Transfer;
 
 #pragma warning disable 1591  //warnings for no XML Comment, a lot of them present.

@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
-using Replay.Common.Contracts.EnumAlgorithms;
 
 namespace Replay.Core.Contracts.Agents
 {

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Metadata.Encryption;
 
 namespace Replay.Core.Contracts.Agents
 {

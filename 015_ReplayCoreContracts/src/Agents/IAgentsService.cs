@@ -8,11 +8,9 @@ using Replay.Common.Contracts.Metadata.VolumeGroups;
 using Replay.Common.Contracts.ServiceHost;
 using Replay.Common.Contracts.Transfer;
 using Replay.Core.Contracts.Exchange;
-using Replay.Core.Contracts.Oracle.Server;
 using Replay.Core.Contracts.PushInstall;
 using Replay.Core.Contracts.Replication;
 using Replay.Core.Contracts.Repositories;
-using Replay.Core.Contracts.Sql.Server;
 using Replay.ServiceHost.Contracts.Services;
 
 namespace Replay.Core.Contracts.Agents

@@ -6,7 +6,6 @@ using Replay.Common.Contracts.ServiceHost;
 using Replay.Core.Contracts.Clusters;
 using Replay.Core.Contracts.Events;
 using Replay.Core.Contracts.HyperV.Agents;
-using Replay.Core.Contracts.Kvm;
 using Replay.Core.Contracts.PushInstall;
 using Replay.Core.Contracts.VSphere;
 

@@ -1,6 +1,5 @@
 using System;
 using Replay.Core.Contracts.Appliance.Ftbu;
-using Replay.Core.Contracts.Configuration;
 using Replay.Core.Contracts.Events;
 using Replay.Core.Contracts.Events.EventDefinitions.ApplianceEvents;
 using Replay.Reporting.Contracts;

@@ -1,5 +1,4 @@
 using System;
-using Replay.Core.Contracts.Configuration;
 using Replay.ServiceHost.Contracts.Services;
 
 namespace Replay.Core.Contracts.AutomaticUpdate

@@ -121,7 +121,7 @@ namespace Replay.Core.Contracts.AutomaticUpdate
         /// Returns null for a null cloud version and goes through the parsing setter, so bad text
         /// becomes 0.0.
         /// </summary>
-        public static ProductVersion FromCloudProductVersion(Cloud.Common.Contracts.AutoUpdate.ProductVersion cloudProductVersion)
+        public static ProductVersion FromCloudProductVersion(global::Cloud.Common.Contracts.AutoUpdate.ProductVersion cloudProductVersion)
         {
             if (cloudProductVersion == null)
             {

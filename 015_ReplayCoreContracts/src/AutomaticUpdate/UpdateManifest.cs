@@ -79,7 +79,7 @@ namespace Replay.Core.Contracts.AutomaticUpdate
         /// Returns null for a null cloud manifest. SupportedApplianceModels is not copied and stays
         /// null.
         /// </summary>
-        public static UpdateManifest FromCloudManifest(Cloud.Common.Contracts.AutoUpdate.UpdateManifest cloudManifest)
+        public static UpdateManifest FromCloudManifest(global::Cloud.Common.Contracts.AutoUpdate.UpdateManifest cloudManifest)
         {
             if (cloudManifest == null)
             {

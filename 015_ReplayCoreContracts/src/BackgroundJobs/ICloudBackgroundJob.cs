@@ -1,7 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using Replay.Core.Contracts.Agents;
-using Replay.Core.Contracts.BackgroundJobs.DataContracts;
-using Replay.Core.Contracts.Workflow;
 
 namespace Replay.Core.Contracts.BackgroundJobs
 {

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 using Replay.Common.Contracts;
 using Replay.Core.Contracts.Backup.Locations;
 using Replay.Core.Contracts.Replication;
-using Replay.Core.Contracts.Repository;
 using Replay.Core.Contracts.BackgroundJobs;
 
 namespace Replay.Core.Contracts.Backup

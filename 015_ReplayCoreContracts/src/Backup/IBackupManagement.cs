@@ -10,7 +10,6 @@ using Replay.Core.Contracts.BackgroundJobs;
 using Replay.Core.Contracts.Replication;
 using Replay.Core.Contracts.Scheduling;
 using Replay.Core.Contracts.Settings;
-using Replay.Core.Contracts.Workflow;
 using Replay.ServiceHost.Contracts.Hosting;
 using WCFClientBase;
 using BackgroundJobInfoCollection = Replay.Core.Contracts.BackgroundJobs.BackgroundJobInfoCollection;

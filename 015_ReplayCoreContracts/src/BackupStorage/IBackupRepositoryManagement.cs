@@ -6,7 +6,6 @@ using Replay.Core.Contracts.Agents;
 using Replay.Core.Contracts.Backup.Locations;
 using Replay.Core.Contracts.Repositories;
 using Replay.Core.Contracts.Settings;
-using Replay.Core.Contracts.Workflow;
 using Replay.ServiceHost.Contracts.Hosting;
 using WCFClientBase;
 

@@ -15,7 +15,7 @@ namespace Replay.Core.Contracts.CoreConfigurationBackupRestore
 		{
 			// New directories default to write-back-and-flush caching unless the caller sets
 			// another policy.
-			WriteCachingPolicy = WriteCachingPolicy.WriteBackAndFlush;
+			WriteCachingPolicy = WriteCachingPolicy.On;
 		}
 
 		[DataMember(Name = "path")]

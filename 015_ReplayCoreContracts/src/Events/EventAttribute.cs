@@ -13,7 +13,12 @@ namespace Replay.Core.Contracts.Events
       /// Every event is persistent unless IsPersistent is set to false. EnabledByDefault stays
       /// false unless it is set in the attribute usage.
       /// </summary>
-      public EventAttribute(EventLevel level, EventScope scope)
+      public EventAttribute()
+      {
+         IsPersistent = true;
+      }
+
+      public EventAttribute(EventLevel level, EventScope scope = EventScope.None)
       {
          Level = level;
          Scope = scope;
@@ -21,10 +26,10 @@ namespace Replay.Core.Contracts.Events
       }
 
       /// <summary>
-      /// Level and Scope can only be set through the constructor, so every usage of this attribute
-      /// must give both.
+      /// Level and Scope are given through the constructor or as named arguments; every usage of
+      /// this attribute gives both.
       /// </summary>
-      public EventLevel Level { get; private set; }
+      public EventLevel Level { get; set; }
 
       public bool EnabledByDefault { get; set; }
 
@@ -34,7 +39,7 @@ namespace Replay.Core.Contracts.Events
       /// </summary>
       public bool IsPersistent { get; set; }
 
-      public EventScope Scope { get; private set; }
+      public EventScope Scope { get; set; }
 
       /// <summary>
       /// Updates or gets a value that signifies what the type of a parent event is.

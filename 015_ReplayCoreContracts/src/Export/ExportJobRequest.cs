@@ -32,9 +32,9 @@ namespace Replay.Core.Contracts.Export
          // omits a member leaves that collection null.
          this.VolumeImageIds = new VolumeImageIdsCollection();
          this.CloudVolumeImageIds = new CloudVolumeImageIdsCollection();
-         // The default is Normal, so IsAdHocExport stays false until a caller sets Priority to
-         // AdHoc.
-         this.Priority = ExportJobPriority.Normal;
+         // The default is Default, so IsAdHocExport stays false until a caller sets Priority to
+         // Immediate.
+         this.Priority = ExportJobPriority.Default;
       }
 
       /// <summary>
@@ -148,7 +148,7 @@ namespace Replay.Core.Contracts.Export
          {
             // This value is derived only from Priority and has no DataMember, so it is never sent
             // on its own. Changing Priority changes it.
-            return this.Priority == ExportJobPriority.AdHoc;
+            return this.Priority == ExportJobPriority.Immediate;
          }
       }
 

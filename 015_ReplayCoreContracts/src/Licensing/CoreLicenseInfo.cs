@@ -124,7 +124,7 @@ namespace Replay.Core.Contracts.Licensing
             // from productType themselves.
             get
             {
-                return ProductType == ProductType.VMProtection || ProductType == ProductType.VMFlex;
+                return ProductType == ProductType.VMOnly || ProductType == ProductType.VMOnlyMSP;
             }
         }
 

@@ -4,6 +4,8 @@ namespace Replay.Core.Contracts.Licensing
     using global::Cloud.Common.Contracts.PhoneHome.RequestData.Agent;
     using global::Cloud.Common.Contracts.PhoneHome.RequestData.Core;
     using global::Cloud.Common.Contracts.PhoneHome.RequestData.Hypervisor;
+    using AgentPhoneHomeData = global::Cloud.Common.Contracts.PhoneHome.RequestData.Agent.AgentPhoneHomeData;
+    using CorePhoneHomeData = global::Cloud.Common.Contracts.PhoneHome.RequestData.Core.CorePhoneHomeData;
     using Replay.Core.Contracts.Agents;
 
     /// <summary>

@@ -6,8 +6,8 @@ namespace Replay.Core.Contracts.Licensing
     using global::Cloud.Common.Contracts.PhoneHome.RequestData;
     using global::Cloud.Common.Contracts.PhoneHome.RequestData.Core;
     using global::Cloud.Common.Contracts.PhoneHome.ResponseData;
+    using HeartBeatResult = global::Cloud.Common.Contracts.PhoneHome.ResponseData.HeartBeatResult;
     using Replay.Common.Contracts.Metadata;
-    using Replay.Core.Contracts.Remoting;
     using Replay.Core.Contracts.Replication;
     using Replay.Core.Contracts.Transfer;
     using Replay.ServiceHost.Contracts.Services;

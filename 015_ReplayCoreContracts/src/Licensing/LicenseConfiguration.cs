@@ -50,8 +50,8 @@ namespace Replay.Core.Contracts.Licensing
             this.IsMixedPoolEnabled = Boolean.TrueString;
             this.IsPhysicalPoolEnabled = Boolean.TrueString;
             this.IsVirtualPoolEnabled = Boolean.TrueString;
-            // NotSupported is the default until a product key sets a real product type.
-            this.ProductType = GarneNor.LicensePortal.PhoneHome.WebServices.DataContracts.ProductType.NotSupported.ToString();
+            // Unknown is the default until a product key sets a real product type.
+            this.ProductType = GarneNor.LicensePortal.PhoneHome.WebServices.DataContracts.ProductType.Unknown.ToString();
             this.RequiredMetadata = ExtendedMetadataTypes.None;
             // Collections start empty, never null, so callers can add to them without checking.
             this.DuplicatedAgentsMap = new Dictionary<Guid, Guid>();

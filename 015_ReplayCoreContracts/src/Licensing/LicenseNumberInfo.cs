@@ -5,7 +5,6 @@ namespace Replay.Core.Contracts.Licensing
     using System.Xml.Serialization;
 
     using GarneNor.LicensePortal.PhoneHome.WebServices.DataContracts;
-    using Replay.Common.Contracts.Licensing;
 
     /// <summary>
     /// A class that represents licensing data.

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Replay.Common.Contracts;
 using Replay.Core.Contracts.BackgroundJobs;
-using Replay.Core.Contracts.BackgroundJobs.Exceptions;
 using Replay.Core.Contracts.Resources;
 
 namespace Replay.Core.Contracts.MailboxRestore

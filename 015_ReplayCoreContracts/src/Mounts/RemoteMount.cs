@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Corruption;
 using Replay.Common.Contracts.Mounts;
 using Replay.Common.Contracts.VirtualDiskDriver;
 using Replay.Core.Contracts.Agents;
@@ -41,10 +40,10 @@ namespace Replay.Core.Contracts.Mounts
                         {MountType.ReadOnly, 1}
                     };
                     break;
-                case MountType.ReadOnlyWithWrites:
+                case MountType.ReadOnlyWithPreviousWrites:
                     RemoteMountsWithPreviousWrites = new MountTypeToMountCountMap
                     {
-                        {MountType.ReadOnlyWithWrites, 1}
+                        {MountType.ReadOnlyWithPreviousWrites, 1}
                     };
                     break;
                 case MountType.Writable:

@@ -14,7 +14,6 @@ using Replay.Core.Contracts.Oracle.Remount;
 using Replay.Core.Contracts.Oracle.Rman.Backup;
 using Replay.Core.Contracts.Oracle.Rman.Restore;
 using Replay.Core.Contracts.Oracle.Rman;
-using Replay.Core.Contracts.Oracle.AutoProtect;
 
 namespace Replay.Core.Contracts.Oracle
 {

@@ -4,7 +4,6 @@ using System.ServiceModel.Web;
 using Replay.Common.Contracts.Metadata.System;
 using Replay.Common.Contracts.WmiApi.Environment;
 using Replay.Common.Contracts.WmiApi.Services;
-using Replay.Core.Contracts.PushInstall.Validation;
 using Replay.ServiceHost.Contracts.Hosting;
 using WCFClientBase;
 using System;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Replay.Common.Contracts.Metadata.System;
 using Replay.Common.Contracts.WmiApi.Environment;
 using Replay.Common.Contracts.WmiApi.Services;
-using Replay.Core.Contracts.Management;
 using Replay.ServiceHost.Contracts.Services;
 using System.Threading;
 using Replay.Reporting.Contracts;

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Cores;
 using Replay.Core.Contracts.BackgroundJobs;
 using Replay.Core.Contracts.Clusters;
 

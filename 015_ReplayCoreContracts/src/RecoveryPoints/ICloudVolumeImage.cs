@@ -1,5 +1,4 @@
 using System;
-using Replay.Core.Contracts.RecoveryPoints.Implementation.Mount;
 using Replay.Common.Contracts;
 using Cloud.Common.Contracts.Storage;
 

@@ -1,6 +1,5 @@
 using Replay.Common.Contracts;
 using Replay.Core.Contracts.RecoveryPoints.ImplementationDependent;
-using Replay.Core.Contracts.RecoveryPoints.Tiering;
 
 namespace Replay.Core.Contracts.RecoveryPoints
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Replay.Core.Contracts.Agent.Tasks.Actions.Builder;
 using Replay.Core.Contracts.Agents;
 using Replay.Core.Contracts.BackgroundJobs;
 using Replay.Core.Contracts.Repositories;

@@ -1,4 +1,3 @@
-using Replay.Agent.Contracts.Core;
 
 namespace Replay.Core.Contracts.RecoveryPoints
 {

@@ -6,7 +6,6 @@ namespace Replay.Core.Contracts.RecoveryPoints
     using System.Runtime.Serialization;
 
     using Replay.Common.Contracts.Metadata.Storage;
-    using Replay.Common.Contracts.Versioning;
 
     /// <summary>
     /// Contract for one recovery point. The constructor creates all four collections, so none is

@@ -6,7 +6,6 @@ namespace Replay.Core.Contracts.Replication
     using System.Collections.Generic;
     using Replay.Core.Contracts.RecoveryPoints;
     using System;
-    using Replay.Core.Contracts.Jobs;
 
     /// <summary>
     /// A master core as seen from this core, which receives its agents' recovery points.

@@ -15,7 +15,6 @@ using Replay.Core.Contracts.Replication.SeedDrive;
 using Replay.Core.Contracts.Replication.VolumeImage;
 using Replay.Common.Contracts.Metadata.Exchange;
 using Replay.ServiceHost.Contracts.Hosting;
-using WCFClientBase = Replay.WCFClient.Contracts.ApiClientBase;
 using Replay.Core.Contracts.Agents;
 
 namespace Replay.Core.Contracts.Replication

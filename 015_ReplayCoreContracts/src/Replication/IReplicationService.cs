@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using Replay.Common.Contracts.Metadata;
 using Replay.Core.Contracts.Replication.Pairing;
 using Replay.Core.Contracts.Repositories;
-using Replay.ServiceHost.Contracts.Events;
 using Replay.ServiceHost.Contracts.Services;
 
 namespace Replay.Core.Contracts.Replication

@@ -5,7 +5,6 @@ using System.ServiceModel.Web;
 using Replay.Common.Contracts.CollectionDataContracts;
 using Replay.Core.Contracts.Reporting.Configuring;
 using Replay.Reporting.Contracts;
-using Replay.Reporting.Contracts.Sorting;
 using Replay.Reporting.Contracts.SummaryReport;
 using Replay.ServiceHost.Contracts.Hosting;
 using WCFClientBase;

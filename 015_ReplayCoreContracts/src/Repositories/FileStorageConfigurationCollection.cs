@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 
 namespace Replay.Core.Contracts.Repositories
 {

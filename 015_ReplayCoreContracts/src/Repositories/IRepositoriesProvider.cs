@@ -107,7 +107,7 @@ namespace Replay.Core.Contracts.Repositories
         /// <summary>
         /// Get all repositories that are O3E Phantom Repositories.
         /// </summary>
-        IRepositoriesDictionary<O3E.Phantom.IO3ERepository> O3EPhantomRepositories { get; }
+        IRepositoriesDictionary<Contracts.O3E.Phantom.IO3ERepository> O3EPhantomRepositories { get; }
 
         /// <summary>
         /// Gets all o3e phantom offline repositories.
@@ -116,7 +116,7 @@ namespace Replay.Core.Contracts.Repositories
         /// A repository is intended to be considered offline if it is not available (e.g. accessible on the filesystem) or if it is
         /// disabled (i.e. FilesystemRepository.Specification.Enabled is false).
         /// </remarks>
-        IRepositoriesDictionary<O3E.Phantom.IO3ERepository> O3EPhantomOfflineRepositories { get; }
+        IRepositoriesDictionary<Contracts.O3E.Phantom.IO3ERepository> O3EPhantomOfflineRepositories { get; }
 
         /// <summary>
         /// Gets all o3e phantom repositories that are in error state.
@@ -125,7 +125,7 @@ namespace Replay.Core.Contracts.Repositories
         /// A repository is intended to be considered offline if it is not available (e.g. accessible on the filesystem) or if it is
         /// disabled (i.e. FilesystemRepository.Specification.Enabled is false).
         /// </remarks>
-        IRepositoriesDictionary<O3E.Phantom.IO3ERepository> O3EPhantomErrorRepositories { get; }
+        IRepositoriesDictionary<Contracts.O3E.Phantom.IO3ERepository> O3EPhantomErrorRepositories { get; }
 
         /// <summary>
         /// Get all repositories that are backup.

@@ -34,7 +34,7 @@ namespace Replay.Core.Contracts.Repositories
         /// Clear all repositories to empty state in storage with the specified repository types.
         /// The default behavior is to clear ALL repositories.
         /// </summary>
-        void Clear(RepositoryType repositoryType = RepositoryType.RawBlock | RepositoryType.OracleRmanBackupBlock | RepositoryType.VolumeFile | RepositoryType.O3ERepository);
+        void Clear(RepositoryType repositoryType = RepositoryType.Dvm | RepositoryType.O3E | RepositoryType.Archive | RepositoryType.Cloud | RepositoryType.O3EPhantom | RepositoryType.Nas);
 
         /// <summary>
         /// Remove the repository from the storage only, not delete it.

@@ -8,7 +8,6 @@ using Replay.Core.Contracts.DeferredDelete;
 using Replay.Core.Contracts.RecoveryPoints;
 using Replay.Core.Contracts.Repositories.Caching;
 using Replay.ServiceHost.Contracts.Hosting;
-using Attributes;
 
 namespace Replay.Core.Contracts.Repositories
 {

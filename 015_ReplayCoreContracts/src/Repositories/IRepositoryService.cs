@@ -1,5 +1,4 @@
 using System.Dynamic;
-using Replay.Core.Contracts.Agent;
 using Replay.ServiceHost.Contracts.Configuration;
 
 namespace Replay.Core.Contracts.Repositories

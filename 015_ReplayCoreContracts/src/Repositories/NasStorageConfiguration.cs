@@ -8,7 +8,6 @@ namespace Replay.Core.Contracts.Repositories
     using System.Runtime.Serialization;
 
     using Resources;
-    using Qualifiers;
 
     [GeneratedCode("This is not a generated code, but using this attribute is the easiest way to suppress code analysis from finding a lot of 'misspelled' words in this class", "N/A")]
     [Serializable]

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using Replay.Core.Contracts.BackupStorage;
 using Replay.Core.Contracts.O3E.Phantom;
 

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using System.Collections.Generic;
 
 namespace Replay.Core.Contracts.Repositories

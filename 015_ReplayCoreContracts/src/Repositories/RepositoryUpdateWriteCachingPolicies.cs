@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using Replay.Core.Contracts.DedupeVolumeManager;
 using Replay.Core.Contracts.Repositories.Caching;
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using Replay.Core.Contracts.DedupeVolumeManager;
 using Replay.Core.Contracts.Repositories.Caching;
 using Replay.Core.Contracts.Resources;

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using Replay.Core.Contracts.Agents;
 
 namespace Replay.Core.Contracts.Repositories

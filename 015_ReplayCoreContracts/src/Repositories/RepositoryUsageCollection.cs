@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 
 namespace Replay.Core.Contracts.Repositories
 {

@@ -1,5 +1,4 @@
 using System;
-using Replay.Common.Contracts.Attributes;
 
 namespace Replay.Core.Contracts.Repositories
 {

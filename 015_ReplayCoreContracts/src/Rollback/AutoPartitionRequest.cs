@@ -5,7 +5,6 @@ namespace Replay.Core.Contracts.Rollback
     using System.Runtime.Serialization;
     using Common.Contracts.Metadata.Storage;
     using Resources;
-    using Qualifiers;
     using global::Cloud.Common.Contracts.Storage;
 
     /// <summary>

@@ -7,7 +7,6 @@ namespace Replay.Core.Contracts.Rollback
     using Common.Contracts.Metadata.Storage;
 
     using BackgroundJobs;
-    using Qualifiers; 
 
     /// <summary>
     /// KnownType entries let the serializer handle the disk, volume and configuration subclasses; a

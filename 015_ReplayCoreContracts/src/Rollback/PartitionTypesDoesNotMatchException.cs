@@ -4,7 +4,6 @@ namespace Replay.Core.Contracts.Rollback
     using System.Runtime.Serialization;
 
     using Common.Contracts;
-    using Qualifiers;
 
     /// <summary>
     /// Raised when the source and target partition types differ during rollback.

@@ -9,7 +9,6 @@ namespace Replay.Core.Contracts.Rollback
 
     using BackgroundJobs;
     using Resources;
-    using Qualifiers;
     using global::Cloud.Common.Contracts.Storage;
 
     /// <summary>

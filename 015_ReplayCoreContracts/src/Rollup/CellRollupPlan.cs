@@ -12,7 +12,7 @@ namespace Replay.Core.Contracts.Rollup
         /// <summary>
         /// creates new instance of CellRollupPlan
         /// </summary>
-        public CellRollupPlan(AgentInfoSummary info, GranularityCell cell,
+        public CellRollupPlan(AgentInfoSummary info, RollupGranularityCell cell,
             IEnumerable<IVolumeImage> allImages, IEnumerable<VolumeImagesChainCollection> chainsToMerge, IEnumerable<VolumeImagesChainCollection> chainsToDelete, RollupOperation operation)
         {
             AllVolumeImages = allImages;
@@ -29,9 +29,9 @@ namespace Replay.Core.Contracts.Rollup
         public AgentInfoSummary AgentInfoSummary { get; private set; }
 
         /// <summary>
-        /// the <see cref="GranularityCell"/>
+        /// the <see cref="RollupGranularityCell"/>
         /// </summary>
-        public GranularityCell Cell { get; private set; }
+        public RollupGranularityCell Cell { get; private set; }
 
         /// <summary>
         /// all the volume images in the cell.

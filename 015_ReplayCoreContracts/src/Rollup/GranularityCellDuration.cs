@@ -30,18 +30,18 @@ namespace Replay.Core.Contracts.Rollup
             // year is 365 days, even across leap years.
             switch (Unit)
             {
-                case GranularityCellDurationUnit.None:
-                    // None has no length, so it throws rather than returning a zero span.
+                case GranularityCellDurationUnit.RecoveryPoint:
+                    // RecoveryPoint has no length, so it throws rather than returning a zero span.
                     throw new NotSupportedException(CoreContractsLocalization.UnableToConvertCellDuration);
-                case GranularityCellDurationUnit.Hour:
+                case GranularityCellDurationUnit.Hours:
                     return new TimeSpan(0, Quantity, 0, 0);
-                case GranularityCellDurationUnit.Day:
+                case GranularityCellDurationUnit.Days:
                     return new TimeSpan(Quantity, 0, 0, 0, 0);
-                case GranularityCellDurationUnit.Week:
+                case GranularityCellDurationUnit.Weeks:
                     return new TimeSpan(Quantity * 7, 0, 0, 0);
-                case GranularityCellDurationUnit.Month:
+                case GranularityCellDurationUnit.Months:
                     return new TimeSpan(Quantity * 30, 0, 0, 0);
-                case GranularityCellDurationUnit.Year:
+                case GranularityCellDurationUnit.Years:
                     return new TimeSpan(Quantity * 365, 0, 0, 0);
                 default:
                     // Any unit value outside the listed cases yields a zero span instead of

@@ -6,6 +6,7 @@ namespace Replay.Core.Contracts.Rollup
 
     using Replay.Core.Contracts.Agents;
     using Replay.Core.Contracts.BackgroundJobs;
+    using Replay.Core.Contracts.RecoveryPoints;
 
     /// <summary>Selects the operation that rollup will perform.</summary>
     public enum RollupOperation
@@ -48,7 +49,7 @@ namespace Replay.Core.Contracts.Rollup
 
         /// <summary>Returns the total number of bytes that match the rollup plan.</summary>
         /// <returns>Total number of bytes, for the given image file ids.</returns>
-        ulong GetTotalBytesToShow(GranularityCell cell, Guid agentId);
+        ulong GetTotalBytesToShow(RollupGranularityCell cell, Guid agentId);
     }
 
     /// <summary>ICellRollupPlanner interface, for the purpose of decoupling the definition of work to do
@@ -65,7 +66,7 @@ namespace Replay.Core.Contracts.Rollup
         /// <returns>The rollup plan.</returns>
         CellRollupPlan CreatePlan(
             AgentInfoSummary agentInfoSummary,
-            GranularityCell cell,
+            RollupGranularityCell cell,
             RollupOperation operation,
             IEnumerable<string> imageIdsToDelete = null);
     }

@@ -4,7 +4,6 @@ namespace Replay.Core.Contracts.Rollup
     using System.ComponentModel.DataAnnotations;
     using System.Runtime.Serialization;
 
-    using Qualifiers;
 
     using NightlyJobs;
     using Resources;

@@ -46,9 +46,9 @@ namespace Replay.Core.Contracts.Transfer
         /// </summary>
         public ShadowCopyType ShadowCopyType
         {
-            // Any log-truncation target switches the snapshot to application-consistent rollback;
-            // otherwise it is crash consistent. This is the same test as IsLogTruncation.
-            get { return LogTruncationTargets != TargetComponentTypes.None ? ShadowCopyType.ApplicationDataRollback : ShadowCopyType.CrashConsistent; }
+            // Any log-truncation target switches the snapshot to a full backup, which truncates
+            // the logs; otherwise it is a copy. This is the same test as IsLogTruncation.
+            get { return LogTruncationTargets != TargetComponentTypes.None ? ShadowCopyType.Full : ShadowCopyType.Copy; }
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using Replay.Core.Contracts.Agents;
 using Replay.Core.Contracts.NightlyJobs;
 using Replay.Core.Contracts.Protection;

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using Replay.Common.Contracts.CollectionDataContracts;
 using Replay.Core.Contracts.Protection;
 using Replay.Core.Contracts.Transfer;

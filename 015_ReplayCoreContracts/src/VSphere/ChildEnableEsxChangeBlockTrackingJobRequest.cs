@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using Replay.Core.Contracts.BackgroundJobs;
 
 namespace Replay.Core.Contracts.VSphere

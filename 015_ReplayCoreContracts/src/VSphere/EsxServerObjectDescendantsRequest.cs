@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using Replay.Common.Contracts.Virtualization.ESXi;
 using Replay.Common.Contracts.Virtualization.VSphereApi;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using Replay.Common.Contracts.Virtualization.VSphereApi;
 
 namespace Replay.Core.Contracts.VSphere

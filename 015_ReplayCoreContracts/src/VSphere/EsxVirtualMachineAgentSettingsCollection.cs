@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using System.Collections.ObjectModel;
 
 namespace Replay.Core.Contracts.VSphere

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 
 namespace Replay.Core.Contracts.VSphere
 {

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using Replay.Common.Contracts.CollectionDataContracts;
 using Replay.Common.Contracts.Virtualization.ESXi;
 using Replay.Common.Contracts.Virtualization.VSphereApi;

@@ -14,5 +14,6 @@ namespace Replay.Common.Contracts.Lvm
         ThinPool,
         Cache,
         CachePool,
+        Snapshot,
     }
 }

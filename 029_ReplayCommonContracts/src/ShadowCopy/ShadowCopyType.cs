@@ -21,6 +21,16 @@ namespace Replay.Common.Contracts.ShadowCopy
 		/// <summary>
 		/// Snapshot is based on VSS_CTX_FILE_SHARE_BACKUP context.
 		/// </summary>
-		Full = 2
+		Full = 2,
+
+		/// <summary>
+		/// Snapshot that holds only the changes since the previous one.
+		/// </summary>
+		Differential = 3,
+
+		/// <summary>
+		/// Snapshot taken to clone the whole volume.
+		/// </summary>
+		Clone = 4
 	}
 }

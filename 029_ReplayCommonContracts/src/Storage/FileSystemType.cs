@@ -88,6 +88,31 @@ namespace Replay.Common.Contracts.Storage
 		/// <summary>
 		/// FileSystem type with is not detected and partition use as raw device in Linux.
 		/// </summary>
-		Raw
+		Raw,
+
+		/// <summary>
+		/// Unix file system.
+		/// </summary>
+		UFS,
+
+		/// <summary>
+		/// Linux file system.
+		/// </summary>
+		Rise,
+
+		/// <summary>
+		/// Linux compressed read-only file system.
+		/// </summary>
+		SquashFs,
+
+		/// <summary>
+		/// Linux Logical Volume Manager (LVM) physical volume.
+		/// </summary>
+		LVM,
+
+		/// <summary>
+		/// Linux flash file system.
+		/// </summary>
+		F2fs
 	}
 }

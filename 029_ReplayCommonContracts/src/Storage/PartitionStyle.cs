@@ -70,6 +70,26 @@ namespace Replay.Common.Contracts.Storage
 		/// <summary>
 		/// Whole disk is FS data.
 		/// </summary>
-		DISKDATA
+		DISKDATA,
+
+		/// <summary>
+		/// Part of a volume manager's volume.
+		/// </summary>
+		VolumeManagerSlice,
+
+		/// <summary>
+		/// Device-mapper integrity mapping.
+		/// </summary>
+		DmIntegrityMapping,
+
+		/// <summary>
+		/// Device-mapper thin pool.
+		/// </summary>
+		DmThinPool,
+
+		/// <summary>
+		/// Linux device holding a file system.
+		/// </summary>
+		Linux
 	}
 }

@@ -48,6 +48,21 @@ namespace Replay.Common.Contracts.Mounts
         /// Represents read only with previous writes mount from cloud
         /// </summary>
         [Display(Name = "MountType_ReadOnlyWithPreviousWritesCloud", ResourceType = typeof(EnumLocalization))]
-        ReadOnlyWithPreviousWritesFromCloud = 6
+        ReadOnlyWithPreviousWritesFromCloud = 6,
+
+        /// <summary>
+        /// Represents a mount of the whole volume image as a volume
+        /// </summary>
+        Volume = 7,
+
+        /// <summary>
+        /// Represents writable mount over the image's differential data
+        /// </summary>
+        DifferentialRw = 8,
+
+        /// <summary>
+        /// Represents writable volume mount over the image's differential data
+        /// </summary>
+        VolumeDifferentialRw = 9
     }
 }

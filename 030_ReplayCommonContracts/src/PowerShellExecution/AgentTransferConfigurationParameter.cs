@@ -40,7 +40,7 @@ namespace Replay.Common.Contracts.PowerShellExecution
             // These defaults apply only to instances created in code. DataContractSerializer does
             // not run constructors, so a deserialized instance holds only what the message
             // carries.
-            this.Priority = Priority.Normal;
+            this.Priority = Priority.Default;
             // While this flag is true, MaxRetries is ignored, so the 3 below takes effect only
             // after it is set to false.
             this.UseDefaultMaxRetries = true;

@@ -96,6 +96,84 @@ namespace Replay.Common.Contracts.VirtualDiskDriver
         /// <summary>
         /// Flag to mount the cloud snapshot volume(Retrieve written to)
         /// </summary>
-        RetrieveWrittenToCloud = 16384
+        RetrieveWrittenToCloud = 16384,
+
+        // The flags below are those of the Linux virtual disk service, which takes them in 16
+        // bits; they share bit values with the flags above, which only the Windows driver reads.
+
+        /// <summary>
+        /// Read-only mount.
+        /// </summary>
+        ReadOnly = 2,
+
+        /// <summary>
+        /// Mount of the whole volume image as a volume.
+        /// </summary>
+        Volume = 4,
+
+        /// <summary>
+        /// Writable mount over the image's differential data.
+        /// </summary>
+        DifferentialRw = 8,
+
+        /// <summary>
+        /// Read-only mount over the image's differential data.
+        /// </summary>
+        DifferentialRo = 16,
+
+        /// <summary>
+        /// Writable volume mount over the image's differential data.
+        /// </summary>
+        VolumeDifferentialRw = 32,
+
+        /// <summary>
+        /// Mount made for a virtual machine.
+        /// </summary>
+        VmMounting = 64,
+
+        /// <summary>
+        /// Keep the volume group of an LVM volume as it is.
+        /// </summary>
+        PreserveVolumeGroup = 128,
+
+        /// <summary>
+        /// Attach the image as a network block device.
+        /// </summary>
+        NbdDevice = 256,
+
+        /// <summary>
+        /// Export the image as raw data.
+        /// </summary>
+        ExportRaw = 512,
+
+        /// <summary>
+        /// Attach the image without mounting its file system.
+        /// </summary>
+        DryMount = 1024,
+
+        /// <summary>
+        /// Keep a persistent cache of the read data.
+        /// </summary>
+        EnablePersistantCache = 2048,
+
+        /// <summary>
+        /// Keep a persistent cache that is seeded lazily (WAN-optimized).
+        /// </summary>
+        EnablePersistantCacheLazySeeding = 4096,
+
+        /// <summary>
+        /// Seed the cache lazily.
+        /// </summary>
+        LazySeedingEnabled = 8192,
+
+        /// <summary>
+        /// Update the cache lazily.
+        /// </summary>
+        LazyUpdateEnabled = 16384,
+
+        /// <summary>
+        /// Keep a failover file.
+        /// </summary>
+        EnableFailoverFile = 32768
     }
 }

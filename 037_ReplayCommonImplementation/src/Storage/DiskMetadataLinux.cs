@@ -164,10 +164,10 @@ namespace Replay.Common.Implementation.Storage
 			base.BuildVolumesList();
 
 			// Parse volumes/partitions
-			if (PartitionStyle == PartitionStyle.Master ||
+			if (PartitionStyle == PartitionStyle.MBR ||
 				PartitionStyle == PartitionStyle.LVM ||
-				PartitionStyle == PartitionStyle.RaidOrMultipath ||
-				PartitionStyle == PartitionStyle.Dmraid)
+				PartitionStyle == PartitionStyle.RAID ||
+				PartitionStyle == PartitionStyle.BIOSRAID)
 			{
 				LinuxDisk disk = _linuxHardware.GetDiskByNumber((int)Number);
 				if (disk != null)
@@ -568,7 +568,7 @@ namespace Replay.Common.Implementation.Storage
 				raidMetadata.Count);
 
 			if (raidMetadata.Count == 0 &&
-				PartitionStyle == PartitionStyle.LvmRaid)
+				PartitionStyle == PartitionStyle.LVM)
 			{
 				var disk = _linuxHardware.GetDiskByNumber((int)Number);
 				if (disk != null)

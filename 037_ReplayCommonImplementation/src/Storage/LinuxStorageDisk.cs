@@ -6,7 +6,7 @@ using Replay.Common.Implementation.Win32Api;
 
 namespace Replay.Common.Implementation.Storage
 {
-    public class LinuxStorageDisk : Disk
+    public class LinuxStorageDisk : NativeDisk
     {
         private readonly LinuxIOReader _reader;
 

@@ -55,7 +55,7 @@ namespace Replay.Common.Implementation.Storage
         /// <exception cref="Win32ApiFailedException">Failed GetVolumeGuid</exception>
         public virtual IVolume OpenVolume(VolumeName name)
         {
-            return new Volume(Win32, name.GuidName);
+            return new NativeVolume(Win32, name.GuidName);
         }
 
         /// <exception cref="Win32ApiFailedException">Failed to open the disk</exception>
@@ -68,7 +68,7 @@ namespace Replay.Common.Implementation.Storage
             INativeIOReader reader = Win32.OpenFileForRead(diskMetadata.Name, true);
             try
             {
-                return new Disk(reader);
+                return new NativeDisk(reader);
             }
             catch
             {

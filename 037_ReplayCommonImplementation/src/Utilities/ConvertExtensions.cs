@@ -246,13 +246,13 @@ namespace Replay.Common.Implementation.Utilities
                     return MountFlags.ReadOnly;
                 case MountType.Volume:
                     return MountFlags.Volume;
-                case MountType.ReadWrite:
-                    return MountFlags.ReadWrite;
+                case MountType.Writable:
+                    return MountFlags.Writable;
                 case MountType.DifferentialRw:
                     // Each differential mode also carries its base access flag, so code that tests
-                    // only ReadWrite, ReadOnly or Volume still sees it.
-                    return MountFlags.DifferentialRw | MountFlags.ReadWrite;
-                case MountType.DifferentialRo:
+                    // only Writable, ReadOnly or Volume still sees it.
+                    return MountFlags.DifferentialRw | MountFlags.Writable;
+                case MountType.ReadOnlyWithPreviousWrites:
                     return MountFlags.DifferentialRo | MountFlags.ReadOnly;
                 case MountType.VolumeDifferentialRw:
                     return MountFlags.VolumeDifferentialRw | MountFlags.Volume;

@@ -62,12 +62,10 @@ namespace Replay.Common.Implementation.Win32Api
                 , GCHandle.ToIntPtr(aioState.Context.Handle),
                 out ctx.Aio);
             // On a failed start, the lock, the native control block and the GCHandle are released
-            // before the exception is thrown. NativeIo is set to null first so that Dispose does
-            // not unlock a second time.
+            // before the exception is thrown; the state's Dispose releases each of them once.
             if (0 != result)
             {
                 aioState.Dispose();
-                ctx.NativeIo.UnlockPtr();
                 ctx.NativeIo = null;
                 ctx.Dispose();
                 throw new InvalidOperationException(String.Format(Win32ApiLocalization.Culture,
@@ -106,7 +104,6 @@ namespace Replay.Common.Implementation.Win32Api
             if (0 != result)
             {
                 aioState.Dispose();
-                ctx.NativeIo.UnlockPtr();
                 ctx.NativeIo = null;
                 ctx.Dispose();
                 throw new InvalidOperationException(String.Format(Win32ApiLocalization.Culture,

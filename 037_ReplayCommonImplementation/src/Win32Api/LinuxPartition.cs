@@ -362,7 +362,7 @@ namespace Replay.Common.Implementation.Win32Api
     /// <summary>
     /// Set a BlockSnapDevice snapshot to use for this LinuxPartition
     /// </summary>
-    public LinuxPartition SetSnapshot(BlockSnapDevice snapshot, List<LinuxMountPoint> mounts, string sysPath = "")
+    public LinuxPartition SetSnapshot(BlockSnapDevice snapshot, List<LinuxMountPoint> mounts = null, string sysPath = "")
     {
       // If there is no snapshot device, nothing is created and the current SnapshotVolume is left
       // as it was.

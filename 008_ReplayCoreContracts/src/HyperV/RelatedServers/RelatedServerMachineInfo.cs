@@ -1,9 +1,7 @@
 namespace Replay.Core.Contracts.HyperV.RelatedServers
 {
     using System.Runtime.Serialization;
-    using Replay.Core.Contracts.ActionManagement;
     using Replay.Core.Contracts.HyperV;
-    using Replay.Core.Contracts.HyperV.VolumeShadowCopyService;
     using Replay.Core.Contracts.PushInstall;
 
     [DataContract(Name = "relatedServerMachineInfo", Namespace = "http://ralridor.com/management/api/2010/05")]

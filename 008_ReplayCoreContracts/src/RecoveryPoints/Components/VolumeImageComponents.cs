@@ -6,6 +6,7 @@ namespace Replay.Core.Contracts.RecoveryPoints.Components
 
     using DatabaseClient.Contracts.Attributes;
 
+    using Replay.Common.Contracts.CollectionAlgorithms;
     using Replay.Common.Contracts.Metadata;
     using Replay.Common.Contracts.Metadata.Exchange;
     using Replay.Common.Contracts.Metadata.Oracle;

@@ -1,4 +1,3 @@
-using Replay.Common.Contracts.FileAbstraction;
 
 namespace Replay.Core.Contracts.Repositories.FileAbstraction
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Replay.Common.Contracts.Appliance;
 using Replay.Common.Contracts.Repositories;
-using Replay.Common.Contracts.Serialization;
 using Replay.Core.Contracts.Appliance.VirtualDiskContent.Repository;
 
 namespace Replay.Core.Contracts.Appliance.Ftbu

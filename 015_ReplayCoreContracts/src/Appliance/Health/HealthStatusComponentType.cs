@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Replay.Appliance.Contracts.Resources;
 
 namespace Replay.Core.Contracts.Appliance.Health
 {

@@ -2,7 +2,6 @@ using System;
 using Replay.Common.Contracts.Appliance.Virtual;
 using Replay.Common.Contracts.Appliance.Virtual.HypervisorCredentials;
 using Replay.Common.Contracts.Appliance.Virtual.StorageLocations;
-using Replay.Core.Contracts.Configuration;
 using Replay.ServiceHost.Contracts.Services;
 
 namespace Replay.Core.Contracts.Appliance.Virtual

@@ -12,8 +12,9 @@ namespace Replay.Core.Contracts.HyperV.SettingsConfiguration
     {
         public AgentHyperVVirtualMachineProtectionSettings()
         {
-            // Checkpoint handling starts at None until it is configured.
-            HyperVSnapshotConfiguration = HyperVSnapshotConfiguration.None;
+            // Checkpoint handling starts at the unset default, TryCreateVssSnapshot, until it is
+            // configured.
+            HyperVSnapshotConfiguration = HyperVSnapshotConfiguration.TryCreateVssSnapshot;
             KnownVolumeNames = new VolumeNameCollection();
         }
 

@@ -75,7 +75,7 @@ namespace Replay.Core.Contracts.Licensing.ProductKey
                 var status = ProductType.GetType().GetMember(ProductType.ToString())[0].GetCustomAttributes
                 (typeof(LicenseModelAttribute), false).FirstOrDefault() as LicenseModelAttribute;
 
-                return status != null && status.LicenseModel == LicenseModelDefinition.Capacity;
+                return status != null && status.LicenseModel == LicenseModelDefinition.CapacityBased;
             }
         }
 

@@ -2,7 +2,6 @@ using Replay.Common.O3E.Phantom.Contracts;
 using Replay.Core.Contracts.O3E.Phantom.MetadataCaching;
 using Replay.Core.Contracts.O3E.Phantom.ServerManagement;
 using Replay.Core.Contracts.Repositories.O3E.Phantom;
-using Replay.ServiceHost.Contracts.Collections;
 using Replay.ServiceHost.Contracts.Configuration;
 using Replay.ServiceHost.Contracts.Services;
 

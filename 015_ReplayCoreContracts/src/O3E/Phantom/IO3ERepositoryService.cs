@@ -6,7 +6,6 @@ using Replay.Core.Contracts.O3E.Phantom.Migration;
 using Replay.Core.Contracts.O3E.Phantom.ServerManagement;
 using Replay.Core.Contracts.Repositories;
 using Replay.Core.Contracts.Repositories.O3E.Phantom;
-using Replay.ServiceHost.Contracts.Collections;
 using Replay.ServiceHost.Contracts.Configuration;
 using Replay.ServiceHost.Contracts.Services;
 

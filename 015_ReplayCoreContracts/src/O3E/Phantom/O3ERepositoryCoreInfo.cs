@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Core;
 
 namespace Replay.Core.Contracts.O3E.Phantom
 {

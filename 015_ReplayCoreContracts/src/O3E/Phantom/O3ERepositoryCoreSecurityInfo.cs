@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Core;
 
 namespace Replay.Core.Contracts.O3E.Phantom
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using Replay.Common.Contracts;
-using Replay.Common.Contracts.Cores;
 using Replay.Common.Contracts.Metadata.Oracle;
 using Replay.Common.Contracts.Oracle;
 using Replay.Core.Contracts.BackgroundJobs;

@@ -16,7 +16,7 @@ namespace Replay.Core.Contracts.Oracle.LogTruncation
         public AgentOracleLogTruncationSettings()
         {
             IsNightlyJobEnabled = false;
-            Parameters = new OracleLogsTruncationParameters { DeletionPolicy = OracleLogTruncationPolicy.None };
+            Parameters = new OracleLogsTruncationParameters { DeletionPolicy = OracleLogTruncationPolicy.Default };
             // True by default, so the agent keeps using the core parameters until this is cleared.
             UseDefaultParameters = true;
         }

@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Cores;
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Oracle;
 using Replay.Core.Contracts.BackgroundJobs;

@@ -16,7 +16,7 @@ namespace Replay.Core.Contracts.Oracle.LogTruncation
         public OracleLogTruncationSettings()
         {
             IsNightlyJobEnabled = false;
-            Parameters = new OracleLogsTruncationParameters() { DeletionPolicy = OracleLogTruncationPolicy.None };
+            Parameters = new OracleLogsTruncationParameters() { DeletionPolicy = OracleLogTruncationPolicy.Default };
         }
 
         [DataMember(Name = "parameters")] 

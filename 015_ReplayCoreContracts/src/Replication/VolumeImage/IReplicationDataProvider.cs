@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Replay.Common.Contracts.Logging.Ascii;
 using Replay.Common.Containers.Contracts.Buffers;
 using Replay.Common.Containers.Contracts.Collections;
 using Replay.Core.Contracts.DedupeVolumeManager;

@@ -1,11 +1,8 @@
 using System;
 using System.Runtime.Serialization;
 using Replay.Agent.Contracts.Transfer;
-using Replay.Common.Contracts.ApplicationAware;
-using Replay.Common.Contracts.Exchange;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Storage;
-using Replay.Common.Contracts.Storage.Debug;
 using Replay.Common.Contracts.Transfer;
 using Replay.Common.Contracts.Virtualization;
 using Replay.Core.Contracts.Encryption;

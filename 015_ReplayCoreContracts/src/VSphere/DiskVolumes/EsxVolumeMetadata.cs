@@ -158,7 +158,7 @@ namespace Replay.Core.Contracts.VSphere.DiskVolumes
                 // Anything other than NTFS or ReFS counts as unsuitable, including an unset or
                 // unknown FileSystem value, so a newly added file system type is reported
                 // unsuitable until listed here.
-                return this.FileSystem != FileSystemType.NTFS && this.FileSystem != FileSystemType.ReFS;
+                return this.FileSystem != FileSystemType.Ntfs && this.FileSystem != FileSystemType.ReFs;
             }
         }
     }

@@ -14,5 +14,10 @@ namespace Replay.Common.Contracts.Metadata.Storage
         /// Replication source whole disk.
         /// </summary>
         Disk,
+
+        /// <summary>
+        /// Replication source snapshot of a cloud volume.
+        /// </summary>
+        CloudSnapshot,
     }
 }

@@ -65,6 +65,10 @@ namespace Replay.Common.Contracts.Win32Api.NativeTypes
         /// </summary>
         PartitionFat32Lba = 0x0C,
         /// <summary>
+        /// Hidden FAT32 partition, INT 13 addressing.
+        /// </summary>
+        PartitionHiddenFat32Lba = 0x1C,
+        /// <summary>
         /// FAT16 partition up to 2047GB. INT 13 addressing. Used when BPB_TotSec32 != 0 (volume = 65537 sectors) or
         /// when CHS sector > 1024.
         /// </summary>
@@ -101,6 +105,10 @@ namespace Replay.Common.Contracts.Win32Api.NativeTypes
         /// Old Linux native.
         /// </summary>
         PartitionOldLinuxNative = 0x43,
+        /// <summary>
+        /// Unix System V.
+        /// </summary>
+        PartitionUnix = 0x63,
         /// <summary>
         /// NTFT partition.
         /// </summary>

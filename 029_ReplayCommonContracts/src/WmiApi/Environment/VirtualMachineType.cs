@@ -35,6 +35,8 @@ namespace Replay.Common.Contracts.WmiApi.Environment
         [Display(Name = "VirtualMachineType_ESX", ResourceType = typeof(EnumLocalization))]
         ESX = 7,
 
+        QemuKvm = 8,
+
         /// <summary>
         /// 65535 fits the int-based enum. Keep it out of any range check on 0 to 7.
         /// </summary>

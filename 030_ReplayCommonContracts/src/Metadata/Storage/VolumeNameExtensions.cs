@@ -26,7 +26,7 @@ namespace Replay.Common.Contracts.Metadata.Storage
             if (volumeName.GuidName.StartsWith("\\EsxDisk", StringComparison.OrdinalIgnoreCase) || 
 				volumeName.GuidName.StartsWith("\\HyperVDisk", StringComparison.OrdinalIgnoreCase))
             {
-                return DataSourceType.VDisk;
+                return DataSourceType.Disk;
             }
 
             return DataSourceType.Volume;

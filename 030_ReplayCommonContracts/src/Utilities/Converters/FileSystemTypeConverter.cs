@@ -8,28 +8,29 @@ namespace Replay.Common.Contracts.Utilities.Converters
     public static class FileSystemTypeConverter
     {
         /// <summary>
-        /// The names match the enum member names. Each type maps to a single name, so the reverse
-        /// lookup finds at most one match.
+        /// The names are the file systems' own names. Each type maps to a single name, so the
+        /// reverse lookup finds at most one match.
         /// </summary>
         private static readonly IDictionary<FileSystemType, String> _converterDictionary =
             new Dictionary<FileSystemType, String>
                 {
-                    { FileSystemType.NTFS, "NTFS" },
-                    { FileSystemType.FAT16, "FAT16" },
-                    { FileSystemType.FAT32, "FAT32" },
-                    { FileSystemType.ReFS, "ReFS" },
-                    { FileSystemType.ext2, "ext2" },
-                    { FileSystemType.ext3, "ext3" },
-                    { FileSystemType.ext4, "ext4" },
-                    { FileSystemType.xfs, "xfs" },
-                    { FileSystemType.XVD, "XVD" },
-                    { FileSystemType.exFAT, "exFAT" },
-                    { FileSystemType.vfat, "vfat" },
-                    { FileSystemType.swap, "swap" },
-                    { FileSystemType.btrfs, "btrfs" },
-                    { FileSystemType.MAFS, "MAFS" },
-                    { FileSystemType.CSVFS, "CSVFS" },
-                    { FileSystemType.raw, "raw" },
+                    { FileSystemType.Ntfs, "NTFS" },
+                    { FileSystemType.Fat16, "FAT16" },
+                    { FileSystemType.Fat32, "FAT32" },
+                    { FileSystemType.ReFs, "ReFS" },
+                    { FileSystemType.Ext2, "ext2" },
+                    { FileSystemType.Ext3, "ext3" },
+                    { FileSystemType.Ext4, "ext4" },
+                    { FileSystemType.Xfs, "xfs" },
+                    { FileSystemType.Xvd, "XVD" },
+                    { FileSystemType.Exfat, "exFAT" },
+                    { FileSystemType.Vfat, "vfat" },
+                    { FileSystemType.Swap, "swap" },
+                    { FileSystemType.Btrfs, "btrfs" },
+                    { FileSystemType.Mafs, "MAFS" },
+                    { FileSystemType.Csvfs, "CSVFS" },
+                    { FileSystemType.Raw, "raw" },
+                    { FileSystemType.F2fs, "f2fs" },
                 };
 
         public static FileSystemType ToFileSystemType(String name)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Replay.Common.Contracts.Metadata.System;
+using Replay.Common.Implementation.Utilities;
 
 namespace Replay.Common.Contracts.Utilities.Converters {
     using OperatingSystem = global::System.OperatingSystem;
@@ -21,9 +22,9 @@ namespace Replay.Common.Contracts.Utilities.Converters {
         }
 
         /// <summary>
-        /// Returns null for any family not listed here, including Windows2003, every Linux family
-        /// and Unknown. Windows10, Windows2016 and Windows2019 all map to 10.0, so the returned
-        /// version alone cannot tell them apart.
+        /// Returns null for any family not listed here, including WindowsServer2003, every Linux
+        /// family and Unknown. Windows10, WindowsServer2016 and WindowsServer2019 all map to 10.0,
+        /// so the returned version alone cannot tell them apart.
         /// </summary>
         public static OperatingSystem ToOperatingSystemVersion(OperatingSystemFamily family) {
             var platformId = PlatformID.Win32NT;
@@ -34,11 +35,11 @@ namespace Replay.Common.Contracts.Utilities.Converters {
             }
 
             // Windows XP
-            if (family == OperatingSystemFamily.WindowsXp) {
+            if (family == OperatingSystemFamily.WindowsXP) {
                 return new OperatingSystem(platformId, new Version(5, 1));
             }
 
-            if (family == OperatingSystemFamily.Windows2003R2) {
+            if (family == OperatingSystemFamily.WindowsServer2003R2) {
                 return new OperatingSystem(platformId, new Version(5, 2));
             }
 
@@ -47,7 +48,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return new OperatingSystem(platformId, new Version(6, 0));
             }
 
-            if (family == OperatingSystemFamily.Windows2008) {
+            if (family == OperatingSystemFamily.WindowsServer2008) {
                 return new OperatingSystem(PlatformID.WinCE, new Version(6, 0));
             }
 
@@ -56,7 +57,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return new OperatingSystem(platformId, new Version(6, 1));
             }
 
-            if (family == OperatingSystemFamily.Windows2008R2) {
+            if (family == OperatingSystemFamily.WindowsServer2008R2) {
                 return new OperatingSystem(PlatformID.WinCE, new Version(6, 1));
             }
 
@@ -65,7 +66,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return new OperatingSystem(platformId, new Version(6, 2));
             }
 
-            if (family == OperatingSystemFamily.Windows2012) {
+            if (family == OperatingSystemFamily.WindowsServer2012) {
                 return new OperatingSystem(PlatformID.WinCE, new Version(6, 2));
             }
 
@@ -74,12 +75,12 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return new OperatingSystem(platformId, new Version(6, 3));
             }
 
-            if (family == OperatingSystemFamily.Windows2012R2) {
+            if (family == OperatingSystemFamily.WindowsServer2012R2) {
                 return new OperatingSystem(PlatformID.WinCE, new Version(6, 3));
             }
 
             // Windows 10
-            if (family == OperatingSystemFamily.Windows10 || family == OperatingSystemFamily.Windows2016 || family == OperatingSystemFamily.Windows2019) {
+            if (family == OperatingSystemFamily.Windows10 || family == OperatingSystemFamily.WindowsServer2016 || family == OperatingSystemFamily.WindowsServer2019) {
                 return new OperatingSystem(platformId, new Version(10, 0));
             }
 
@@ -90,7 +91,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
         /// Only major versions 5, 6 and 10 are recognised; anything else yields Unknown. A null
         /// version throws when Major is read. The build number is consulted only for 10.0 with a
         /// product type other than 1. For example, 10.0.17763 with product type 3 gives
-        /// Windows2019, and 10.0.14393 gives Windows2016.
+        /// WindowsServer2019, and 10.0.14393 gives WindowsServer2016.
         /// </summary>
         public static OperatingSystemFamily ToOperatingSystemFamilyType(Version version, byte productType) {
             // A product type of 1 denotes a workstation edition.
@@ -100,11 +101,11 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                         case 0:
                             return OperatingSystemFamily.Windows2000;
                         case 1:
-                            return OperatingSystemFamily.WindowsXp;
+                            return OperatingSystemFamily.WindowsXP;
                         case 2:
                             return productType == 1
-                                       ? OperatingSystemFamily.Windows2003R2
-                                       : OperatingSystemFamily.Windows2003;
+                                       ? OperatingSystemFamily.WindowsServer2003R2
+                                       : OperatingSystemFamily.WindowsServer2003;
                         default:
                             return OperatingSystemFamily.Unknown;
                     }
@@ -114,19 +115,19 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                         case 0:
                             return productType == 1
                                        ? OperatingSystemFamily.WindowsVista
-                                       : OperatingSystemFamily.Windows2008;
+                                       : OperatingSystemFamily.WindowsServer2008;
                         case 1:
                             return productType == 1
                                        ? OperatingSystemFamily.Windows7
-                                       : OperatingSystemFamily.Windows2008R2;
+                                       : OperatingSystemFamily.WindowsServer2008R2;
                         case 2:
                             return productType == 1
                                        ? OperatingSystemFamily.Windows8
-                                       : OperatingSystemFamily.Windows2012;
+                                       : OperatingSystemFamily.WindowsServer2012;
                         case 3:
                             return productType == 1
                                        ? OperatingSystemFamily.Windows81
-                                       : OperatingSystemFamily.Windows2012R2;
+                                       : OperatingSystemFamily.WindowsServer2012R2;
                         default:
                             return OperatingSystemFamily.Unknown;
                     }
@@ -137,8 +138,8 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                             return productType == 1
                                        ? OperatingSystemFamily.Windows10
                                        : IsWindowsServer2019Build(version.Build)
-                                           ? OperatingSystemFamily.Windows2019
-                                           : OperatingSystemFamily.Windows2016;
+                                           ? OperatingSystemFamily.WindowsServer2019
+                                           : OperatingSystemFamily.WindowsServer2016;
                         default:
                             return OperatingSystemFamily.Unknown;
                     }
@@ -187,27 +188,27 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 if (IsServer(name2)) {
                     // Windows Server 2003
                     if (name2.Contains("2003")) {
-                        return IsR2(name2) ? OperatingSystemFamily.Windows2003R2 : OperatingSystemFamily.Windows2003;
+                        return IsR2(name2) ? OperatingSystemFamily.WindowsServer2003R2 : OperatingSystemFamily.WindowsServer2003;
                     }
 
                     // Windows Server 2008
                     if (name2.Contains("2008")) {
-                        return IsR2(name2) ? OperatingSystemFamily.Windows2008R2 : OperatingSystemFamily.Windows2008;
+                        return IsR2(name2) ? OperatingSystemFamily.WindowsServer2008R2 : OperatingSystemFamily.WindowsServer2008;
                     }
 
                     // Windows Server 2012
                     if (name2.Contains("2012")) {
-                        return IsR2(name2) ? OperatingSystemFamily.Windows2012R2 : OperatingSystemFamily.Windows2012;
+                        return IsR2(name2) ? OperatingSystemFamily.WindowsServer2012R2 : OperatingSystemFamily.WindowsServer2012;
                     }
 
                     // Windows Server 2016
                     if (name2.Contains("2016")) {
-                        return OperatingSystemFamily.Windows2016;
+                        return OperatingSystemFamily.WindowsServer2016;
                     }
 
                     // Windows Server 2019
                     if (name2.Contains("2019")) {
-                        return OperatingSystemFamily.Windows2019;
+                        return OperatingSystemFamily.WindowsServer2019;
                     }
                 } else {
                     // Workstation names are checked in this order, and the first keyword found
@@ -217,7 +218,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                     }
 
                     if (name2.Contains("XP")) {
-                        return OperatingSystemFamily.WindowsXp;
+                        return OperatingSystemFamily.WindowsXP;
                     }
 
                     // Windows Vista
@@ -249,194 +250,194 @@ namespace Replay.Common.Contracts.Utilities.Converters {
             // Linux - Debian
             else if (IsDebian(name2)) {
                 if (nameSplit.Any(s => string.Equals(s, "7"))) {
-                    return OperatingSystemFamily.Debian7_32Bit;
+                    return OperatingSystemFamily.LinuxDebian7;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "8"))) {
-                    return OperatingSystemFamily.Debian8_0_32Bit;
+                    return OperatingSystemFamily.LinuxDebian8;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "9"))) {
-                    return OperatingSystemFamily.Debian9_32Bit;
+                    return OperatingSystemFamily.LinuxDebian9;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "10"))) {
-                    return OperatingSystemFamily.Debian10_32Bit;
+                    return OperatingSystemFamily.LinuxDebian10;
                 }
 
-                return OperatingSystemFamily.DebianUnknown;
+                return OperatingSystemFamily.LinuxDebian;
             }
             // Linux - Ubuntu
             else if (IsUbuntu(name2)) {
                 if (nameSplit.Any(s => string.Equals(s, "12"))) {
-                    return OperatingSystemFamily.Ubuntu12_32Bit;
+                    return OperatingSystemFamily.LinuxUbuntu12;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "13"))) {
-                    return OperatingSystemFamily.Ubuntu13_32Bit;
+                    return OperatingSystemFamily.LinuxUbuntu13;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "14"))) {
-                    return OperatingSystemFamily.Ubuntu14_32Bit;
+                    return OperatingSystemFamily.LinuxUbuntu14;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "15"))) {
-                    return OperatingSystemFamily.Ubuntu15_32Bit;
+                    return OperatingSystemFamily.LinuxUbuntu15;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "16"))) {
-                    return OperatingSystemFamily.Ubuntu16_32Bit;
+                    return OperatingSystemFamily.LinuxUbuntu16;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "17"))) {
-                    return OperatingSystemFamily.Ubuntu17_32Bit;
+                    return OperatingSystemFamily.LinuxUbuntu17;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "18"))) {
-                    return OperatingSystemFamily.Ubuntu18_32Bit;
+                    return OperatingSystemFamily.LinuxUbuntu18;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "19"))) {
-                    return OperatingSystemFamily.Ubuntu19_32Bit;
+                    return OperatingSystemFamily.LinuxUbuntu19;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "20"))) {
-                    return OperatingSystemFamily.Ubuntu20_32Bit;
+                    return OperatingSystemFamily.LinuxUbuntu20;
                 }
 
-                return OperatingSystemFamily.UbuntuUnknown;
+                return OperatingSystemFamily.LinuxUbuntu;
             }
             // Linux - CentOS
             else if (IsCentOs(name2)) {
                 if (nameSplit.Any(s => string.Equals(s, "5"))) {
-                    return OperatingSystemFamily.CentOs5x;
+                    return OperatingSystemFamily.LinuxCentos5;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "6"))) {
-                    return OperatingSystemFamily.CentOs6x;
+                    return OperatingSystemFamily.LinuxCentos6;
                 }
 
-                // Version 7 of this distribution maps to Centos7_1804, and version 8 maps to
-                // CentOs8_1905.
+                // Version 7 of this distribution maps to LinuxCentos7, and version 8 maps to
+                // LinuxCentos8.
                 if (nameSplit.Any(s => string.Equals(s, "7"))) {
-                    return OperatingSystemFamily.Centos7_1804;
+                    return OperatingSystemFamily.LinuxCentos7;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "8"))) {
-                    return OperatingSystemFamily.CentOs8_1905;
+                    return OperatingSystemFamily.LinuxCentos8;
                 }
 
-                return OperatingSystemFamily.CentosUnknown;
+                return OperatingSystemFamily.LinuxCentos;
             }
             // Linux - RedHat
             else if (IsRedHat(name2)) {
                 if (nameSplit.Any(s => string.Equals(s, "5"))) {
-                    return OperatingSystemFamily.RedHat5_32Bit;
+                    return OperatingSystemFamily.LinuxRedhat5;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "6"))) {
-                    return OperatingSystemFamily.RedHat6_32Bit;
+                    return OperatingSystemFamily.LinuxRedhat6;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "7"))) {
-                    return OperatingSystemFamily.RedHat7_32Bit;
+                    return OperatingSystemFamily.LinuxRedhat7;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "8"))) {
-                    return OperatingSystemFamily.RedHat8_1804;
+                    return OperatingSystemFamily.LinuxRedhat8;
                 }
 
-                return OperatingSystemFamily.RedHatUnknown;
+                return OperatingSystemFamily.LinuxRedhat;
             }
             // Linux - Oracle
             else if (IsOracle(name2)) {
                 if (nameSplit.Any(s => string.Equals(s, "5"))) {
-                    return OperatingSystemFamily.Oracle5;
+                    return OperatingSystemFamily.LinuxOracle5;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "6"))) {
-                    return OperatingSystemFamily.Oracle6;
+                    return OperatingSystemFamily.LinuxOracle6;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "7"))) {
-                    return OperatingSystemFamily.Oracle7_1804;
+                    return OperatingSystemFamily.LinuxOracle7;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "8"))) {
-                    return OperatingSystemFamily.OracleLinuxServer8_0;
+                    return OperatingSystemFamily.LinuxOracle8;
                 }
 
-                return OperatingSystemFamily.OracleUnknown;
+                return OperatingSystemFamily.LinuxOracle;
             }
             // Linux - Scientific
             else if (IsScientific(name2)) {
                 if (nameSplit.Any(s => string.Equals(s, "5"))) {
-                    return OperatingSystemFamily.Scientific5_32Bit;
+                    return OperatingSystemFamily.LinuxScientific5;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "6"))) {
-                    return OperatingSystemFamily.Scientific6_32Bit;
+                    return OperatingSystemFamily.LinuxScientific6;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "7"))) {
-                    return OperatingSystemFamily.Scientific7_32Bit;
+                    return OperatingSystemFamily.LinuxScientific7;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "8"))) {
-                    return OperatingSystemFamily.Scientific8_32Bit;
+                    return OperatingSystemFamily.LinuxScientific8;
                 }
 
-                return OperatingSystemFamily.ScientificUnknown;
+                return OperatingSystemFamily.LinuxScientific;
             }
             // Linux - OpenSUSE
             else if (IsOpenSuse(name2)) {
                 if (nameSplit.Any(s => string.Equals(s, "12"))) {
-                    return OperatingSystemFamily.OpenSuse12_32Bit;
+                    return OperatingSystemFamily.LinuxOpensuse12;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "15"))) {
-                    return OperatingSystemFamily.OpenSuse15_32Bit;
+                    return OperatingSystemFamily.LinuxOpensuse15;
                 }
 
-                return OperatingSystemFamily.OpenSuseUnknown;
+                return OperatingSystemFamily.LinuxOpensuse;
             }
             // Linux - SLED
             else if (IsSled(name2)) {
                 if (nameSplit.Any(s => string.Equals(s, "11"))) {
-                    return OperatingSystemFamily.SledUnknown_11;
+                    return OperatingSystemFamily.LinuxSled11;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "12"))) {
-                    return OperatingSystemFamily.SledUnknown_12;
+                    return OperatingSystemFamily.LinuxSled12;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "15"))) {
-                    return OperatingSystemFamily.SledUnknown_15;
+                    return OperatingSystemFamily.LinuxSled15;
                 }
 
-                return OperatingSystemFamily.SledUnknown;
+                return OperatingSystemFamily.LinuxSled;
             }
             // Linux - SLES
             else if (IsSles(name2)) {
                 if (nameSplit.Any(s => string.Equals(s, "11"))) {
-                    return OperatingSystemFamily.SlesPreUadk_11;
+                    return OperatingSystemFamily.LinuxSles11;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "12"))) {
-                    return OperatingSystemFamily.SlesPreUadk_12;
+                    return OperatingSystemFamily.LinuxSles12;
                 }
 
                 if (nameSplit.Any(s => string.Equals(s, "15"))) {
-                    return OperatingSystemFamily.SlesUnknown_15;
+                    return OperatingSystemFamily.LinuxSles15;
                 }
 
-                return OperatingSystemFamily.SlesUnknown;
+                return OperatingSystemFamily.LinuxSles;
             }
 
             // A catch-all for any other name containing LINUX that no distribution keyword
             // claimed.
             if (IsLinux(name2)) {
-                return OperatingSystemFamily.LinuxUnknown;
+                return OperatingSystemFamily.Linux;
             }
 
             return OperatingSystemFamily.Unknown;

@@ -110,11 +110,11 @@ namespace Replay.Common.Contracts.Virtualization.VddkApi
             Thumbprint = connectParameters.ThumbPrint;
             PrivateUse = connectParameters.PrivateUse;
             CredentialType = connectParameters.CredentialType;
-            // An out-of-range value from the native side is replaced with Default, so the data
+            // An out-of-range value from the native side is replaced with Unknown, so the data
             // contract serializer never has to write an undefined enum member.
             if (!System.Enum.IsDefined(typeof(Replay.Common.VddkApi.Contracts.NativeTypes.CredentialType), CredentialType))
             {
-                CredentialType = Replay.Common.VddkApi.Contracts.NativeTypes.CredentialType.Default;
+                CredentialType = Replay.Common.VddkApi.Contracts.NativeTypes.CredentialType.Unknown;
             }
             // Credentials are copied into a new wrapper, so the native credentials are not kept by
             // this object.

@@ -359,18 +359,18 @@ namespace Replay.Common.Implementation.Storage.LinuxApiWrapper
                     }
 
                     break;
-                case PartitionStyle.RawVolume:
-                case PartitionStyle.RawDisk:
+                case PartitionStyle.FSDATA:
+                case PartitionStyle.DISKDATA:
                     _partitionType = PartitionType.PartitionUnix;
                     break;
-                case PartitionStyle.VolumeManager:
+                case PartitionStyle.LVM:
                 case PartitionStyle.VolumeManagerSlice:
                 case PartitionStyle.DmIntegrityMapping:
-                case PartitionStyle.LuksE:
+                case PartitionStyle.DMCRYPT:
                 case PartitionStyle.DmThinPool:
-                    _partitionType = PartitionType.PartitionLinuxReserved;
+                    _partitionType = PartitionType.PartitionNonFsData;
                     break;
-                case PartitionStyle.LvmEntity:
+                case PartitionStyle.LVMDISK:
                 case PartitionStyle.Linux:
                     _partitionType = PartitionType.PartitionLinux;
                     break;
@@ -405,7 +405,7 @@ namespace Replay.Common.Implementation.Storage.LinuxApiWrapper
                 }
                 else if (this._partition.IsRaw)
                 {
-                    return FileSystemType.Raw_Linux;
+                    return FileSystemType.Raw;
                 }
 
                 FileSystemType fileSystemType;

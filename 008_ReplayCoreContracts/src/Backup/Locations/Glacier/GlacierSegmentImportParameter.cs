@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 
 using Replay.Common.Contracts.Cloud.Amazon.Glacier;
-using Replay.Core.Contracts.Glacier;
 
 namespace Replay.Core.Contracts.Backup.Locations.Glacier
 {

@@ -92,7 +92,7 @@ namespace Replay.Core.Contracts.RecoveryPoints.Components.Oracle
 		{
 			// Clears both RMAN bits before adding the given ones, so result should hold only RMAN
 			// flags; any other bits passed in are added unchanged.
-			Flags &= ~(OracleCheckFlags.RmanCheckAttempted | OracleCheckFlags.RmanCheckFailed);
+			Flags &= ~(OracleCheckFlags.RmanCheckPassed | OracleCheckFlags.RmanCheckFailed);
 			Flags |= result;
 		}
 	}

@@ -4,6 +4,7 @@ namespace Replay.Core.Contracts.RecoveryPoints.Components.Sql
     using System.Runtime.Serialization;
 
     using Replay.Common.Contracts;
+    using Constants = Replay.Common.Contracts.Constants;
     using Replay.Common.Contracts.Metadata.Sql.Base;
 
     /// <summary>

@@ -2,7 +2,6 @@ using System.Runtime.Serialization;
 using Replay.Common.Contracts;
 using Replay.Common.Contracts.Agents;
 using Replay.Common.Contracts.Appliance;
-using Replay.Common.Contracts.Serialization;
 using Replay.Common.Contracts.Repositories;
 using Replay.Core.Contracts.Appliance.VirtualDiskContent.Repository;
 

@@ -15,6 +15,6 @@ namespace Replay.Core.Contracts.Appliance.VirtualDiskContent.ContentParameters
         /// <summary>
         /// Specifies volume type with content
         /// </summary>
-        public virtual ApplianceVolumeTypes ApplianceVolumeType { get { return ApplianceVolumeTypes.Unknown; } }
+        public virtual ApplianceVolumeTypes ApplianceVolumeType { get { return ApplianceVolumeTypes.None; } }
     }
 }

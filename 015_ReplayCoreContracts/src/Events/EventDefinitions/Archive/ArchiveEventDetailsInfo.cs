@@ -1,8 +1,6 @@
 using System.Runtime.Serialization;
-using Replay.Common.Constants;
 using Replay.Core.Contracts.Backup.Locations;
 using Replay.Common.Contracts;
-using Replay.Common.Contracts.Attributes;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.Archive
 {

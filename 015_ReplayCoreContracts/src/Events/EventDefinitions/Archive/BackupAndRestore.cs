@@ -1,8 +1,5 @@
-using Replay.Common.Constants;
 using Replay.Core.Contracts.Backup;
 using Replay.Core.Contracts.Backup.Locations;
-using Replay.Core.Contracts.Backup.Procedures;
-using Replay.Core.Contracts.Backup.Schedule;
 using Replay.Core.Contracts.Events.EventDefinitions.Jobs;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.Archive

@@ -1,4 +1,3 @@
-using Replay.Common.Contracts.AutoUpdate.Jobs;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.AutoUpdate
 {

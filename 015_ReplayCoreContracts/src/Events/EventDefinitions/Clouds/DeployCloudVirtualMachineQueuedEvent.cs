@@ -1,6 +1,4 @@
 using Replay.Core.Contracts.Agents;
-using Replay.Common.Contracts.SerializationHints;
-using Replay.Common.Contracts.LocalizedText;
 using Replay.Core.Contracts.Settings;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.Clouds

@@ -1,5 +1,3 @@
-using Replay.Common.Constants;
-using Replay.Core.Contracts.Common;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.CoreService
 {

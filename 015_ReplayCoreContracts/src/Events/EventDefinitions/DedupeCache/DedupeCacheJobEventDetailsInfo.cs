@@ -13,10 +13,10 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.DedupeCache
     public class DedupeCacheJobEventDetailsInfo : BackgroundJobEventDetailsInfo
     {
         /// <summary>
-        /// Fixes the job type name to the localized DedupeCache name.
+        /// Fixes the job type name to the localized PersistDedupeCacheJob name.
         /// </summary>
         public DedupeCacheJobEventDetailsInfo()
-            : base(BackgroundJobType.DedupeCache.ToLocalizedString())
+            : base(BackgroundJobType.PersistDedupeCacheJob.ToLocalizedString())
         {
         }
 

@@ -20,7 +20,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.DvmRepository
 		}
 
 		public RepositoryOptimizationJobEventDetailsInfo(Guid repositoryId, string repositoryName, string jobSummary)
-			: base(BackgroundJobType.RepositoryOptimization.ToLocalizedString(), jobSummary)
+			: base(BackgroundJobType.RepositoryOptimizationJob.ToLocalizedString(), jobSummary)
 		{
 			RepositoryName = repositoryName;
 			RepositoryId = repositoryId;

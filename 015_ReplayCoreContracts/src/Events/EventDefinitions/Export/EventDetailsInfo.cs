@@ -1,10 +1,7 @@
 using System;
 using System.Runtime.Serialization;
-using Replay.Common.Constants;
 using Replay.Core.Contracts.Agents;
 using Replay.Core.Contracts.Export;
-using Replay.Core.Contracts.Export.Criteria;
-using Replay.Core.Contracts.Export.Directory;
 using Replay.Common.Contracts;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.Export

@@ -1,9 +1,4 @@
 using Replay.Core.Contracts.Export;
-using Replay.Core.Contracts.Export.Criteria;
-using Replay.Core.Contracts.Export.Directory;
-using Replay.Core.Contracts.Agents.Configuration.VirtualMachines.Xen;
-using Replay.Core.Contracts.Agents.Configuration.VirtualMachines.VMware;
-using Replay.Core.Contracts.Agents.Configuration.VirtualMachines.VMware.Cloud;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.Export
 {

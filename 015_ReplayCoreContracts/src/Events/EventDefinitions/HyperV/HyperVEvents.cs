@@ -1,5 +1,6 @@
 using System.Runtime.Serialization;
 using Replay.Core.Contracts.Agents;
+using Definitions = Replay.Core.Contracts.Events;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.HyperV
 {

@@ -1,5 +1,6 @@
 using System.Runtime.Serialization;
 using Replay.Core.Contracts.Events.EventDefinitions.Jobs;
+using Definitions = Replay.Core.Contracts.Events;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.PersistCoreState
 {

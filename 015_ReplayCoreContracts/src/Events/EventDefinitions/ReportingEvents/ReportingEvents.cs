@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Definitions = Replay.Core.Contracts.Events;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.ReportingEvents
 {

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using Replay.Common.Contracts.Repositories;
 using Replay.Core.Contracts.Repositories;
+using Definitions = Replay.Core.Contracts.Events;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.RepositoryCommon
 {
@@ -9,11 +10,11 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.RepositoryCommon
     public class RepositoryStatusChangedEventDetailsInfo : EventDetailsInfo
     {
         /// <summary>
-        /// The status defaults to RepositoryStatus.Initial for events raised before any status is
+        /// The status defaults to RepositoryStatus.Unknown for events raised before any status is
         /// known.
         /// </summary>
         public RepositoryStatusChangedEventDetailsInfo(Guid repositoryId, string repositoryName, RepositoryType repositoryType)
-            : this(repositoryId, repositoryName, RepositoryStatus.Initial, repositoryType, null)
+            : this(repositoryId, repositoryName, RepositoryStatus.Unknown, repositoryType, null)
         {
         }
 

@@ -1,4 +1,3 @@
-using Replay.Core.Model;
 using Replay.Core.Contracts.Diagnostics;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.ServerLogs

@@ -1,4 +1,5 @@
 using Replay.Core.Contracts.Events.EventDefinitions.Jobs;
+using Definitions = Replay.Core.Contracts.Events;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.TapeBackupEvents
 {

@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Definitions = Replay.Core.Contracts.Events;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.VolumeImages
 {

@@ -3,7 +3,6 @@ using System.Security;
 
 using Replay.Common.Contracts;
 using Replay.Common.O3E.Phantom.Contracts;
-using Replay.Core.Contracts.NetFramework;
 
 namespace Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment
 {

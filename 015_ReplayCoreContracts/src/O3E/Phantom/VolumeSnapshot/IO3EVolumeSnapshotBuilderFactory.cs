@@ -1,7 +1,6 @@
 using Replay.Core.Contracts.O3E.Phantom.SnapshotMetadata;
 using Replay.Core.Contracts.RecoveryPoints;
 using Replay.Core.Contracts.O3E.Phantom.Migration;
-using Replay.Core.Contracts.NetFramework;
 
 namespace Replay.Core.Contracts.O3E.Phantom.VolumeSnapshot
 {

@@ -3,8 +3,6 @@ using Replay.Common.Contracts;
 using Replay.Core.Contracts.Repositories;
 using Replay.Common.Contracts.Metadata;
 using Replay.Core.Contracts.RecoveryPoints;
-using Replay.Core.Contracts.VirtualDiskChain;
-using Replay.Common.Contracts.Crypto;
 using Replay.Common.Containers.Contracts.Collections;
 using Replay.Core.Contracts.RecoveryPoints.ImplementationDependent;
 using Replay.Core.Contracts.Oracle.OracleDatabaseRecoveryPoints;

@@ -1,16 +1,10 @@
 using System;
 using Replay.Common.Contracts;
-using Replay.Core.Contracts.VirtualDiskBlock;
 using Replay.Core.Contracts.Repositories;
 using Replay.Common.Contracts.Metadata;
 using Replay.Core.Contracts.RecoveryPoints;
-using Replay.Core.Contracts.Tasks.Scheduled;
-using Replay.Core.Contracts.VirtualDiskChain;
-using Replay.Common.Contracts.Crypto;
 using Replay.Core.Contracts.RecoveryPoints.ImplementationDependent;
 using Replay.Common.Containers.Contracts.Buffers;
-using Replay.Core.Contracts.DeltaCompression;
-using Replay.Core.Contracts.BlockSizeInfo;
 using Replay.Core.Contracts.ProtectedItems;
 using Replay.Common.Contracts.VirtualDiskDriver;
 using Replay.Core.Contracts.Oracle.Rman;

@@ -1,7 +1,6 @@
 using Replay.Common.Contracts;
 using Replay.Core.Contracts.Repositories;
 using Replay.Core.Contracts.RecoveryPoints;
-using Replay.Core.Contracts.VirtualDiskChain;
 using Replay.Core.Contracts.RecoveryPoints.ImplementationDependent;
 
 namespace Replay.Core.Contracts.Oracle.Rman.Backup

@@ -1,6 +1,5 @@
 using System;
 using Replay.Common.Containers.Contracts.Buffers;
-using Replay.Core.Contracts.VirtualDiskBlock;
 using Replay.Common.Containers.Contracts.Collections;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Replay.ServiceHost.Contracts.Services;
 using Replay.Core.Contracts.Repositories;
 using Replay.Core.Contracts.BackgroundJobs;
-using Replay.Core.Contracts.RecoveryPoints.Import;
 using Replay.Common.Contracts;
 using Replay.Core.Contracts.RecoveryPoints;
-using Replay.Core.Contracts.VirtualDiskChain.Implementation.Btree;
 using Replay.Core.Contracts.Oracle.Rman.Backup;
 
 namespace Replay.Core.Contracts.Oracle.Rman.OracleDatabaseRecoveryPoints

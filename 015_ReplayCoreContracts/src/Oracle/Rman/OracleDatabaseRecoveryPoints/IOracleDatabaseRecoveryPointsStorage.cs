@@ -1,6 +1,5 @@
 using System;
 using Replay.Core.Contracts.RecoveryPoints;
-using Replay.Core.Contracts.VirtualDiskChain;
 using Replay.Core.Contracts.Oracle.Rman.OracleDatabaseRecoveryPoints;
 using Replay.Core.Contracts.Oracle.Rman.Backup;
 

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using Replay.Common.Contracts;
 using Replay.Common.Contracts.CollectionDataContracts;
-using Replay.Common.Contracts.Cores;
 using Replay.Common.Contracts.Metadata.Oracle;
 using Replay.Common.Contracts.Oracle.Rman;
 using Replay.Core.Contracts.BackgroundJobs;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Replay.Common.Contracts.Jobs;
 using Replay.Core.Contracts.BackgroundJobs;
 using Replay.Core.Contracts.O3E.Phantom;
 

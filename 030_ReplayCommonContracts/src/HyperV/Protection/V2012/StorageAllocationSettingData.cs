@@ -46,11 +46,11 @@ namespace Replay.Common.Contracts.HyperV.Protection.V2012
                         // gives Unknown.
                         if (ide["ResourceSubType"].ToString() == IdeControllerSubType)
                         {
-                            return StorageBusType.ATA;
+                            return StorageBusType.Ata;
                         }
                         else if (ide["ResourceSubType"].ToString() == ScsiControllerSubType)
                         {
-                            return StorageBusType.SAS;
+                            return StorageBusType.Sas;
                         }
                         else
                         {

@@ -41,7 +41,7 @@ namespace Replay.Common.Contracts.Virtualization.HyperV.Protection
             // overrides the format taken from the file extension, and false keeps that result.
             if (imageIsVhdSet)
             {
-                _format = VirtualHardDiskFormat.VHDS;
+                _format = VirtualHardDiskFormat.VhdSet;
             }
 
             IsShared = isShared;
@@ -82,16 +82,16 @@ namespace Replay.Common.Contracts.Virtualization.HyperV.Protection
             {
             case ".VHD":
             case ".AVHD":
-                _format = VirtualHardDiskFormat.VHD;
+                _format = VirtualHardDiskFormat.Vhd;
                 break;
 
             case ".VHDX":
             case ".AVHDX":
-                _format = VirtualHardDiskFormat.VHDX;
+                _format = VirtualHardDiskFormat.Vhdx;
                 break;
 
             case ".VHDS":
-                _format = VirtualHardDiskFormat.VHDS;
+                _format = VirtualHardDiskFormat.VhdSet;
                 break;
             default:
                 _format = VirtualHardDiskFormat.Unknown;

@@ -36,7 +36,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Attachability.Nightly
         /// a different type.
         /// </summary>
         public NightlyAttachabilityJobEventDetailsInfo(string jobSummary)
-            : base(BackgroundJobs.BackgroundJobType.NightlyAttachability.ToLocalizedString(), jobSummary)
+            : base(BackgroundJobs.BackgroundJobType.NightlyAttachabilityJob.ToLocalizedString(), jobSummary)
         {
         }
     }
@@ -91,7 +91,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Attachability.Nightly
         }
 
         public NightlyAttachabilityJobWasNotRunEventDetailsInfo(string reason, string jobSummary)
-            : base(BackgroundJobs.BackgroundJobType.NightlyAttachability.ToLocalizedString(), jobSummary)
+            : base(BackgroundJobs.BackgroundJobType.NightlyAttachabilityJob.ToLocalizedString(), jobSummary)
         {
             Reason = reason;
         }

@@ -62,11 +62,11 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Protection.Exchange
         }
 
         /// <summary>
-        /// The job type is always BackgroundCheck, and its localized text is passed to the base
+        /// The job type is always MountabilityCheckJob, and its localized text is passed to the base
         /// class at construction time.
         /// </summary>
         public MountabilityCheckJobEventDetailsInfo(string recoveryPointName, string jobSummary)
-            : base(BackgroundJobType.BackgroundCheck.ToLocalizedString(), jobSummary)
+            : base(BackgroundJobType.MountabilityCheckJob.ToLocalizedString(), jobSummary)
         {
             RecoveryPointName = recoveryPointName;
         }

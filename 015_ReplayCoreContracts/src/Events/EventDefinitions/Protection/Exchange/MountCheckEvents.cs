@@ -1,5 +1,4 @@
 using Replay.Core.Contracts.Events.EventDefinitions.Jobs;
-using Replay.Core.Contracts.Events.EventDefinitions.Protection.MountCheck;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.Protection.Exchange
 {

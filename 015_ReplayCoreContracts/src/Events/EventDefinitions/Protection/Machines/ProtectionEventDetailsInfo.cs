@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Attributes;
 using Replay.Core.Contracts.Agents;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.Protection.Machines

@@ -1,8 +1,6 @@
 using Replay.Core.Contracts.Agents;
 using Replay.Core.Contracts.Backup;
 using Replay.Core.Contracts.Backup.Locations;
-using Replay.Core.Contracts.Backup.Procedures;
-using Replay.Core.Contracts.Backup.Schedule;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.Protection.Machines
 {

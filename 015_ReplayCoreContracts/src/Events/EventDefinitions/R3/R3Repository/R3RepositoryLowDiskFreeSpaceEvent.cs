@@ -1,4 +1,3 @@
-using Replay.Core.Model;
 using Replay.Core.Contracts.Settings;
 
 

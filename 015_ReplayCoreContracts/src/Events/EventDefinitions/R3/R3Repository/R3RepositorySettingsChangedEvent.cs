@@ -1,6 +1,4 @@
-using Replay.Core.Model;
 using Replay.Core.Contracts.Settings;
-using Replay.Core.Contracts.Repositories.R3;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.R3.R3Repository
 {

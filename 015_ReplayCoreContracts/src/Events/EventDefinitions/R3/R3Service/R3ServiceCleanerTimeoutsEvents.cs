@@ -1,4 +1,3 @@
-using Replay.Core.Model;
 using Replay.Core.Contracts.Settings;
 using Replay.Core.Contracts.Events.EventDefinitions;
 using Replay.Core.Contracts.Events;

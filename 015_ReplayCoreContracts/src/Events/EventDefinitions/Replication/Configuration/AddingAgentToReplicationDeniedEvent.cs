@@ -1,5 +1,4 @@
 using Replay.Core.Contracts.Events.EventDefinitions;
-using Replay.Core.Contracts.Events.EventDefinitions.Replication.Archiving;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.Replication.Configuration
 {

@@ -1,5 +1,4 @@
 using Replay.Core.Contracts.Events.EventDefinitions;
-using Replay.Core.Contracts.Events.EventDefinitions.Replication.Archiving;
 using Replay.Core.Contracts.Events.EventDefinitions.Replication.Transfer;
 using Replay.Core.Contracts.Events.EventDefinitions.Jobs;
 

@@ -1,6 +1,5 @@
 using Replay.Core.Contracts.Agents;
 using Replay.Core.Contracts.Events.EventDefinitions;
-using Replay.Core.Contracts.Events.EventDefinitions.Replication.Archiving;
 using Replay.Core.Contracts.Events.EventDefinitions.Replication.Configuration;
 using Replay.Core.Contracts.Events.EventDefinitions.Replication.Transfer;
 using Replay.Core.Contracts.Events.EventDefinitions.Jobs;

@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Replay.Common.Contracts.Connection;
-using Replay.Core.Contracts.Commands.Replication;
 using Replay.Core.Contracts.Agents;
 using Replay.Core.Contracts.Events.EventDefinitions;
 

@@ -1,6 +1,4 @@
 using Replay.Core.Contracts.Events.EventDefinitions;
-using Replay.Core.Contracts.Events.EventDefinitions.Archiving;
-using Replay.Core.Contracts.Events.EventDefinitions.Agent.Protection;
 using Replay.Core.Contracts.Events.EventDefinitions.Jobs;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.Replication.Transfer

@@ -17,13 +17,13 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Rollback.Restore
 		public RollbackEventDetailsInfo(string volumeNames, DateTime utcTimestamp, Guid agentId)
 		{
 			VolumeNames = volumeNames;
-			// Both strings use EventStrings.Culture so the format does not depend on the thread
+			// Both strings use EventFriendlyNameLocalization.Culture so the format does not depend on the thread
 			// culture.
-			UtcTimestamp = utcTimestamp.ToString(EventStrings.Culture);
+			UtcTimestamp = utcTimestamp.ToString(EventFriendlyNameLocalization.Culture);
 			AgentIds = new[] { agentId };
 			// ToLocalTime uses the time zone of the machine building the event, so LocalTimestamp
 			// is server-local time.
-			LocalTimestamp = utcTimestamp.ToLocalTime().ToString(EventStrings.Culture);
+			LocalTimestamp = utcTimestamp.ToLocalTime().ToString(EventFriendlyNameLocalization.Culture);
 		}
 		/// <summary>
 		/// Multi-agent form: agentIds is stored as given, without a copy or null check.
@@ -31,8 +31,8 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Rollback.Restore
 		public RollbackEventDetailsInfo(string volumeNames, DateTime utcTimestamp, IEnumerable<Guid> agentIds)
 		{
 			VolumeNames = volumeNames;
-			UtcTimestamp = utcTimestamp.ToString(EventStrings.Culture);
-			LocalTimestamp = utcTimestamp.ToLocalTime().ToString(EventStrings.Culture);
+			UtcTimestamp = utcTimestamp.ToString(EventFriendlyNameLocalization.Culture);
+			LocalTimestamp = utcTimestamp.ToLocalTime().ToString(EventFriendlyNameLocalization.Culture);
 			AgentIds = agentIds;
 		}
 

@@ -1,6 +1,7 @@
 using Replay.Common.O3E.Phantom.Contracts.DvmCompatibility;
 using Replay.Common.Containers.Contracts.Buffers;
 using Replay.Common.Containers.Contracts.Collections;
+using Replay.Core.Contracts.DedupeVolumeManager;
 using System;
 using System.Collections.Generic;
 
@@ -16,13 +17,13 @@ namespace Replay.Core.Contracts.RecoveryPoints.ImplementationDependent.O3E.Phant
         /// data inside the data buffer. context is passed by ref so that state carries over to the
         /// next call.
         /// </summary>
-        void ReadRecordsDataAndMetadata(IBuffer<byte> data, IBuffer<O3ERecordMetadata> metadata, IBuffer<ulong> blockOffsets, IBuffer<O3EDedupeKey> dedupeKeys,
+        void ReadRecordsDataAndMetadata(IBuffer<byte> data, IBuffer<RecordMetadata> metadata, IBuffer<ulong> blockOffsets, IBuffer<DedupeKey> dedupeKeys,
             IDictionary<ulong, Tuple<uint, uint>> blocksBufferOffsets, uint recordsCount, ref IReadRecordsDataAndMetadataContext context);
 
         /// <summary>
         /// Same as the overload above, but only the blocks set in allocationBitmap are read.
         /// </summary>
-        void ReadRecordsDataAndMetadata(IBuffer<byte> data, IBuffer<O3ERecordMetadata> metadata, IBuffer<ulong> blockOffsets, IBuffer<O3EDedupeKey> dedupeKeys,
+        void ReadRecordsDataAndMetadata(IBuffer<byte> data, IBuffer<RecordMetadata> metadata, IBuffer<ulong> blockOffsets, IBuffer<DedupeKey> dedupeKeys,
             IDictionary<ulong, Tuple<uint, uint>> blocksBufferOffsets, uint recordsCount, IBitmap allocationBitmap, ref IReadRecordsDataAndMetadataContext context);
     }
 }

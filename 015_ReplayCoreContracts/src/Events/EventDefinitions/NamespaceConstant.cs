@@ -1,0 +1,10 @@
+namespace Replay.Core.Contracts.Events.EventDefinitions
+{
+    /// <summary>
+    /// XML namespace of the event details contracts.
+    /// </summary>
+    public static class NamespaceConstant
+    {
+        public const string ManagementApiCurrent = "http://ralridor.com/management/api/2010/05";
+    }
+}

@@ -1,0 +1,15 @@
+namespace Replay.Core.Contracts.MailboxRestore
+{
+    /// <summary>
+    /// The icon that a mailbox item is shown with, by the kind of the item.
+    /// </summary>
+    public enum MrFolderItemIconType
+    {
+        Message,
+        Appointment,
+        Contact,
+        Task,
+        Note,
+        JournalEntry
+    }
+}

@@ -1,0 +1,10 @@
+namespace Replay.Core.Contracts.Settings
+{
+    /// <summary>
+    /// Groups of the core's settings.
+    /// </summary>
+    public enum Groups
+    {
+        Services
+    }
+}
