@@ -2,9 +2,7 @@ using System;
 using System.Globalization;
 
 using Microsoft.Http;
-using ParallelExtensionsExtras;
 using ServiceHost.InMemoryHosting;
-using WCFClientContracts;
 
 namespace WCFClientBase
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Threading.Tasks;
-using DataTransferObjects = Replay.Core.DataContracts.Agents;
 using Contracts = Replay.Core.Contracts;
 using WCFClientBase;
 using System.ServiceModel.Web;

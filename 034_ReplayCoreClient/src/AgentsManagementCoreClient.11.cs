@@ -4,25 +4,11 @@ using System.Collections.Specialized;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using Replay.Core.Contracts;
-using Replay.Core.Contracts.Certification;
 using System.Threading.Tasks;
 using System.ServiceModel.Description;
 using System.Diagnostics.Contracts;
 using WCFClientBase;
 using Replay.Common.Contracts;
-using Replay.Core.DataContracts;
-using Replay.Core.Contracts.Action;
-using Replay.Common.DataContracts;
-using Replay.Core.Contracts.DependencyInstaller;
-using Replay.Core.Contracts.Localization;
-using Replay.Core.Contracts.Monitoring;
-using Core.Contracts.LoadTest;
-using Replay.Core.Contracts.LoadTestCommunity;
-using Replay.Cloud.Contracts;
-using Replay.Core.Contracts.Operations;
-using Core.Contracts.Session;
-using Core.DataContracts.Session;
-using Replay.Core.Contracts.RemotePackageUpload;
 
 namespace Replay.Core.Client
 {

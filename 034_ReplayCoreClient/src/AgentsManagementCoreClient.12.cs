@@ -9,24 +9,14 @@ namespace Replay.Core.Client
 
     using WCFClientBase;
 
-    using Replay.Common.Contracts.License;
-    using Replay.Core.DataContracts.License;
     using Replay.Profiling;
 
-    using Replay.WCFClient.Contracts;
     using Replay.Core.Contracts.Agents;
-    using Replay.Core.Contracts.Administration;
-    using Replay.Common.Contracts.Logging;
     using Replay.Common.Contracts;
     using Replay.Core.Contracts.Cloud;
     using Replay.Core.Contracts.Reporting;
     using Replay.Common.Contracts.ServiceHost;
     using Replay.Common.Contracts.Transfer;
-    using Replay.Core.Contracts.Infrastructure;
-    using Replay.Core.Contracts.Feedback;
-    using Replay.O3E.Phantom.Contracts;
-    using Replay.Common.Contracts.Localization;
-    using Replay.Common.Contracts.HostApplication.WhiteLabeling;
   /// <summary>
   /// WCFClient is proxy class of target Hub
   /// </summary>

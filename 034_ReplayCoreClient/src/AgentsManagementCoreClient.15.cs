@@ -5,21 +5,8 @@ using System.ServiceModel;
 using System.Threading.Tasks;
 using WCFClientBase;
 using Replay.Common.Contracts.Metadata;
-using Replay.Common.Contracts.ParameterObjects;
 using Replay.Core.Contracts.Agents;
-using Replay.Core.Contracts.Agents.Caching;
-using Replay.Core.Contracts.Agents.MachineKeyStrategies;
-using Replay.Core.Contracts.Authorization;
-using Replay.Core.Contracts.Core.Caching;
-using Replay.Core.Contracts.Security.Authorization;
-using Replay.Core.Contracts.Agents.OracleConfiguration;
-using Replay.Core.Contracts.Agents.OracleMetadata;
-using Replay.Core.Contracts.Agents.OracleProfiling;
-using Replay.Core.Contracts.Agents.SqlConfiguration;
-using Replay.Core.Contracts.Agents.SqlMetadata;
 using Replay.Core.Contracts.Metadata;
-using Replay.Core.Contracts.Security.CloudMachineKeyStrategies;
-using Replay.Core.Contracts.LicenseManagement;
 using Replay.Profiling;
 
 namespace Replay.Core.Client

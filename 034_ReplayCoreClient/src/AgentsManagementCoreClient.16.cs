@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Threading.Tasks;
-using DataTransferObjects = Replay.Core.DataContracts.Agents;
 using Contracts = Replay.Core.Contracts;
 using WCFClientBase;
 using System.ServiceModel.Web;

@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using Replay.Core.Contracts.Agents;
-using Replay.WCFClientBase;
+using WCFClientBase;
 using Replay.Profiling;
 namespace Replay.Core.Client
 {    

@@ -7,14 +7,10 @@ using System.Threading.Tasks;
 using WCFClientBase;
 
 using Replay.Core.Contracts.Agents;
-using Replay.Core.Contracts.PairingAndActivation;
-using Replay.Registry.Contracts;
 
-using Replay.Common.Contracts.Licensing;
 using Replay.Common.Contracts.Metadata;
 
 using Replay.Common.Contracts.Metadata.Storage;
-using Replay.Common.Contracts.Versioning;
 
 using Replay.Profiling;
 using Replay.Common.Contracts;

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Replay.Core.Contracts.Agents;
 using Replay.Profiling;
 using WCFClientBase;
-using WCFClientBase.Contracts;
 
 namespace Replay.Core.Client
 {

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Replay.Common.Contracts.CollectionDataContracts;
 using Replay.Core.Contracts.AutoReporting;
-using Replay.Core.Contracts.DataContracts;
 using Replay.Profiling;
 using WCFClientBase;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ServiceModel;
 using System.Threading.Tasks;
-using Replay.Common.Contracts.Licensing;
-using Replay.Contracts.ServiceHost;
 using Replay.Core.Contracts.AutomaticUpdate;
 using Replay.Profiling;
 using WCFClientBase;

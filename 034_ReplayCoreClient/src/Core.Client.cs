@@ -5,47 +5,15 @@ using System.Threading.Tasks;
 using Microsoft.Http;
 
 using Replay.Common.Contracts.Pairing;
-using Replay.Common.Contracts.Data;
-using Replay.Core.Contracts.Jobs;
-using Replay.Core.Contracts.Volumes;
-using Replay.Common.Contracts.Logging;
-using Replay.Core.Contracts.OnlineProtection;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Core.Contracts.Agents;
-using Replay.Core.Contracts.Shares;
 using Replay.Common.Contracts.Exceptions;
-using Replay.Core.Contracts.Configurations;
 using Replay.Common.Contracts.Security;
 using Replay.Profiling;
 using WCFClientBase;
-using Replay.Core.Contracts.OutputMachines;
-using Replay.Common.Contracts.Jobs;
-using Replay.Core.Contracts.OfflineProtection;
 using Replay.Core.Contracts.Settings;
-using Replay.Common.Constants.VersionInfo;
-using Replay.Common.Contracts.Exceptions.JobExceptions;
-using Replay.Common.Contracts.Settings.GlobalSettings;
-using Replay.Core.Contracts.Settings.GlobalSettings;
-using Replay.Core.Contracts.Testing;
-using Replay.Core.Contracts.Compatibility;
-using Replay.Common.Contracts.Metadata.Telemetry;
-using Replay.Core.Contracts.ProtectionGroups;
-using Replay.Core.Contracts.Roles;
-using Replay.Common.Contracts.Metadata.Running;
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Metadata.VolumeGroups;
-using Replay.Core.Contracts.VolumeGroups;
-using Replay.Core.Contracts.Monitoring;
-using Replay.Core.Contracts.Monitoring.ReplayAgentDeviceMonitoring;
-using Replay.Core.Contracts.Jobs.OfflineSync;
-using Replay.Core.Contracts.Database;
-using Replay.Core.Contracts.Protocols.DataProtocol;
-using Replay.Core.Contracts.Jobs.Replication;
-using Replay.Core.Contracts.Failover;
-using Replay.Core.Contracts.Settings.Key;
-using Replay.Core.Contracts.FileSystem;
-using Replay.Core.Contracts.Jobs.Backup;
-using Replay.Common.Contracts.Constants;
 
 
 

@@ -5,7 +5,6 @@ using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceModel.Description;
 using Replay.Core.Contracts;
-using Replay.Core.DataContracts;
 using WCFClientBase;
 
 namespace Replay.Core.Client

@@ -9,7 +9,6 @@ namespace Replay.Core.Client
 	using Microsoft.Http;
 	using WCFClientBase;
 	using Replay.Profiling;
-	using Replay.Common.Contracts.Entities.User;
 	using Replay.Core.Contracts.Settings;
 
 	/// <summary>

@@ -8,7 +8,7 @@ namespace Replay.Core.Client
     using Replay.Profiling;
     using WCFClientBase;
     
-    public class DiagnosticsManagementCoreClient : ClientBase, IDiagnosticsManagementCoreClient
+    public class DiagnosticsManagementCoreClient : ClientBase, IDiagnosticsManagementCoreClient, Replay.Agent.Client.IDiagnosticsManagementAgentClient
     {
         /// <summary>
         /// The base address gets "diag/" appended, so every template here resolves under that path;

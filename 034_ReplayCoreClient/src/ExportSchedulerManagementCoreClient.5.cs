@@ -1,7 +1,4 @@
 using Replay.Common.Contracts.Agents;
-using Replay.Common.Contracts.ExceptionUtilities;
-using Replay.Common.Contracts.HttpMessages;
-using Replay.Common.Contracts.Licensing.MachineCode;
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Virtualization;
 using Replay.Core.Contracts.Export;
@@ -10,9 +7,6 @@ using Replay.Profiling;
 using System.Collections.Generic;
 using System.ServiceModel;
 using WCFClientBase;
-using Replay.Core.Contracts.MachineRemoval;
-using Replay.Common.Contracts.Licensing;
-using Replay.Common.Contracts.Configuration;
 using Replay.Core.Contracts.Settings;
 using System;
 using System.Collections.Specialized;

@@ -7,8 +7,6 @@ namespace Replay.Core.Client
     using WCFClientBase;
 
     using Replay.Core.Contracts.Export;
-    using Replay.Common.Contracts.Configuration;
-    using Replay.Common.Contracts.ServiceClients;
     using Replay.Profiling;
     using System;
     using Replay.Core.Contracts.RecoveryPoints;

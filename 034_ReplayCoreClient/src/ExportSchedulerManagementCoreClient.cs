@@ -12,6 +12,7 @@ namespace Replay.Core.Client
     using Replay.Core.Contracts.VSphere;
     using Replay.Profiling;
     using WCFClientBase;
+    using StringCollection = Replay.Common.Contracts.CollectionDataContracts.StringCollection;
 
     public partial class ExportSchedulerManagementCoreClient : ClientBase, IExportSchedulerManagementCoreClient
     {

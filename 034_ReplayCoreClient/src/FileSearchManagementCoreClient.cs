@@ -7,7 +7,6 @@ using System.Collections.Specialized;
 using Replay.Core.Contracts;
 using Replay.Core.Contracts.FileSearch;
 using WCFClientBase;
-using Replay.Common.Contracts.Attachments;
 using Replay.Profiling;
 using System.ServiceModel.Description;
 

@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using Microsoft.Http;
 using Replay.Common.Contracts.Virtualization;
 using Replay.Common.Contracts.Virtualization.HyperV;
-using Replay.Core.Contracts.Service.HyperVAgentManagement;
 using Replay.Profiling;
 using Replay.Common.Contracts.Appliance.Virtual.StorageMetadata;
 using WCFClientBase;
@@ -17,7 +16,7 @@ namespace Replay.Core.Client
 	/// StartCached... form. The blocking and Start forms go in-process when DoInMemoryCalls is set
 	/// and over HTTP otherwise. Every form wraps the call in a "WCF" timing mark.
 	/// </summary>
-	public class HyperVAgentManagementCoreClient : WCFClientBase.ClientBase, IHyperVAgentManagementCoreClient
+	public class HyperVAgentManagementCoreClient : WCFClientBase.ClientBase, IHyperVAgentManagementCoreClient, Replay.Agent.Client.IHyperVAgentManagementAgentClient
 	{
 		internal HyperVAgentManagementCoreClient(WCFClientBase.IClientAuthentication clientProxy, Uri uri,
 												bool doInMemoryCalls, bool includeTimestampIntoRequest)

@@ -6,8 +6,6 @@ using Replay.Core.Contracts.PushInstall;
 using WCFClientBase;
 using WCF = WCFClientBase;
 using Microsoft.Http;
-using WhiteLabeling.Contracts;
-using ServiceHost.Contracts;
 
 namespace Replay.Core.Client
 {

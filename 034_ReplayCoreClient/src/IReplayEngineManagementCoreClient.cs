@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Replay.Core.Contracts.ReplayEngine;
-using Replay.Core.Contracts.License;
 using WCFClientBase;
 using System.ServiceModel;
 

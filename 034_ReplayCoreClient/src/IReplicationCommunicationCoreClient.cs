@@ -16,16 +16,8 @@ using Replay.Common.Contracts.FileTransferring;
 using WCFClientBase;
 using System.ServiceModel;
 using Microsoft.Http;
-using Replay.Core.Contracts.Evidence;
 using Replay.Common.Contracts.Metadata.Exchange;
-using Replay.Common.Contracts.VersionManagement;
-using Replay.Core.Contracts.Traffic;
-using Replay.Core.Contracts.License;
-using Replay.Core.Contracts.Core;
 using Replay.Core.Contracts.O3E.Phantom;
-using Replay.Core.Contracts.Replication.OneTime;
-using Replay.Core.Contracts.VolumeMaps;
-using Replay.Core.Contracts.MasterCore;
 
 
 namespace Replay.Core.Client

@@ -1,8 +1,6 @@
 using System;
 using System.Threading.Tasks;
 
-using Replay.Common.Constants.Url;
-using Replay.Common.Constants.Url.QueryString;
 
 using Replay.Core.Contracts.Repositories;
 using Replay.Core.Contracts.Replication;
@@ -13,11 +11,8 @@ using Replay.Core.Contracts.RecoveryPoints;
 
 using WCFClientBase;
 
-using WCF.SecurityUtilities.HttpClient.Extensions;
 
-using Contracts;
 
-using WhiteLabeling;
 
 namespace Replay.Core.Client
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Threading.Tasks;
 
-using Replay.Common.Constants.Url;
-using Replay.Common.Constants.Url.QueryString;
 using Replay.Common.Contracts.CollectionDataContracts;
 
 using Replay.Core.Contracts.Reporting;
@@ -15,9 +13,7 @@ using Replay.Reporting.Contracts.SummaryReport;
 
 using WCFClientBase;
 
-using WCF.SecurityUtilities.HttpClient.Extensions;
 
-using Contracts;
 
 namespace Replay.Core.Client
 {

@@ -1,5 +1,4 @@
 using System;
-using Replay.Common.Contracts.Web;
 using Replay.Core.Contracts;
 using Replay.Core.Contracts.CoreConfigurationBackupRestore;
 using Replay.Core.Contracts.DedupeVolumeManager.Jobs;

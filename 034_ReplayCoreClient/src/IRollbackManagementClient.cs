@@ -2,9 +2,6 @@ using Replay.Common.Contracts;
 using Replay.Common.Contracts.CollectionDataContracts;
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Rollback;
-using Replay.Common.Contracts.Summary.Rollback;
-using Replay.Common.Contracts.User;
-using Replay.Common.Contracts.Version;
 using Replay.Core.Contracts.Rollback;
 using WCFClientBase;
 

@@ -1,5 +1,4 @@
 using System;
-using Replay.Common.Contracts.Attributes.From2012.M3;
 using Replay.Core.Contracts.Rollup;
 using WCFClientBase;
 

@@ -2,14 +2,11 @@ namespace Replay.Core.Client
 {
     using System;
     using System.ServiceModel;
-    using Microsoft.ServiceModel.Http;
     using Replay.Common.Contracts;
     using Replay.Common.Contracts.Exceptions;
     using WCFClientBase;
-    using Replay.Common.Contracts.Logging;
     using Replay.Common.Contracts.Security;
     using Replay.Core.Contracts.Replication.SeedDrive;
-    using Replay.Core.Contracts.Replication.SeedDrive.V1;
     using Replay.Core.Contracts.Backup;
     using Replay.Core.Contracts.Backup.Locations;
     using System.Threading.Tasks;

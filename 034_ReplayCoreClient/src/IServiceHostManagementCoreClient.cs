@@ -1,7 +1,6 @@
 namespace Replay.Core.Client
 {
     using Replay.Common.Contracts.Exceptions;
-    using Replay.Common.Contracts.Logging;
     using System.Threading.Tasks;
     using WCFClientBase;
     using Replay.ServiceHost.Contracts.Hosting;

@@ -3,7 +3,6 @@ namespace Replay.Core.Client
     using System;
     using Replay.Common.Contracts;
     using Replay.Common.Contracts.Exceptions;
-    using Replay.Common.Contracts.Logging;
     using Replay.Common.Contracts.Metadata.Sql;
     using Replay.Core.Contracts.Sql;
     using System.Threading.Tasks;

@@ -1,11 +1,9 @@
 namespace Replay.Core.Client
 {
     using System.ServiceModel;
-    using Microsoft.ServiceModel.Http;
     using Replay.Common.Contracts;
     using Replay.Common.Contracts.Exceptions;
     using WCFClientBase;
-    using Replay.Common.Contracts.Logging;
     using Replay.Common.Contracts.Security;
     using Replay.Core.Contracts.StatusSummary;
     using System.Threading.Tasks;

@@ -3,10 +3,8 @@ namespace Replay.Core.Client
     using System.ServiceModel;
     using Replay.Common.Contracts;
     using Replay.Common.Contracts.Exceptions;
-    using Replay.Common.Contracts.Logging;
     using Replay.Core.Contracts.Synthetic;
     using WCFClientBase;
-    using Microsoft.ServiceModel.Http;
     using System.Threading.Tasks;
 
     /// <summary>

@@ -2,11 +2,9 @@ namespace Replay.Core.Client
 {
     using System;
     using System.ServiceModel;
-    using Microsoft.ServiceModel.Http;
     using Replay.Common.Contracts;
     using Replay.Common.Contracts.Exceptions;
     using WCFClientBase;
-    using Replay.Common.Contracts.Logging;
     using Replay.Common.Contracts.NetVaultClient;
     using Replay.Common.Contracts.Security;
     using Replay.Core.Contracts.Tapes;

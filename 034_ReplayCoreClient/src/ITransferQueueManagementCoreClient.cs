@@ -1,10 +1,8 @@
 namespace Replay.Core.Client
 {
     using Replay.Common.Contracts.Exceptions;
-    using Replay.Common.Contracts.Logging;
     using Replay.Common.Contracts.Security;
     using Replay.Core.Contracts.Transfer;
-    using Replay.Common.Contracts.Faults;
     using System.Threading.Tasks;
     using WCFClientBase;
 

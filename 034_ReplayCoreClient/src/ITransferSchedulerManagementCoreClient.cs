@@ -2,17 +2,13 @@ namespace Replay.Core.Client
 {
     using System;
     using System.ServiceModel;
-    using Microsoft.ServiceModel.Http;
     using Replay.Common.Contracts;
     using Replay.Common.Contracts.Agents;
     using Replay.Common.Contracts.Exceptions;
     using WCFClientBase;
-    using Replay.Common.Contracts.Faults;
-    using Replay.Common.Contracts.Logging;
     using Replay.Common.Contracts.Security;
     using Replay.Core.Contracts.Transfer;   
     using AgentProtectionConfiguration = Replay.Core.Contracts.Agents.AgentProtectionConfiguration;
-    using Replay.Core.Contracts.Exceptions;
     using Replay.Core.Contracts.Transfer.TransferSchedule.Templates;
     using System.Threading.Tasks;
 

@@ -3,9 +3,7 @@ using System.Net.Security;
 using System.Threading.Tasks;
 
 using Replay.Common.Contracts;
-using Replay.Common.Constants;
 using Replay.Common.Contracts.AD;
-using Replay.Common.Contracts.DataContracts;
 
 using WCFClientBase;
 

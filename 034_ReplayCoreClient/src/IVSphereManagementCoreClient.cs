@@ -2,10 +2,8 @@ using System;
 using Microsoft.Http;
 using System.Threading.Tasks;
 
-using Replay.Common.Constants;
 using Replay.Common.Contracts;
 using Replay.Common.Contracts.AD;
-using Replay.Common.Contracts.DataContracts;
 using Replay.Common.Contracts.Virtualization;
 using Replay.Common.Contracts.Virtualization.ESXi;
 using Replay.Common.Contracts.Virtualization.VddkApi;

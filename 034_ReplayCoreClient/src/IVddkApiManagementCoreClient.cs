@@ -3,10 +3,8 @@ using System.IO;
 using Microsoft.Http;
 using System.Threading.Tasks;
 
-using Replay.Common.Constants;
 using Replay.Common.Contracts;
 using Replay.Common.Contracts.AD;
-using Replay.Common.Contracts.DataContracts;
 using Replay.Common.Contracts.Virtualization;
 using Replay.Common.Contracts.CollectionDataContracts;
 using Replay.Common.Contracts.Virtualization.VddkApi;

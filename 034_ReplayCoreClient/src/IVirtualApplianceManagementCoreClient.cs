@@ -3,9 +3,7 @@ using Microsoft.Http;
 using System.Threading.Tasks;
 
 using Replay.Common.Contracts;
-using Replay.Common.Constants;
 using Replay.Common.Contracts.AD;
-using Replay.Common.Contracts.DataContracts;
 using Replay.Common.Contracts.Appliance.Virtual.StorageLocations;
 using Replay.Common.Contracts.Appliance.Virtual.HypervisorCredentials;
 

@@ -4,9 +4,7 @@ using System.Threading.Tasks;
 
 using Microsoft.Http;
 using Replay.Common.Contracts.Virtualization;
-using Replay.Common.Contracts.Virtualization.TaskResults;
 using Replay.Common.WhiteLabeling.Contracts;
-using WCFClient.Client;
 using WCFClientBase;
 
 namespace Replay.Core.Client

@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 
 using Replay.Common.WhiteLabeling.Contracts;
-using WCFClient.Client;
 using WCFClientBase;
 
 namespace Replay.Core.Client

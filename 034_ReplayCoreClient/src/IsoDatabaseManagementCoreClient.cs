@@ -7,7 +7,6 @@ namespace Replay.Core.Client {
   using System.ServiceModel.Dispatcher;
   using System.Threading.Tasks;
   using Replay.Core.Contracts.BootCdBuilder;
-  using Replay.DataContracts;
   using Replay.Profiling;
   using WCFClientBase;
 

@@ -10,27 +10,10 @@ namespace Replay.Core.Client {
     using Replay;
     using Replay.Common.Contracts;
     using Replay.Common.Contracts.CollectionDataContracts;
-    using Replay.Common.Contracts.EntityDataContracts;
-    using Replay.Common.Contracts.EntityDataContracts.Branding;
-    using Replay.Common.Contracts.EntityDataContracts.EnterpriseFeatures;
-    using Replay.Common.Contracts.LowLevel.RecoveredMedia;
-    using Replay.Common.Contracts.Occurrences;
-    using Replay.Common.Contracts.Report;
-    using Replay.Common.Contracts.Versioning;
     using Replay.Core.Contracts.Agents;
-    using Replay.Core.Contracts.Clients;
-    using Replay.Core.Contracts.DataContracts.Clients;
-    using Replay.Core.Contracts.Legacy;
     using Replay.Core.Contracts.Licensing;
     using Replay.Core.Contracts.Mounts;
-    using Replay.Core.Contracts.Rights;
-    using Replay.Core.Contracts.RoleManagement;
-    using Replay.Core.Contracts.Roles;
     using Replay.Core.Contracts.Settings;
-    using Replay.Core.Contracts.Odbc;
-    using Replay.Core.Contracts.Odbc.Jobs;
-    using Replay.Core.Contracts.Branding;
-    using Replay.Localization.Management.Contracts.Languages;
     using System.Data.Common;
 
     [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1709:IdentifiersShouldBeCasedCorrectly", MessageId="URI")]

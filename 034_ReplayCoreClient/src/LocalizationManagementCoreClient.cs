@@ -8,8 +8,6 @@ namespace Replay.Core.Client
 	using Microsoft.Http;
 	
 	using Replay.Profiling;
-	using Replay.Core.DataContracts;
-	using Replay.Localization.Management.Contracts;
 	
 	using WCFClientBase;
 

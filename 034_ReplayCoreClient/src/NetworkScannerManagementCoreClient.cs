@@ -12,7 +12,7 @@ namespace Replay.Core.Client
     /// <summary>
     /// The core client of Core.NetworkScanner subproject.
     /// </summary>
-    public class NetworkScannerManagementCoreClient : ClientBase, INetworkScannerManagementCoreClient
+    public class NetworkScannerManagementCoreClient : ClientBase, INetworkScannerManagementCoreClient, Replay.Agent.Client.INetworkScannerManagementAgentClient
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="NetworkScannerManagementCoreClient"/> class.

@@ -13,7 +13,7 @@ using Replay.Common.Contracts.CollectionDataContracts;
 using StringCollection = Replay.Common.Contracts.CollectionDataContracts.StringCollection;
 
 namespace Replay.Core.Client {
-  public class OperatingSystemManagementCoreClient : ClientBase, IOperatingSystemManagementCoreClient {
+  public class OperatingSystemManagementCoreClient : ClientBase, IOperatingSystemManagementCoreClient, Replay.Agent.Client.IOperatingSystemManagementAgentClient {
     /// <summary>
     /// Internal, so instances are created only inside this assembly. The address passed in is the
     /// service root. new Uri(base, relative) resolves the way a link does: a root ending in /api/

@@ -5,8 +5,6 @@ using System.Runtime.Serialization.Json;
 using Microsoft.Http;
 
 using Replay.Profiling;
-using Replay.Profiling.Serialization;
-using Replay.Core.Log;
 
 using WCFClientBase;
 

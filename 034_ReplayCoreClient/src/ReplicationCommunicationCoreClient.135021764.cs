@@ -5,9 +5,7 @@ namespace Replay.Core.Client
   using System.Collections.Specialized;
   using System.Threading.Tasks;
   using Replay.Core.Contracts.Replication;
-  using Replay.Core.DataContracts.Replication;
   using Microsoft.Http;
-  using Replay.WCF.Communication;
   using WCFClientBase;
 
   public partial class ReplicationCommunicationCoreClient : ClientBase, IReplicationCommunicationCoreClient

@@ -14,21 +14,21 @@ using Replay.Core.Contracts.Replication.VolumeImage;
 
 namespace Replay.Core.Client
 {
-    public partial class ReplicationCommunicationCoreClient : Replay.WCFClientBase.ClientBase, IReplicationCommunicationCoreClient
+    public partial class ReplicationCommunicationCoreClient : WCFClientBase.ClientBase, IReplicationCommunicationCoreClient
     {
         /// <summary>
         /// Starts a conditional GET of the replicated volume image summary for one agent. The
         /// caller passes the last ETag it holds in knownETag. This method always goes over HTTP and
         /// never checks DoInMemoryCalls.
         /// </summary>
-        public System.Threading.Tasks.Task<Replay.WCFClientBase.CachedResponse<Contracts.Replication.SummaryReplicatedVolumeImageInfoCollection>> StartCachedGetBasicReplicatedVolumeImagesInfo54X(string agentId, string knownETag)
+        public System.Threading.Tasks.Task<WCFClientBase.CachedResponse<Contracts.Replication.SummaryReplicatedVolumeImageInfoCollection>> StartCachedGetBasicReplicatedVolumeImagesInfo54X(string agentId, string knownETag)
         {
             UriTemplate template = new UriTemplate("slave/agents/{agentId}/replicatedVolumeImagesNew");
 
             NameValueCollection uriArgs = new NameValueCollection();
             // The agent id is encoded before binding, so characters that are reserved in a path
             // segment cannot change which route is hit.
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -64,7 +64,7 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("slave/agents/{agentId}/orphanedReplicatedVolumeImages");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -112,7 +112,7 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("slave/agents/{agentId}/orphanedReplicatedVolumeImages");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -156,12 +156,12 @@ namespace Replay.Core.Client
         /// Synchronous conditional GET for orphaned images. Like the other cached variants it
         /// always uses HTTP, whatever DoInMemoryCalls is set to.
         /// </summary>
-        public Replay.WCFClientBase.CachedResponse<Contracts.Replication.SummaryReplicatedVolumeImageInfoCollection> CachedGetOrphanedReplicatedVolumeImagesInfo54X(string agentId, string knownETag)
+        public WCFClientBase.CachedResponse<Contracts.Replication.SummaryReplicatedVolumeImageInfoCollection> CachedGetOrphanedReplicatedVolumeImagesInfo54X(string agentId, string knownETag)
         {
             UriTemplate template = new UriTemplate("slave/agents/{agentId}/orphanedReplicatedVolumeImages");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -183,12 +183,12 @@ namespace Replay.Core.Client
         /// <summary>
         /// Asynchronous conditional GET for orphaned images, timed until the task finishes.
         /// </summary>
-        public System.Threading.Tasks.Task<Replay.WCFClientBase.CachedResponse<Contracts.Replication.SummaryReplicatedVolumeImageInfoCollection>> StartCachedGetOrphanedReplicatedVolumeImagesInfo54X(string agentId, string knownETag)
+        public System.Threading.Tasks.Task<WCFClientBase.CachedResponse<Contracts.Replication.SummaryReplicatedVolumeImageInfoCollection>> StartCachedGetOrphanedReplicatedVolumeImagesInfo54X(string agentId, string knownETag)
         {
             UriTemplate template = new UriTemplate("slave/agents/{agentId}/orphanedReplicatedVolumeImages");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -216,7 +216,7 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("slave/agents/{agentId}/status");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -263,7 +263,7 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("slave/agents/{agentId}/status");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -311,9 +311,9 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("slave/agents/{agentId}/transferJob/{jobId}");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
             // jobId is encoded for the same reason as agentId, because both are path segments.
-            uriArgs.Add("jobId", Replay.WCFClientBase.ParameterEncoder.Encode(jobId));
+            uriArgs.Add("jobId", WCFClientBase.ParameterEncoder.Encode(jobId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -359,8 +359,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("slave/agents/{agentId}/transferJob/{jobId}");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
-            uriArgs.Add("jobId", Replay.WCFClientBase.ParameterEncoder.Encode(jobId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("jobId", WCFClientBase.ParameterEncoder.Encode(jobId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -502,9 +502,9 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("slave/{agentId}/{jobId}/{sessionId}/records/keys");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
-            uriArgs.Add("jobId", Replay.WCFClientBase.ParameterEncoder.Encode(jobId));
-            uriArgs.Add("sessionId", Replay.WCFClientBase.ParameterEncoder.Encode(sessionId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("jobId", WCFClientBase.ParameterEncoder.Encode(jobId));
+            uriArgs.Add("sessionId", WCFClientBase.ParameterEncoder.Encode(sessionId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -525,9 +525,9 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("slave/{agentId}/{jobId}/{sessionId}/records/keys");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
-            uriArgs.Add("jobId", Replay.WCFClientBase.ParameterEncoder.Encode(jobId));
-            uriArgs.Add("sessionId", Replay.WCFClientBase.ParameterEncoder.Encode(sessionId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("jobId", WCFClientBase.ParameterEncoder.Encode(jobId));
+            uriArgs.Add("sessionId", WCFClientBase.ParameterEncoder.Encode(sessionId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -546,9 +546,9 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("slave/{agentId}/{jobId}/{sessionId}/records/rawdata");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
-            uriArgs.Add("jobId", Replay.WCFClientBase.ParameterEncoder.Encode(jobId));
-            uriArgs.Add("sessionId", Replay.WCFClientBase.ParameterEncoder.Encode(sessionId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("jobId", WCFClientBase.ParameterEncoder.Encode(jobId));
+            uriArgs.Add("sessionId", WCFClientBase.ParameterEncoder.Encode(sessionId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -568,9 +568,9 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("slave/{agentId}/{jobId}/{sessionId}/records/rawdata");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
-            uriArgs.Add("jobId", Replay.WCFClientBase.ParameterEncoder.Encode(jobId));
-            uriArgs.Add("sessionId", Replay.WCFClientBase.ParameterEncoder.Encode(sessionId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("jobId", WCFClientBase.ParameterEncoder.Encode(jobId));
+            uriArgs.Add("sessionId", WCFClientBase.ParameterEncoder.Encode(sessionId));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);
@@ -589,11 +589,11 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("slave/{agentId}/{jobId}/{sessionId}?commit={commit}");
 
             NameValueCollection uriArgs = new NameValueCollection();
-            uriArgs.Add("agentId", Replay.WCFClientBase.ParameterEncoder.Encode(agentId));
-            uriArgs.Add("jobId", Replay.WCFClientBase.ParameterEncoder.Encode(jobId));
-            uriArgs.Add("sessionId", Replay.WCFClientBase.ParameterEncoder.Encode(sessionId));
+            uriArgs.Add("agentId", WCFClientBase.ParameterEncoder.Encode(agentId));
+            uriArgs.Add("jobId", WCFClientBase.ParameterEncoder.Encode(jobId));
+            uriArgs.Add("sessionId", WCFClientBase.ParameterEncoder.Encode(sessionId));
             // commit is encoded like the path values, even though it is bound into the query.
-            uriArgs.Add("commit", Replay.WCFClientBase.ParameterEncoder.Encode(commit));
+            uriArgs.Add("commit", WCFClientBase.ParameterEncoder.Encode(commit));
 
             List<object> parameters = new List<object>();
             parameters.Add(agentId);

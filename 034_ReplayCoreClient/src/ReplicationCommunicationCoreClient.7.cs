@@ -13,7 +13,7 @@ namespace Replay.Core.Client
     using Microsoft.Http;
     using System.IO;
 
-		public class ReplicationCommunicationCoreClient : ClientBase, IReplicationCommunicationCoreClient
+		public partial class ReplicationCommunicationCoreClient : ClientBase, IReplicationCommunicationCoreClient
 		{
 
 			/// <summary>

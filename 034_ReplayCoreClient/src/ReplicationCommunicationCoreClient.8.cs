@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Threading.Tasks;
 using Replay.Core.Contracts;
-using Replay.Core.Contracts.DataContracts;
 
 namespace Replay.Core.Client
 {

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 
 using Replay.Core.Contracts.Agents;
-using Replay.Core.DataContracts;
 using Replay.Profiling;
 using WCFClientBase;
 

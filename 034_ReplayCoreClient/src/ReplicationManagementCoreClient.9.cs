@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using Microsoft.Http;
 
 using Replay.Core.Contracts.Replication;
-using Replay.Core.DataContracts;
-using Replay.Core.DataContracts.Replication;
 using Replay.Core.Client;
 
 using Replay.Profiling;

@@ -4,11 +4,8 @@ using System;
 using System.Collections.Specialized;
 using System.ServiceModel;
 using System.Threading.Tasks;
-using Replay.Common.Facade;
 using Replay.Core.Contracts.DeferredDelete;
 using Replay.Core.Contracts.Repositories;
-using Replay.Core.Contracts.Service;
-using Replay.Cloud.Contracts;
 using WCFClientBase;
 
 #endregion

@@ -1,26 +1,9 @@
-using DataTransferObjects;
-using DataTransferObjects.ContractAttentionService;
-using O3E.Phantom.Contracts;
-using Replay.Cloud.Contracts;
+using Replay.Common.O3E.Phantom.Contracts;
 using Replay.Common.Contracts;
-using Replay.Common.Contracts.Containers;
-using Replay.Common.Contracts.Cores;
-using Replay.Common.Contracts.Infrastructures;
 using Replay.Core.Contracts;
-using Replay.Core.Contracts.BDSCore;
-using Replay.Core.Contracts.BDSCore.Export;
-using Replay.Core.Contracts.Core.ContractMonitoring;
-using Replay.Core.Contracts.Core.Interfaces;
 using Replay.Core.Contracts.CoreConfigurationBackupRestore;
-using Replay.Core.Contracts.Localization;
 using Replay.Core.Contracts.Repositories;
 using Replay.Core.Contracts.Reporting;
-using Replay.Core.Contracts.ServiceHost;
-using Replay.Core.Contracts.WhiteLabeling;
-using Replay.DataContracts.WebModels.BDSCore.ActionSupplements;
-using Replay.DataContracts.WebModels.BDSCore.Amendments;
-using Replay.DataContracts.WebModels.BDSCore.Comments;
-using Replay.DataContracts.WebModels.BDSCore.ValidationReport;
 using Replay.Profiling;
 using System;
 using System.Collections.Generic;
@@ -29,9 +12,6 @@ using System.ServiceModel.Web;
 using System.Threading.Tasks;
 using System.Web;
 using WCFClientBase;
-using BDSCoreContracts = Replay.Core.Contracts.BDSCore;
-using CoreDataContracts = Replay.Core.Contracts.DataContracts;
-using ModelsData = Replay.Core.Contracts.BDSCore.ModelsData;
 
 namespace Replay.Core.Client
 {

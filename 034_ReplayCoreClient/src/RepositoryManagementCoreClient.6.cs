@@ -2,8 +2,6 @@ namespace Replay.Core.Client
 {
    using System;
    using Common.Contracts;
-   using Common.DataContracts;
-   using Core.DataContracts;
    using WCFClientBase;
    using ContractsNameSpace = Replay.Core.Contracts;
    using System.Collections.Generic;

@@ -8,28 +8,13 @@ namespace Replay.Core.Client
     using System.ServiceModel;
 
     using Replay.Core.Contracts.Repositories;
-    using Replay.Core.DataContracts.Repositories;
     using Replay.Core.Client;
-    using Replay.Core.DataContracts;
     using WCFClientBase;
-    using Replay.Core.DataContracts.Jobs;
-    using Replay.Core.Contracts.Jobs;
-    using Replay.Common.Contracts.DataContracts;
     using System.Net.Http;
     using Common;
     using Replay.Core.Contracts.DedupeVolumeManager.Jobs;
-    using Replay.Common.Contracts.Jobs;
     using Replay.Profiling;
-    using Replay.Core.Contracts.Structures;
     using Replay.Common.Contracts;
-    using Replay.Common.Contracts.Management;
-    using ReplayCore.Contracts.Structures;
-    using Replay.Core.DataContracts.Dedupe;
-    using Replay.Core.Client.Statistics;
-    using Replay.Common.Constants.Statistics;
-    using O3E.Phantom.Contracts.DataContracts;
-    using Replay.Core.Jobs.Structures;
-    using Replay.Common.Constants;
 
     /// <summary>
     /// Client class for service interface

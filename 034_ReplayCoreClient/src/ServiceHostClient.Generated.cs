@@ -7,7 +7,7 @@ namespace Replay.Core.Client
     /// <summary>
     /// Core client for managing the Service Host.
     /// </summary>
-    public class ServiceHostManagementCoreClient : WCFClientBase.ClientBase, IServiceHostManagementCoreClient
+    public class ServiceHostManagementCoreClient : WCFClientBase.ClientBase, IServiceHostManagementCoreClient, Replay.Agent.Client.IServiceHostManagementAgentClient
     {
         /// <summary>
         /// Creates a core client for managing the Service Host.

@@ -14,7 +14,7 @@ namespace Replay.Core.Client
 	/// contract and method name, or binds a URI template under the "vddk/" base and calls it over
 	/// HTTP. DoInMemoryCalls, fixed at construction, picks the path for the life of the instance.
 	/// </summary>
-	public class VddkApiManagementCoreClient : ClientBase, IVddkApiManagementCoreClient
+	public class VddkApiManagementCoreClient : ClientBase, IVddkApiManagementCoreClient, Replay.Agent.Client.IVddkApiManagementAgentClient
 	{
 		internal VddkApiManagementCoreClient(IClientAuthentication clientProxy, Uri uri, bool doInMemoryCalls, bool includeTimestampIntoRequest)
 			: base(clientProxy, new Uri(uri, "vddk/"))

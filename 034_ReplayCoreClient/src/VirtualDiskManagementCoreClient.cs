@@ -14,7 +14,7 @@ namespace Replay.Core.Client
     /// <summary>
     /// Provides methods to call remote virtual disk services over HTTP
     /// </summary>
-    public class VirtualDiskManagementCoreClient : ClientBase, IVirtualDiskManagementCoreClient {
+    public class VirtualDiskManagementCoreClient : ClientBase, IVirtualDiskManagementCoreClient, Replay.Agent.Client.IVirtualDiskManagementAgentClient {
         
         /// <summary>
         /// Initializes a new instance of the <see cref="VirtualDiskManagementCoreClient" /> class

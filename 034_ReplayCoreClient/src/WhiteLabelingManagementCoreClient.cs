@@ -13,7 +13,7 @@ namespace Replay.Core.Client
 	/// <summary>
 	/// A client for the Replay.Core.Contracts.IWhiteLabelingManagementCore service
 	/// </summary>
-	public class WhiteLabelingManagementCoreClient : ClientBase, IWhiteLabelingManagementCoreClient
+	public class WhiteLabelingManagementCoreClient : ClientBase, IWhiteLabelingManagementCoreClient, Replay.Agent.Client.IWhiteLabelingManagementAgentClient
 	{
 		internal WhiteLabelingManagementCoreClient(IClientAuthentication clientProxy, Uri uri, bool doInMemoryCalls, bool includeTimestampIntoRequest)
 			: base(clientProxy, new Uri(uri, "whitelabeling/"))

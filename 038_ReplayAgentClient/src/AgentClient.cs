@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
+using Replay.Core.Client;
 using WCFClientBase;
 
 namespace Replay.Agent.Client
@@ -44,14 +45,14 @@ namespace Replay.Agent.Client
         private Lazy<ExchangeServerManagementAgentClient> _exchangeServerManagement;
         private Lazy<DriverChangeLogsManagementAgentClient> _driverChangeLogsManagement;
         private Lazy<ApplicationIdManagementAgentClient> _applicationIdManagement;
-        private Lazy<NetworkScannerManagementAgentClient> _networkScannerManagement;
-        private Lazy<VddkApiManagementAgentClient> _vddkApiManagement;
-        private Lazy<VirtualDiskManagementAgentClient> _virtualDiskManagement;
-        private Lazy<HyperVAgentManagementAgentClient> _hyperVAgentManagement;
-        private Lazy<OperatingSystemManagementAgentClient> _operatingSystemManagement;
-        private Lazy<DiagnosticsManagementAgentClient> _diagnosticsManagement;
-        private Lazy<ServiceHostManagementAgentClient> _serviceHostManagement;
-        private Lazy<WhiteLabelingManagementAgentClient> _whiteLabelingManagement;
+        private Lazy<NetworkScannerManagementCoreClient> _networkScannerManagement;
+        private Lazy<VddkApiManagementCoreClient> _vddkApiManagement;
+        private Lazy<VirtualDiskManagementCoreClient> _virtualDiskManagement;
+        private Lazy<HyperVAgentManagementCoreClient> _hyperVAgentManagement;
+        private Lazy<OperatingSystemManagementCoreClient> _operatingSystemManagement;
+        private Lazy<DiagnosticsManagementCoreClient> _diagnosticsManagement;
+        private Lazy<ServiceHostManagementCoreClient> _serviceHostManagement;
+        private Lazy<WhiteLabelingManagementCoreClient> _whiteLabelingManagement;
 
         /// <summary>
         /// Only stores the address and prepares the lazy factories. No network connection is made
@@ -100,14 +101,14 @@ namespace Replay.Agent.Client
             _exchangeServerManagement = new Lazy<ExchangeServerManagementAgentClient>(() => new ExchangeServerManagementAgentClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
             _driverChangeLogsManagement = new Lazy<DriverChangeLogsManagementAgentClient>(() => new DriverChangeLogsManagementAgentClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
             _applicationIdManagement = new Lazy<ApplicationIdManagementAgentClient>(() => new ApplicationIdManagementAgentClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
-            _networkScannerManagement = new Lazy<NetworkScannerManagementAgentClient>(() => new NetworkScannerManagementAgentClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
-            _vddkApiManagement = new Lazy<VddkApiManagementAgentClient>(() => new VddkApiManagementAgentClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
-            _virtualDiskManagement = new Lazy<VirtualDiskManagementAgentClient>(() => new VirtualDiskManagementAgentClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
-            _hyperVAgentManagement = new Lazy<HyperVAgentManagementAgentClient>(() => new HyperVAgentManagementAgentClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
-            _operatingSystemManagement = new Lazy<OperatingSystemManagementAgentClient>(() => new OperatingSystemManagementAgentClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
-            _diagnosticsManagement = new Lazy<DiagnosticsManagementAgentClient>(() => new DiagnosticsManagementAgentClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
-            _serviceHostManagement = new Lazy<ServiceHostManagementAgentClient>(() => new ServiceHostManagementAgentClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
-            _whiteLabelingManagement = new Lazy<WhiteLabelingManagementAgentClient>(() => new WhiteLabelingManagementAgentClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
+            _networkScannerManagement = new Lazy<NetworkScannerManagementCoreClient>(() => new NetworkScannerManagementCoreClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
+            _vddkApiManagement = new Lazy<VddkApiManagementCoreClient>(() => new VddkApiManagementCoreClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
+            _virtualDiskManagement = new Lazy<VirtualDiskManagementCoreClient>(() => new VirtualDiskManagementCoreClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
+            _hyperVAgentManagement = new Lazy<HyperVAgentManagementCoreClient>(() => new HyperVAgentManagementCoreClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
+            _operatingSystemManagement = new Lazy<OperatingSystemManagementCoreClient>(() => new OperatingSystemManagementCoreClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
+            _diagnosticsManagement = new Lazy<DiagnosticsManagementCoreClient>(() => new DiagnosticsManagementCoreClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
+            _serviceHostManagement = new Lazy<ServiceHostManagementCoreClient>(() => new ServiceHostManagementCoreClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
+            _whiteLabelingManagement = new Lazy<WhiteLabelingManagementCoreClient>(() => new WhiteLabelingManagementCoreClient(this, _uri, this.DoInMemoryCalls, this.IncludeTimestampIntoRequest), true);
 
             // The certificate collection is also created lazily and thread-safely, so
             // ClientCertificates always returns the same collection. Certificates added through it

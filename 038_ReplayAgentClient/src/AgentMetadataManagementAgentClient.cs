@@ -9,6 +9,7 @@ using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Metadata.Storage.Deduplication;
 using Replay.Profiling;
 using WCFClientBase;
+using StringCollection = Replay.Common.Contracts.CollectionDataContracts.StringCollection;
 
 namespace Replay.Agent.Client
 {

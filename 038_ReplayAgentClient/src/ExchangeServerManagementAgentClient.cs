@@ -4,7 +4,7 @@ using System.Collections.Specialized;
 using System.Threading.Tasks;
 using Replay.Agent.Contracts.Exchange;
 using Replay.Profiling;
-using Replay.WCFClientBase;
+using WCFClientBase;
 
 namespace Replay.Agent.Client {
 

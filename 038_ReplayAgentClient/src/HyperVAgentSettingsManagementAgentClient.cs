@@ -5,14 +5,10 @@ using System.ServiceModel;
 using System.ServiceModel.Configuration;
 using System.ServiceModel.Description;
 using System.Threading.Tasks;
-using Replay.Common.Contracts.PostRelease;
 using Replay.Profiling;
-using Replay.Common.Contracts.Authorization;
-using WCFClientBase.Extensions;
 using WCFClientBase;
 using Replay.Agent.Client;
 using Replay.Agent.Contracts.HyperV.Settings;
-using Replay.Common.Contracts.Messages;
 namespace Replay.Agent.Client
 {
 	/// <summary>

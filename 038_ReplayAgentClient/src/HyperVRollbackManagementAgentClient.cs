@@ -1,8 +1,6 @@
 using System;
 using Replay.Agent.Contracts.HyperV.Rollback;
 using Replay.Agent.Contracts.Rollback;
-using Replay.Common.Contracts.DataContracts.Settings.Pairing;
-using Replay.Common.Contracts.FunctionalModels.Rollback;
 using Replay.Profiling;
 using WCFClientBase;
 using ClientBase = WCFClientBase.ClientBase;

@@ -1,9 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using WCFClientBase;
-using Replay.Agent.Contracts.Virtualization.VirtualDisk;
 using Replay.Common.Contracts.Virtualization;
-using Replay.Agent.Contracts.Virtualization.VirtualDiskDismount;
 
 namespace Replay.Agent.Client
 {

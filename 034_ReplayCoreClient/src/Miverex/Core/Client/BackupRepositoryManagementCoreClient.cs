@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Threading.Tasks;
 using WCFClientBase;
-using Miverex.Core.Contracts.BackupStorage;
-using Miverex.Core.Contracts.Repositories;
-using Miverex.Core.Contracts.Agents;
+using Replay.Core.Contracts.BackupStorage;
+using Replay.Core.Contracts.Repositories;
+using Replay.Core.Contracts.Agents;
 
 
-namespace Miverex.Core.Client
+namespace Replay.Core.Client
 {
     /// <summary>
     /// Client proxy for <see cref="IBackupRepositoryManagementCoreClient"/>.
@@ -44,7 +44,7 @@ namespace Miverex.Core.Client
         }
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetConfiguration"/>
-        public Miverex.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration GetConfiguration()
+        public Replay.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration GetConfiguration()
         {
             // The route is relative to the service address. It has no leading slash, so it
             // resolves below "backupRepository/" rather than replacing the path.
@@ -58,11 +58,11 @@ namespace Miverex.Core.Client
             // following block runs only for HTTP. Both paths must return the same result type.
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
                 // A fresh Guid is made only for the concrete logger type, so overlapping calls get
                 // distinct marks. Other logger types get no unique tag and should not depend on
                 // one to pair StartMark with EndMark.
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 // This label names the contract operation, not the transport. In-memory, HTTP,
                 // async and cached calls to GetConfiguration all record under the same name.
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetConfiguration()");
@@ -70,7 +70,7 @@ namespace Miverex.Core.Client
                 // The interface and method names are passed as strings. They must exactly match
                 // the contract's full type name and operation name, or the in-memory dispatch
                 // cannot find the target.
-                var result = ExecuteInMemoryServiceCall<Miverex.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration>(
+                var result = ExecuteInMemoryServiceCall<Replay.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration>(
                   "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement",
                   "GetConfiguration",
                   operationParameters);
@@ -83,13 +83,13 @@ namespace Miverex.Core.Client
             }
 
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetConfiguration()");
 
                 // BindByName fills the template's placeholders from the collection. This template
                 // has none, so the collection stays empty.
-                var result = ExecuteServiceCall<Miverex.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration>(
+                var result = ExecuteServiceCall<Replay.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     "GET");
 
@@ -100,7 +100,7 @@ namespace Miverex.Core.Client
         }
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.StartGetConfiguration"/>
-        public Task<Miverex.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration> StartGetConfiguration()
+        public Task<Replay.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration> StartGetConfiguration()
         {
             var templateString = "configuration";
             NameValueCollection parameters = new NameValueCollection();
@@ -108,11 +108,11 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetConfiguration()");
 
-                var result =  StartExecuteInMemoryServiceCall<Miverex.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration>(
+                var result =  StartExecuteInMemoryServiceCall<Replay.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration>(
                   "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement",
                   "GetConfiguration",
                   operationParameters);
@@ -126,13 +126,13 @@ namespace Miverex.Core.Client
             }
 
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetConfiguration()");
 
                 // The HTTP call uses the same verb and route as the synchronous version. That
                 // keeps both variants on one server operation.
-                var result = StartExecuteServiceCall<Miverex.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration>(
+                var result = StartExecuteServiceCall<Replay.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     "GET");
 
@@ -145,7 +145,7 @@ namespace Miverex.Core.Client
 
 
         /// <see cref= "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetConfiguration()"/>
-        public CachedResponse<Miverex.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration> CachedGetConfiguration(string knownETag)
+        public CachedResponse<Replay.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration> CachedGetConfiguration(string knownETag)
         {
             // The cached variants have no in-memory branch, so they always go over HTTP even when
             // DoInMemoryCalls is set. ETag revalidation is an HTTP mechanism.
@@ -153,8 +153,8 @@ namespace Miverex.Core.Client
             NameValueCollection parameters = new NameValueCollection();
             var operationParameters = new List<object>();
 
-            var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-            string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
             performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetConfiguration()");
 
             // The known ETag is handed to the base call so the server can answer that the cached
@@ -172,14 +172,14 @@ namespace Miverex.Core.Client
         }
 
         /// <see cref= "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetConfiguration()"/>
-        public Task<CachedResponse<Miverex.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration>> StartCachedGetConfiguration(string knownETag)
+        public Task<CachedResponse<Replay.Core.Contracts.BackupStorage.BackupRepositoryServiceConfiguration>> StartCachedGetConfiguration(string knownETag)
         {
             var templateString = "configuration";
             NameValueCollection parameters = new NameValueCollection();
             var operationParameters = new List<object>();
 
-            var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-            string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
             performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetConfiguration()");
 
             // Same route and verb as CachedGetConfiguration, run without blocking. The returned
@@ -197,7 +197,7 @@ namespace Miverex.Core.Client
 
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositories"/>
-        public Miverex.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary GetRepositories()
+        public Replay.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary GetRepositories()
         {
             // Same route that Create writes to with PUT. Here it is read with GET, so the verb
             // picks the operation.
@@ -208,13 +208,13 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositories()");
 
                 // The dictionary type must match the contract's declared return type for the
                 // in-memory call.
-                var result = ExecuteInMemoryServiceCall<Miverex.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary>(
+                var result = ExecuteInMemoryServiceCall<Replay.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary>(
                   "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement",
                   "GetRepositories",
                   operationParameters);
@@ -225,12 +225,12 @@ namespace Miverex.Core.Client
             }
 
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositories()");
 
                 // Plain GET with no ETag. Every call downloads the full dictionary.
-                var result = ExecuteServiceCall<Miverex.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary>(
+                var result = ExecuteServiceCall<Replay.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     "GET");
 
@@ -241,7 +241,7 @@ namespace Miverex.Core.Client
         }
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.StartGetRepositories"/>
-        public Task<Miverex.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary> StartGetRepositories()
+        public Task<Replay.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary> StartGetRepositories()
         {
             var templateString = "repositories";
             NameValueCollection parameters = new NameValueCollection();
@@ -249,11 +249,11 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositories()");
 
-                var result =  StartExecuteInMemoryServiceCall<Miverex.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary>(
+                var result =  StartExecuteInMemoryServiceCall<Replay.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary>(
                   "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement",
                   "GetRepositories",
                   operationParameters);
@@ -265,11 +265,11 @@ namespace Miverex.Core.Client
             }
 
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositories()");
 
-                var result = StartExecuteServiceCall<Miverex.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary>(
+                var result = StartExecuteServiceCall<Replay.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     "GET");
 
@@ -281,14 +281,14 @@ namespace Miverex.Core.Client
 
 
         /// <see cref= "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositories()"/>
-        public CachedResponse<Miverex.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary> CachedGetRepositories(string knownETag)
+        public CachedResponse<Replay.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary> CachedGetRepositories(string knownETag)
         {
             var templateString = "repositories";
             NameValueCollection parameters = new NameValueCollection();
             var operationParameters = new List<object>();
 
-            var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-            string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
             performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositories()");
 
             // A cached read of the full repository list. It always uses HTTP, whatever
@@ -304,14 +304,14 @@ namespace Miverex.Core.Client
         }
 
         /// <see cref= "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositories()"/>
-        public Task<CachedResponse<Miverex.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary>> StartCachedGetRepositories(string knownETag)
+        public Task<CachedResponse<Replay.Core.Contracts.BackupStorage.BackupRepositoryInfoDictionary>> StartCachedGetRepositories(string knownETag)
         {
             var templateString = "repositories";
             NameValueCollection parameters = new NameValueCollection();
             var operationParameters = new List<object>();
 
-            var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-            string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
             performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositories()");
 
             var result = StartExecuteServiceCall<BackupRepositoryInfoDictionary>(
@@ -326,7 +326,7 @@ namespace Miverex.Core.Client
 
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositoryById"/>
-        public Miverex.Core.Contracts.Repositories.RepositorySummaryInfo GetRepositoryById(string id)
+        public Replay.Core.Contracts.Repositories.RepositorySummaryInfo GetRepositoryById(string id)
         {
             // Shares this route with Delete. GET reads the repository and DELETE removes it, so
             // changing the route moves both operations.
@@ -343,13 +343,13 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositoryById()");
 
                 // Returns a RepositorySummaryInfo from the Repositories contracts namespace, not a
                 // BackupStorage type. The generic argument has to stay aligned with the contract.
-                var result = ExecuteInMemoryServiceCall<Miverex.Core.Contracts.Repositories.RepositorySummaryInfo>(
+                var result = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Repositories.RepositorySummaryInfo>(
                   "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement",
                   "GetRepositoryById",
                   operationParameters);
@@ -360,13 +360,13 @@ namespace Miverex.Core.Client
             }
 
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositoryById()");
 
                 // The placeholder name in the template and the key added to the collection must
                 // match exactly, or the id is not bound into the path.
-                var result = ExecuteServiceCall<Miverex.Core.Contracts.Repositories.RepositorySummaryInfo>(
+                var result = ExecuteServiceCall<Replay.Core.Contracts.Repositories.RepositorySummaryInfo>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     "GET");
 
@@ -377,7 +377,7 @@ namespace Miverex.Core.Client
         }
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.StartGetRepositoryById"/>
-        public Task<Miverex.Core.Contracts.Repositories.RepositorySummaryInfo> StartGetRepositoryById(string id)
+        public Task<Replay.Core.Contracts.Repositories.RepositorySummaryInfo> StartGetRepositoryById(string id)
         {
             var templateString = "repositories/{id}";
             NameValueCollection parameters = new NameValueCollection();
@@ -388,11 +388,11 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositoryById()");
 
-                var result =  StartExecuteInMemoryServiceCall<Miverex.Core.Contracts.Repositories.RepositorySummaryInfo>(
+                var result =  StartExecuteInMemoryServiceCall<Replay.Core.Contracts.Repositories.RepositorySummaryInfo>(
                   "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement",
                   "GetRepositoryById",
                   operationParameters);
@@ -403,11 +403,11 @@ namespace Miverex.Core.Client
             }
 
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositoryById()");
 
-                var result = StartExecuteServiceCall<Miverex.Core.Contracts.Repositories.RepositorySummaryInfo>(
+                var result = StartExecuteServiceCall<Replay.Core.Contracts.Repositories.RepositorySummaryInfo>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     "GET");
 
@@ -420,7 +420,7 @@ namespace Miverex.Core.Client
 
 
         /// <see cref= "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositoryById(System.String)"/>
-        public CachedResponse<Miverex.Core.Contracts.Repositories.RepositorySummaryInfo> CachedGetRepositoryById(string id, string knownETag)
+        public CachedResponse<Replay.Core.Contracts.Repositories.RepositorySummaryInfo> CachedGetRepositoryById(string id, string knownETag)
         {
             var templateString = "repositories/{id}";
             NameValueCollection parameters = new NameValueCollection();
@@ -430,8 +430,8 @@ namespace Miverex.Core.Client
             var operationParameters = new List<object>();
             operationParameters.Add(id);
 
-            var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-            string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
             performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositoryById()");
 
             // The ETag applies to the single repository resource at "repositories/{id}". An ETag
@@ -447,7 +447,7 @@ namespace Miverex.Core.Client
         }
 
         /// <see cref= "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositoryById(System.String)"/>
-        public Task<CachedResponse<Miverex.Core.Contracts.Repositories.RepositorySummaryInfo>> StartCachedGetRepositoryById(string id, string knownETag)
+        public Task<CachedResponse<Replay.Core.Contracts.Repositories.RepositorySummaryInfo>> StartCachedGetRepositoryById(string id, string knownETag)
         {
             var templateString = "repositories/{id}";
             NameValueCollection parameters = new NameValueCollection();
@@ -457,8 +457,8 @@ namespace Miverex.Core.Client
             var operationParameters = new List<object>();
             operationParameters.Add(id);
 
-            var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-            string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
             performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetRepositoryById()");
 
             var result = StartExecuteServiceCall<RepositorySummaryInfo>(
@@ -473,7 +473,7 @@ namespace Miverex.Core.Client
 
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetAgents"/>
-        public Miverex.Core.Contracts.Agents.AgentInfoSummaryCollection GetAgents(string repositoryId)
+        public Replay.Core.Contracts.Agents.AgentInfoSummaryCollection GetAgents(string repositoryId)
         {
             // A sub-resource of one repository. The key used below is "repositoryId", not "id",
             // and it must match this placeholder.
@@ -486,12 +486,12 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetAgents()");
 
                 // Returns an agent collection from the Agents contracts namespace.
-                var result = ExecuteInMemoryServiceCall<Miverex.Core.Contracts.Agents.AgentInfoSummaryCollection>(
+                var result = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Agents.AgentInfoSummaryCollection>(
                   "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement",
                   "GetAgents",
                   operationParameters);
@@ -502,12 +502,12 @@ namespace Miverex.Core.Client
             }
 
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetAgents()");
 
                 // A GET on the agents sub-route without an ETag.
-                var result = ExecuteServiceCall<Miverex.Core.Contracts.Agents.AgentInfoSummaryCollection>(
+                var result = ExecuteServiceCall<Replay.Core.Contracts.Agents.AgentInfoSummaryCollection>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     "GET");
 
@@ -518,7 +518,7 @@ namespace Miverex.Core.Client
         }
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.StartGetAgents"/>
-        public Task<Miverex.Core.Contracts.Agents.AgentInfoSummaryCollection> StartGetAgents(string repositoryId)
+        public Task<Replay.Core.Contracts.Agents.AgentInfoSummaryCollection> StartGetAgents(string repositoryId)
         {
             var templateString = "repositories/{repositoryId}/agents";
             NameValueCollection parameters = new NameValueCollection();
@@ -529,11 +529,11 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetAgents()");
 
-                var result =  StartExecuteInMemoryServiceCall<Miverex.Core.Contracts.Agents.AgentInfoSummaryCollection>(
+                var result =  StartExecuteInMemoryServiceCall<Replay.Core.Contracts.Agents.AgentInfoSummaryCollection>(
                   "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement",
                   "GetAgents",
                   operationParameters);
@@ -544,11 +544,11 @@ namespace Miverex.Core.Client
             }
 
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetAgents()");
 
-                var result = StartExecuteServiceCall<Miverex.Core.Contracts.Agents.AgentInfoSummaryCollection>(
+                var result = StartExecuteServiceCall<Replay.Core.Contracts.Agents.AgentInfoSummaryCollection>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     "GET");
 
@@ -560,7 +560,7 @@ namespace Miverex.Core.Client
 
 
         /// <see cref= "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetAgents(System.String)"/>
-        public CachedResponse<Miverex.Core.Contracts.Agents.AgentInfoSummaryCollection> CachedGetAgents(string repositoryId, string knownETag)
+        public CachedResponse<Replay.Core.Contracts.Agents.AgentInfoSummaryCollection> CachedGetAgents(string repositoryId, string knownETag)
         {
             var templateString = "repositories/{repositoryId}/agents";
             NameValueCollection parameters = new NameValueCollection();
@@ -569,8 +569,8 @@ namespace Miverex.Core.Client
             var operationParameters = new List<object>();
             operationParameters.Add(repositoryId);
 
-            var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-            string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
             performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetAgents()");
 
             // The ETag is checked against the agents list of this one repository.
@@ -585,7 +585,7 @@ namespace Miverex.Core.Client
         }
 
         /// <see cref= "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetAgents(System.String)"/>
-        public Task<CachedResponse<Miverex.Core.Contracts.Agents.AgentInfoSummaryCollection>> StartCachedGetAgents(string repositoryId, string knownETag)
+        public Task<CachedResponse<Replay.Core.Contracts.Agents.AgentInfoSummaryCollection>> StartCachedGetAgents(string repositoryId, string knownETag)
         {
             var templateString = "repositories/{repositoryId}/agents";
             NameValueCollection parameters = new NameValueCollection();
@@ -593,8 +593,8 @@ namespace Miverex.Core.Client
             var operationParameters = new List<object>();
             operationParameters.Add(repositoryId);
 
-            var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-            string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
             performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.GetAgents()");
 
             var result = StartExecuteServiceCall<AgentInfoSummaryCollection>(
@@ -621,8 +621,8 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Mount()");
 
                 // A void overload with no generic type, because Mount returns nothing.
@@ -636,8 +636,8 @@ namespace Miverex.Core.Client
             }
             else
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Mount()");
 
                 // PUT without a body. The id travels only in the path.
@@ -661,8 +661,8 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Mount()");
 
                 var result =  StartExecuteInMemoryServiceCall(
@@ -677,8 +677,8 @@ namespace Miverex.Core.Client
             }
             else
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Mount()");
 
                 var result = StartExecuteServiceCall(
@@ -705,8 +705,8 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Unmount()");
 
                 // Dispatched by the name "Unmount", which must match the contract method.
@@ -719,8 +719,8 @@ namespace Miverex.Core.Client
             }
             else
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Unmount()");
 
                 // PUT without a body, like Mount.
@@ -743,8 +743,8 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Unmount()");
 
                 var result =  StartExecuteInMemoryServiceCall(
@@ -758,8 +758,8 @@ namespace Miverex.Core.Client
             }
             else
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Unmount()");
 
                 var result = StartExecuteServiceCall(
@@ -774,7 +774,7 @@ namespace Miverex.Core.Client
 
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Create"/>
-        public void Create(Miverex.Core.Contracts.BackupStorage.BackupRepositoryConfiguration configuration)
+        public void Create(Replay.Core.Contracts.BackupStorage.BackupRepositoryConfiguration configuration)
         {
             // Create uses the collection route with PUT. The new repository is described entirely
             // by the body, with no id in the path.
@@ -786,8 +786,8 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Create()");
 
                 // The void overload, because Create returns nothing to the client.
@@ -800,13 +800,13 @@ namespace Miverex.Core.Client
             }
             else
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Create()");
 
                 // The generic argument is the type of the request body here, not a response type.
                 // The configuration is sent as the PUT body.
-                ExecuteServiceCall<Miverex.Core.Contracts.BackupStorage.BackupRepositoryConfiguration>(
+                ExecuteServiceCall<Replay.Core.Contracts.BackupStorage.BackupRepositoryConfiguration>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     configuration,
                     "PUT");
@@ -816,7 +816,7 @@ namespace Miverex.Core.Client
         }
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.StartCreate"/>
-        public Task StartCreate(Miverex.Core.Contracts.BackupStorage.BackupRepositoryConfiguration configuration)
+        public Task StartCreate(Replay.Core.Contracts.BackupStorage.BackupRepositoryConfiguration configuration)
         {
             var templateString = "repositories";
             NameValueCollection parameters = new NameValueCollection();
@@ -826,8 +826,8 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Create()");
 
                 var result =  StartExecuteInMemoryServiceCall(
@@ -841,12 +841,12 @@ namespace Miverex.Core.Client
             }
             else
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Create()");
 
                 // The body type is given generically. The returned Task carries no result.
-                var result = StartExecuteServiceCall<Miverex.Core.Contracts.BackupStorage.BackupRepositoryConfiguration>(
+                var result = StartExecuteServiceCall<Replay.Core.Contracts.BackupStorage.BackupRepositoryConfiguration>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     configuration,
                     "PUT");
@@ -859,7 +859,7 @@ namespace Miverex.Core.Client
 
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.VerifyLocations"/>
-        public void VerifyLocations(Miverex.Core.Contracts.Backup.Locations.BackupLocationCollection locations)
+        public void VerifyLocations(Replay.Core.Contracts.Backup.Locations.BackupLocationCollection locations)
         {
             // A top-level route beside "configuration" and "repositories". It is not tied to any
             // repository id.
@@ -871,8 +871,8 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.VerifyLocations()");
 
                 // Returns nothing. The result of the check is seen only through whether the call
@@ -886,12 +886,12 @@ namespace Miverex.Core.Client
             }
             else
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.VerifyLocations()");
 
                 // The locations are sent as a PUT body. The generic argument gives the body type.
-                ExecuteServiceCall<Miverex.Core.Contracts.Backup.Locations.BackupLocationCollection>(
+                ExecuteServiceCall<Replay.Core.Contracts.Backup.Locations.BackupLocationCollection>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     locations,
                     "PUT");
@@ -901,7 +901,7 @@ namespace Miverex.Core.Client
         }
 
         /// <see cref="Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.StartVerifyLocations"/>
-        public Task StartVerifyLocations(Miverex.Core.Contracts.Backup.Locations.BackupLocationCollection locations)
+        public Task StartVerifyLocations(Replay.Core.Contracts.Backup.Locations.BackupLocationCollection locations)
         {
             var templateString = "verifyLocations";
             NameValueCollection parameters = new NameValueCollection();
@@ -911,8 +911,8 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.VerifyLocations()");
 
                 var result =  StartExecuteInMemoryServiceCall(
@@ -926,11 +926,11 @@ namespace Miverex.Core.Client
             }
             else
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.VerifyLocations()");
 
-                var result = StartExecuteServiceCall<Miverex.Core.Contracts.Backup.Locations.BackupLocationCollection>(
+                var result = StartExecuteServiceCall<Replay.Core.Contracts.Backup.Locations.BackupLocationCollection>(
                     new UriTemplate(templateString).BindByName(Uri, parameters),
                     locations,
                     "PUT");
@@ -955,8 +955,8 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Delete()");
 
                 // Dispatched by the name "Delete", which must match the contract method.
@@ -969,8 +969,8 @@ namespace Miverex.Core.Client
             }
             else
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Delete()");
 
                 // DELETE with no body. The id in the path selects the repository.
@@ -994,8 +994,8 @@ namespace Miverex.Core.Client
 
             if (DoInMemoryCalls)
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Delete()");
 
                 var result =  StartExecuteInMemoryServiceCall(
@@ -1009,8 +1009,8 @@ namespace Miverex.Core.Client
             }
             else
             {
-                var performanceLogger = Miverex.Profiling.WebPerformanceLogger.Current;
-                string tag = performanceLogger is Miverex.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Miverex.Core.Contracts.BackupStorage.IBackupRepositoryManagement.Delete()");
 
                 var result = StartExecuteServiceCall(

@@ -5,17 +5,17 @@ using System.Threading.Tasks;
 
 using WCFClientBase;
 
-using Miverex.Core.Contracts.Backup.Locations;
-using Miverex.Common.Contracts.Cloud;
-using Miverex.Common.Contracts.Cloud.Amazon.Glacier;
-using Miverex.Common.Contracts.Cloud.Rackspace;
-using Miverex.Common.Contracts.Cloud.WindowsAzure;
-using Miverex.Common.Contracts.Cloud.WindowsAzure.Deployment;
-using Miverex.Core.Contracts.Cloud;
-using Miverex.Common.Contracts.Virtualization.EC2;
-using Miverex.Profiling;
+using Replay.Core.Contracts.Backup.Locations;
+using Replay.Common.Contracts.Cloud;
+using Replay.Common.Contracts.Cloud.Amazon.Glacier;
+using Replay.Common.Contracts.Cloud.Rackspace;
+using Replay.Common.Contracts.Cloud.WindowsAzure;
+using Replay.Common.Contracts.Cloud.WindowsAzure.Deployment;
+using Replay.Core.Contracts.Cloud;
+using Replay.Common.Contracts.Virtualization.EC2;
+using Replay.Profiling;
 
-namespace Miverex.Core.Client
+namespace Replay.Core.Client
 {
   /// <summary>
   /// Client for the cloud management service. Each operation comes in up to four forms: a blocking
