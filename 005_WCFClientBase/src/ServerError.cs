@@ -29,7 +29,7 @@ namespace WCFClientBase
 
             Message = exception.Message;
             Detail = exception.ToString();
-            ServerException = new ServerExceptionInfo(exception);
+            ServerException = new EncapsulatedException(exception);
         }
 
         /// <summary>
@@ -48,6 +48,6 @@ namespace WCFClientBase
         /// Gets or sets the exception thrown by the service.
         /// </summary>
         [DataMember]
-        public ServerExceptionInfo ServerException { get; set; }
+        public EncapsulatedException ServerException { get; set; }
     }
 }

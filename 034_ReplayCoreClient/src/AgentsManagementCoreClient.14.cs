@@ -12,7 +12,6 @@ namespace Replay.Core.Client
 		
 	using System;
 	using Replay.Core.Contracts.Agents;
-	using Replay.Core.Contracts.Metadata.MetadataDBHelper;
 	
     
     public partial class AgentsManagementCoreClient : ClientBase, IAgentsManagementCoreClient

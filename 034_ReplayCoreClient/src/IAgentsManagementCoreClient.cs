@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using WCFClientBase;
 using Replay.Common.Contracts.CollectionDataContracts;
+using Replay.Common.Contracts.Logging;
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Metadata.System;

@@ -1,5 +1,6 @@
 using System.ServiceModel;
 using System.Threading.Tasks;
+using Replay.Localization.Management.Contracts;
 using WCFClientBase;
 
 namespace Replay.Core.Client

@@ -48,7 +48,7 @@ namespace Replay.Core.Client {
         WebPerformanceLogger logger = WebPerformanceLogger.Current;
         string id = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
         logger.StartMark(id, "WCF", "Replay.Core.Contracts.BootCdBuilder.IIsoDatabaseManagement.GetAllIsoEntries()");
-        string url = uriTemplate.BindByName(Uri, parameters);
+        Uri url = uriTemplate.BindByName(Uri, parameters);
         var result = ExecuteServiceCall<GetAllIsoEntriesResponse>(url, WebRequestMethods.Http.Get);
         logger.EndMark(id);
         return result;
@@ -78,7 +78,7 @@ namespace Replay.Core.Client {
         WebPerformanceLogger logger = WebPerformanceLogger.Current;
         string id = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
         logger.StartMark(id, "WCF", "Replay.Core.Contracts.BootCdBuilder.IIsoDatabaseManagement.GetAllIsoEntries()");
-        string url = uriTemplate.BindByName(Uri, parameters);
+        Uri url = uriTemplate.BindByName(Uri, parameters);
         var task = StartExecuteServiceCall<GetAllIsoEntriesResponse>(url, WebRequestMethods.Http.Get);
         task.ContinueWith(t => {
           logger.EndMark(id);
@@ -102,7 +102,7 @@ namespace Replay.Core.Client {
       WebPerformanceLogger logger = WebPerformanceLogger.Current;
       string id = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
       logger.StartMark(id, "WCF", "Replay.Core.Contracts.BootCdBuilder.IIsoDatabaseManagement.GetAllIsoEntries()");
-      string url = uriTemplate.BindByName(Uri, parameters);
+      Uri url = uriTemplate.BindByName(Uri, parameters);
 
       // Unlike GetAllIsoEntries, this returns the CachedResponse wrapper rather than the bare
       // response.
@@ -127,7 +127,7 @@ namespace Replay.Core.Client {
       WebPerformanceLogger logger = WebPerformanceLogger.Current;
       string id = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
       logger.StartMark(id, "WCF", "Replay.Core.Contracts.BootCdBuilder.IIsoDatabaseManagement.GetAllIsoEntries()");
-      string url = uriTemplate.BindByName(Uri, parameters);
+      Uri url = uriTemplate.BindByName(Uri, parameters);
       var task = StartExecuteServiceCall<GetAllIsoEntriesResponse>(url, WebRequestMethods.Http.Get, knownETag);
       task.ContinueWith(t => {
         logger.EndMark(id);
@@ -157,7 +157,7 @@ namespace Replay.Core.Client {
         WebPerformanceLogger logger = WebPerformanceLogger.Current;
         string id = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
         logger.StartMark(id, "WCF", "Replay.Core.Contracts.BootCdBuilder.IIsoDatabaseManagement.DeleteIsoEntry()");
-        string url = uriTemplate.BindByName(Uri, parameters);
+        Uri url = uriTemplate.BindByName(Uri, parameters);
         // The literal "DELETE" is used because WebRequestMethods.Http defines no Delete constant.
         ExecuteServiceCall(url, "DELETE");
         logger.EndMark(id);
@@ -189,7 +189,7 @@ namespace Replay.Core.Client {
         WebPerformanceLogger logger = WebPerformanceLogger.Current;
         string id = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
         logger.StartMark(id, "WCF", "Replay.Core.Contracts.BootCdBuilder.IIsoDatabaseManagement.DeleteIsoEntry()");
-        string url = uriTemplate.BindByName(Uri, parameters);
+        Uri url = uriTemplate.BindByName(Uri, parameters);
         var task = StartExecuteServiceCall(url, "DELETE");
         task.ContinueWith(t => {
           logger.EndMark(id);

@@ -1,6 +1,7 @@
 namespace Cloud.DRaaS.Common.Contracts.Rollup
 {
     using System.Collections.Generic;
+    using Replay.Core.Contracts.RecoveryPoints;
     using Replay.Core.Contracts.Rollup;
 
     /// <summary>
@@ -13,7 +14,7 @@ namespace Cloud.DRaaS.Common.Contracts.Rollup
         /// read of its property.
         /// </summary>
         public CellRollupPlan(
-            GranularityCell cell,
+            RollupGranularityCell cell,
             IEnumerable<IVolumeImage> allImages,
             IEnumerable<VolumeImagesChainCollection> chainsToMerge,
             IEnumerable<VolumeImagesChainCollection> chainsToDelete,
@@ -26,7 +27,7 @@ namespace Cloud.DRaaS.Common.Contracts.Rollup
             this.Operation = operation;
         }
 
-        public GranularityCell Cell { get; private set; }
+        public RollupGranularityCell Cell { get; private set; }
 
         public RollupOperation Operation { get; private set; }
 

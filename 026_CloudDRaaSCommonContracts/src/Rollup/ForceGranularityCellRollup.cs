@@ -3,6 +3,7 @@ namespace Cloud.DRaaS.Common.Contracts.Rollup
     using System;
     using System.Runtime.Serialization;
     using Cloud.DRaaS.Common.Contracts.RecoveryPoints;
+    using Replay.Core.Contracts.RecoveryPoints;
     using Replay.Core.Contracts.Rollup;
 
     /// <summary>
@@ -18,7 +19,7 @@ namespace Cloud.DRaaS.Common.Contracts.Rollup
         public Guid CoreId { get; set; }
 
         [DataMember(EmitDefaultValue = false)]
-        public GranularityCell Cell { get; set; }
+        public RollupGranularityCell Cell { get; set; }
 
         [DataMember(EmitDefaultValue = false)]
         public RollupJobId JobId { get; set; }

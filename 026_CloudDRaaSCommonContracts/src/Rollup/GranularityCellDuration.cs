@@ -21,21 +21,21 @@ namespace Cloud.DRaaS.Common.Contracts.Rollup
         {
             switch (this.Unit)
             {
-                case GranularityCellDurationUnit.Undefined:
-                    // Undefined throws. An enum value outside the listed members falls to default
+                case GranularityCellDurationUnit.RecoveryPoint:
+                    // RecoveryPoint throws. An enum value outside the listed members falls to default
                     // and gives a zero span.
                     throw new NotSupportedException("Unable to convert cell duration");
-                case GranularityCellDurationUnit.Hour:
+                case GranularityCellDurationUnit.Hours:
                     // Arguments are days, hours, minutes and seconds, so Quantity 30 gives one day
                     // and six hours.
                     return new TimeSpan(0, this.Quantity, 0, 0);
-                case GranularityCellDurationUnit.Day:
+                case GranularityCellDurationUnit.Days:
                     return new TimeSpan(this.Quantity, 0, 0, 0);
-                case GranularityCellDurationUnit.Week:
+                case GranularityCellDurationUnit.Weeks:
                     return new TimeSpan(this.Quantity * 7, 0, 0, 0);
-                case GranularityCellDurationUnit.Month:
+                case GranularityCellDurationUnit.Months:
                     return new TimeSpan(this.Quantity * 30, 0, 0, 0);
-                case GranularityCellDurationUnit.Year:
+                case GranularityCellDurationUnit.Years:
                     return new TimeSpan(this.Quantity * 365, 0, 0, 0);
                 default:
                     return new TimeSpan(0);

@@ -7,11 +7,12 @@ using System.Runtime.Serialization.Formatters.Binary;
 namespace WCFClientBase
 {
     /// <summary>
-    /// An exception thrown by a service, carried to the client inside a <see cref="ServerError" />.
+    /// An exception thrown by a service, carried to the client inside a <see cref="ServerError" /> or as
+    /// the last error of a queue entry.
     /// </summary>
     [Serializable]
     [DataContract]
-    public class ServerExceptionInfo
+    public class EncapsulatedException
     {
         [NonSerialized]
         private Exception _exception;
@@ -19,14 +20,14 @@ namespace WCFClientBase
         /// <summary>
         /// Creates an empty instance, as read from a response body.
         /// </summary>
-        public ServerExceptionInfo()
+        public EncapsulatedException()
         {
         }
 
         /// <summary>
         /// Wraps the exception.
         /// </summary>
-        public ServerExceptionInfo(Exception exception)
+        public EncapsulatedException(Exception exception)
         {
             _exception = exception;
             ExceptionTypeName = exception.GetType().FullName;
