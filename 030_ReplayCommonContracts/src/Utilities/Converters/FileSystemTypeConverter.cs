@@ -33,7 +33,7 @@ namespace Replay.Common.Contracts.Utilities.Converters
                     { FileSystemType.F2fs, "f2fs" },
                 };
 
-        public static FileSystemType ToFileSystemType(String name)
+        public static FileSystemType ToFileSystemType(this String name)
         {
             // Null and empty names both map to Unknown.
             if (string.IsNullOrEmpty(name))
@@ -53,7 +53,7 @@ namespace Replay.Common.Contracts.Utilities.Converters
 
         }
 
-        public static String ToFileSystemName(FileSystemType type)
+        public static String ToFileSystemName(this FileSystemType type)
         {
             // Unknown, and any type without an entry, map to an empty string rather than throwing.
             if (type == FileSystemType.Unknown ||

@@ -106,7 +106,7 @@ namespace Replay.Quanevex.Commands
                 }
                 else if (arg[i] == 'W')
                 {
-                    mFlags |= Common.Contracts.VirtualDiskDriver.MountFlags.ReadWrite;
+                    mFlags |= Common.Contracts.VirtualDiskDriver.MountFlags.Writable;
                 }
                 else if (arg[i] == 'V')
                 {

@@ -5,11 +5,8 @@ using Replay.Quanevex.Commands;
 using Replay.Common.Contracts.Virtualization.Linux;
 using Replay.Core.Client;
 using Replay.Core.Contracts.RecoveryPoints;
-using Replay.Core.Contracts.VolumeCommitSet;
 using Replay.Common.Contracts.TevoLib;
-using Replay.Common.Contracts.BlockSnapDriver;
 using Replay.Common.Contracts.VirtualDiskDriver;
-using Replay.Core.Contracts.Servers;
 using Replay.Common.Containers.Contracts.Collections;
 using System.Linq;
 using Replay.Common.Implementation.Drivers;
@@ -26,7 +23,6 @@ using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Metadata.Storage;
 using System.Net;
 using Replay.Logging;
-using Replay.Core.Contracts.Miscelaneous;
 
 namespace Replay.Quanevex.Handlers
 {

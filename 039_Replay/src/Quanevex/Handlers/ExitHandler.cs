@@ -1,4 +1,3 @@
-using Replay.Quanevex.Interactive.States;
 
 namespace Replay.Quanevex.Handlers
 {

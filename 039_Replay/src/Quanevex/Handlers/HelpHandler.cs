@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Replay.Quanevex.Interactive.States;
 
 namespace Replay.Quanevex.Handlers
 {

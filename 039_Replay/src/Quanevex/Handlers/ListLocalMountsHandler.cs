@@ -1,15 +1,12 @@
-using Ioc;
+using Replay.Common.Ioc;
 using Replay.Quanevex.Commands;
 using Replay.Agent.Client;
 using Replay.Common.Constants;
 using Replay.Common.Contracts.Exceptions;
 using Replay.Common.Contracts.Lvm;
 using Replay.Common.Contracts.Metadata.Storage;
-using Replay.Common.Contracts.Metadata.Storage.Volume;
-using Replay.Common.Contracts.Repositories.Volume;
 using Replay.Common.Contracts.TevoLib;
 using Replay.Common.Implementation.Win32Api;
-using Replay.WCFClient.Contracts;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-using Ioc;
+using Replay.Common.Ioc;
 using Replay.Quanevex.Commands;
 using Replay.Agent.Client;
 using Replay.Common.Constants;

@@ -78,8 +78,8 @@ namespace Replay.Quanevex.Handlers
             // Only Linux file systems qualify, and XFS and BTRFS also need their flag set. For
             // example, XFS with canMountXfs false returns false.
             return fsType.IsLinux() &&
-                (fsType != Common.Contracts.Storage.FileSystemType.XFS || canMountXfs) &&
-                (fsType != Common.Contracts.Storage.FileSystemType.BTRFS || canMountBtrfs);
+                (fsType != Common.Contracts.Storage.FileSystemType.Xfs || canMountXfs) &&
+                (fsType != Common.Contracts.Storage.FileSystemType.Btrfs || canMountBtrfs);
         }
 
         /// <summary>
@@ -399,8 +399,8 @@ namespace Replay.Quanevex.Handlers
                         // A CentOS-based OS on x86-64 is treated as unable to mount XFS, and the
                         // same flag is passed on as canMountXfs false for nested volumes.
                         var cent7BasedOsWith3_10_Kernel = CommonMetadataService.GetOSInfo().IsCentosBased() &&
-                                                          CommonMetadataService.GetOSArchitecture() == Common.Contracts.Metadata.System.ProcessorArchitecture.X8664;
-                        if (volImage.FileSystem == Common.Contracts.Storage.FileSystemType.XFS &&
+                                                          CommonMetadataService.GetOSArchitecture() == Common.Contracts.Metadata.System.ProcessorArchitecture.amd64;
+                        if (volImage.FileSystem == Common.Contracts.Storage.FileSystemType.Xfs &&
                             cent7BasedOsWith3_10_Kernel)
                         {
                             Console.WriteLine(
@@ -413,7 +413,7 @@ namespace Replay.Quanevex.Handlers
 
                         // BTRFS is refused on CentOS 8 based systems, and that decision is also
                         // forwarded as canMountBtrfs false.
-                        if (volImage.FileSystem == Common.Contracts.Storage.FileSystemType.BTRFS && cent8BasedOs)
+                        if (volImage.FileSystem == Common.Contracts.Storage.FileSystemType.Btrfs && cent8BasedOs)
                         {
                             Console.WriteLine(
                                 $"Failed to mount volume image. The file system of source volume '{FileSystemTypeConverter.ToFileSystemName(volImage.FileSystem)}' does not compatible with machine's operating system.");

@@ -4,11 +4,9 @@ using System.Linq;
 using Replay.Common.Contracts.Storage;
 using Replay.Core.Contracts.RecoveryPoints;
 using Replay.Quanevex.Commands;
-using Replay.Quanevex.Interactive.States;
 using Replay.Common.Containers.Contracts.Collections;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Metadata.System;
-using Replay.Common.Contracts.Metadata.Volume;
 using Replay.Common.Contracts.Utilities.Converters;
 using Replay.Common.Implementation.Drivers;
 using Replay.Common.Implementation.Metadata;
@@ -114,16 +112,16 @@ namespace Replay.Quanevex.Handlers
                     // Because && binds tighter than ||, this rejects three separate cases: Ext4 on
                     // Debian, Xfs on 32-bit CentOS-based systems, and F2fs on CentOS 8-based
                     // systems.
-                    if( ( os == OperatingSystemFamily.Debian || os == OperatingSystemFamily.Debian64 )
+                    if( ( os == OperatingSystemFamily.LinuxDebian )
                         && volumeImageInfo.FileSystem == FileSystemType.Ext4 ||
-                        ( os.IsCentosBased() && CommonMetadataService.GetOSArchitecture() == ProcessorArchitecture.x86 && volumeImageInfo.FileSystem == FileSystemType.Xfs ||
+                        ( os.IsCentosBased() && CommonMetadataService.GetOSArchitecture() == ProcessorArchitecture.i386 && volumeImageInfo.FileSystem == FileSystemType.Xfs ||
                         os.IsCentos8Based() && volumeImageInfo.FileSystem == FileSystemType.F2fs )
 					   )
                     {
                         Console.WriteLine( "Failed to start rollback for '{0}'. The file system of source volume '{1}' does not compatible with machine's operating system.", args.TargetPath, FileSystemTypeConverter.ToFileSystemName(volumeImageInfo.FileSystem) );
 						return;
                     }
-					if( os == OperatingSystemFamily.SLE || os == OperatingSystemFamily.Sles64 ) {
+					if( os == OperatingSystemFamily.LinuxSles || os == OperatingSystemFamily.LinuxSles11 ) {
 						if( volumeImageInfo.FileSystem == FileSystemType.Ext4 ) {
 							Console.WriteLine("WARNING! Read-write operations on '{0}' file system are still officially unsupported by SUSE Technical Services on SLE 11.", FileSystemTypeConverter.ToFileSystemName(volumeImageInfo.FileSystem) );
 						}
@@ -192,7 +190,7 @@ namespace Replay.Quanevex.Handlers
                         volumeInfo.Guid              = volumeImageInfo.Header.ReplayInfo.Id;
 
                         try {
-                        using( var manager = new VolumeRollbackManager( _blksnap, dmm, hardware, physicalVolumeDevice, false, false, VolumeRollbackManager.OutputMethod.Console ) ) {
+                        using( var manager = new VolumeRollbackManager( _blksnap, dmm, hardware, physicalVolumeDevice, false, false, VolumeRollbackManager.OutputMethod.ToConsole ) ) {
                             _logger.Debug("Is the targeted path already attached? {0}, is the targeted path already mounted? {1}", manager.WasAttached, manager.WasMounted);
                             // Outside the recovery console, a mounted target whose mount point is
                             // a system folder is refused before anything is written.
@@ -206,7 +204,7 @@ namespace Replay.Quanevex.Handlers
                             manager.MountTimeout = _mountTimeout;
 
                             if( manager.WasAttached || ConfigurationUtils.IsRecoveryConsole ) {
-                                volumeInfo.VolumeState = VolumeStateFlags.Mounted | VolumeStateFlags.ReadWrite;
+                                volumeInfo.VolumeState = VolumeStateFlags.Enabled;
                             }
                             try {
                                 manager.PrepareVolumeForRollback();
@@ -237,7 +235,7 @@ namespace Replay.Quanevex.Handlers
 							bool.TryParse(ConfigurationManager.AppSettings["enableUsingAafslib"],out _useDallatecLib);
 
 							// For swap, only the first 4096 bytes are restored.
-							ulong aavdSize = volumeImageInfo.FileSystem == FileSystemType.LinuxSwap ? 4096 : tevoHeader.RawDiskTotalSize;
+							ulong aavdSize = volumeImageInfo.FileSystem == FileSystemType.Swap ? 4096 : tevoHeader.RawDiskTotalSize;
 
                             try {
 							
@@ -276,7 +274,7 @@ namespace Replay.Quanevex.Handlers
                                 // Swap, Btrfs and F2fs are never checked here.
                                 if( _checkFileSystem && 
                                     volumeImageInfo.FileSystem.IsLinux() && 
-                                    volumeImageInfo.FileSystem != FileSystemType.LinuxSwap &&
+                                    volumeImageInfo.FileSystem != FileSystemType.Swap &&
                                     volumeImageInfo.FileSystem != FileSystemType.Btrfs && 
                                     volumeImageInfo.FileSystem != FileSystemType.F2fs )
 								{
@@ -298,8 +296,8 @@ namespace Replay.Quanevex.Handlers
                             try {
                                 // Swap and unformatted volumes have metadata written directly
                                 // against the partition's own id, replacing the image Guid.
-                                if (volumeImageInfo.FileSystem == FileSystemType.LinuxSwap ||
-                                    volumeImageInfo.FileSystem == FileSystemType.None) 
+                                if (volumeImageInfo.FileSystem == FileSystemType.Swap ||
+                                    volumeImageInfo.FileSystem == FileSystemType.Unknown) 
                                 {
                                     LinuxPartition part = hardware.GetPartitionForDevice(physicalVolumeDevice);
                                     volumeInfo.Guid = part.UniqueId;
@@ -344,7 +342,7 @@ namespace Replay.Quanevex.Handlers
         private IBitmap GetRestoreBitmap( ulong diskLength, string sourceDevice, FsInfoLinux fsInfo, IDriverMetadataManager dmm ) {
 
             IBitmap fullMap = null;
-            FileSystemType currentFs = fsInfo != null ? FileSystemTypeConverter.ToFileSystemType(fsInfo.FsType) : FileSystemType.None;
+            FileSystemType currentFs = fsInfo != null ? FileSystemTypeConverter.ToFileSystemType(fsInfo.FsType) : FileSystemType.Unknown;
             fullMap = GetFullRecoveryBitmap(diskLength, fsInfo);
 
             string uuid = Guid.NewGuid().ToString();
@@ -352,7 +350,7 @@ namespace Replay.Quanevex.Handlers
             bool isMounted = false;
             // Ext3 is excluded along with swap, Btrfs and F2fs, so those keep the full used-block
             // map.
-            if( currentFs.IsLinux() && currentFs != FileSystemType.LinuxSwap && currentFs != FileSystemType.Btrfs && currentFs != FileSystemType.Ext3 && currentFs != FileSystemType.F2fs ) {
+            if( currentFs.IsLinux() && currentFs != FileSystemType.Swap && currentFs != FileSystemType.Btrfs && currentFs != FileSystemType.Ext3 && currentFs != FileSystemType.F2fs ) {
 				try {
 					Directory.CreateDirectory(tempMount);
 					var mountArgs = LinuxUtilities.GetMountArgs( currentFs,true,sourceDevice,"");
@@ -376,9 +374,9 @@ namespace Replay.Quanevex.Handlers
         }
 
         private IBitmap GetFullRecoveryBitmap( ulong diskLength, FsInfoLinux fsInfo ) {
-            FileSystemType fsType = fsInfo != null ? FileSystemTypeConverter.ToFileSystemType(fsInfo.FsType) : FileSystemType.None;
+            FileSystemType fsType = fsInfo != null ? FileSystemTypeConverter.ToFileSystemType(fsInfo.FsType) : FileSystemType.Unknown;
             // Without a usable block map, every 8 KiB unit is treated as used.
-            if( fsType.IsLinux() && fsType != FileSystemType.LinuxSwap && fsInfo != null && fsInfo.FsBitmap != null && fsInfo.BlockSize != 0 &&
+            if( fsType.IsLinux() && fsType != FileSystemType.Swap && fsInfo != null && fsInfo.FsBitmap != null && fsInfo.BlockSize != 0 &&
                 fsInfo.BlockCount != 0 ) {
                 var bitmap = new SparseBitmap( (ulong)Math.Ceiling( (double)diskLength / (double)fsInfo.BlockSize ) );
                 bitmap.SetBytes( 0,fsInfo.FsBitmap,fsInfo.BlockCount );

@@ -121,7 +121,7 @@ namespace Replay.Quanevex.Handlers
                 targetVolumeInfo.Epoch = (uint) (origVolumeInformation.Epoch + 100);
                 targetVolumeInfo.PreviousEpoch = (uint) origVolumeInformation.Epoch;
                 targetVolumeInfo.RestoredEpoch = targetVolumeInfo.Epoch;
-                targetVolumeInfo.VolumeState = wasBackupEnabled ? VolumeStateFlags.ElevatorAttachFlag : VolumeStateFlags.None;
+                targetVolumeInfo.VolumeState = wasBackupEnabled ? VolumeStateFlags.Enabled : VolumeStateFlags.None;
 
                 string mountPoint = destinationPartition?.MountPoint?.MountPath;
                 if (!String.IsNullOrEmpty(mountPoint))

@@ -88,7 +88,7 @@ namespace Replay.Quanevex.Handlers
 
             // Only agent volumes whose driver id matches a resolved partition id are included;
             // devices the agent does not know about are dropped without notice.
-            var volumes = agentClient.AgentMetadataManagement.GetCurrent()
+            var volumes = agentClient.AgentMetadataManagement.GetCurrent(null)
                 .Volumes
                 .Where(x => volumeGuids.Contains(x.DriverId.Value))
                 .ToList();
@@ -112,7 +112,7 @@ namespace Replay.Quanevex.Handlers
                 {
                     TransferProgressInfoSelfBackup volProgress = agentClient.TransferManagementSelfBackup.GetVolumeTransferProgress(volume.Name.GuidName);
 
-                    allCompleted &= volProgress.TransferStage == TransferStageSelfBackup.Completed || volProgress.Error != null;
+                    allCompleted &= volProgress.TransferStage == TransferStageSelfBackup.Finished || volProgress.Error != null;
 
                     if (volProgress.Error == null)
                     {

@@ -112,7 +112,7 @@ namespace Replay.Quanevex.Handlers
             {
                 try
                 {
-                    driverApi.EnableVolumeLogging(sourceVolName);
+                    driverApi.EnableVolumeLogging(sourceVolName, driverInfoApi.GetVolumeInformation(sourcePartition).Epoch, false);
                 }
                 catch (Exception ex)
                 {
@@ -265,7 +265,7 @@ namespace Replay.Quanevex.Handlers
                     // File extents are only excluded on file systems other than FAT, Btrfs, NTFS
                     // or Unknown, which need mounting the snapshot to read the driver's storage
                     // files.
-                    if (_useFileExtents && type != FileSystemType.Fat &&  type != FileSystemType.Btrfs && type != FileSystemType.Ntfs && type != FileSystemType.Unknown)
+                    if (_useFileExtents && type != FileSystemType.Vfat &&  type != FileSystemType.Btrfs && type != FileSystemType.Ntfs && type != FileSystemType.Unknown)
                     {
                         // The mount directory is named after the partition's unique id, so
                         // different partitions get different directories.
