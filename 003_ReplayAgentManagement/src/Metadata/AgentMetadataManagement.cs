@@ -14,7 +14,7 @@ namespace Replay.Agent.Management.Metadata
     /// Each method forwards directly to IAgentMetadataService. The base class handles
     /// authentication, using NTLM or a client certificate.
     /// </summary>
-    public class AgentMetadataManagement : NtlmOrCertificateAuthenticatedService, IAgentMetadataManagement
+    public class AgentMetadataManagement : NtlmOrCertificateAuthenticatedService, IAgentMetadataManagement, IManagementService
     {
         private readonly IAgentMetadataService _agentMetadataService;
 

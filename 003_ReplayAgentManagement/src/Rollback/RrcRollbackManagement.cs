@@ -150,7 +150,7 @@ namespace Replay.Agent.Management.Rollback
                           fixBootRequest.OSArchitecture,
                           fixBootRequest.BootVolume,
                           fixBootRequest.SystemVolume,
-                          fixBootRequest.BiosType == BiosType.Uefi ? "yes" : "no",
+                          fixBootRequest.BiosType == BiosType.UnifiedExtensibleFirmwareInterface ? "yes" : "no",
                           commonMetadata.VirtualMachineType);
 
             var builder = new StringBuilder();
@@ -291,7 +291,7 @@ namespace Replay.Agent.Management.Rollback
 
                 string newBootDisk = null;
                 int newBootPartitionNumber = 0;
-                if (fixBootRequest.BiosType == BiosType.Uefi)
+                if (fixBootRequest.BiosType == BiosType.UnifiedExtensibleFirmwareInterface)
                 {
                     // check whether we're booted from legacy BIOS
                     if (!IsBootedOnEFI())
@@ -476,7 +476,7 @@ namespace Replay.Agent.Management.Rollback
                         }
                     }
 
-                    if (fixBootRequest.BiosType == BiosType.Uefi)
+                    if (fixBootRequest.BiosType == BiosType.UnifiedExtensibleFirmwareInterface)
                     {
                         // UEFI options start with " -e" and BIOS options with " -i". Each has its
                         // leading space because InstallGrub appends them straight after the script
@@ -1227,7 +1227,7 @@ namespace Replay.Agent.Management.Rollback
         {
             // Only UEFI restores on VirtualBox get a startup.nsh. Elsewhere this method does
             // nothing.
-            if (fixBootRequest.BiosType == BiosType.Uefi && (metadata.VirtualMachineType == VirtualMachineType.VirtualBox))
+            if (fixBootRequest.BiosType == BiosType.UnifiedExtensibleFirmwareInterface && (metadata.VirtualMachineType == VirtualMachineType.VirtualBox))
             {
                 _logger.Debug("BMRed machine is VM VirtualBox instance. It have weak EFI implementation which not saves BIOS settings.");
 

@@ -120,7 +120,7 @@ namespace Replay.Agent.Implementation.Drivers
             _volumeInformation.Epoch++;
             // The incremented epoch is written to the driver right away so the cached value and
             // the driver's value match. Epoch is a uint, so it wraps to 0 after uint.MaxValue.
-            _api.SetVolumeInformation(_volumeName, SetVolumeInformationFlags.SetEpoch, 0, _volumeInformation.Epoch, 0);
+            _api.SetVolumeInformation(_volumeName, SetVolumeInformationFlags.SetEpochNumber, 0, _volumeInformation.Epoch, 0);
         }
 
         /// <summary>
@@ -453,7 +453,7 @@ namespace Replay.Agent.Implementation.Drivers
             SetVolumeInformationFlags flags = 0;
             if (newEpochNumber.HasValue)
             {
-                flags |= SetVolumeInformationFlags.SetEpoch;
+                flags |= SetVolumeInformationFlags.SetEpochNumber;
             }
 
             if (previousEpochNumber.HasValue)

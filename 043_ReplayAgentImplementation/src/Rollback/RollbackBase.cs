@@ -527,8 +527,8 @@ namespace Replay.Agent.Implementation.Rollback
                 // only when the source has a known style. Two unknown styles do not match through
                 // this branch, although they still match through the equality check.
                 var targetSameOrUnknownPartitionStyleAsSource = (disk.PartitionStyle == VolumeRollbackSpecification.SourceVolumePartitionStyle ||
-                                                            (disk.PartitionStyle == PartitionStyle.UnknownOrUninitialized &&
-                                                            VolumeRollbackSpecification.SourceVolumePartitionStyle != PartitionStyle.UnknownOrUninitialized));
+                                                            (disk.PartitionStyle == PartitionStyle.Unknown &&
+                                                            VolumeRollbackSpecification.SourceVolumePartitionStyle != PartitionStyle.Unknown));
 
                 var isVolumeDirty = !IsVolumeClean(storageMetadata);
 
@@ -632,7 +632,7 @@ namespace Replay.Agent.Implementation.Rollback
         {
             // QuotaState is written directly as the file-system control flags. Any state other
             // than NoQuota triggers the update.
-            if (VolumeRollbackSpecification.QuotaState != QuotaState.NoQuota)
+            if (VolumeRollbackSpecification.QuotaState != QuotaState.Disabled)
             {
                 _logger.Debug("Volume quota was enabled on the source for {0} will re-enable it for target volume.", RestoredVolume);
                 try

@@ -6,7 +6,7 @@ using Replay.Common.O3E.Phantom.Contracts.Internal.LockingPolicy;
 using Replay.Common.O3E.Phantom.Contracts.Storage;
 using Replay.Common.O3E.Phantom.Implementation;
 using Replay.Common.O3E.Phantom.Implementation.Internal;
-using Replay.Common.O3E.Phantom.Implementation.PublicAPIImplementation;
+using O3EFileSystem = Replay.Common.O3E.Phantom.Contracts.O3EFileSystem;
 
 namespace Replay.Agent.Implementation.Transfer
 {
@@ -83,7 +83,7 @@ namespace Replay.Agent.Implementation.Transfer
             {
                 ImageType = transferInfo.IsIncremental
                     ? O3EFileSystem.Data.StorageImageType.Incremental
-                    : O3EFileSystem.Data.StorageImageType.Full,
+                    : O3EFileSystem.Data.StorageImageType.Base,
                 VolumeId = transferInfo.VolumeId,
                 Size = transferInfo.CapacityBytes,
                 CreateAfterRollback = transferInfo.IsAfterRollback,

@@ -808,7 +808,7 @@ namespace Replay.Agent.Implementation.Transfer
                 ReadWriteOperation operation = operationsStore.Take(context.CancellationTokenSource.Token);
 
                 LinuxSwapHeader swapHeader = new LinuxSwapHeader();
-                swapHeader.GenerateHeader(swapVolume.RawCapacity, swapVolume.Uuid, addArbitraryJit: true);
+                swapHeader.GenerateHeader(swapVolume.RawCapacity, swapVolume.Uuid, useNewMagic: true);
 
                 // Write the SWAP header, noting that it has the same fixed size for both 32-bit as x64 architectures 
                 uint swapHeaderSize = (uint)Marshal.SizeOf(swapHeader);

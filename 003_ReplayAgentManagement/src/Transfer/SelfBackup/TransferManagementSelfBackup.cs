@@ -29,7 +29,7 @@ namespace Replay.Agent.Management.Transfer.SelfBackup
     /// Runs one self-backup at a time per instance, tracked by _selfBackupTask, and keeps the
     /// latest progress per volume so callers can poll it while the background task runs.
     /// </summary>
-    public class TransferManagementSelfBackup : TransferManagementBase, ITransferManagementSelfBackup
+    public class TransferManagementSelfBackup : TransferManagementBase, ITransferManagementSelfBackup, IManagementService
     {
         private readonly IAgentMetadataService _agentMetadataService;
         private readonly IStorageService _storageService;

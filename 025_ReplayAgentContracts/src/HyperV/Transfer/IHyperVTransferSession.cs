@@ -5,6 +5,7 @@ namespace Replay.Agent.Contracts.HyperV.Transfer
     using Replay.Common.Containers.Contracts.Collections;
     using Replay.Common.Contracts.CollectionDataContracts;
     using Replay.Common.Contracts.Metadata.Storage;
+    using Replay.Common.Contracts.Transfer;
     using Replay.Common.Contracts.Virtualization;
     using Replay.Common.Contracts.Virtualization.HyperV;
 

@@ -7,7 +7,7 @@ namespace Replay.Agent.Contracts.Transfer.SelfBackup
     /// Transfer progress for self backup
     /// </summary>
     [DataContract(Name = "transferProgressInfoSelfBackup", Namespace = "http://ralridor.com/management/api/2010/05")]
-    public class TransferProgressInfoSelfBackup
+    public partial class TransferProgressInfoSelfBackup
     {
         /// <summary>
         /// Same progress shape as the server transfer, but staged with the self-backup stages.
