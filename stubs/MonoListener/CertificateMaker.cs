@@ -3,6 +3,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 
 namespace MonoListener
@@ -13,6 +14,24 @@ namespace MonoListener
         /// Makes a certificate with makecert's arguments, for example "-r -n CN=name -sv key.pvk cert.cer".
         /// </summary>
         public static void GenerateCertificate(string[] args)
+        {
+            var keyIndex = Array.IndexOf(args, "-sv");
+            var privateKeyPath = keyIndex >= 0 ? args[keyIndex + 1] : null;
+            // Mono's TLS refuses a key whose private numbers begin with a zero byte, which makecert
+            // gives now and then; such a key is made again (makecert reuses a key file it finds).
+            do
+            {
+                if (privateKeyPath != null)
+                {
+                    File.Delete(privateKeyPath);
+                }
+
+                RunMakecert(args);
+            }
+            while (privateKeyPath != null && HasLeadingZero(privateKeyPath));
+        }
+
+        private static void RunMakecert(string[] args)
         {
             var startInfo = new ProcessStartInfo("makecert", string.Join(" ", args.Select(a => "\"" + a + "\"")))
             {
@@ -28,6 +47,17 @@ namespace MonoListener
                 {
                     throw new InvalidOperationException("makecert failed: " + output);
                 }
+            }
+        }
+
+        private static bool HasLeadingZero(string privateKeyPath)
+        {
+            // A PVK file is a 24-byte header and the key blob.
+            using (var rsa = new RSACryptoServiceProvider())
+            {
+                rsa.ImportCspBlob(File.ReadAllBytes(privateKeyPath).Skip(24).ToArray());
+                var key = rsa.ExportParameters(true);
+                return new[] { key.D, key.DP, key.DQ, key.InverseQ }.Any(number => number[0] == 0);
             }
         }
 

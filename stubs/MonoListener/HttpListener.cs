@@ -21,10 +21,16 @@ namespace MonoListener
             set { _listener.AuthenticationSchemes = value; }
         }
 
+        private AuthenticationSchemeSelector _authenticationSchemeSelector;
+
         public AuthenticationSchemeSelector AuthenticationSchemeSelectorDelegate
         {
-            get { return _listener.AuthenticationSchemeSelectorDelegate; }
-            set { _listener.AuthenticationSchemeSelectorDelegate = value; }
+            get { return _authenticationSchemeSelector; }
+            set
+            {
+                _authenticationSchemeSelector = value;
+                _listener.AuthenticationSchemeSelectorDelegate = value == null ? null : new AuthenticationSchemeSelector(SelectAuthenticationScheme);
+            }
         }
 
         public bool IgnoreWriteExceptions
@@ -97,6 +103,22 @@ namespace MonoListener
         public void Dispose()
         {
             _listener.Close();
+        }
+
+        /// <summary>
+        /// A selector that throws (e.g. for a path that no service serves) gives the listener's own
+        /// schemes, so the request still reaches its handler, which answers it with the error.
+        /// </summary>
+        private AuthenticationSchemes SelectAuthenticationScheme(System.Net.HttpListenerRequest request)
+        {
+            try
+            {
+                return _authenticationSchemeSelector(request);
+            }
+            catch (Exception)
+            {
+                return _listener.AuthenticationSchemes;
+            }
         }
 
         private bool IsBasicPasswordAccepted(System.Net.HttpListenerContext context)

@@ -479,7 +479,7 @@ namespace Replay.Common.Implementation.Utilities.ProcessRunner
             if (ExitCode != 0)
             {
                 // Reports the path made absolute against the current directory.
-                throw new InvalidOperationException(SafeFormatter.Format(UtilitiesLocalization.Culture, UtilitiesLocalization.ProcessFinishedWithExitCode, Path.GetFullPath(_processStartInfo.FileName), ExitCode));
+                throw new InvalidOperationException(SafeFormatter.Format(UtilitiesLocalization.Culture, UtilitiesLocalization.ProcessFinishedWithExitCode, Path.GetFullPath(_processStartInfo.FileName), ExitCode, _processStartInfo.Arguments));
             }
         }
     }
