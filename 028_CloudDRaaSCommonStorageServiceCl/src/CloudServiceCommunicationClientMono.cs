@@ -157,6 +157,8 @@ namespace Cloud.DRaaS.Common.StorageService.Client
             {
                 var memoryStream = new MemoryStream();
                 stream.CopyTo(memoryStream);
+                // Closing the response's stream gives its connection back for the next request.
+                stream.Close();
                 memoryStream.Seek(0, SeekOrigin.Begin);
 
                 return memoryStream;

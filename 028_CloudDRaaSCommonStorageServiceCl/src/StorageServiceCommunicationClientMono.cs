@@ -238,7 +238,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
             SendPostRequest(
                 "startClosingFile",
-                closeWritableFileRequest);
+                closeWritableFileRequest).Close();
         }
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
             SendPostRequest(
                 "closeReadOnlyFile",
-                closeReadOnlyFileRequest);
+                closeReadOnlyFileRequest).Close();
         }
 
         public void CloseModifyingFile(FileHandleId fileHandleId, bool isRetry)
@@ -608,7 +608,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         /// </summary>
         public void EstablishConnection(bool forceReconnect = false)
         {
-            SendGetRequest(string.Empty);
+            SendGetRequest(string.Empty).Close();
         }
 
         public void UnregisterClient()
@@ -624,7 +624,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         {
             try
             {
-                SendGetRequest("ping");
+                SendGetRequest("ping").Close();
                 return true;
             }
             catch (CommunicationException ce)
@@ -639,7 +639,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         /// </summary>
         public void Ping()
         {
-            SendGetRequest("ping");
+            SendGetRequest("ping").Close();
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using Cloud.Common.Contracts.DRaaSPlugin;
+using Replay.ServiceHost.Implementation.Cryptography;
 
 namespace Cloud.Common.Communication.Wcf.Draas
 {
@@ -50,13 +51,12 @@ namespace Cloud.Common.Communication.Wcf.Draas
             try
             {
                 personal = new X509Store(StoreName.My, StoreLocation.LocalMachine);
-                // MaxAllowed opens each store with the most access the process has, which adding
-                // certificates needs.
-                personal.Open(OpenFlags.MaxAllowed);
+                // Adding certificates needs each store open for writing.
+                personal.Open(OpenFlags.ReadWrite);
                 intermediate = new X509Store(StoreName.CertificateAuthority, StoreLocation.LocalMachine);
-                intermediate.Open(OpenFlags.MaxAllowed);
+                intermediate.Open(OpenFlags.ReadWrite);
                 root = new X509Store(StoreName.Root, StoreLocation.LocalMachine);
-                root.Open(OpenFlags.MaxAllowed);
+                root.Open(OpenFlags.ReadWrite);
 
                 X509Chain chain = new X509Chain()
                 {
@@ -72,8 +72,9 @@ namespace Cloud.Common.Communication.Wcf.Draas
                     // Element 0 is the leaf certificate itself and goes to the personal store.
                     if (i == 0)
                     {
-                        // add own certificate
+                        // add own certificate, and keep its private key, which Mono's stores do not keep
                         personal.Add(info.ClientCertificateValue);
+                        new MonoCertificateStorage().Keep(info.ClientCertificateValue);
                     }
                     else if ((i == chain.ChainElements.Count - 1)
                              && string.Equals(
@@ -116,7 +117,7 @@ namespace Cloud.Common.Communication.Wcf.Draas
 
                     var cert =
                         store.Certificates.Find(X509FindType.FindByThumbprint, info.ClientCertificateHash, false)
-                            .Cast<X509Certificate2>().FirstOrDefault();
+                            .Cast<X509Certificate2>().Select(WithKeptPrivateKey).FirstOrDefault();
                     // A missing certificate or one without a private key fails at once, without
                     // retrying.
                     if (cert != null && cert.HasPrivateKey)
@@ -154,6 +155,22 @@ namespace Cloud.Common.Communication.Wcf.Draas
                 }
             } while (DateTime.Now - now < _certificateValidationTimeout);
             return false;
+        }
+
+        /// <summary>
+        /// The kept copy of a certificate, with its private key, which Mono's stores give back
+        /// without; the certificate itself when no copy is kept.
+        /// </summary>
+        private static X509Certificate2 WithKeptPrivateKey(X509Certificate2 certificate)
+        {
+            try
+            {
+                return new MonoCertificateStorage().Load(certificate.Thumbprint);
+            }
+            catch (Exception)
+            {
+                return certificate;
+            }
         }
 
         private static void CloseStore(X509Store store)
