@@ -38,12 +38,12 @@ namespace Microsoft.Http
             return new HttpContent(new byte[0], null, null, 0);
         }
 
-        internal static HttpContent Create(byte[] bytes, string contentType)
+        public static HttpContent Create(byte[] bytes, string contentType)
         {
             return new HttpContent(bytes, null, contentType, bytes.Length);
         }
 
-        internal static HttpContent Create(Stream stream, string contentType, long length)
+        public static HttpContent Create(Stream stream, string contentType, long length)
         {
             return new HttpContent(null, stream, string.IsNullOrEmpty(contentType) ? null : contentType, length);
         }
