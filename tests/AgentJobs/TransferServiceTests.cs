@@ -73,7 +73,7 @@ namespace Replay.Tests.AgentJobs
         /// <summary>
         /// The machine's metadata that a snapshot reads makes the agent's server certificate.
         /// </summary>
-        private static void ForgetServerCertificate(IConfigurationService configuration)
+        internal static void ForgetServerCertificate(IConfigurationService configuration)
         {
             CertificateConfiguration certificates;
             if (!configuration.TryReadSingleSetting(CertificateService.CertificateConfigurationName, out certificates)

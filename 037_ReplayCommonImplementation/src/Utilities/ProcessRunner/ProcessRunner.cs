@@ -318,17 +318,17 @@ namespace Replay.Common.Implementation.Utilities.ProcessRunner
                 }
             });
 
-            // The task is created first but started only after the process, because StandardOutput
-            // exists only once the process has started.
+            // The reader starts only after the process, because StandardOutput exists only once the
+            // process has started; a process that fails to start throws its own error.
+            if (!_process.Start())
+            {
+                throw new InvalidOperationException(SafeFormatter.Format(UtilitiesLocalization.Culture, UtilitiesLocalization.ProcessDidNotStartedWithArguments, _processStartInfo.FileName, _processStartInfo.Arguments));
+            }
+
+            _logger.Trace("Process '{0} {1}' has been started", _processStartInfo.FileName, _processStartInfo.Arguments);
+
             using (var task = new System.Threading.Tasks.Task(readStandardOutput, readStandardOutputCanceller.Token))
             {
-                if (!_process.Start())
-                {
-                    throw new InvalidOperationException(SafeFormatter.Format(UtilitiesLocalization.Culture, UtilitiesLocalization.ProcessDidNotStartedWithArguments, _processStartInfo.FileName, _processStartInfo.Arguments));
-                }
-
-                _logger.Trace("Process '{0} {1}' has been started", _processStartInfo.FileName, _processStartInfo.Arguments);
-
                 task.Start();
 
                 // Let's wait till process is finished

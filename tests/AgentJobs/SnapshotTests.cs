@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security.Cryptography;
+using Replay.Agent.Contracts.DriverChangeLogs;
+using Replay.Agent.Contracts.Transfer;
+using Replay.Common.Containers.Implementation.Collections;
+using Replay.Common.Contracts.Metadata.Storage;
+using Replay.Common.Contracts.ShadowCopy;
+using Replay.Common.Contracts.Storage;
+using Replay.Common.Implementation.Storage;
+using Replay.Common.Ioc;
+using Replay.ServiceHost.Contracts.Configuration;
+using Xunit;
+
+namespace Replay.Tests.AgentJobs
+{
+    public class SnapshotTests
+    {
+        private const int Record = 8192;
+
+        /// <summary>
+        /// The agent takes a snapshot of a loop volume through the snapshot module's tool beside it:
+        /// the records it reads hold a file written before the snapshot, not one written after.
+        /// </summary>
+        [Fact]
+        public void TheSnapshotOfALoopVolumeHoldsItsDataAsItWasTaken()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "snapshot-test-" + Guid.NewGuid().ToString("N"));
+            var mount = Path.Combine(folder, "volume");
+            var image = Path.Combine(folder, "volume.img");
+            Directory.CreateDirectory(mount);
+            Shell("truncate -s 16M " + image + " && mkfs.ext4 -q -E lazy_itable_init=0,lazy_journal_init=0 " + image);
+            var device = Shell("losetup -f --show " + image);
+            try
+            {
+                Shell("mount " + device + " " + mount);
+                WriteRecords(Path.Combine(mount, "before"), 0x5A);
+                // The module's state, of this test alone.
+                Environment.SetEnvironmentVariable("BSCTL_STATE_DIR", Path.Combine(folder, "bsctl"));
+                using (var agent = new AgentDomain(new Dictionary<string, string> { { "unsupportedDevices", "ram, zram, sr, fd, nbd, sbd" } }))
+                {
+                    agent.SetData("mount", mount);
+                    agent.Run(() =>
+                    {
+                        var container = Container.Current;
+                        var mountPath = (string)AppDomain.CurrentDomain.GetData("mount");
+                        container.RegisterComponentInstance("storageService", typeof(IStorageService), container.Resolve<IStorageServiceFactory>().Create(true));
+                        try
+                        {
+                            VolumeName volume;
+                            using (var metadata = container.Resolve<IStorageService>().GetMetadata())
+                            {
+                                volume = metadata.Volumes.Single(v => v.PrimaryMountPoint == mountPath).Name;
+                            }
+
+                            container.Resolve<IDriverChangeLogsManagement>().EnableVolumeLogging(volume.GuidName);
+                            var transfer = container.Resolve<ITransferService>();
+                            var snapshot = transfer.TakeSnapshot("agent", IPAddress.Loopback, new TakeSnapshotRequest
+                            {
+                                Id = Guid.NewGuid(),
+                                Key = "key",
+                                Volumes = new VolumeNameCollection { volume },
+                                ShadowCopyType = ShadowCopyType.Full,
+                                TransferTimeout = TimeSpan.FromMinutes(5),
+                            });
+                            try
+                            {
+                                WriteRecords(Path.Combine(mountPath, "after"), 0xA5);
+                                var checksums = Checksums(snapshot, volume, 16 << 20);
+                                Assert.Contains(Md5Of(0x5A), checksums);
+                                Assert.DoesNotContain(Md5Of(0xA5), checksums);
+                            }
+                            finally
+                            {
+                                transfer.Delete(snapshot.SnapshotSetId, true);
+                            }
+                        }
+                        finally
+                        {
+                            TransferServiceTests.ForgetServerCertificate(container.Resolve<IConfigurationService>());
+                        }
+                    });
+                }
+            }
+            finally
+            {
+                Shell("umount " + mount + "; losetup -d " + device);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// The checksums of every record of the snapshot, as the backup server asks for them.
+        /// </summary>
+        private static List<string> Checksums(ITransferSessionBase snapshot, VolumeName volume, int size)
+        {
+            var records = new SparseBitmap((ulong)(size / Record));
+            records.SetRange(0, records.Count, true);
+            using (var offsets = new MemoryStream())
+            using (var checksums = new MemoryStream())
+            {
+                records.Save(offsets);
+                offsets.Position = 0;
+                snapshot.TransferRecordsHash(volume, offsets, checksums);
+                var bytes = checksums.ToArray();
+                return Enumerable.Range(0, BitConverter.ToInt32(bytes, 0)).Select(i => BitConverter.ToString(bytes, 4 + 16 * i, 16)).ToList();
+            }
+        }
+
+        /// <summary>
+        /// A file of 64 KiB of one byte, on the volume's disk: it fills whole records.
+        /// </summary>
+        private static void WriteRecords(string path, byte value)
+        {
+            File.WriteAllBytes(path, Enumerable.Repeat(value, 8 * Record).ToArray());
+            Shell("sync");
+        }
+
+        private static string Md5Of(byte value)
+        {
+            using (var md5 = MD5.Create())
+            {
+                return BitConverter.ToString(md5.ComputeHash(Enumerable.Repeat(value, Record).ToArray()));
+            }
+        }
+
+        private static string Shell(string command)
+        {
+            using (var process = Process.Start(new ProcessStartInfo("/bin/sh", "-c \"" + command + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                var output = process.StandardOutput.ReadToEnd();
+                var error = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                Assert.True(process.ExitCode == 0, command + ": " + error);
+                return output.Trim();
+            }
+        }
+    }
+}
