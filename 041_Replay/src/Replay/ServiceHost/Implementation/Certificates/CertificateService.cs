@@ -506,11 +506,10 @@ namespace Replay.ServiceHost.Implementation.Certificates
         {
             var pfxCertificate = Convert.FromBase64String(serializedCertificate);
 
-            var certificate = new X509Certificate2();
             // Exportable lets the certificate be serialized again later. PersistKeySet keeps the
             // private key after this object is released. MachineKeySet stores the key in the
             // machine key store rather than the user profile.
-            certificate.Import(pfxCertificate, (string)null,
+            var certificate = new X509Certificate2(pfxCertificate, (string)null,
                 X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet);
 
             return certificate;
@@ -658,10 +657,9 @@ namespace Replay.ServiceHost.Implementation.Certificates
                     {
                         try
                         {
-                            var certificate = new X509Certificate2();
                             // Same import flags as DeserializeCertificate, so restored
                             // certificates keep exportable keys and can be backed up again.
-                            certificate.Import(certificatesRawDatum, (string)null,
+                            var certificate = new X509Certificate2(certificatesRawDatum, (string)null,
                                 X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet);
                             certificates.Add(certificate);
                         }
