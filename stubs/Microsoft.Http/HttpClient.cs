@@ -1,6 +1,8 @@
 // Stand-in for the old Microsoft.Http REST client library (not served by any registry): sends requests through HttpWebRequest.
 using System;
+using System.Linq;
 using System.Net;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using Microsoft.Http.Headers;
 
@@ -84,6 +86,9 @@ namespace Microsoft.Http
             webRequest.Method = request.Method;
             webRequest.Credentials = TransportSettings.Credentials;
             webRequest.ClientCertificates.AddRange(TransportSettings.ClientCertificates);
+            // Mono pools connections by host alone: requests that present other client certificates
+            // (or none) must not share a connection, which presented its certificate when opened.
+            webRequest.ConnectionGroupName = string.Join(",", TransportSettings.ClientCertificates.Cast<X509Certificate>().Select(c => c.GetCertHashString()));
             if (TransportSettings.ConnectionTimeout.HasValue)
             {
                 webRequest.Timeout = ToMilliseconds(TransportSettings.ConnectionTimeout.Value);

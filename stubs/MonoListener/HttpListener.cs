@@ -5,9 +5,10 @@ using System.Net;
 namespace MonoListener
 {
     /// <summary>
-    /// Listens through <see cref="System.Net.HttpListener"/>. A request from the local machine that
-    /// brings Basic credentials must carry <see cref="BasicPassword"/> when one is set; otherwise
-    /// it is answered with 401 and never handed out.
+    /// Listens through <see cref="System.Net.HttpListener"/>. Linux has no NTLM: where the selector
+    /// chooses it, Basic credentials are asked for instead, for the host to check. A request from the
+    /// local machine that brings Basic credentials must carry <see cref="BasicPassword"/> when one is
+    /// set; otherwise it is answered with 401 and never handed out.
     /// </summary>
     public sealed class HttpListener : IDisposable
     {
@@ -113,7 +114,9 @@ namespace MonoListener
         {
             try
             {
-                return _authenticationSchemeSelector(request);
+                HttpListenerRequest.KeepClientCertificate(request);
+                var schemes = _authenticationSchemeSelector(request);
+                return schemes == AuthenticationSchemes.Ntlm ? AuthenticationSchemes.Basic : schemes;
             }
             catch (Exception)
             {

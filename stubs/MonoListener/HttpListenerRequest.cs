@@ -3,6 +3,8 @@ using System;
 using System.Collections.Specialized;
 using System.IO;
 using System.Net;
+using System.Net.Security;
+using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 
 namespace MonoListener
@@ -14,6 +16,7 @@ namespace MonoListener
         public HttpListenerRequest(System.Net.HttpListenerRequest request)
         {
             _request = request;
+            KeepClientCertificate(request);
         }
 
         public Uri Url => _request.Url;
@@ -41,6 +44,23 @@ namespace MonoListener
         public X509Certificate2 GetClientCertificate()
         {
             return _request.GetClientCertificate();
+        }
+
+        /// <summary>
+        /// Mono's listener keeps the client certificate that its TLS layer hands to the validation
+        /// callback, and that one is emptied once the handshake is over; the connection's TLS stream
+        /// keeps its own copy, which is put in its place.
+        /// </summary>
+        internal static void KeepClientCertificate(System.Net.HttpListenerRequest request)
+        {
+            const BindingFlags Internal = BindingFlags.Instance | BindingFlags.NonPublic;
+            var context = typeof(System.Net.HttpListenerRequest).GetField("context", Internal).GetValue(request);
+            var connection = context.GetType().GetProperty("Connection", Internal).GetValue(context);
+            var tlsStream = (SslStream)connection.GetType().GetProperty("SslStream", Internal).GetValue(connection);
+            if (tlsStream?.RemoteCertificate != null)
+            {
+                connection.GetType().GetField("client_cert", Internal).SetValue(connection, new X509Certificate2(tlsStream.RemoteCertificate));
+            }
         }
     }
 }

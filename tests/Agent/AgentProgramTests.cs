@@ -11,9 +11,11 @@ using Xunit;
 
 namespace Replay.Tests.Agent
 {
+    // The agents that these tests start write to one log beside the program, and each waits there for its start.
+    [Collection(nameof(AgentProgramTests))]
     public class AgentProgramTests
     {
-        private const int SigInt = 2;
+        internal const int SigInt = 2;
         private const int SigUsr1 = 10;
 
         private const string StartedLine = "Replay.Agent.Service.Agent Agent started";
@@ -52,7 +54,7 @@ namespace Replay.Tests.Agent
         /// Starts the agent from the build output beside the tests, with its own configuration, a
         /// fresh home (certificates) and registry, and a free port; sends the signal once it runs.
         /// </summary>
-        private static void RunAgent(int signal, Action<Uri, string> whileRunning)
+        internal static void RunAgent(int signal, Action<Uri, string> whileRunning)
         {
             var directory = AppDomain.CurrentDomain.BaseDirectory;
             var home = Path.Combine(Path.GetTempPath(), "agent-test-" + Guid.NewGuid().ToString("N"));
