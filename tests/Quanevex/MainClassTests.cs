@@ -5,6 +5,7 @@ using System.Linq;
 using Replay.Core.Contracts.Agents;
 using Replay.Core.Contracts.RecoveryPoints;
 using Replay.Core.Server;
+using Replay.VirtualDiskDriver;
 using Xunit;
 
 namespace Replay.Tests.Quanevex
@@ -62,6 +63,48 @@ namespace Replay.Tests.Quanevex
         }
 
         [Fact]
+        public void MountAttachesAVolumeImageReadOnlyAndItsFilesReadBack()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            var files = Path.Combine(folder, "files");
+            var mountPath = Path.Combine(folder, "mount");
+            Directory.CreateDirectory(files);
+            Directory.CreateDirectory(mountPath);
+            File.WriteAllText(Path.Combine(files, "hello.txt"), "the image's bytes");
+            Assert.Equal(string.Empty, Execute("mkfs.ext4", "-q", "-d", files, Path.Combine(folder, "volume.img"), "8M"));
+            var imageId = Alpha + "#" + Guid.NewGuid() + ":7";
+            File.WriteAllText(Path.Combine(folder, "data.txt"), string.Join("\n",
+                "machine " + Alpha + " alpha", "point p1 " + Alpha + " 2020-01-03T00:00:00Z", "image p1 " + imageId + " ext4 / volume.img"));
+            // The tool's driver configuration in its working folder names this dispatcher's sockets.
+            File.WriteAllText(Path.Combine(folder, "aavdisk.conf"), "sockets_path = " + Path.Combine(folder, "sockets"));
+            // The command line always names daemon port 8007: an address of its own keeps it free.
+            var random = new Random();
+            var address = string.Format("127.{0}.{1}.{2}", random.Next(1, 255), random.Next(1, 255), random.Next(1, 255));
+
+            using (var server = new BackupServer("bob", "secret"))
+            using (var dispatcher = new VirtualDiskDispatcher(Path.Combine(folder, "sockets")))
+            {
+                try
+                {
+                    server.Load(Path.Combine(folder, "data.txt"));
+                    server.Start(address, 0, 8007);
+                    dispatcher.Start();
+
+                    var output = RunIn(folder, null, "bob:secret@" + address + ":" + server.Port, "m", imageId, mountPath);
+
+                    Assert.Contains("as readonly... success.", output);
+                    Assert.Equal("the image's bytes", File.ReadAllText(Path.Combine(mountPath, "hello.txt")));
+                }
+                finally
+                {
+                    Execute("umount", mountPath);
+                }
+            }
+
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
         public void BadCommandLinePrintsTheUsage()
         {
             var output = Run(null, "no-such-command");
@@ -110,8 +153,13 @@ namespace Replay.Tests.Quanevex
         /// </summary>
         private static string Run(string input, params string[] args)
         {
-            var folder = AppDomain.CurrentDomain.BaseDirectory;
-            var start = new ProcessStartInfo("mono", "Quanevex.exe " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
+            return RunIn(AppDomain.CurrentDomain.BaseDirectory, input, args);
+        }
+
+        private static string RunIn(string folder, string input, params string[] args)
+        {
+            var tool = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Quanevex.exe");
+            var start = new ProcessStartInfo("mono", "\"" + tool + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
             {
                 WorkingDirectory = folder,
                 UseShellExecute = false,
@@ -133,6 +181,20 @@ namespace Replay.Tests.Quanevex
                 }
 
                 return output.Result + error.Result;
+            }
+        }
+
+        /// <summary>
+        /// Runs a system tool and returns what it printed on its error output.
+        /// </summary>
+        private static string Execute(string tool, params string[] args)
+        {
+            var start = new ProcessStartInfo(tool, string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false, RedirectStandardError = true };
+            using (var process = Process.Start(start))
+            {
+                var error = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                return error;
             }
         }
     }
