@@ -172,9 +172,7 @@ namespace Replay.Core.Server
             if (_certificateFolder != null)
             {
                 Directory.Delete(_certificateFolder, true);
-                var installed = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "httplistener", Port.ToString());
-                File.Delete(installed + ".cer");
-                File.Delete(installed + ".pvk");
+                MonoListener.CertificateMaker.RemoveListenerCertificate(Port);
             }
         }
 

@@ -55,6 +55,20 @@ namespace Cloud.DRaaS.StorageService
         }
 
         /// <summary>
+        /// Serves the folder on the port (a free one for 0) until SIGINT or SIGTERM.
+        /// </summary>
+        public static void Run(string folder, int port)
+        {
+            using (var service = new CloudStorageService(folder))
+            {
+                service.Start(port);
+                Console.WriteLine("The cloud storage service keeps its files in {0} and serves https://127.0.0.1:{1}{2}; its clients trust its certificate with: cert-sync --user {3}. Ctrl+C stops it.",
+                    folder, service.Port, BasePath.TrimEnd('/'), service.CertificatePath);
+                Mono.Unix.UnixSignal.WaitAny(new[] { new Mono.Unix.UnixSignal(Mono.Unix.Native.Signum.SIGINT), new Mono.Unix.UnixSignal(Mono.Unix.Native.Signum.SIGTERM) });
+            }
+        }
+
+        /// <summary>
         /// Listens on the port (a free one for 0) of 127.0.0.1 and returns the port.
         /// </summary>
         public int Start(int port = 0)
@@ -88,9 +102,7 @@ namespace Cloud.DRaaS.StorageService
         public void Dispose()
         {
             _listener.Close();
-            var installed = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "httplistener", Port.ToString());
-            File.Delete(installed + ".cer");
-            File.Delete(installed + ".pvk");
+            MonoListener.CertificateMaker.RemoveListenerCertificate(Port);
         }
 
         private void Listen()

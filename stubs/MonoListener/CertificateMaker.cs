@@ -77,5 +77,15 @@ namespace MonoListener
             File.Copy(certificatePath, Path.Combine(folder, port + ".cer"), true);
             File.Copy(privateKeyPath, Path.Combine(folder, port + ".pvk"), true);
         }
+
+        /// <summary>
+        /// Takes away the certificate and key that <see cref="InstallListenerCertificate"/> put for the port.
+        /// </summary>
+        internal static void RemoveListenerCertificate(int port)
+        {
+            var installed = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "httplistener", port.ToString());
+            File.Delete(installed + ".cer");
+            File.Delete(installed + ".pvk");
+        }
     }
 }

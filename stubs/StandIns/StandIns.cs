@@ -1,5 +1,6 @@
-// Starts a stand-in from the command line: the backup server with its data file, or the virtual disk driver's dispatcher with the driver's configuration.
+// Starts a stand-in from the command line: the backup server with its data file, the virtual disk driver's dispatcher with the driver's configuration, or the cloud storage service with its folder.
 using System;
+using Cloud.DRaaS.StorageService;
 using Replay.Core.Server;
 using Replay.VirtualDiskDriver;
 
@@ -21,8 +22,15 @@ namespace Replay.StandIns
                 return 0;
             }
 
+            if (args.Length >= 2 && args.Length <= 3 && args[0] == "cloudstorage")
+            {
+                CloudStorageService.Run(args[1], args.Length > 2 ? int.Parse(args[2]) : 0);
+                return 0;
+            }
+
             Console.WriteLine("Usage: mono StandIns.exe backupserver DATA-FILE USER PASSWORD [PORT [DAEMON-PORT]]");
             Console.WriteLine("       mono StandIns.exe aavdisk AAVDISK-CONF");
+            Console.WriteLine("       mono StandIns.exe cloudstorage FOLDER [PORT]");
             return 1;
         }
     }
