@@ -18,6 +18,7 @@ using Xunit;
 
 namespace Replay.Tests.AgentJobs
 {
+    [Collection(nameof(SnapshotTests))]
     public class SnapshotTests
     {
         private const int Record = 8192;
@@ -47,36 +48,20 @@ namespace Replay.Tests.AgentJobs
                     agent.Run(() =>
                     {
                         var container = Container.Current;
-                        var mountPath = (string)AppDomain.CurrentDomain.GetData("mount");
-                        container.RegisterComponentInstance("storageService", typeof(IStorageService), container.Resolve<IStorageServiceFactory>().Create(true));
                         try
                         {
                             VolumeName volume;
-                            using (var metadata = container.Resolve<IStorageService>().GetMetadata())
-                            {
-                                volume = metadata.Volumes.Single(v => v.PrimaryMountPoint == mountPath).Name;
-                            }
-
-                            container.Resolve<IDriverChangeLogsManagement>().EnableVolumeLogging(volume.GuidName);
-                            var transfer = container.Resolve<ITransferService>();
-                            var snapshot = transfer.TakeSnapshot("agent", IPAddress.Loopback, new TakeSnapshotRequest
-                            {
-                                Id = Guid.NewGuid(),
-                                Key = "key",
-                                Volumes = new VolumeNameCollection { volume },
-                                ShadowCopyType = ShadowCopyType.Full,
-                                TransferTimeout = TimeSpan.FromMinutes(5),
-                            });
+                            var snapshot = TakeSnapshot(new TakeSnapshotRequest(), out volume);
                             try
                             {
-                                WriteRecords(Path.Combine(mountPath, "after"), 0xA5);
+                                WriteRecords(Path.Combine((string)AppDomain.CurrentDomain.GetData("mount"), "after"), 0xA5);
                                 var checksums = Checksums(snapshot, volume, 16 << 20);
                                 Assert.Contains(Md5Of(0x5A), checksums);
                                 Assert.DoesNotContain(Md5Of(0xA5), checksums);
                             }
                             finally
                             {
-                                transfer.Delete(snapshot.SnapshotSetId, true);
+                                container.Resolve<ITransferService>().Delete(snapshot.SnapshotSetId, true);
                             }
                         }
                         finally
@@ -91,6 +76,29 @@ namespace Replay.Tests.AgentJobs
                 Shell("umount " + mount + "; losetup -d " + device);
                 Directory.Delete(folder, true);
             }
+        }
+
+        /// <summary>
+        /// In the agent's domain: the storage service that the agent registers when it starts, and a
+        /// full snapshot of the volume mounted at the domain's "mount", with its change logging on.
+        /// </summary>
+        internal static ITransferSessionBase TakeSnapshot(TakeSnapshotRequest request, out VolumeName volume)
+        {
+            var container = Container.Current;
+            var mountPath = (string)AppDomain.CurrentDomain.GetData("mount");
+            container.RegisterComponentInstance("storageService", typeof(IStorageService), container.Resolve<IStorageServiceFactory>().Create(true));
+            using (var metadata = container.Resolve<IStorageService>().GetMetadata())
+            {
+                volume = metadata.Volumes.Single(v => v.PrimaryMountPoint == mountPath).Name;
+            }
+
+            container.Resolve<IDriverChangeLogsManagement>().EnableVolumeLogging(volume.GuidName);
+            request.Id = Guid.NewGuid();
+            request.Key = "key";
+            request.Volumes = new VolumeNameCollection { volume };
+            request.ShadowCopyType = ShadowCopyType.Full;
+            request.TransferTimeout = TimeSpan.FromMinutes(5);
+            return container.Resolve<ITransferService>().TakeSnapshot("agent", IPAddress.Loopback, request);
         }
 
         /// <summary>
@@ -128,7 +136,7 @@ namespace Replay.Tests.AgentJobs
             }
         }
 
-        private static string Shell(string command)
+        internal static string Shell(string command)
         {
             using (var process = Process.Start(new ProcessStartInfo("/bin/sh", "-c \"" + command + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
             {
