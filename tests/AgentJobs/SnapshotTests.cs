@@ -18,8 +18,13 @@ using Xunit;
 
 namespace Replay.Tests.AgentJobs
 {
+    // The tests on loop volumes run one at a time: they point the snapshot module at their own
+    // state in the environment, which the process shares.
+    [Collection(LoopVolumes)]
     public class SnapshotTests
     {
+        internal const string LoopVolumes = "Loop volumes";
+
         private const int Record = 8192;
 
         /// <summary>
@@ -29,35 +34,19 @@ namespace Replay.Tests.AgentJobs
         [Fact]
         public void TheSnapshotOfALoopVolumeHoldsItsDataAsItWasTaken()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "snapshot-test-" + Guid.NewGuid().ToString("N"));
-            var mount = Path.Combine(folder, "volume");
-            var image = Path.Combine(folder, "volume.img");
-            Directory.CreateDirectory(mount);
-            Shell("truncate -s 16M " + image + " && mkfs.ext4 -q -E lazy_itable_init=0,lazy_journal_init=0 " + image);
-            var device = Shell("losetup -f --show " + image);
-            try
+            OnLoopVolume((folder, mount) =>
             {
-                Shell("mount " + device + " " + mount);
                 WriteRecords(Path.Combine(mount, "before"), 0x5A);
-                // The module's state, of this test alone.
-                Environment.SetEnvironmentVariable("BSCTL_STATE_DIR", Path.Combine(folder, "bsctl"));
-                using (var agent = new AgentDomain(new Dictionary<string, string> { { "unsupportedDevices", "ram, zram, sr, fd, nbd, sbd" } }))
+                using (var agent = new AgentDomain(LoopVolumesSupported))
                 {
                     agent.SetData("mount", mount);
                     agent.Run(() =>
                     {
                         var container = Container.Current;
                         var mountPath = (string)AppDomain.CurrentDomain.GetData("mount");
-                        container.RegisterComponentInstance("storageService", typeof(IStorageService), container.Resolve<IStorageServiceFactory>().Create(true));
                         try
                         {
-                            VolumeName volume;
-                            using (var metadata = container.Resolve<IStorageService>().GetMetadata())
-                            {
-                                volume = metadata.Volumes.Single(v => v.PrimaryMountPoint == mountPath).Name;
-                            }
-
-                            container.Resolve<IDriverChangeLogsManagement>().EnableVolumeLogging(volume.GuidName);
+                            var volume = ProtectedVolume(mountPath);
                             var transfer = container.Resolve<ITransferService>();
                             var snapshot = transfer.TakeSnapshot("agent", IPAddress.Loopback, new TakeSnapshotRequest
                             {
@@ -85,12 +74,57 @@ namespace Replay.Tests.AgentJobs
                         }
                     });
                 }
+            });
+        }
+
+        /// <summary>
+        /// The agent's setting that hides no loop device.
+        /// </summary>
+        internal static readonly Dictionary<string, string> LoopVolumesSupported = new Dictionary<string, string> { { "unsupportedDevices", "ram, zram, sr, fd, nbd, sbd" } };
+
+        /// <summary>
+        /// Runs the body on a loop volume of 16 MiB with an ext4 file system, mounted in a folder of
+        /// its own (the body gets the folder and the mount point), where the snapshot module keeps
+        /// its state for this test alone; the volume and the folder go afterwards.
+        /// </summary>
+        internal static void OnLoopVolume(Action<string, string> body)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "loop-volume-test-" + Guid.NewGuid().ToString("N"));
+            var mount = Path.Combine(folder, "volume");
+            var image = Path.Combine(folder, "volume.img");
+            Directory.CreateDirectory(mount);
+            Shell("truncate -s 16M " + image + " && mkfs.ext4 -q -E lazy_itable_init=0,lazy_journal_init=0 " + image);
+            var device = Shell("losetup -f --show " + image);
+            try
+            {
+                Shell("mount " + device + " " + mount);
+                Environment.SetEnvironmentVariable("BSCTL_STATE_DIR", Path.Combine(folder, "bsctl"));
+                body(folder, mount);
             }
             finally
             {
                 Shell("umount " + mount + "; losetup -d " + device);
                 Directory.Delete(folder, true);
             }
+        }
+
+        /// <summary>
+        /// In the agent's domain: registers the storage service as the agent does when it starts,
+        /// and protects the volume mounted at the path as the backup server does (its change logs
+        /// enabled).
+        /// </summary>
+        internal static VolumeName ProtectedVolume(string mountPath)
+        {
+            var container = Container.Current;
+            container.RegisterComponentInstance("storageService", typeof(IStorageService), container.Resolve<IStorageServiceFactory>().Create(true));
+            VolumeName volume;
+            using (var metadata = container.Resolve<IStorageService>().GetMetadata())
+            {
+                volume = metadata.Volumes.Single(v => v.PrimaryMountPoint == mountPath).Name;
+            }
+
+            container.Resolve<IDriverChangeLogsManagement>().EnableVolumeLogging(volume.GuidName);
+            return volume;
         }
 
         /// <summary>
@@ -128,7 +162,7 @@ namespace Replay.Tests.AgentJobs
             }
         }
 
-        private static string Shell(string command)
+        internal static string Shell(string command)
         {
             using (var process = Process.Start(new ProcessStartInfo("/bin/sh", "-c \"" + command + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
             {
