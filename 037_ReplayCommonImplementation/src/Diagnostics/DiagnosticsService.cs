@@ -48,7 +48,7 @@ namespace Replay.Common.Implementation.Diagnostics
             }
             _logger.Info(@"Returning contents of log file '{0}'", logFilePath);
             // Flushing first makes the returned copy include entries that are still buffered.
-            _logger.Factory.Flush();
+            NLog.LogManager.Flush();
             // ReadWrite sharing lets the logger keep writing while the file is copied.
             using (var fileStream = File.Open(logFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
