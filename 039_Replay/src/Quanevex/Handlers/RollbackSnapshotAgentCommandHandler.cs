@@ -196,7 +196,7 @@ namespace Replay.Quanevex.Handlers
                 DateTime startTime = DateTime.Now;
                 ulong totalDataRead = 0;
 
-                foreach (var range in reader.CumulativeBitmap.EnumerateExtents())
+                foreach (var range in reader.CumulativeBitmap.EnumerateExtents((ulong)block.Length / SnapshotBlockSize))
                 {
                     if (range.Length == 0)
                     {
