@@ -52,7 +52,7 @@ namespace Replay.Quanevex.Handlers
 
             // The agent endpoint is built from the Port field, which the parser fills with the
             // server port (8006 unless given), not the separate agent port.
-            var endpoint = new Uri(string.Format("https://{0}:{1}/apprecovery/api/agent/", serverInfo.Server, serverInfo.Port));
+            var endpoint = new Uri(string.Format("https://{0}:{1}/ralridor/api/agent/", serverInfo.Server, serverInfo.Port));
             // The last argument is taken as the data node, so any earlier tokens are ignored.
             string basedDataNode = args[args.Length - 1];
             AgentClient client = new AgentClient(endpoint);

@@ -59,7 +59,7 @@ namespace Replay.Quanevex.Handlers
                 return;
             }
 
-            var agentAddess = new Uri($"https://{serverInfo.Server}:{serverInfo.Port}/apprecovery/api/agent/");
+            var agentAddess = new Uri($"https://{serverInfo.Server}:{serverInfo.Port}/ralridor/api/agent/");
             string directory = args[args.Length - 1];
 
             LinuxHardware hw = this.GetLinuxHardware();
