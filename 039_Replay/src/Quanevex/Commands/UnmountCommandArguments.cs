@@ -31,9 +31,12 @@ namespace Replay.Quanevex.Commands
             try
             {
                 var argsToPass = new List<string>(args);
-                // Only one placeholder is added, because the command-line array already holds the
-                // command token; without server info that gives the three slots.
-                argsToPass.Insert(0, string.Empty);
+                // The command-line array already holds the command token; a placeholder stands in
+                // for the server info only when none was given, which gives the three slots.
+                if (!CommandParser.ValidateServerInformation(args[0]))
+                {
+                    argsToPass.Insert(0, string.Empty);
+                }
 
                 return new UnmountCommandArguments(argsToPass.ToArray());
             }
