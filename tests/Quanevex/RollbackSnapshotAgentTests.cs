@@ -42,7 +42,7 @@ namespace Replay.Tests.Quanevex
             string output;
             try
             {
-                output = Run("mono", Tool(folder) + " rsa " + snapshot + " " + device, AppDomain.CurrentDomain.BaseDirectory);
+                output = Run("mono", Tool(folder) + " rsa " + snapshot + " " + device, folder);
             }
             finally
             {
@@ -68,12 +68,17 @@ namespace Replay.Tests.Quanevex
             return Path.Combine(folder, "Quanevex.exe");
         }
 
-        private static string Run(string program, string arguments, string monoPath)
+        /// <summary>
+        /// The tool copied to a folder finds its libraries beside the tests, and keeps the snapshot
+        /// module's state in that folder.
+        /// </summary>
+        private static string Run(string program, string arguments, string toolFolder)
         {
             var start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
-            if (monoPath != null)
+            if (toolFolder != null)
             {
-                start.EnvironmentVariables["MONO_PATH"] = monoPath;
+                start.EnvironmentVariables["MONO_PATH"] = AppDomain.CurrentDomain.BaseDirectory;
+                start.EnvironmentVariables["BSCTL_STATE_DIR"] = Path.Combine(toolFolder, "bsctl");
             }
 
             using (var process = Process.Start(start))
