@@ -9,8 +9,8 @@ namespace Replay.Tests.AgentJobs
     /// <summary>
     /// An application domain configured as the agent is: its components and application settings
     /// come from the agent's configuration file, with the configuration it keeps in the registry
-    /// under a key of its own and the given settings added. Code run in it resolves the agent's
-    /// components from Container.Current, as the agent does.
+    /// under a key of its own, the given settings added and the given component parameters set.
+    /// Code run in it resolves the agent's components from Container.Current, as the agent does.
     /// </summary>
     internal sealed class AgentDomain : IDisposable
     {
@@ -20,12 +20,12 @@ namespace Replay.Tests.AgentJobs
         private readonly bool _ownsKey;
         private readonly AppDomain _domain;
 
-        public AgentDomain(IDictionary<string, string> appSettings = null)
-            : this(@"SOFTWARE\RalriDor.Tests." + Guid.NewGuid().ToString("N"), appSettings, true)
+        public AgentDomain(IDictionary<string, string> appSettings = null, IDictionary<string, string> parameters = null)
+            : this(@"SOFTWARE\RalriDor.Tests." + Guid.NewGuid().ToString("N"), appSettings, true, parameters)
         {
         }
 
-        private AgentDomain(string registryKey, IDictionary<string, string> appSettings, bool ownsKey)
+        private AgentDomain(string registryKey, IDictionary<string, string> appSettings, bool ownsKey, IDictionary<string, string> parameters = null)
         {
             _registryKey = registryKey;
             _ownsKey = ownsKey;
@@ -33,6 +33,14 @@ namespace Replay.Tests.AgentJobs
             foreach (var key in configuration.Root.Element("castle").Descendants("registryKey"))
             {
                 key.Value = registryKey;
+            }
+
+            foreach (var parameter in parameters ?? new Dictionary<string, string>())
+            {
+                foreach (var element in configuration.Root.Element("castle").Descendants(parameter.Key))
+                {
+                    element.Value = parameter.Value;
+                }
             }
 
             foreach (var setting in appSettings ?? new Dictionary<string, string>())

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Replay.Agent.Contracts.Rollback;
@@ -21,16 +20,11 @@ namespace Replay.Tests.AgentJobs
             var disk = string.Empty;
             try
             {
-                using (var stream = File.OpenWrite(image))
-                {
-                    stream.SetLength(64 << 20);
-                }
-
-                disk = Tool("losetup", "-f --show -P " + image).Trim();
-                Tool("/bin/sh", "-c \"printf 'size=4MiB\\nsize=4MiB\\nsize=4MiB\\n' | sfdisk -q -X gpt " + disk + "\"");
+                disk = SnapshotTests.Shell("truncate -s 64M " + image + " && losetup -f --show -P " + image);
+                SnapshotTests.Shell("printf 'size=4MiB\\nsize=4MiB\\nsize=4MiB\\n' | sfdisk -q -X gpt " + disk);
 
                 // Loop devices are hidden by the shipped configuration.
-                using (var agent = new AgentDomain(new Dictionary<string, string> { { "unsupportedDevices", "ram" } }))
+                using (var agent = new AgentDomain(new Dictionary<string, string> { { "unsupportedDevices", "ram, zram, sr, fd, nbd, sbd" } }))
                 {
                     agent.SetData("disk", disk);
                     agent.Run(() =>
@@ -53,33 +47,21 @@ namespace Replay.Tests.AgentJobs
                     });
                 }
 
-                var table = Tool("sfdisk", "-d " + disk);
+                var table = SnapshotTests.Shell("sfdisk -d " + disk);
                 Assert.Contains("label: dos", table);
                 Assert.Contains(disk + "p1 : start=        2048, size=       32768, type=83, bootable", table);
                 Assert.Contains(disk + "p2 : start=       40960, size=       16384, type=82", table);
                 Assert.DoesNotContain(disk + "p3", table);
-                Assert.Contains("TYPE=\"swap\"", Tool("blkid", disk + "p2"));
+                Assert.Contains("TYPE=\"swap\"", SnapshotTests.Shell("blkid " + disk + "p2"));
             }
             finally
             {
                 if (disk.StartsWith("/dev/loop", StringComparison.Ordinal))
                 {
-                    Tool("losetup", "-d " + disk);
+                    SnapshotTests.Shell("losetup -d " + disk);
                 }
 
                 File.Delete(image);
-            }
-        }
-
-        private static string Tool(string name, string arguments)
-        {
-            var start = new ProcessStartInfo(name, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-            using (var process = Process.Start(start))
-            {
-                var output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                Assert.True(process.ExitCode == 0, name + " " + arguments + " failed");
-                return output;
             }
         }
     }

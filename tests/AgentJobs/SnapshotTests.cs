@@ -18,6 +18,7 @@ using Xunit;
 
 namespace Replay.Tests.AgentJobs
 {
+    [Collection("Snapshot module")]
     public class SnapshotTests
     {
         private const int Record = 8192;
@@ -128,7 +129,7 @@ namespace Replay.Tests.AgentJobs
             }
         }
 
-        private static string Shell(string command)
+        internal static string Shell(string command)
         {
             using (var process = Process.Start(new ProcessStartInfo("/bin/sh", "-c \"" + command + "\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
             {

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Threading;
+using Replay.Agent.Contracts.Rollback;
+using Replay.Common.Contracts.Metadata.Storage;
+using Replay.Common.Contracts.Storage;
+using Replay.Common.Implementation.Storage;
+using Replay.Common.Implementation.Win32Api;
+using Replay.Common.Ioc;
+using Replay.Core.Server;
+using Replay.VirtualDiskDriver;
+using Xunit;
+
+namespace Replay.Tests.AgentJobs
+{
+    /// <summary>
+    /// A rollback detaches from the snapshot module the devices whose names begin its target's
+    /// ("/dev/loop1" for "/dev/loop12"), so it runs apart from the snapshot of a loop volume.
+    /// </summary>
+    [Collection("Snapshot module")]
+    public class RollbackTests
+    {
+        /// <summary>
+        /// The agent restores a volume image that the backup server serves, mounted through the
+        /// virtual disk driver, onto a loop volume, whose file then reads back as in the image.
+        /// </summary>
+        [Fact]
+        public void ANormalRollbackWritesTheVolumeImageOntoTheTargetVolume()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "rollback-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "files"));
+            File.WriteAllText(Path.Combine(folder, "files", "hello.txt"), "the image's bytes");
+            SnapshotTests.Shell("mkfs.ext4 -q -d " + folder + "/files " + folder + "/volume.img 8M && truncate -s 8M " + folder + "/target.img");
+            var machine = Guid.NewGuid();
+            var image = machine + "#" + Guid.NewGuid() + ":1";
+            File.WriteAllText(Path.Combine(folder, "data.txt"), string.Join("\n",
+                "machine " + machine + " source", "point p1 " + machine + " 2020-01-03T00:00:00Z", "image p1 " + image + " ext4 / volume.img"));
+            File.WriteAllText(Path.Combine(folder, "aavdisk.conf"), "sockets_path = " + Path.Combine(folder, "sockets"));
+            var target = SnapshotTests.Shell("losetup -f --show " + folder + "/target.img");
+            try
+            {
+                using (var server = new BackupServer("bob", "secret"))
+                using (var dispatcher = new VirtualDiskDispatcher(Path.Combine(folder, "sockets")))
+                {
+                    server.Load(Path.Combine(folder, "data.txt"));
+                    server.Start();
+                    dispatcher.Start();
+                    // Loop devices are hidden by the shipped configuration.
+                    var settings = new Dictionary<string, string> { { "unsupportedDevices", "ram, zram, sr, fd, nbd, sbd" } };
+                    using (var agent = new AgentDomain(settings, new Dictionary<string, string> { { "inipath", Path.Combine(folder, "aavdisk.conf") } }))
+                    {
+                        agent.SetData("target", target);
+                        agent.SetData("image", image);
+                        agent.SetData("port", server.DaemonPort);
+                        agent.Run(() =>
+                        {
+                            var container = Container.Current;
+                            container.RegisterComponentInstance("storageService", typeof(IStorageService), container.Resolve<IStorageServiceFactory>().Create(true));
+                            var request = new StartRollbackRequest
+                            {
+                                ReplayEngineIpv4Address = BitConverter.ToUInt32(IPAddress.Loopback.GetAddressBytes(), 0),
+                                ReplayEnginePort = (uint)(int)AppDomain.CurrentDomain.GetData("port"),
+                                UserName = "bob",
+                                Password = "secret",
+                            };
+                            var volume = container.Resolve<LinuxHardware>().GetPartitionForDevice((string)AppDomain.CurrentDomain.GetData("target"));
+                            request.Volumes.Add(new VolumeRollbackSpecification { VolumeName = new VolumeName(volume.GuidName), ImageFile = (string)AppDomain.CurrentDomain.GetData("image") });
+                            var rollback = container.Resolve<IRollbackManagement>();
+
+                            rollback.StartRollback(request);
+
+                            var deadline = DateTime.UtcNow.AddMinutes(2);
+                            RollbackStatus status;
+                            do
+                            {
+                                Thread.Sleep(500);
+                                status = rollback.GetRollbackMountDismountStatus().RollbackStatus;
+                            }
+                            while (!status.IsFinished && status.FailureReason == null && DateTime.UtcNow < deadline);
+
+                            Assert.True(status.FailureReason == null, status.FailureReason?.Message);
+                            Assert.True(status.IsFinished);
+                        });
+                    }
+                }
+
+                Assert.Equal("the image's bytes", SnapshotTests.Shell("debugfs -R 'cat /hello.txt' " + target + " 2>/dev/null"));
+            }
+            finally
+            {
+                SnapshotTests.Shell("losetup -d " + target);
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
