@@ -1,7 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using Cloud.Common.Communication.Wcf.Draas;
@@ -15,6 +15,7 @@ using Replay.Agent.Contracts.Transfer;
 using Replay.Common.Containers.Implementation.Collections;
 using Replay.Common.Containers.Implementation.Memory;
 using Replay.Common.Contracts.Metadata.Storage;
+using Replay.Common.Contracts.ShadowCopy;
 using Replay.Common.Ioc;
 using Replay.ServiceHost.Contracts.Configuration;
 using Replay.ServiceHost.Implementation.Cryptography;
@@ -22,10 +23,7 @@ using Xunit;
 
 namespace Replay.Tests.AgentJobs
 {
-    /// <summary>
-    /// Apart from the snapshot test: both set the snapshot tool's state folder of the process.
-    /// </summary>
-    [Collection(nameof(SnapshotTests))]
+    [Collection(SnapshotTests.LoopVolumes)]
     public class CloudTransferTests
     {
         private const int Size = 16 << 20;
@@ -38,64 +36,55 @@ namespace Replay.Tests.AgentJobs
         [Fact]
         public void TheCloudBackupOfALoopVolumeReadsBackTheSame()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "cloud-test-" + Guid.NewGuid().ToString("N"));
-            var mount = Path.Combine(folder, "volume");
-            var image = Path.Combine(folder, "volume.img");
-            Directory.CreateDirectory(mount);
-            SnapshotTests.Shell("truncate -s 16M " + image + " && mkfs.ext4 -q -E lazy_itable_init=0,lazy_journal_init=0 " + image);
-            var device = SnapshotTests.Shell("losetup -f --show " + image);
-            var certificates = MakeClientCertificate(folder);
-            var trusted = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "new-certs", "Trust");
-            var trustedBefore = Directory.Exists(trusted) ? Directory.GetFiles(trusted) : new string[0];
-            var service = new CloudStorageService(Path.Combine(folder, "cloud"));
-            try
+            var content = Enumerable.Range(0, 100000).Select(i => (byte)(i * 7 % 251)).ToArray();
+            SnapshotTests.OnLoopVolume((folder, mount) =>
             {
-                SnapshotTests.Shell("mount " + device + " " + mount);
-                var content = Enumerable.Range(0, 100000).Select(i => (byte)(i * 7 % 251)).ToArray();
                 File.WriteAllBytes(Path.Combine(mount, "file.bin"), content);
                 SnapshotTests.Shell("sync");
-                // The client certificate's root and the service's certificate are trusted here, as a
-                // machine that backs up to that cloud trusts them.
-                AddCertificate(StoreName.Root, StoreLocation.LocalMachine, certificates[1]);
-                service.Start();
-                SnapshotTests.Shell("cert-sync --quiet --user " + service.CertificatePath);
-                var address = "https://127.0.0.1:" + service.Port + "/storage";
-                var fileName = "agent/volume/" + Guid.NewGuid();
-                Environment.SetEnvironmentVariable("BSCTL_STATE_DIR", Path.Combine(folder, "bsctl"));
-                using (var agent = new AgentDomain(new Dictionary<string, string> { { "unsupportedDevices", "ram, zram, sr, fd, nbd, sbd" } }))
+                var certificates = MakeClientCertificate(folder);
+                var trusted = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "new-certs", "Trust");
+                var trustedBefore = Directory.Exists(trusted) ? Directory.GetFiles(trusted) : new string[0];
+                var service = new CloudStorageService(Path.Combine(folder, "cloud"));
+                try
                 {
-                    agent.SetData("mount", mount);
-                    agent.SetData("address", address);
-                    agent.SetData("thumbprint", certificates[0].Thumbprint);
-                    agent.SetData("pfx", File.ReadAllBytes(Path.Combine(folder, "agent.pfx")));
-                    agent.SetData("file", fileName);
-                    agent.SetData("image", image);
-                    agent.Run(Transfer);
-                }
+                    // The client certificate's root and the service's certificate are trusted here,
+                    // as a machine that backs up to that cloud trusts them.
+                    AddCertificate(StoreName.Root, StoreLocation.LocalMachine, certificates[1]);
+                    service.Start();
+                    SnapshotTests.Shell("cert-sync --quiet --user " + service.CertificatePath);
+                    using (var agent = new AgentDomain(SnapshotTests.LoopVolumesSupported))
+                    {
+                        agent.SetData("mount", mount);
+                        agent.SetData("address", "https://127.0.0.1:" + service.Port + "/storage");
+                        agent.SetData("thumbprint", certificates[0].Thumbprint);
+                        agent.SetData("pfx", File.ReadAllBytes(Path.Combine(folder, "agent.pfx")));
+                        agent.SetData("image", Path.Combine(folder, "read-back.img"));
+                        agent.Run(Transfer);
+                    }
 
-                Assert.Equal(Convert.ToBase64String(content), SnapshotTests.Shell("debugfs -R 'cat /file.bin' " + image + " 2>/dev/null | base64 -w0"));
-            }
-            finally
-            {
-                service.Dispose();
-                foreach (var file in Directory.Exists(trusted) ? Directory.GetFiles(trusted).Except(trustedBefore) : new string[0])
+                    SnapshotTests.Shell("debugfs -R 'dump /file.bin " + Path.Combine(folder, "file.bin") + "' " + Path.Combine(folder, "read-back.img"));
+                    Assert.Equal(content, File.ReadAllBytes(Path.Combine(folder, "file.bin")));
+                }
+                finally
                 {
-                    File.Delete(file);
-                }
+                    service.Dispose();
+                    foreach (var file in Directory.Exists(trusted) ? Directory.GetFiles(trusted).Except(trustedBefore) : new string[0])
+                    {
+                        File.Delete(file);
+                    }
 
-                if (File.Exists(Path.Combine(folder, "cloud", "service.cer")))
-                {
-                    RemoveCertificate(StoreName.Root, StoreLocation.CurrentUser, new X509Certificate2(Path.Combine(folder, "cloud", "service.cer")));
-                }
+                    if (File.Exists(Path.Combine(folder, "cloud", "service.cer")))
+                    {
+                        RemoveCertificate(StoreName.Root, StoreLocation.CurrentUser, new X509Certificate2(Path.Combine(folder, "cloud", "service.cer")));
+                    }
 
-                // The agent installs the client certificate and its chain.
-                RemoveCertificate(StoreName.My, StoreLocation.LocalMachine, certificates[0]);
-                RemoveCertificate(StoreName.CertificateAuthority, StoreLocation.LocalMachine, certificates[1]);
-                RemoveCertificate(StoreName.Root, StoreLocation.LocalMachine, certificates[1]);
-                new MonoCertificateStorage().Forget(certificates[0].Thumbprint);
-                SnapshotTests.Shell("umount " + mount + "; losetup -d " + device);
-                Directory.Delete(folder, true);
-            }
+                    // The agent installs the client certificate and its chain.
+                    RemoveCertificate(StoreName.My, StoreLocation.LocalMachine, certificates[0]);
+                    RemoveCertificate(StoreName.CertificateAuthority, StoreLocation.LocalMachine, certificates[1]);
+                    RemoveCertificate(StoreName.Root, StoreLocation.LocalMachine, certificates[1]);
+                    new MonoCertificateStorage().Forget(certificates[0].Thumbprint);
+                }
+            });
         }
 
         [Fact]
@@ -116,15 +105,23 @@ namespace Replay.Tests.AgentJobs
             var container = Container.Current;
             try
             {
-                VolumeName volume;
-                var snapshotSetId = SnapshotTests.TakeSnapshot(new TakeSnapshotRequest { PerformCloudTransfer = true }, out volume).SnapshotSetId.ToString();
+                var volume = SnapshotTests.ProtectedVolume((string)AppDomain.CurrentDomain.GetData("mount"));
+                var snapshotSetId = container.Resolve<ITransferService>().TakeSnapshot("agent", IPAddress.Loopback, new TakeSnapshotRequest
+                {
+                    Id = Guid.NewGuid(),
+                    Key = "key",
+                    Volumes = new VolumeNameCollection { volume },
+                    ShadowCopyType = ShadowCopyType.Full,
+                    TransferTimeout = TimeSpan.FromMinutes(5),
+                    PerformCloudTransfer = true,
+                }).SnapshotSetId.ToString();
                 var cloud = container.Resolve<ICloudTransferManagement>();
                 try
                 {
                     var domain = AppDomain.CurrentDomain;
                     var connection = new DRaaSConnectionInfo { Address = (string)domain.GetData("address"), ClientCertificateHash = (string)domain.GetData("thumbprint"), ClientCertificateData = (byte[])domain.GetData("pfx") };
                     cloud.ConnectToCloud(snapshotSetId, new CloudConnectionParameters { ConnectionInfo = connection });
-                    var transferInfo = new CloudVolumeTransferParameters { SnapshotFileName = (string)domain.GetData("file"), ParallelWrites = 2 };
+                    var transferInfo = new CloudVolumeTransferParameters { SnapshotFileName = "agent/volume/" + snapshotSetId, ParallelWrites = 2 };
                     using (var blocks = new MemoryStream())
                     {
                         cloud.GetVolumeAllocatedBlocks(snapshotSetId, volume.UrlEncode(), blocks);

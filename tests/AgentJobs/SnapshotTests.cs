@@ -18,9 +18,13 @@ using Xunit;
 
 namespace Replay.Tests.AgentJobs
 {
-    [Collection(nameof(SnapshotTests))]
+    // The tests on loop volumes run one at a time: they point the snapshot module at their own
+    // state in the environment, which the process shares.
+    [Collection(LoopVolumes)]
     public class SnapshotTests
     {
+        internal const string LoopVolumes = "Loop volumes";
+
         private const int Record = 8192;
 
         /// <summary>
@@ -30,38 +34,38 @@ namespace Replay.Tests.AgentJobs
         [Fact]
         public void TheSnapshotOfALoopVolumeHoldsItsDataAsItWasTaken()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "snapshot-test-" + Guid.NewGuid().ToString("N"));
-            var mount = Path.Combine(folder, "volume");
-            var image = Path.Combine(folder, "volume.img");
-            Directory.CreateDirectory(mount);
-            Shell("truncate -s 16M " + image + " && mkfs.ext4 -q -E lazy_itable_init=0,lazy_journal_init=0 " + image);
-            var device = Shell("losetup -f --show " + image);
-            try
+            OnLoopVolume((folder, mount) =>
             {
-                Shell("mount " + device + " " + mount);
                 WriteRecords(Path.Combine(mount, "before"), 0x5A);
-                // The module's state, of this test alone.
-                Environment.SetEnvironmentVariable("BSCTL_STATE_DIR", Path.Combine(folder, "bsctl"));
-                using (var agent = new AgentDomain(new Dictionary<string, string> { { "unsupportedDevices", "ram, zram, sr, fd, nbd, sbd" } }))
+                using (var agent = new AgentDomain(LoopVolumesSupported))
                 {
                     agent.SetData("mount", mount);
                     agent.Run(() =>
                     {
                         var container = Container.Current;
+                        var mountPath = (string)AppDomain.CurrentDomain.GetData("mount");
                         try
                         {
-                            VolumeName volume;
-                            var snapshot = TakeSnapshot(new TakeSnapshotRequest(), out volume);
+                            var volume = ProtectedVolume(mountPath);
+                            var transfer = container.Resolve<ITransferService>();
+                            var snapshot = transfer.TakeSnapshot("agent", IPAddress.Loopback, new TakeSnapshotRequest
+                            {
+                                Id = Guid.NewGuid(),
+                                Key = "key",
+                                Volumes = new VolumeNameCollection { volume },
+                                ShadowCopyType = ShadowCopyType.Full,
+                                TransferTimeout = TimeSpan.FromMinutes(5),
+                            });
                             try
                             {
-                                WriteRecords(Path.Combine((string)AppDomain.CurrentDomain.GetData("mount"), "after"), 0xA5);
+                                WriteRecords(Path.Combine(mountPath, "after"), 0xA5);
                                 var checksums = Checksums(snapshot, volume, 16 << 20);
                                 Assert.Contains(Md5Of(0x5A), checksums);
                                 Assert.DoesNotContain(Md5Of(0xA5), checksums);
                             }
                             finally
                             {
-                                container.Resolve<ITransferService>().Delete(snapshot.SnapshotSetId, true);
+                                transfer.Delete(snapshot.SnapshotSetId, true);
                             }
                         }
                         finally
@@ -70,6 +74,32 @@ namespace Replay.Tests.AgentJobs
                         }
                     });
                 }
+            });
+        }
+
+        /// <summary>
+        /// The agent's setting that hides no loop device.
+        /// </summary>
+        internal static readonly Dictionary<string, string> LoopVolumesSupported = new Dictionary<string, string> { { "unsupportedDevices", "ram, zram, sr, fd, nbd, sbd" } };
+
+        /// <summary>
+        /// Runs the body on a loop volume of 16 MiB with an ext4 file system, mounted in a folder of
+        /// its own (the body gets the folder and the mount point), where the snapshot module keeps
+        /// its state for this test alone; the volume and the folder go afterwards.
+        /// </summary>
+        internal static void OnLoopVolume(Action<string, string> body)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "loop-volume-test-" + Guid.NewGuid().ToString("N"));
+            var mount = Path.Combine(folder, "volume");
+            var image = Path.Combine(folder, "volume.img");
+            Directory.CreateDirectory(mount);
+            Shell("truncate -s 16M " + image + " && mkfs.ext4 -q -E lazy_itable_init=0,lazy_journal_init=0 " + image);
+            var device = Shell("losetup -f --show " + image);
+            try
+            {
+                Shell("mount " + device + " " + mount);
+                Environment.SetEnvironmentVariable("BSCTL_STATE_DIR", Path.Combine(folder, "bsctl"));
+                body(folder, mount);
             }
             finally
             {
@@ -79,26 +109,22 @@ namespace Replay.Tests.AgentJobs
         }
 
         /// <summary>
-        /// In the agent's domain: the storage service that the agent registers when it starts, and a
-        /// full snapshot of the volume mounted at the domain's "mount", with its change logging on.
+        /// In the agent's domain: registers the storage service as the agent does when it starts,
+        /// and protects the volume mounted at the path as the backup server does (its change logs
+        /// enabled).
         /// </summary>
-        internal static ITransferSessionBase TakeSnapshot(TakeSnapshotRequest request, out VolumeName volume)
+        internal static VolumeName ProtectedVolume(string mountPath)
         {
             var container = Container.Current;
-            var mountPath = (string)AppDomain.CurrentDomain.GetData("mount");
             container.RegisterComponentInstance("storageService", typeof(IStorageService), container.Resolve<IStorageServiceFactory>().Create(true));
+            VolumeName volume;
             using (var metadata = container.Resolve<IStorageService>().GetMetadata())
             {
                 volume = metadata.Volumes.Single(v => v.PrimaryMountPoint == mountPath).Name;
             }
 
             container.Resolve<IDriverChangeLogsManagement>().EnableVolumeLogging(volume.GuidName);
-            request.Id = Guid.NewGuid();
-            request.Key = "key";
-            request.Volumes = new VolumeNameCollection { volume };
-            request.ShadowCopyType = ShadowCopyType.Full;
-            request.TransferTimeout = TimeSpan.FromMinutes(5);
-            return container.Resolve<ITransferService>().TakeSnapshot("agent", IPAddress.Loopback, request);
+            return volume;
         }
 
         /// <summary>
