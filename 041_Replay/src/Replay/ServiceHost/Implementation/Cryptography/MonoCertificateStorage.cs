@@ -34,31 +34,40 @@ namespace Replay.ServiceHost.Implementation.Cryptography
         /// </summary>
         public X509Certificate2 GenerateSelfSignedCertificate(X509Store store, int keyBitLength, string certificateName, string commonName, DateTime validFrom, DateTime validTo)
         {
-            using (var rsa = new RSACryptoServiceProvider(keyBitLength))
+            // Mono's native key import refuses a key whose exported values have a leading zero
+            // byte, and the copy then has no private key: such a key is made again.
+            while (true)
             {
-                var parameters = rsa.ExportParameters(false);
-                var name = Der(0x30,
-                    Der(0x31, Der(0x30, Der(0x06, CommonNameOid), Der(0x0C, Encoding.UTF8.GetBytes(commonName)))),
-                    Der(0x31, Der(0x30, Der(0x06, OrganizationalUnitOid), Der(0x0C, Encoding.UTF8.GetBytes(certificateName)))));
-                var algorithm = Der(0x30, Der(0x06, Sha256WithRsaOid), Der(0x05));
-                var serial = Guid.NewGuid().ToByteArray();
-                serial[0] &= 0x7F;
-                var toBeSigned = Der(0x30,
-                    Der(0xA0, Der(0x02, new byte[] { 2 })),
-                    Der(0x02, serial),
-                    algorithm,
-                    name,
-                    Der(0x30, Time(validFrom), Time(validTo)),
-                    name,
-                    Der(0x30,
-                        Der(0x30, Der(0x06, RsaEncryptionOid), Der(0x05)),
-                        Der(0x03, new byte[] { 0 }, Der(0x30, Integer(parameters.Modulus), Integer(parameters.Exponent)))));
-                var signature = rsa.SignData(toBeSigned, CryptoConfig.MapNameToOID("SHA256"));
-                var certificate = new X509Certificate2(Der(0x30, toBeSigned, algorithm, Der(0x03, new byte[] { 0 }, signature))).CopyWithPrivateKey(rsa);
+                using (var rsa = new RSACryptoServiceProvider(keyBitLength))
+                {
+                    var parameters = rsa.ExportParameters(false);
+                    var name = Der(0x30,
+                        Der(0x31, Der(0x30, Der(0x06, CommonNameOid), Der(0x0C, Encoding.UTF8.GetBytes(commonName)))),
+                        Der(0x31, Der(0x30, Der(0x06, OrganizationalUnitOid), Der(0x0C, Encoding.UTF8.GetBytes(certificateName)))));
+                    var algorithm = Der(0x30, Der(0x06, Sha256WithRsaOid), Der(0x05));
+                    var serial = Guid.NewGuid().ToByteArray();
+                    serial[0] &= 0x7F;
+                    var toBeSigned = Der(0x30,
+                        Der(0xA0, Der(0x02, new byte[] { 2 })),
+                        Der(0x02, serial),
+                        algorithm,
+                        name,
+                        Der(0x30, Time(validFrom), Time(validTo)),
+                        name,
+                        Der(0x30,
+                            Der(0x30, Der(0x06, RsaEncryptionOid), Der(0x05)),
+                            Der(0x03, new byte[] { 0 }, Der(0x30, Integer(parameters.Modulus), Integer(parameters.Exponent)))));
+                    var signature = rsa.SignData(toBeSigned, CryptoConfig.MapNameToOID("SHA256"));
+                    var certificate = new X509Certificate2(Der(0x30, toBeSigned, algorithm, Der(0x03, new byte[] { 0 }, signature))).CopyWithPrivateKey(rsa);
+                    if (!certificate.HasPrivateKey)
+                    {
+                        continue;
+                    }
 
-                // Read back from the kept file, so the key outlives this method's key container.
-                Keep(certificate);
-                return Load(certificate.Thumbprint);
+                    // Read back from the kept file, so the key outlives this method's key container.
+                    Keep(certificate);
+                    return Load(certificate.Thumbprint);
+                }
             }
         }
 
