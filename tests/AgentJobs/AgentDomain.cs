@@ -27,6 +27,8 @@ namespace Replay.Tests.AgentJobs
 
         private AgentDomain(string registryKey, IDictionary<string, string> appSettings, bool ownsKey, IDictionary<string, string> parameters = null)
         {
+            // The folder of a Debian host's DHCP client, which the agent's metadata reads.
+            Directory.CreateDirectory("/var/lib/dhcp");
             _registryKey = registryKey;
             _ownsKey = ownsKey;
             var configuration = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReplayAgentService.exe.config"));

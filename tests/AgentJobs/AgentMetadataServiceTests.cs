@@ -12,8 +12,6 @@ namespace Replay.Tests.AgentJobs
         [Fact]
         public void TheCaptionNamesTheOperatingSystem()
         {
-            // The folder of a Debian host's DHCP client, which the metadata reads.
-            Directory.CreateDirectory("/var/lib/dhcp");
             using (var agent = new AgentDomain())
             {
                 agent.Run(() =>

@@ -6,6 +6,7 @@ using System.Threading;
 using Replay.Agent.Contracts.Rollback;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Storage;
+using Replay.Common.Implementation.Drivers;
 using Replay.Common.Implementation.Storage;
 using Replay.Common.Implementation.Win32Api;
 using Replay.Common.Ioc;
@@ -29,6 +30,22 @@ namespace Replay.Tests.AgentJobs
         [Fact]
         public void ANormalRollbackWritesTheVolumeImageOntoTheTargetVolume()
         {
+            RollBackOntoALoopVolume(false);
+        }
+
+        /// <summary>
+        /// With instant rollback on, the agent hands the blocks that its first pass leaves to the
+        /// snapshot module, which restores them in the background, and ends once the module has
+        /// restored them all: the module then reports its instant rollback of the target.
+        /// </summary>
+        [Fact]
+        public void AnInstantRollbackWritesTheVolumeImageThroughTheSnapshotModule()
+        {
+            RollBackOntoALoopVolume(true);
+        }
+
+        private static void RollBackOntoALoopVolume(bool instant)
+        {
             var folder = Path.Combine(Path.GetTempPath(), "rollback-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(folder, "files"));
             File.WriteAllText(Path.Combine(folder, "files", "hello.txt"), "the image's bytes");
@@ -39,6 +56,7 @@ namespace Replay.Tests.AgentJobs
                 "machine " + machine + " source", "point p1 " + machine + " 2020-01-03T00:00:00Z", "image p1 " + image + " ext4 / volume.img"));
             File.WriteAllText(Path.Combine(folder, "aavdisk.conf"), "sockets_path = " + Path.Combine(folder, "sockets"));
             var target = SnapshotTests.Shell("losetup -f --show " + folder + "/target.img");
+            Environment.SetEnvironmentVariable("BSCTL_STATE_DIR", Path.Combine(folder, "bsctl"));
             try
             {
                 using (var server = new BackupServer("bob", "secret"))
@@ -48,12 +66,13 @@ namespace Replay.Tests.AgentJobs
                     server.Start();
                     dispatcher.Start();
                     // Loop devices are hidden by the shipped configuration.
-                    var settings = new Dictionary<string, string> { { "unsupportedDevices", "ram, zram, sr, fd, nbd, sbd" } };
+                    var settings = new Dictionary<string, string> { { "unsupportedDevices", "ram, zram, sr, fd, nbd, sbd" }, { "enableInstantRollback", instant.ToString() } };
                     using (var agent = new AgentDomain(settings, new Dictionary<string, string> { { "inipath", Path.Combine(folder, "aavdisk.conf") } }))
                     {
                         agent.SetData("target", target);
                         agent.SetData("image", image);
                         agent.SetData("port", server.DaemonPort);
+                        agent.SetData("instant", instant);
                         agent.Run(() =>
                         {
                             var container = Container.Current;
@@ -66,7 +85,7 @@ namespace Replay.Tests.AgentJobs
                                 Password = "secret",
                             };
                             var volume = container.Resolve<LinuxHardware>().GetPartitionForDevice((string)AppDomain.CurrentDomain.GetData("target"));
-                            request.Volumes.Add(new VolumeRollbackSpecification { VolumeName = new VolumeName(volume.GuidName), ImageFile = (string)AppDomain.CurrentDomain.GetData("image") });
+                            request.Volumes.Add(new VolumeRollbackSpecification { VolumeName = new VolumeName(volume.GuidName), ImageFile = (string)AppDomain.CurrentDomain.GetData("image"), EnableInstant = (bool)AppDomain.CurrentDomain.GetData("instant") });
                             var rollback = container.Resolve<IRollbackManagement>();
 
                             rollback.StartRollback(request);
@@ -82,6 +101,11 @@ namespace Replay.Tests.AgentJobs
 
                             Assert.True(status.FailureReason == null, status.FailureReason?.Message);
                             Assert.True(status.IsFinished);
+                            if ((bool)AppDomain.CurrentDomain.GetData("instant"))
+                            {
+                                ulong restoredBytes;
+                                container.Resolve<IBlockSnap>().GetInstantRollbackStatus((string)AppDomain.CurrentDomain.GetData("target"), out restoredBytes);
+                            }
                         });
                     }
                 }
