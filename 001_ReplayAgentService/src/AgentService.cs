@@ -186,10 +186,10 @@ namespace Replay.Agent.Service
             var programStart = DateTime.Now;
             var agentSettings = Common.Ioc.Container.Current.Resolve<IAgentSettingsService>().ReadConfiguration();
             
-            // Keeps asking for more time until the stop task has finished and the configured
-            // ShutdownTimeout since start has passed; e.g. a 10 s stop under a 60 s timeout still
-            // waits the full 60 s.
-            while (!stopServiceTask.Wait(StatusUpdateInterval) || DateTime.Now < programStart + agentSettings.ShutdownTimeout)
+            // Keeps asking for more time until the stop task has finished or the configured
+            // ShutdownTimeout since start has passed; e.g. a 10 s stop under a 60 s timeout
+            // waits only about 10 s.
+            while (!stopServiceTask.Wait(StatusUpdateInterval) && DateTime.Now < programStart + agentSettings.ShutdownTimeout)
             {
                 var additionalTimeLeft = RequestTimeOnStatusUpdate;
                 RequestAdditionalTime((int)additionalTimeLeft.TotalMilliseconds);
