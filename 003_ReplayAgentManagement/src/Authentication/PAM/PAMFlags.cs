@@ -11,6 +11,6 @@ namespace Replay.Agent.Management.Authentication.PAM
         /// <summary>
         /// Written in decimal, unlike the hex entries above.
         /// </summary>
-        PAM_REFRESH_CRED = 10,
+        PAM_REFRESH_CRED = 16,
     }
 }
