@@ -132,9 +132,10 @@ namespace Replay.Agent.Management.Authentication.PAM
                 // the calls that follow.
                 _password = password;
 
-                // This is the only reference to the delegate while native code holds the pointer.
-                // If it were collected, the native callback would fail.
-                pam_conv.conv = Marshal.GetFunctionPointerForDelegate(GetInnerDelegate());
+                // This local is the only reference to the delegate while native code holds the pointer.
+                // It is kept alive until pam_end returns, because if it were collected, the native callback would fail.
+                PamDelegate conversation = GetInnerDelegate();
+                pam_conv.conv = Marshal.GetFunctionPointerForDelegate(conversation);
 
                 pam_conv.appdata_ptr = IntPtr.Zero;
 
@@ -172,6 +173,7 @@ namespace Replay.Agent.Management.Authentication.PAM
                 // Runs on every path that got past pam_start, so the session handle is always
                 // released.
                 pam_end(pam_handle, 0);
+                GC.KeepAlive(conversation);
 
                 return pamResult == PamStatus.PAM_SUCCESS;
             }
