@@ -41,10 +41,10 @@ namespace Replay.Agent.Management.Exchange
         {
             using (var outDataStream = _exchangeService.ContinueTransmitFile(Guid.Parse(fileTransmitSessionId), uint.Parse(bytesToRead, CultureInfo.InvariantCulture)))
             {
-                // The buffer size is the whole stream length; a zero-length stream gives a buffer
-                // size of 0, which CopyTo rejects. Flush pushes the data out before the result
+                // CopyTo uses its default buffer size, so a zero-length stream copies nothing.
+                // Flush pushes the data out before the result
                 // stream is disposed.
-                outDataStream.CopyTo(dataStream, (int)outDataStream.Length);
+                outDataStream.CopyTo(dataStream);
                 dataStream.Flush();
             }
         }
