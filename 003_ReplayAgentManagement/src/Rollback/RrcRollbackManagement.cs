@@ -312,7 +312,7 @@ namespace Replay.Agent.Management.Rollback
                         mounter.AddPair(volumeDevice, "/boot/efi", "-o flush");
 
                         //Grub2 installation
-                        newBootPartitionNumber = Regex.Match(volumeDevice, @"\d+").Value.ToInt32();
+                        newBootPartitionNumber = Regex.Match(volumeDevice, @"\d+$").Value.ToInt32();
                     }
                     else
                     {
@@ -981,6 +981,8 @@ namespace Replay.Agent.Management.Rollback
                                   else if (volumes.ContainsKey(c.dir))
                                   {
                                       string replacement = volumes[c.dir];
+                                      if (replacement == null)
+                                          return c;
                                       if (replacement.StartsWith("/dev/dm-", StringComparison.Ordinal))
                                       {
                                           // convert /dev/dm-X to correct path like /dev/mapper/vgmobility-root
@@ -1487,9 +1489,9 @@ namespace Replay.Agent.Management.Rollback
                     // Remove rd.lvm.lv only on the disk that is non-LVM
                     if (!rootOnLVM && (rdlvmSettings != null))
                     {
-                        // Only the first rd.lvm.lv token is removed, and only when root is not on
+                        // Every rd.lvm.lv token is removed, but only when root is not on
                         // LVM, so dracut stops waiting for a volume that is no longer there.
-                        parameters.Remove(rdlvmSettings);
+                        parameters.RemoveAll(part => part.StartsWith("rd.lvm.lv", StringComparison.Ordinal));
                     }
 
                     //Merging parameters to string, where space is delimiter
@@ -1752,7 +1754,7 @@ namespace Replay.Agent.Management.Rollback
                 // field third from the end of the matching symlink line is the mapper name.
                 // Callers must pass only names that pass the shell-character check, which this
                 // method enforces first.
-                string parameters = String.Format(@"-c ""ls -l /dev/mapper/ | grep {0} | awk '{{print \$(NF-2)}}'""", shortDeviceName);
+                string parameters = String.Format(@"-c ""ls -l /dev/mapper/ | grep -w ../{0} | awk '{{print \$(NF-2)}}'""", shortDeviceName);
                 _logger.Debug("Executing: /bin/bash {0}.", parameters);
                 var processInfo = new ProcessStartInfo("/bin/bash", parameters) { CreateNoWindow = false, WindowStyle = ProcessWindowStyle.Hidden, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = false, RedirectStandardError = true };
                 string propertyValue;
@@ -1842,7 +1844,7 @@ namespace Replay.Agent.Management.Rollback
             string shortDeviceName = deviceName.Split('/').Last();
             try
             {
-                string parameters = String.Format(@"-c ""ls -l /dev/md/ | grep {0} | awk '{{print \$(NF-2)}}'""", shortDeviceName);
+                string parameters = String.Format(@"-c ""ls -l /dev/md/ | grep -w ../{0} | awk '{{print \$(NF-2)}}'""", shortDeviceName);
                 _logger.Debug("Executing: /bin/bash {0}.", parameters);
                 var processInfo = new ProcessStartInfo("/bin/bash", parameters) { CreateNoWindow = false, WindowStyle = ProcessWindowStyle.Hidden, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = false, RedirectStandardError = true };
                 string fullPath;
