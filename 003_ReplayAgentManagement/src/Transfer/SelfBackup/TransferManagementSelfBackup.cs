@@ -108,8 +108,8 @@ namespace Replay.Agent.Management.Transfer.SelfBackup
                 try
                 {
                     var transferSession = (ITransferSessionSelfBackup)GetTransferSession(snapshotSetId);
-                    // Volumes are copied one after another; a failure on one volume stops the
-                    // rest, and the snapshot is still deleted.
+                    // Volumes are copied one after another; a volume whose transfer fails marks
+                    // the run failed, an exception stops the rest, and the snapshot is still deleted.
                     foreach (var volume in takeSnapshotResponse.VolumeSnapshots.Keys)
                     {
                         var volumeMetadata = agentMetadataResult.Volumes.First(x => x.Name == volume);
@@ -162,12 +162,17 @@ namespace Replay.Agent.Management.Transfer.SelfBackup
                         transferSession.StartDataTransfer(volume, transferParameters);
 
                         // wait for transfer to complete
-                        WaitVolumeTransferToComplete(transferSession, volume);
-
-                        // Runs only after the transfer loop exits. The current epoch becomes the
-                        // previous epoch and the change logs are cleared, so the next run can be
-                        // incremental from this backup.
-                        UpdateVolumeDriverMetadata(snapshotSetId, volume);
+                        // Runs only after the volume's transfer completes. The current epoch
+                        // becomes the previous epoch and the change logs are cleared, so the next
+                        // run can be incremental from this backup; a failed volume keeps them.
+                        if (WaitVolumeTransferToComplete(transferSession, volume))
+                        {
+                            UpdateVolumeDriverMetadata(snapshotSetId, volume);
+                        }
+                        else
+                        {
+                            backupSucceded = false;
+                        }
                     }
                 }
                 catch
@@ -293,9 +298,9 @@ namespace Replay.Agent.Management.Transfer.SelfBackup
 
         /// <summary>
         /// Polls every second and stops on Completed or on any error. The loop never times out, and
-        /// an error is not turned into an exception here.
+        /// it returns false on an error, true on Completed.
         /// </summary>
-        private void WaitVolumeTransferToComplete(ITransferSessionSelfBackup session, VolumeName volume)
+        private bool WaitVolumeTransferToComplete(ITransferSessionSelfBackup session, VolumeName volume)
         {
             while (true)
             {
@@ -307,12 +312,12 @@ namespace Replay.Agent.Management.Transfer.SelfBackup
 
                 if (progress.TransferStage == TransferStageSelfBackup.Finished)
                 {
-                    break;
+                    return true;
                 }
 
                 if (progress.Error != null)
                 {
-                    break;
+                    return false;
                 }
 
                 Thread.Sleep(TimeSpan.FromSeconds(1));
