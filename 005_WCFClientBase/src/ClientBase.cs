@@ -353,15 +353,16 @@ namespace WCFClientBase
 
         protected CachedResponse<TReturnType> ExecuteServiceCall<TReturnType, TRequestType>(Uri uri, TRequestType request, string method, string knownETag)
         {
-            var result = GetResponse(uri, method, request, knownETag);
-
-            if (result.StatusCode == HttpStatusCode.NotModified)
+            using (var result = GetResponse(uri, method, request, knownETag))
             {
-                return new CachedResponse<TReturnType>(false, default(TReturnType), null);
-            }
+                if (result.StatusCode == HttpStatusCode.NotModified)
+                {
+                    return new CachedResponse<TReturnType>(false, default(TReturnType), null);
+                }
 
-            var resultObject = result.GetContract<TReturnType>(uri, method, _logger.Value);
-            return new CachedResponse<TReturnType>(true, resultObject, result.Headers["ETag"]);
+                var resultObject = result.GetContract<TReturnType>(uri, method, _logger.Value);
+                return new CachedResponse<TReturnType>(true, resultObject, result.Headers["ETag"]);
+            }
         }
 
         #endregion
@@ -798,7 +799,15 @@ namespace WCFClientBase
                     retry = (result.StatusCode == HttpStatusCode.Unauthorized);
                 }
 
-                result.Check(uri, method, _logger.Value);
+                try
+                {
+                    result.Check(uri, method, _logger.Value);
+                }
+                catch
+                {
+                    result.Dispose();
+                    throw;
+                }
             }
             return result;
         }
@@ -1074,7 +1083,7 @@ namespace WCFClientBase
             {
                 client = GetHttpClient(string.Empty, streamData: true);
 
-                if (method == "PUT")
+                if (method == "PUT" || method == "POST")
                 {
                     msg = new HttpRequestMessage(method, uri, body);
                 }
@@ -1153,9 +1162,9 @@ namespace WCFClientBase
                                                        result.TrySetException(exc);
                                                    }
                                                }
-                                               else
+                                               else if (!result.TrySetResult(t.Result))
                                                {
-                                                   result.SetResult(t.Result);
+                                                   t.Result.Dispose();
                                                }
                                            }, TaskContinuationOptions.ExecuteSynchronously);
 
