@@ -41,11 +41,12 @@ namespace GarneNor.LicensePortal.Helpers
             }
 
             /// <summary>
-            /// A null key throws here, although Equals accepts null keys.
+            /// A null key hashes to zero, matching Equals, which accepts null keys.
             /// </summary>
             public int GetHashCode(T obj)
             {
-                return _identitySelector(obj).GetHashCode();
+                var identity = _identitySelector(obj);
+                return identity == null ? 0 : identity.GetHashCode();
             }
         }
     }
