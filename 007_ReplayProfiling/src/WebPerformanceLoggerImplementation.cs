@@ -164,11 +164,16 @@ namespace Replay.Profiling
         {
             lock (_marks)
             {
-                // Last throws if no matching start exists, for example if a route value changed
-                // between executing and executed, so a name mismatch fails the request.
-                var mark = _marks.Last(m => m.Group.Equals("Action")
+                // If no matching start exists, for example if a route value changed between
+                // executing and executed, the end mark is dropped.
+                var mark = _marks.LastOrDefault(m => m.Group.Equals("Action")
                                             && m.AdditionalInfo.Equals(additionalInfo)
                                             && m.IsStartMark);
+
+                if (mark == null)
+                {
+                    return;
+                }
 
                 _marks.Add(new Mark
                 {
@@ -400,23 +405,26 @@ namespace Replay.Profiling
         {
             // A tag seen an odd number of times is taken as unclosed; each one gets an end at the
             // current elapsed time, marked with *.
-            var unclosedMarks =
-                _marks.Where(m => _marks.Count(x => x.Tag == m.Tag) % 2 != 0).ToList();
-
-            var lastMark = _mainStopwatch.Elapsed;
-            foreach (var mark in unclosedMarks)
+            lock (_marks)
             {
-                _marks.Add(new Mark
-                {
-                    Tag = mark.Tag,
-                    Group = mark.Group,
-                    ElapsedFromLoggingStart = lastMark,
-                    AdditionalInfo = mark.AdditionalInfo,
-                    IsAutoClosed = true,
-                });
-            }
+                var unclosedMarks =
+                    _marks.Where(m => _marks.Count(x => x.Tag == m.Tag) % 2 != 0).ToList();
 
-            _isAllMarksClosed = true;
+                var lastMark = _mainStopwatch.Elapsed;
+                foreach (var mark in unclosedMarks)
+                {
+                    _marks.Add(new Mark
+                    {
+                        Tag = mark.Tag,
+                        Group = mark.Group,
+                        ElapsedFromLoggingStart = lastMark,
+                        AdditionalInfo = mark.AdditionalInfo,
+                        IsAutoClosed = true,
+                    });
+                }
+
+                _isAllMarksClosed = true;
+            }
         }
 
         private void SeparateOutput()
