@@ -30,6 +30,9 @@ namespace Replay.Core.Contracts.Agents
         public AgentCredentials(BaseCredentials creds)
             : base(creds, true)
         {
+            var agentCreds = creds as AgentCredentials;
+            if (agentCreds != null)
+                UseCoreServiceCredentials = agentCreds.UseCoreServiceCredentials;
         }
     }
 }
