@@ -399,8 +399,8 @@ namespace Replay.Core.Contracts.Agents
         /// <returns>AgentDescriptor</returns>
         public AgentDescriptor CloneWithoutCredentials()
         {
-            // SshPort is not copied, so the clone gets the constructor default rather than this
-            // instance's port.
+            // SshPort is copied, so the clone keeps this instance's port rather than the
+            // constructor default.
             var result = new AgentDescriptor
             {
                 Id = this.Id,
@@ -410,7 +410,8 @@ namespace Replay.Core.Contracts.Agents
                 Credentials = null,
                 MetadataCredentials = null,
                 AgentType = this.AgentType,
-                MachineFlags = this.MachineFlags
+                MachineFlags = this.MachineFlags,
+                SshPort = this.SshPort
             };
 
             return result;
@@ -427,16 +428,19 @@ namespace Replay.Core.Contracts.Agents
             var ub = new UriBuilder(this.HostUri);
             ub.Host = newHostName;
 
-            // HostName, MachineFlags and SshPort are not carried over, and SshPort falls back to
-            // the default. The credential objects are shared with this instance, not copied.
+            // HostName takes the new host name, and MachineFlags and SshPort are carried over.
+            // The credential objects are shared with this instance, not copied.
             AgentDescriptor result = new AgentDescriptor
             {
                 Id = this.Id,
                 HostUri = ub.Uri,
+                HostName = newHostName,
                 DisplayName = this.DisplayName,
                 Credentials = this.Credentials,
                 MetadataCredentials = this.MetadataCredentials,
                 AgentType = this.AgentType,
+                MachineFlags = this.MachineFlags,
+                SshPort = this.SshPort,
             };
 
             return result;
