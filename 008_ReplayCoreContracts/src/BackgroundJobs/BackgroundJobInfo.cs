@@ -209,8 +209,8 @@ namespace Replay.Core.Contracts.BackgroundJobs
         }
 
         /// <summary>
-        /// Equality uses only Id and treats two nulls as equal, while the hash also mixes in
-        /// JobType; items with the same Id but different JobType compare equal yet may hash apart.
+        /// Equality uses only Id and treats two nulls as equal, and the hash likewise uses only
+        /// Id, so items with the same Id but different JobType compare equal and hash alike.
         /// </summary>
         private sealed class BackgroundJobInfoEqualityComparer : IEqualityComparer<BackgroundJobInfo>
         {
@@ -223,7 +223,7 @@ namespace Replay.Core.Contracts.BackgroundJobs
             {
                 // GetHashCode is called with a non-null instance only; a null argument throws
                 // here.
-                return obj.Id.GetHashCode() * 397 ^ obj.JobType.GetHashCode();
+                return obj.Id.GetHashCode();
             }
         }
     }
