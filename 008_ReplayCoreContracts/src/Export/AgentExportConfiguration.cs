@@ -49,9 +49,26 @@ namespace Replay.Core.Contracts.Export
         }
 
         /// <summary>
-        /// Not a DataMember; it is built only in the constructor.
+        /// Not a DataMember; it is built in the constructor, or before deserialization.
         /// </summary>
-        private readonly Lazy<DateTime> _createdDateTime;
+        private Lazy<DateTime> _createdDateTime;
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            _createdDateTime = new Lazy<DateTime>(() =>
+            {
+                DateTime date;
+
+                if (!DateTime.TryParse(CreatedDateString, CultureInfo.InvariantCulture, DateTimeStyles.None, out date))
+                {
+                    date = DateTime.Now;
+                }
+
+                return date;
+            }
+            );
+        }
 
         /// <summary>
         /// Returns the cached value; later changes to CreatedDateString do not show up here.
