@@ -58,12 +58,12 @@ namespace Replay.Core.Contracts.RecoveryPoints.Components.Exchange
 				}
 				else if (LegacyStorageGroups.Any())
 				{
-					// If the legacy groups hold no mail stores, First throws.
+					// If the legacy groups hold no mail stores, MinValue is returned.
 					result = LegacyStorageGroups
 						.SelectMany(x => x.MailStores)
 						.OrderByDescending(x => x.LastChecksumCheckTimestamp)
 						.Select(x => x.LastChecksumCheckTimestamp)
-						.First();
+						.FirstOrDefault();
 				}
 
 				return result;
@@ -94,7 +94,7 @@ namespace Replay.Core.Contracts.RecoveryPoints.Components.Exchange
 						.SelectMany(x => x.MailStores)
 						.OrderByDescending(x => x.LastMountabilityCheckTimestamp)
 						.Select(x => x.LastMountabilityCheckTimestamp)
-						.First();
+						.FirstOrDefault();
 				}
 
 				return result;
