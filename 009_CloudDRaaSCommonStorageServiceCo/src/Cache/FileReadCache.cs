@@ -171,7 +171,7 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 				sourceOffset = 0u;
 				// Later chunks land at their position from the aligned start, moved back by how
 				// far the request starts past the aligned offset.
-				destinationOffset = bufferOffset + (uint)(i * (long)dataChunk.DataLength) - (uint)(offset - alignedOffset);
+				destinationOffset = bufferOffset + (uint)(dataChunk.ChunkOffset - offset);
 				copyLength = Math.Min((uint)(offset + length - dataChunk.ChunkOffset), dataChunk.DataLength);
 			}
 			MemoryHelpers.MemoryCopy(IntPtr.Add(dataChunk.DataBuffer.Ptr, (int)sourceOffset), IntPtr.Add(bufferPtr, (int)destinationOffset), copyLength);
@@ -180,9 +180,9 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 		private DataChunk[] BuildReadChunks(ulong alignedOffset, uint alignedLength)
 		{
 			uint readChunkSize = _readChunkSize;
-			// The length is already chunk-aligned, so integer division gives the exact number of
-			// chunks.
-			uint chunkCount = alignedLength / readChunkSize;
+			// The length may end short of a whole chunk at the end of the file, so the chunk
+			// count is rounded up.
+			uint chunkCount = (uint)((alignedLength + (ulong)readChunkSize - 1) / readChunkSize);
 			ulong[] chunkOffsets = new ulong[chunkCount];
 			for (int i = 0; i < chunkCount; i++)
 			{
@@ -195,7 +195,7 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 
 		private ITypedBuffer<byte> GetChunkData(ulong offset)
 		{
-			return _readFunc(offset, _readChunkSize);
+			return _readFunc(offset, (uint)Math.Min(_readChunkSize, _alignedFileCapacity - offset));
 		}
 
 		/// <summary>
@@ -228,9 +228,10 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 					// A second fill is rejected so the first buffer is never overwritten.
 					throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Second chunk data buffer set is not supported"));
 				}
-				Filled = true;
 				_dataBuffer = dataBuffer;
 				DataLength = dataBuffer.ElementCount * dataBuffer.ElementSize;
+				Thread.MemoryBarrier();
+				Filled = true;
 			}
 
 			public void Dispose()
