@@ -132,9 +132,12 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 			using (DataChunk dataChunk = readAheadTask.Result)
 			{
 				// An empty chunk means the read-ahead reached the end of the file; the request
-				// returns without copying anything.
+				// is then read directly.
 				if (!dataChunk.Filled)
 				{
+					offset.GetAlignedOffsetAndLength(length, out var alignedOffset, out var alignedLength, ConcurrentReadDataLength);
+					Interlocked.Increment(ref _cacheMissesCounter);
+					ProcessCurrentRequest(buffer, bufferOffset, offset, length, alignedOffset, alignedLength);
 					return;
 				}
 				// A hit only when the request lies entirely inside the prefetched range; a
@@ -166,9 +169,9 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 			Parallel.For(0L, partCount, delegate(long i)
 			{
 				ulong partOffset = alignedOffset + (uint)(i * ConcurrentReadDataLength);
-				// Every part is read at the full 4 MiB length, even when the trimmed range ends
-				// partway through it.
-				using (ITypedBuffer<byte> partBuffer = _readFunc(partOffset, ConcurrentReadDataLength))
+				// The last part is shortened so it stays inside the trimmed range.
+				uint partLength = (uint)Math.Min(ConcurrentReadDataLength, alignedLength + alignedOffset - partOffset);
+				using (ITypedBuffer<byte> partBuffer = _readFunc(partOffset, partLength))
 				{
 					uint sourceOffset;
 					uint copyLength;
@@ -177,13 +180,13 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 					{
 						destinationOffset = bufferOffset;
 						sourceOffset = ((offset >= partOffset) ? ((uint)(offset - partOffset)) : ((uint)(partOffset - offset)));
-						copyLength = Math.Min(ConcurrentReadDataLength - sourceOffset, length);
+						copyLength = Math.Min(partLength - sourceOffset, length);
 					}
 					else
 					{
 						sourceOffset = 0u;
 						destinationOffset = bufferOffset + (uint)(i * ConcurrentReadDataLength) - (uint)(offset - alignedOffset);
-						copyLength = Math.Min((uint)(offset + length - partOffset), ConcurrentReadDataLength);
+						copyLength = Math.Min((uint)(offset + length - partOffset), partLength);
 					}
 					MemoryHelpers.MemoryCopy(IntPtr.Add(partBuffer.Ptr, (int)sourceOffset), IntPtr.Add(buffer, (int)destinationOffset), copyLength);
 				}
@@ -287,7 +290,7 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 				sourceOffset = 0u;
 				// Later chunks land at their position from the aligned start, moved back by how
 				// far the request starts past the aligned offset.
-				destinationOffset = bufferOffset + (uint)(i * (long)dataChunk.DataLength) - (uint)(offset - alignedOffset);
+				destinationOffset = bufferOffset + (uint)(i * (long)LruCacheChunkSize) - (uint)(offset - alignedOffset);
 				copyLength = Math.Min((uint)(offset + length - dataChunk.ChunkOffset), dataChunk.DataLength);
 			}
 			MemoryHelpers.MemoryCopy(IntPtr.Add(dataChunk.DataBuffer.Ptr, (int)sourceOffset), IntPtr.Add(bufferPtr, (int)destinationOffset), copyLength);
@@ -296,7 +299,7 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 		private DataChunk[] BuildReadChunks(ulong alignedOffset, uint alignedLength)
 		{
 			uint chunkSize = LruCacheChunkSize;
-			uint chunkCount = alignedLength / chunkSize;
+			uint chunkCount = (alignedLength + chunkSize - 1) / chunkSize;
 			ulong[] chunkOffsets = new ulong[chunkCount];
 			for (int i = 0; i < chunkCount; i++)
 			{
@@ -307,7 +310,7 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 
 		private ITypedBuffer<byte> GetChunkData(ulong offset)
 		{
-			return _readFunc(offset, LruCacheChunkSize);
+			return _readFunc(offset, (uint)Math.Min(LruCacheChunkSize, _fileCapacity.FloorToMultiplierOf(_blockSize) - offset));
 		}
 
 		private sealed class DataChunk : IDisposable
@@ -335,9 +338,9 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 				{
 					throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Second chunk data buffer set is not supported"));
 				}
-				Filled = true;
 				_dataBuffer = dataBuffer;
 				DataLength = dataBuffer.ElementCount * dataBuffer.ElementSize;
+				Filled = true;
 			}
 
 			public void Dispose()
