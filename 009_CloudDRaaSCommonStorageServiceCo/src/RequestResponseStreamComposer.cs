@@ -779,6 +779,12 @@ namespace Cloud.DRaaS.Common.StorageService.Common
                         if ((uint) (long)read != streamSize)
                         {
                             stream.CopyTo(fastMemoryStream);
+
+                            if (fastMemoryStream.Position != streamSize)
+                            {
+                                throw new InvalidOperationException("Stream ended before its declared length. Looks like " +
+                                                                    "the stream is corrupted");
+                            }
                         }
                     }
                 },
