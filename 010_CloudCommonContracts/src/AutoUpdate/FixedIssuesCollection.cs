@@ -8,7 +8,7 @@ namespace Cloud.Common.Contracts.AutoUpdate
     /// Represents a collection of fixed issues.
     /// </summary>
     [Serializable]
-    [DataContract(Name = "fixedIssuesCollection", Namespace = "http://contracts.example/v7/2016/03")]
+    [CollectionDataContract(Name = "fixedIssuesCollection", Namespace = "http://contracts.example/v7/2016/03")]
     public class FixedIssuesCollection : Collection<FixedIssues>
     {
         /// <summary>
