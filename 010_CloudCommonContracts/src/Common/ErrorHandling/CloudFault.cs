@@ -96,7 +96,7 @@ namespace Cloud.Common.Contracts.Common.ErrorHandling
             {
                 try
                 {
-                    var formatter = new BinaryFormatter();
+                    var formatter = new BinaryFormatter { Binder = new ExceptionPayloadBinder() };
                     return (Exception)formatter.Deserialize(stream);
                 }
                 catch (Exception ex)
@@ -109,6 +109,24 @@ namespace Cloud.Common.Contracts.Common.ErrorHandling
         private Exception CreateEmptyFaultCloudException()
         {
             return new EmptyCloudFaultException(string.Format(CultureInfo.InvariantCulture, Localization.EmptyFaultHasBeenReceived, Message, ExceptionTypeName));
+        }
+
+        private sealed class ExceptionPayloadBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = Type.GetType(typeName + ", " + assemblyName, false);
+                var dataType = new Exception().Data.GetType();
+                if (type != null
+                    && (typeof(Exception).GetTypeInfo().IsAssignableFrom(type.GetTypeInfo())
+                        || (type.GetTypeInfo().IsValueType && !type.GetTypeInfo().IsGenericType)
+                        || type == dataType || type.DeclaringType == dataType))
+                {
+                    return type;
+                }
+
+                throw new SerializationException(string.Format(CultureInfo.InvariantCulture, "Type '{0}' is not allowed in the exception payload.", typeName));
+            }
         }
     }
 }
