@@ -73,7 +73,7 @@ namespace Cloud.Common.Contracts.DRaaSPlugin
             get
             {
                 var certificateChain = new X509Certificate2Collection();
-                certificateChain.Import(ClientCertificateData, string.Empty, X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet);
+                certificateChain.Import(ClientCertificateData, string.Empty, X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable);
 
                 return certificateChain;
             }
