@@ -41,9 +41,10 @@ namespace Cloud.Common.Contracts.LicensePortalBridge
 
 
 		/// <summary>
-		/// Unlike its neighbours this method has no OperationContract attribute, so WCF does not
-		/// expose it as an operation and the route is not served.
+		/// Like its neighbours this method has an OperationContract attribute, so WCF
+		/// exposes it as an operation and the route is served.
 		/// </summary>
+		[OperationContract]
 		[WebInvoke(Method = "POST", UriTemplate = "/group-roles-privileges")]
 		IEnumerable<RoleInformation> GetRolesWithPrivilegesForGroup(Guid groupIdentifier);
 
