@@ -101,8 +101,24 @@ namespace Cloud.Common.Contracts.Serialization
 
 		public static Exception DeserializeException(string exception) {
 			using (var stream = new MemoryStream(Convert.FromBase64String(exception))) {
-				var serializer = new BinaryFormatter();
+				var serializer = new BinaryFormatter { Binder = new ExceptionBinder() };
 				return (Exception)serializer.Deserialize(stream);
+			}
+		}
+
+		private sealed class ExceptionBinder : SerializationBinder
+		{
+			private static readonly Type DataType = new Exception().Data.GetType();
+
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				var type = Type.GetType(typeName + ", " + assemblyName, false);
+				var elementType = type != null && type.IsArray ? type.GetElementType() : type;
+				if (elementType == null || !(typeof(Exception).IsAssignableFrom(elementType) || elementType.IsPrimitive
+					|| elementType.IsEnum || elementType == typeof(string) || elementType == DataType || elementType.DeclaringType == DataType)) {
+					throw new SerializationException(String.Format(CultureInfo.InvariantCulture, "Unexpected type {0}.", typeName));
+				}
+				return type;
 			}
 		}
 
