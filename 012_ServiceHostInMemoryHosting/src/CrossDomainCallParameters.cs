@@ -69,7 +69,7 @@ namespace ServiceHost.InMemoryHosting
                 // through serialization; otherwise every parameter is passed through unchanged.
                 if (!contractsRoundtrip)
                 {
-                    if (parameter.GetType().GetCustomAttributes(false).Any(x => x is DataContractAttribute || x is CollectionDataContractAttribute))
+                    if (parameter != null && parameter.GetType().GetCustomAttributes(false).Any(x => x is DataContractAttribute || x is CollectionDataContractAttribute))
                     {
                         contractsRoundtrip = true;
                     }
@@ -114,9 +114,9 @@ namespace ServiceHost.InMemoryHosting
 
             sw.Stop();
             var elapsed = sw.Elapsed;
-            // The parameters sequence is enumerated a second time here; a null parameter throws on
-            // GetType, both here and in the attribute check.
-            _performanceLogger.Debug("Packing of parameters of types '{0}' took '{1}'", string.Join(",", parameters.Select(p => p.GetType())), elapsed);
+            // The parameters sequence is enumerated a second time here; a null parameter is logged
+            // as an empty type name.
+            _performanceLogger.Debug("Packing of parameters of types '{0}' took '{1}'", string.Join(",", parameters.Select(p => p == null ? null : p.GetType())), elapsed);
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace ServiceHost.InMemoryHosting
                     }
                     sw.Stop();
                     var elapsed = sw.Elapsed;
-                    _performanceLogger.Debug("Unpacking of parameters of types '{0}' took '{1}'", string.Join(",", collection.Select(p => p.GetType())), elapsed);
+                    _performanceLogger.Debug("Unpacking of parameters of types '{0}' took '{1}'", string.Join(",", collection.Select(p => p == null ? null : p.GetType())), elapsed);
                 }
                 finally
                 {
