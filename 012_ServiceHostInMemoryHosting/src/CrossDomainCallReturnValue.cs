@@ -55,13 +55,13 @@ namespace ServiceHost.InMemoryHosting
                     }
                     catch
                     {
-                        // The exception is swallowed: Get<T> then finds nothing packed or unpacked
-                        // and returns default(T).
+                        // Any chunks already taken are released and the exception is passed on.
                         if (_packedReturnValue != null)
                         {
                             _packedReturnValue.Dispose();
                             _packedReturnValue = null;
                         }
+                        throw;
                     }
                     sw.Stop();
                     var elapsed = sw.Elapsed;
