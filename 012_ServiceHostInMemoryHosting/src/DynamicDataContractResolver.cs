@@ -30,8 +30,13 @@ namespace ServiceHost.InMemoryHosting
                 {
                     // The key is only the hash of the full name, so two types with equal hashes
                     // make Add throw, and a name with the same hash as another finds the wrong
-                    // type.
+                    // type. Nested types are also keyed by namespace.name, as written on the wire.
                     _typesCache.Add(type.FullName.GetHashCode(), type);
+                    var wireKey = string.Format(CultureInfo.InvariantCulture, "{0}.{1}", type.Namespace, type.Name).GetHashCode();
+                    if (!_typesCache.ContainsKey(wireKey))
+                    {
+                        _typesCache.Add(wireKey, type);
+                    }
                 }
             }
         }
@@ -64,7 +69,7 @@ namespace ServiceHost.InMemoryHosting
             DataContractResolver knownTypeResolver)
         {
             // Rebuilds the full name as namespace.name, matching the key used in the cache; nested
-            // types whose full name contains a '+' are not found this way.
+            // types are found through their additional namespace.name key.
             var key = string.Format(CultureInfo.InvariantCulture, "{0}.{1}", typeNamespace, typeName);
 
             Type type;
