@@ -187,15 +187,15 @@ namespace Replay.Common.Ioc
         /// <param name="componentType">Implemenração do objeto em si</param>
         public void RegisterComponent(string name, Type serviceType, Type componentType)
         {
-            // Defaults to singleton lifestyle. The name argument is not passed to Windsor, which
-            // names the component itself.
+            // Defaults to singleton lifestyle. The name argument is used as the component's key in
+            // Windsor.
             RegisterComponent(name, serviceType, componentType, Lifecycle.Singleton);
         }
 
         public void RegisterComponent(Type serviceType, Type componentType)
         {
-            // The service's full name is used as the key when none is given.
-            RegisterComponent(serviceType.FullName, serviceType, componentType);
+            // Windsor names the component after its implementation when none is given.
+            RegisterComponent(null, serviceType, componentType);
         }
 
         /// <summary>
@@ -207,15 +207,15 @@ namespace Replay.Common.Ioc
             switch (lifecycle)
             {
                 case Lifecycle.Singleton:
-                    _container.Register(Component.For(serviceType).ImplementedBy(componentType).LifeStyle.Singleton);
+                    _container.Register(Component.For(serviceType).ImplementedBy(componentType).Named(name).LifeStyle.Singleton);
                     break;
                 
                 case Lifecycle.SingletonPerThread:
-                    _container.Register(Component.For(serviceType).ImplementedBy(componentType).LifeStyle.PerThread);
+                    _container.Register(Component.For(serviceType).ImplementedBy(componentType).Named(name).LifeStyle.PerThread);
                     break;
                 
                 case Lifecycle.Transient:
-                    _container.Register(Component.For(serviceType).ImplementedBy(componentType).LifeStyle.Transient);
+                    _container.Register(Component.For(serviceType).ImplementedBy(componentType).Named(name).LifeStyle.Transient);
                     break;
 
                 default:
@@ -227,7 +227,7 @@ namespace Replay.Common.Ioc
 
         public void RegisterComponent(Type serviceType, Type componentType, Lifecycle lifecycle)
         {
-            RegisterComponent(serviceType.FullName, serviceType, componentType, lifecycle);
+            RegisterComponent(null, serviceType, componentType, lifecycle);
         }
 
         /// <summary>
@@ -277,12 +277,9 @@ namespace Replay.Common.Ioc
             {
                 // A forwarded registration shares its component's one handler.
                 IHandler foundHandler = handler;
-                // The second test lets an open generic definition match, e.g. typeof(IRepo<>)
+                // IsDependableType also lets an open generic definition match, e.g. typeof(IRepo<>)
                 // against a registered closed implementation.
-                if (serviceType.IsAssignableFrom(foundHandler.ComponentModel.Implementation) 
-                    || (serviceType.IsGenericType && serviceType.GetGenericTypeDefinition()
-                                                                      .IsAssignableFrom(foundHandler.ComponentModel
-                                                                                                    .Implementation)))
+                if (IsDependableType(serviceType, foundHandler.ComponentModel.Implementation))
                 {
                     // Several handlers can point at the same component, so names are added only
                     // once.
@@ -483,7 +480,23 @@ namespace Replay.Common.Ioc
             // The generic definition test lets an open type such as IEntity<> match closed
             // implementations.
             return serviceType.IsAssignableFrom(typeToCheck) 
-                || (serviceType.IsGenericType && serviceType.GetGenericTypeDefinition().IsAssignableFrom(typeToCheck));
+                || IsOpenGenericMatch(serviceType, typeToCheck);
+        }
+
+        private static bool IsOpenGenericMatch(Type serviceType, Type typeToCheck)
+        {
+            if (!serviceType.IsGenericTypeDefinition || typeToCheck == null)
+                return false;
+
+            var definition = serviceType.GetGenericTypeDefinition();
+            for (var type = typeToCheck; type != null; type = type.BaseType)
+            {
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == definition)
+                    return true;
+            }
+
+            return typeToCheck.GetInterfaces()
+                .Any(i => i.IsGenericType && i.GetGenericTypeDefinition() == definition);
         }
 
         #region Privates
@@ -534,6 +547,8 @@ namespace Replay.Common.Ioc
         {
             var outerStore = new DefaultConfigurationStore();
 
+            _configurationStores.Clear();
+
             foreach (var extendedConfigurationSource in _xmlConfigurationSources)
             {
                 var innerStore = new DefaultConfigurationStore();
@@ -542,8 +557,8 @@ namespace Replay.Common.Ioc
                     base.ProcessResource((IResource)innerConfigurationResource, innerStore, kernel);
                 }
 
-                // Stores accumulate across calls, so processing a second resource with the same
-                // interpreter re-adds earlier stores.
+                // The store list is rebuilt on each call, so processing a second resource with the
+                // same interpreter does not re-add earlier stores.
                 _configurationStores.Add(innerStore);
             }
 
