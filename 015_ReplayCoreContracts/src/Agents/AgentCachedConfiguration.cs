@@ -11,7 +11,7 @@ namespace Replay.Core.Contracts.Agents
     /// as the data contract serializers.
     /// </summary>
     [Serializable]
-    [DataContract(Name = "аgentCachedConfiguration", Namespace = ManagementApi.Namespace)]
+    [DataContract(Name = "agentCachedConfiguration", Namespace = ManagementApi.Namespace)]
     public class AgentCachedConfiguration
     {
         [DataMember(Name = "agentId")]
