@@ -71,10 +71,8 @@ namespace Replay.Core.Contracts.BootCdBuilder
         /// <returns>The hash code.</returns>
         public override int GetHashCode()
         {
-            // This hash mixes OutputIsoFile and OutputLogFile with Id, while == compares Id alone.
-            // Two entries with the same Id but different paths are equal yet can hash differently.
-            // If either path is null, this throws.
-            return Id.GetHashCode() ^ OutputIsoFile.GetHashCode() ^ OutputLogFile.GetHashCode();
+            // This hash uses Id alone, matching ==, which compares Id alone.
+            return Id.GetHashCode();
         }
 
         /// <summary>
