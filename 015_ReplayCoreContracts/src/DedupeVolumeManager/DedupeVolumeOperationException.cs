@@ -39,11 +39,11 @@ namespace Replay.Core.Contracts.DedupeVolumeManager
         public DedupeVolumeOperationException(DedupeVolumeOperationException innerException)
             : base(innerException)
         {
-            // AllRecordResultCodes is not copied from the inner exception and stays null.
             this._result = innerException.Result;
             this.FailedRecordIds = innerException.FailedRecordIds;
             this.SucceededRecordIds = innerException.SucceededRecordIds;
             this.FailedRecordResultCodes = innerException.FailedRecordResultCodes;
+            this.AllRecordResultCodes = innerException.AllRecordResultCodes;
         }
 
         /// <summary>
