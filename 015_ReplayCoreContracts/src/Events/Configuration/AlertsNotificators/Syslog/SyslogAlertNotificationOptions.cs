@@ -31,7 +31,7 @@ namespace Replay.Core.Contracts.Events.Configuration.AlertsNotificators.Syslog
         /// Gets or sets the port number of this <see cref="SyslogAlertNotificationOptions"/>.
         /// </summary>
         [DataMember(Name = "portNumber")]
-        [StringLength(5)]
+        [Range(0, 65535)]
         public int PortNumber { get; set; }
 
         /// <summary>
