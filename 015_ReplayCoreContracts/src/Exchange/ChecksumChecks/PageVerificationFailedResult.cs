@@ -37,7 +37,7 @@ namespace Replay.Core.Contracts.Exchange.ChecksumChecks
     }
 
     [Serializable]
-    [DataContract(Name = "pageVerificationFailedResults",
+    [CollectionDataContract(Name = "pageVerificationFailedResults",
         Namespace = O3Namespace.Management.Api._2010._05)]
     public class PageVerificationFailedResultCollection : System.Collections.ObjectModel.Collection<PageVerificationFailedResult>
     {
