@@ -138,7 +138,7 @@ namespace Replay.Core.Contracts.FileSearch
         /// Cancels a running file restore process.
         /// </summary>
         /// <param name="restoreId">The id of the file restore process.</param>
-        [WebInvoke(UriTemplate = "fileRetriever/cancel/{searchId}", Method = "POST")]
+        [WebInvoke(UriTemplate = "fileRetriever/cancel/{restoreId}", Method = "POST")]
         [Description("Cancels a running file restore process.")]
         [FaultContract(typeof(ServerError))]
         void CancelRestore(string restoreId);
