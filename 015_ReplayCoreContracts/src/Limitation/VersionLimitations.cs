@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace Replay.Core.Contracts.Limitation
 {
@@ -22,9 +23,12 @@ namespace Replay.Core.Contracts.Limitation
 
         public bool Equals(VersionLimitations other)
         {
-            // Throws when other is null, or when this instance's ProductAlias or
-            // RepositoriesLimitations is null.
-            return ProductAlias.Equals(other.ProductAlias) && RepositoriesLimitations.Equals(other.RepositoriesLimitations);
+            // A null other is not equal; null members compare equal only to null members.
+            if (ReferenceEquals(other, null))
+            {
+                return false;
+            }
+            return string.Equals(ProductAlias, other.ProductAlias) && EqualityComparer<RepositoriesLimitations>.Default.Equals(RepositoriesLimitations, other.RepositoriesLimitations);
         }
     }
 }
