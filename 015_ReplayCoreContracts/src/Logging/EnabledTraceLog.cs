@@ -64,12 +64,11 @@ namespace Replay.Core.Contracts.Logging
 		}
 
 		/// <summary>
-		/// Hash uses case-sensitive string hashing while Equals ignores case, so "Abc" and "abc"
-		/// are equal yet can hash differently.
+		/// Hash ignores case, matching Equals, so "Abc" and "abc" hash the same.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return Filter == null ? 0 : Filter.GetHashCode();
+			return Filter == null ? 0 : StringComparer.OrdinalIgnoreCase.GetHashCode(Filter);
 		}
 	}
 }
