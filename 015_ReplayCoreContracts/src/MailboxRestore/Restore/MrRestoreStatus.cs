@@ -34,8 +34,7 @@ namespace Replay.Core.Contracts.MailboxRestore.Restore
 		public Guid CurrentDatabaseId { get; set; }
 
 		/// <summary>
-		/// Copies the fields one by one, but UserInteractionRequired is not among them, so every
-		/// clone carries false for it.
+		/// Copies the fields one by one.
 		/// </summary>
 		public MrRestoreStatus Clone()
 		{
@@ -46,6 +45,7 @@ namespace Replay.Core.Contracts.MailboxRestore.Restore
 				TotalItemsCount = TotalItemsCount,
 				ProcessedItemsCount = ProcessedItemsCount,
 				RestoredItemsCount = RestoredItemsCount,
+				UserInteractionRequired = UserInteractionRequired,
 				CurrentDatabaseId = CurrentDatabaseId
 			};
 		}
