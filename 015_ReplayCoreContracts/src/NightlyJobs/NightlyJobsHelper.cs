@@ -32,7 +32,7 @@ namespace Replay.Core.Contracts.NightlyJobs
 		{
 			return new NightlyJobsConfiguration
 					   {
-						   StartTime = new DateTime(settings.StartTime.Ticks).ToUniversalTime()
+						   StartTime = settings.StartTime.ToUniversalTime()
 					   };
 		}
 	}
