@@ -170,7 +170,7 @@ namespace Replay.Core.Contracts.O3E.Phantom
 		/// <param name="repositoryId">Id of the repository for which this setting should be changed</param>
 		/// <param name="passphrase">The new encryption passphrase</param>
 		[OperationContract]
-		[WebInvoke(Method = "POST", UriTemplate = "repository/{repositoryId}/encryptionpassphrase/{value}")]
+		[WebInvoke(Method = "POST", UriTemplate = "repository/{repositoryId}/encryptionpassphrase/{passphrase}")]
 		[Description("Change the repository encryption passphrase")]
 		[FaultContract(typeof(ServerError))]
 		void SetRepositoryEncryptionPassphrase(string repositoryId, string passphrase);
