@@ -91,6 +91,22 @@ namespace Replay.Core.Contracts.O3E.Phantom.Migration
             return other != null && VolumeImageReallyUniqueId == other.VolumeImageReallyUniqueId;
         }
 
+        /// <summary>
+        /// Determines whether the specified object is equal to the current object.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as VolumeImageMigrationProgressInfo);
+        }
+
+        /// <summary>
+        /// Returns a hash code based on the unique id.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return VolumeImageReallyUniqueId == null ? 0 : VolumeImageReallyUniqueId.GetHashCode();
+        }
+
         #endregion
     }
 }
