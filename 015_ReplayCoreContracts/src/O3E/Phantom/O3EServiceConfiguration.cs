@@ -19,6 +19,12 @@ namespace Replay.Core.Contracts.O3E.Phantom
 			WaitServiceToStartTimeoutMinutes = Common.O3E.Phantom.Contracts.O3EConstants.WaitServiceToStartTimeoutMinutes;
 		}
 
+		[OnDeserializing]
+		private void OnDeserializing(StreamingContext context)
+		{
+			WaitServiceToStartTimeoutMinutes = Common.O3E.Phantom.Contracts.O3EConstants.WaitServiceToStartTimeoutMinutes;
+		}
+
 		/// <summary>
 		/// Held as ushort, so the largest value is 65535 minutes.
 		/// </summary>
