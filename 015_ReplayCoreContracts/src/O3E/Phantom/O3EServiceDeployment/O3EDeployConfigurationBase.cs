@@ -64,7 +64,8 @@ namespace Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment
         {
             get { return _userName; }
             // Setting UserName also overwrites Domain. Any domain assigned before this setter runs
-            // is replaced by the parsed one, or by empty when the login has no delimiter. Assign
+            // is replaced by the parsed one, or by empty when the login has no delimiter, except
+            // during deserialization, where an empty parsed domain keeps the stored one. Assign
             // Domain after UserName if it must win.
             set
             {
@@ -74,7 +75,10 @@ namespace Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment
                 // empty strings rather than null on empty input.
                 ParseUserAndDomain(value, out domain, out user);
                 _userName = user;
-                Domain = domain;
+                if (!_deserializing || !string.IsNullOrEmpty(domain))
+                {
+                    Domain = domain;
+                }
             }
         }
 
@@ -285,9 +289,24 @@ namespace Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment
 
         private string _userName;
 
+        [NonSerialized]
+        private bool _deserializing;
+
         #endregion
 
         #region Private methods
+
+        [OnDeserializing]
+        private void OnDeserializing(StreamingContext context)
+        {
+            _deserializing = true;
+        }
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            _deserializing = false;
+        }
 
         private static void ParseUserAndDomain(string login, out string domain, out string userName)
         {
