@@ -72,14 +72,14 @@ namespace Replay.Core.Contracts.O3E.Phantom
 		}
 
 		/// <summary>
-		/// Returns false when either side is null, even when both are, so x == null is false for a
-		/// null x; use ReferenceEquals to test for null.
+		/// Returns false when exactly one side is null and true when both are, so x == null is true
+		/// for a null x.
 		/// </summary>
 		public static bool operator ==(O3EVeryShortSnapshotDescription left, O3EVeryShortSnapshotDescription right)
 		{
 			 if (ReferenceEquals(left, null) || ReferenceEquals(right, null))
 			 {
-				 return false;
+				 return ReferenceEquals(left, right);
 			 }
 
 			return left.Equals(right);
@@ -87,7 +87,7 @@ namespace Replay.Core.Contracts.O3E.Phantom
 
 		public static bool operator !=(O3EVeryShortSnapshotDescription left, O3EVeryShortSnapshotDescription right)
 		{
-			// With a null operand this is always true, including when both are null.
+			// With exactly one null operand this is true; with both null it is false.
 			return !(left == right);
 		}
 
