@@ -33,7 +33,7 @@ namespace Replay.Core.Contracts.Replication.Pairing
 
 		/// <summary>
 		/// Against null this returns true when Status is null, so it is not symmetric with
-		/// other.Equals(this). It also returns false when both Status values are null.
+		/// other.Equals(this). It returns true when both Status values are null.
 		/// </summary>
 		public bool Equals(MasterCorePairingStatus other)
 		{
@@ -43,7 +43,7 @@ namespace Replay.Core.Contracts.Replication.Pairing
 			}
 			else
 			{
-				return (this.Status != null && this.Status.Equals(other.Status));
+				return (this.Status == null ? other.Status == null : this.Status.Equals(other.Status));
 			}
 		}
 	}
