@@ -28,7 +28,7 @@ namespace Replay.Common.O3E.Phantom.Contracts.Cleaner
         {
             // XOR does not depend on order, so reordered collections give the same hash; 17 is
             // only the seed.
-            return this.Aggregate(17, (current, item) => current ^ item.GetHashCode());
+            return this.Distinct().Aggregate(17, (current, item) => current ^ item.GetHashCode());
         }
     }
 }
