@@ -68,11 +68,18 @@ namespace Replay.ServiceHost.Contracts.Hosting
 			// a missing principal.
 			if( requestWrapper.User != null )
 			{
-				// Assumes the identity is a WindowsIdentity; any other identity type makes this
-				// cast throw InvalidCastException. The new identity is built from the token, so
-				// the principal does not depend on the listener context object.
-				WindowsIdentity windowsIdentity = new WindowsIdentity( ( ( WindowsIdentity )requestWrapper.User.Identity ).Token );
-				User = new WindowsPrincipal( windowsIdentity );
+				// A WindowsIdentity is rebuilt from its token, so the principal does not depend on
+				// the listener context object; other identity types keep the principal as given.
+				WindowsIdentity sourceIdentity = requestWrapper.User.Identity as WindowsIdentity;
+				if( sourceIdentity != null )
+				{
+					WindowsIdentity windowsIdentity = new WindowsIdentity( sourceIdentity.Token );
+					User = new WindowsPrincipal( windowsIdentity );
+				}
+				else
+				{
+					User = requestWrapper.User;
+				}
 			}
 
 			// The certificate delegate is invoked here, while the request is still open; it may
