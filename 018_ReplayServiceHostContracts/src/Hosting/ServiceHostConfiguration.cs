@@ -115,15 +115,15 @@ namespace Replay.ServiceHost.Contracts.Hosting
 		/// <param name="hostName">Host name for new base address.</param>
 		public void AssignServiceBaseAddress( int port, string hostName = null )
 		{
-			// BaseUri uses hostName when given, so the two URIs below can name different hosts.
+			// Both URIs below use hostName when given, otherwise the machine name.
 			_baseUri = new Uri( string.Format( CultureInfo.InvariantCulture,
 				"https://{0}:{1}/", hostName ?? Environment.MachineName, port ) );
 
-			// ServiceBaseAddress always uses the machine name and ignores hostName.
+			// ServiceBaseAddress uses the same host as BaseUri.
 			ServiceBaseAddress = new Uri(
 				string.Format( CultureInfo.InvariantCulture,
 				_DefaultServiceBaseAddressTemplate,
-				Environment.MachineName, port ) );
+				hostName ?? Environment.MachineName, port ) );
 		}
 	}
 }
