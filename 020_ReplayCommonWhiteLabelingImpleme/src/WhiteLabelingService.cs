@@ -25,10 +25,10 @@ namespace Replay.Common.WhiteLabeling.Implementation
         /// </summary>
         private readonly Dictionary<PropertyInfo, string> _extendedNamings = new Dictionary<PropertyInfo, string>();
         /// <summary>
-        /// This Lazy is created only once and is never reset. After its first use, later override
-        /// changes do not appear in PlaceholdersReplacements.
+        /// This Lazy is replaced whenever the overrides change, so the next read of
+        /// PlaceholdersReplacements reflects them.
         /// </summary>
-        private readonly Lazy<IDictionary<string, string>> _placeholdersReplacements;
+        private Lazy<IDictionary<string, string>> _placeholdersReplacements;
 
         private Lazy<IWhiteLabelingInformation> _whiteLabelingInformation;
 
@@ -80,6 +80,7 @@ namespace Replay.Common.WhiteLabeling.Implementation
             }
 
             _whiteLabelingInformation = new Lazy<IWhiteLabelingInformation>(InitializeWhiteLabelingInformation);
+            _placeholdersReplacements = new Lazy<IDictionary<string, string>>(InitializePlaceholdersReplacements);
         }
 
         public void RemoveExtendedNaming()
@@ -87,6 +88,7 @@ namespace Replay.Common.WhiteLabeling.Implementation
             _extendedNamings.Clear();
 
             _whiteLabelingInformation = new Lazy<IWhiteLabelingInformation>(InitializeWhiteLabelingInformation);
+            _placeholdersReplacements = new Lazy<IDictionary<string, string>>(InitializePlaceholdersReplacements);
         }
 
         private WhiteLabelingInformation InitializeWhiteLabelingInformation()
