@@ -195,6 +195,7 @@ namespace Replay.Common.WhiteLabeling.Contracts
         /// <summary>
         /// Returns the link to the online documentation for the Appliance.
         /// </summary>
+        [DataMember]
         public string ApplianceDocumentationWebAddress { get; set; }
 
         /// <summary>
@@ -242,6 +243,7 @@ namespace Replay.Common.WhiteLabeling.Contracts
         /// <summary>
         /// Gets/sets the Third Party Contributions documentation link.
         /// </summary>
+        [DataMember]
         public string ThirdPartyContributionsLink { get; set; }
 
         /// <summary>
