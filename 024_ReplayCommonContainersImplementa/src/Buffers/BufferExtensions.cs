@@ -878,7 +878,7 @@ namespace Replay.Common.Containers.Implementation.Buffers
                     {
                         // Span is identical for both arrays because the size of the primitive is identical on both sides of the transfer.
                         // Not much benefit in this case to being able to use memcpy or memmove vs. Buffer.BlockCopy.
-                        Buffer.BlockCopy(src.Block, (int)src.StartingOffset + srcOffset, dst.Block, (int)dst.StartingOffset + dstOffset, count);
+                        Buffer.BlockCopy(src.Block, ((int)src.StartingOffset * Marshal.SizeOf(typeof(TSource))) + srcOffset, dst.Block, ((int)dst.StartingOffset * Marshal.SizeOf(typeof(TDestination))) + dstOffset, count);
                     }
                 }
                 catch (OverflowException exc)
@@ -1209,6 +1209,16 @@ namespace Replay.Common.Containers.Implementation.Buffers
             if (count <= 0)
             {
                 throw new ArgumentOutOfRangeException("count", count, ArgumentOutOfRangeExceptionMessage);
+            }
+
+            if (srcOffset < 0)
+            {
+                throw new ArgumentOutOfRangeException("srcOffset", srcOffset, ArgumentOutOfRangeExceptionMessage);
+            }
+
+            if (dstOffset < 0)
+            {
+                throw new ArgumentOutOfRangeException("dstOffset", dstOffset, ArgumentOutOfRangeExceptionMessage);
             }
 
             // Both ranges are checked against Size in bytes before any pointer arithmetic is done.
