@@ -95,6 +95,8 @@ namespace Replay.Common.Containers.Implementation.Buffers
     /// </summary>
     internal class OwningBufferPin<T> : BufferPin<T>  where T : struct 
     {
+        private bool _targetDisposed;
+
         public OwningBufferPin(Contracts.Buffers.IBuffer<T> buffer)
             : base(buffer)
         {
@@ -102,10 +104,11 @@ namespace Replay.Common.Containers.Implementation.Buffers
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing)
+            if (disposing && !_targetDisposed)
             {
                 // Target is read before base.Dispose frees the handle, because afterwards Target
                 // throws ObjectDisposedException.
+                _targetDisposed = true;
                 Target.Dispose();
             }
 
