@@ -103,6 +103,7 @@ namespace Replay.Common.Containers.Implementation.Buffers
             if (Position >= Size)
             {
                 Position = 0;
+                _positionRefersToTheTail = false;
             }
 
             // Counts write calls, not bytes.
@@ -112,8 +113,9 @@ namespace Replay.Common.Containers.Implementation.Buffers
         public Stream GetReadStream()
         {
             // Returns the shared stream itself, so the caller must not dispose it, and its reads
-            // move the stream away from the tail without clearing _positionRefersToTheTail.
+            // move the stream away from the tail, so _positionRefersToTheTail is cleared.
             _fileStream.Position = 0;
+            _positionRefersToTheTail = false;
             return _fileStream;
         }
 
