@@ -15,6 +15,7 @@ namespace Replay.Common.Containers.Implementation.Buffers
         private MemoryMappedViewAccessor _fileView;
         private System.Action _releaseCallback;
         private int _refCount;
+        private bool _fileCreated;
 
         public MmfCircularBuffer(string fileName, long maxSize)
         {
@@ -122,12 +123,13 @@ namespace Replay.Common.Containers.Implementation.Buffers
             // Releases any previous mapping first so a resize does not leak the old view.
             Cleanup();
             var path = Path.GetDirectoryName(_fileName);
-            // With an existing directory the name is used as a file path and FileMode.CreateNew
-            // fails if the file already exists; otherwise the name becomes a non-persisted,
-            // memory-only map.
+            // With an existing directory the name is used as a file path; the first creation uses
+            // FileMode.CreateNew and fails if the file already exists, later re-creations reopen
+            // it; otherwise the name becomes a non-persisted, memory-only map.
             _mmf = path != null && Directory.Exists(path) ? 
-                   MemoryMappedFile.CreateFromFile(_fileName, FileMode.CreateNew, Path.GetFileName(_fileName), Size, MemoryMappedFileAccess.ReadWrite) : 
+                   MemoryMappedFile.CreateFromFile(_fileName, _fileCreated ? FileMode.OpenOrCreate : FileMode.CreateNew, Path.GetFileName(_fileName), Size, MemoryMappedFileAccess.ReadWrite) : 
                    MemoryMappedFile.CreateNew(_fileName, Size);
+            _fileCreated = true;
 
             _fileView = _mmf.CreateViewAccessor(0, Size, MemoryMappedFileAccess.ReadWrite);
         }
