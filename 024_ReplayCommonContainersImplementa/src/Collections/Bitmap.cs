@@ -354,7 +354,7 @@ namespace Replay.Common.Containers.Implementation.Collections
         Resize(bitmap.Count);
       }
 
-      // Only words present in the argument are ANDed. Words beyond its length keep their bits.
+      // Words present in the argument are ANDed. Words beyond its length are cleared.
       AndWithNotLarger(bitmap);
     }
 
@@ -365,8 +365,14 @@ namespace Replay.Common.Containers.Implementation.Collections
     {
       for (var i = 0; i < _data.Length; i++)
       {
-        // Whole words are flipped, so padding bits past the capacity become set too.
+        // Whole words are flipped, and padding bits past the capacity are cleared afterwards.
         _data[i] = ~_data[i];
+      }
+
+      var tailBits = (int)(_capacity % BitsPerUlong);
+      if (tailBits != 0 && _data.Length > 0)
+      {
+        _data[_data.Length - 1] &= (1UL << tailBits) - 1;
       }
     }
 
@@ -547,6 +553,8 @@ namespace Replay.Common.Containers.Implementation.Collections
       {
         _data[i] &= bitmapImpl._data[i];
       }
+
+      Array.Clear(_data, bitmapImpl._data.Length, _data.Length - bitmapImpl._data.Length);
     }
   }
 }
