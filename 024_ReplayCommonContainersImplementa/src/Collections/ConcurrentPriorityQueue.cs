@@ -165,7 +165,9 @@ namespace Replay.Common.Containers.Implementation.Collections
                 // earliest added item is taken.
                 if (Count > 0)
                 {
-                    KeyValuePair<int, List<TValue>> queue = _queues.First(pair => pair.Value.Count > 0);
+                    KeyValuePair<int, List<TValue>> queue = _maxPriority > _minPriority
+                        ? _queues.Where(pair => pair.Value.Count > 0).OrderByDescending(pair => pair.Key).First()
+                        : _queues.Where(pair => pair.Value.Count > 0).OrderBy(pair => pair.Key).First();
                     TValue value = queue.Value[0];
                     queue.Value.RemoveAt(0);
                     item = new KeyValuePair<int, TValue>(queue.Key, value);
