@@ -19,8 +19,8 @@ namespace Replay.Common.Containers.Implementation.Collections
         private readonly List<T> _list;
         private readonly object _lockObject;
         /// <summary>
-        /// Max and Min begin as default(T), and Add compares against them even when the list is
-        /// empty.
+        /// Max and Min begin as default(T), and Add sets them from the first item without comparing
+        /// against them.
         /// </summary>
         private static readonly IComparer<T> _defaultComparer = Comparer<T>.Default;
 
@@ -220,7 +220,7 @@ namespace Replay.Common.Containers.Implementation.Collections
             {
                 // Items above Max are appended and items below Min are put at the front, skipping
                 // the binary search.
-                if (Comparer.Compare(Max, item) < 0)
+                if (_list.Count == 0 || Comparer.Compare(Max, item) < 0)
                 {
                     _list.Add(item);
                     Max = item;
