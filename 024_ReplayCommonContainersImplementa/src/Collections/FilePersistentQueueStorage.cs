@@ -135,7 +135,9 @@ namespace Replay.Common.Containers.Implementation.Collections {
     public void Flush() {
       // Passing true also flushes operating system buffers to disk, so a committed header reaches
       // the device.
-      Stream.Flush(true);
+      lock (_lockObj) {
+        Stream.Flush(true);
+      }
     }
 
     /// <summary>
