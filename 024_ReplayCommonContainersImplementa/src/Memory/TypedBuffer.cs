@@ -306,7 +306,7 @@ namespace Replay.Common.Containers.Implementation.Memory
 
       // This guard makes repeated Dispose calls decrement the shared counter only once per
       // instance.
-      if (_disposed == false)
+      if (_disposed == false && _referenceCount != null)
       {
         // Only the last holder releases. A pinned array is unpinned, and anything else goes back
         // to the allocator that produced it.
