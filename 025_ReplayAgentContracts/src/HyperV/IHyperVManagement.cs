@@ -107,7 +107,7 @@ namespace Replay.Agent.Contracts.HyperV
 		/// <param name="virtualMachineId">Virtual machine id</param>
 		/// <param name="settings">HyperVVirtualMachineWmiSettingCollection object</param>
 		[FaultContract(typeof(ServerError))]
-		[WebInvoke(UriTemplate = "/updateSystemSettingData/{fileTransmitSessionId}/", Method = "POST")]
+		[WebInvoke(UriTemplate = "/updateSystemSettingData/{virtualMachineId}/", Method = "POST")]
 		[Description("Updates virtual machine WMI settings objects")]
 		void SetVirtualMachineSystemSettingsData(string virtualMachineId, HyperVVirtualMachineWmiSettingCollection settings);
 	}
