@@ -31,9 +31,10 @@ namespace Cloud.DRaaS.Common.Contracts.Commands
         CommandExecutionResponse ForceExport(AzureVmExportCommandRequest request);
 
         /// <summary>
-        /// Has no OperationContract attribute, so WCF does not expose it as an operation on this
+        /// Has the OperationContract attribute, so WCF exposes it as an operation on this
         /// contract.
         /// </summary>
+        [OperationContract]
         [WebInvoke(Method = "POST", UriTemplate = "forceArchiveExport")]
         CommandExecutionResponse ForceArchiveExport(ArchiveExportCommandRequest request);
 
