@@ -33,7 +33,7 @@ namespace Cloud.DRaaS.Common.Contracts.Common
 			int serviceSuffixIndex = serviceTypeName.LastIndexOf(ServiceSuffix, StringComparison.Ordinal);
 			// If we have interface name, first character 'I' will be removed. If we have service implementation,
 			// we'll have serviceImplIndex = 0.
-			int serviceImplIndex = serviceType.Name.StartsWith(InterfacePrefix, StringComparison.Ordinal) ? 1 : 0;
+			int serviceImplIndex = serviceType.IsInterface && serviceType.Name.StartsWith(InterfacePrefix, StringComparison.Ordinal) ? 1 : 0;
 
 			// For "IFooService": 11 characters, suffix at index 4, prefix length 1, length 3,
 			// "Foo".
