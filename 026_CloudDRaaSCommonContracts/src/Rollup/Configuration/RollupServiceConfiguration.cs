@@ -7,8 +7,10 @@ namespace Cloud.DRaaS.Common.Contracts.Rollup.Configuration
     [DataContract(Name = "RollupServiceConfiguration", Namespace = Core.CoreConstants.DataContractNamespace)]
     public class RollupServiceConfiguration
     {
+        [DataMember]
         public int MaxConcurrentRollupJobsPerService { get; set; }
 
+        [DataMember]
         public int CheckRollupJobsPeriodMin { get; set; }
 
         /// <summary>
