@@ -25,6 +25,9 @@ namespace Cloud.DRaaS.Common.Contracts.ServiceBehavior
             ServiceStopReason serviceStopReason)
             : base(string.Format(CultureInfo.InvariantCulture, ExceptionMessageFormat, requestedMethod, serviceName, serviceStopReason.ToString()))
         {
+            ServiceName = serviceName;
+            RequestedMethod = requestedMethod;
+            ServiceStopReason = serviceStopReason;
         }
 
         protected ServiceStoppedException(
