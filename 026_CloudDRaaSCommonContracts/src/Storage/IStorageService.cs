@@ -272,7 +272,7 @@ namespace Cloud.DRaaS.Common.Contracts.Storage
         /// FileContextLifetimeMinutes).
         /// </summary>
         [OperationContract]
-        [WebInvoke(Method = WebRequestMethods.Http.Post, UriTemplate = "keеpAlive", BodyStyle = WebMessageBodyStyle.Bare)]
+        [WebInvoke(Method = WebRequestMethods.Http.Post, UriTemplate = "keepAlive", BodyStyle = WebMessageBodyStyle.Bare)]
         void KeepAlive(KeepAliveRequest request);
 
         /// <summary>
