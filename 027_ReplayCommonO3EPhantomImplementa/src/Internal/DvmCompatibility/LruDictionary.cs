@@ -87,6 +87,10 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal.DvmCompatibility
                         {
                             _tail.Next = null;
                         }
+                        else
+                        {
+                            _head = null;
+                        }
                     }
 
                     _entries.Add(item.Key, node);
