@@ -261,6 +261,31 @@ namespace Replay.Common.O3E.Phantom.Implementation
 
 		public virtual void ReplicateToFile(IO3EFile targetFile, ulong sourceOffset, ulong targetOffset, ulong length, Action<ulong> progressCallback, CancellationToken cancellationToken, DirectReplicationTerminationBundle terminationBundle)
 		{
+			if (targetOffset != sourceOffset)
+			{
+				var o3ETargetFile = (O3EFile)targetFile;
+
+				using (_underlyingFile.Value.OperationLocker.LockForReplication())
+				using (o3ETargetFile._underlyingFile.Value.OperationLocker.LockForReplication())
+				using (var sourceReplicationFile = this.Device.OpenFileAsReplicationSource(this.FullPath))
+				using (var targetReplicationFile = o3ETargetFile.Device.OpenFileAsReplicationTarget(o3ETargetFile.FullPath))
+				using (NDC.Push("Replicating O3E file '{0}' to new file '{1}'", new object[] { FullPath, targetFile.FullPath }))
+				using (_diagnosticsMessageProcessor.SendMessage<ReplicateOperation>(OperationTypes.Replicate, Device.Name, FullPath, targetFile.FullPath, sourceOffset, length))
+				{
+					var callback = new Action<ulong>(bytes =>
+					{
+						if (progressCallback != null)
+						{
+							progressCallback(bytes);
+						}
+					});
+
+					this.Device.ReplicateToFile(sourceReplicationFile, targetReplicationFile, sourceOffset, targetOffset, length, callback, cancellationToken, terminationBundle);
+				}
+
+				return;
+			}
+
 			// Marks bytes sourceOffset through sourceOffset+length-1 in a bitmap sized to the end
 			// of the range. With a block size of 1, each extent index is a byte offset. Example:
 			// offset 100 and length 50 give one extent at index 100 with length 50.
