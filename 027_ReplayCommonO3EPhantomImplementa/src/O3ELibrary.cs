@@ -158,8 +158,8 @@ namespace Replay.Common.O3E.Phantom.Implementation
 			{
 				_logger.Error("O3E Library is disposed from finalizer. Someone forgot dispose. Shame on him. Stack: {0}", _stack);
 
-				// A finalizer-driven dispose throws, so a missed Dispose is never silent.
-				throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "O3E Library is disposed from finalizer. Someone forgot dispose. Shame on him. Stack: {0}", _stack));
+				// A finalizer-driven dispose is logged, so a missed Dispose is never silent.
+				return;
 			}
 
 			if (_disposed)
