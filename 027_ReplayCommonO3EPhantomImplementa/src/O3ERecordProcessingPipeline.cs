@@ -179,7 +179,15 @@ namespace Replay.Common.O3E.Phantom.Implementation
                     _logger.Warn("{0} was already disposed!", nameof(O3ERecordProcessingPipeline));
                 }
 
-                _lockSlim.Dispose();
+                try
+                {
+                    _lockSlim.Dispose();
+                }
+                catch (SynchronizationLockException)
+                {
+                    // Threads still waiting on the lock keep it alive; it is left to the garbage
+                    // collector, and those calls then see the zero handle and fail as disposed.
+                }
                 _disposed = true;
             }
         }
