@@ -99,10 +99,16 @@ namespace Replay.Common.O3E.Phantom.Implementation
             var bitmap = new SparseBitmap(sourceOffset + length);
             bitmap.SetRange(sourceOffset, length, true);
 
-            this.ReplicateToFile(targetFile, bitmap, 1, progressCallback, cancellationToken, terminationBundle);
+            this.ReplicateToFile(targetFile, bitmap, 1, unchecked(targetOffset - sourceOffset), progressCallback, cancellationToken, terminationBundle);
         }
 
         public override void ReplicateToFile(IO3EFile targetFile, IBitmap bitmap, uint blockSize, Action<ulong> progressCallback, CancellationToken cancellationToken,
+            DirectReplicationTerminationBundle terminationBundle)
+        {
+            this.ReplicateToFile(targetFile, bitmap, blockSize, 0UL, progressCallback, cancellationToken, terminationBundle);
+        }
+
+        private void ReplicateToFile(IO3EFile targetFile, IBitmap bitmap, uint blockSize, ulong targetShift, Action<ulong> progressCallback, CancellationToken cancellationToken,
             DirectReplicationTerminationBundle terminationBundle)
         {
             var target = (O3ESnapshotFile)targetFile;
@@ -135,13 +141,14 @@ namespace Replay.Common.O3E.Phantom.Implementation
                 {
                     // Extents are counted in blocks, so they are scaled to bytes. Index 3 with
                     // length 2 at a block size of 8192 gives offset 24576 and length 16384. The
-                    // source and target use the same offset.
+                    // target offset is the source offset moved by targetShift.
                     var offset = pair.Index*blockSize;
                     var sourceOffset = offset;
+                    offset = unchecked(offset + targetShift);
                     var length = pair.Length*blockSize;
-                    using(DiagnosticsMessageProcessor.SendMessage<ReplicateOperation>(OperationTypes.Replicate, Device.Name, FullPath, targetFile.FullPath, offset, length))
+                    using(DiagnosticsMessageProcessor.SendMessage<ReplicateOperation>(OperationTypes.Replicate, Device.Name, FullPath, targetFile.FullPath, sourceOffset, length))
                     {
-                        Device.ReplicateToFile(UnderlyingWrapper, target.UnderlyingWrapper, offset, sourceOffset, length,
+                        Device.ReplicateToFile(UnderlyingWrapper, target.UnderlyingWrapper, sourceOffset, offset, length,
                         currentProgress, cancellationToken, terminationBundle);
 
                         totalBytesReplicated += length;
