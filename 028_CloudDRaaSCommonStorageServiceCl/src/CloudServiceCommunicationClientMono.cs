@@ -173,15 +173,20 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         /// </summary>
         protected TResult SendGetRequest<TResult>(string methodName, params Tuple<string, object>[] parameters)
         {
-            var body = SendGetRequest(methodName, parameters).GetResponseStream();
-            if (body != null)
+            using (var response = SendGetRequest(methodName, parameters))
             {
-                var sr = new StreamReader(body);
-                var text = sr.ReadToEnd();
-                var js = new JavaScriptSerializer();
-                return js.Deserialize<TResult>(text);
+                var body = response.GetResponseStream();
+                if (body != null)
+                {
+                    using (var sr = new StreamReader(body))
+                    {
+                        var text = sr.ReadToEnd();
+                        var js = new JavaScriptSerializer();
+                        return js.Deserialize<TResult>(text);
+                    }
+                }
+                return default(TResult);
             }
-            return default(TResult);
         }
 
         /// <summary>
