@@ -314,14 +314,17 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
             using (ITypedBuffer<byte> actualData = WithRetry(() => ReadFileInternal(fileHandle, offset, length), "ReadFile"))
             {
-                // A null result means an empty range. The destination is then left unchanged
-                // rather than zeroed.
+                // A null result means an empty range. The destination range is then zeroed.
                 if (actualData != null)
                 {
                     using (Replay.Common.Containers.Contracts.Buffers.IBuffer destination = buffer.Pin())
                     {
                         MemoryHelpers.MemoryCopy(((Replay.Common.Containers.Contracts.Memory.IBuffer)actualData).Ptr, IntPtr.Add(destination.Ptr, (int)bufferOffset), length);
                     }
+                }
+                else
+                {
+                    Array.Clear(buffer, (int)bufferOffset, (int)length);
                 }
             }
         }
