@@ -78,8 +78,8 @@ namespace Replay.Common.Contracts.Metadata.Cluster
         public string FileShareWitnessDirectory { get; set; }
 
         /// <summary>
-        /// Equality compares only hash codes, so it covers type, shared volumes, Name and FQDN;
-        /// nodes and disks are ignored, and a hash collision counts as equal.
+        /// Equality compares type, shared volumes, Name and FQDN, where an empty string matches
+        /// null; nodes and disks are ignored.
         /// </summary>
         public static bool operator ==(ClusterSummaryInfo clusterSummaryInfoLeft, ClusterSummaryInfo clusterSummaryInfoRight)
         {
@@ -94,7 +94,10 @@ namespace Replay.Common.Contracts.Metadata.Cluster
                 return false;
             }
 
-            if (clusterSummaryInfoLeft.GetHashCode() != clusterSummaryInfoRight.GetHashCode())
+            if (clusterSummaryInfoLeft.ClusterType != clusterSummaryInfoRight.ClusterType
+                || clusterSummaryInfoLeft.EnableSharedVolumes != clusterSummaryInfoRight.EnableSharedVolumes
+                || (clusterSummaryInfoLeft.Name ?? string.Empty) != (clusterSummaryInfoRight.Name ?? string.Empty)
+                || (clusterSummaryInfoLeft.FQDN ?? string.Empty) != (clusterSummaryInfoRight.FQDN ?? string.Empty))
             {
                 return false;
             }
