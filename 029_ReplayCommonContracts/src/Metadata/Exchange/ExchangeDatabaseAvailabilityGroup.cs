@@ -50,16 +50,16 @@ namespace Replay.Common.Contracts.Metadata.Exchange
             get
             {
                 MailStoreCollection mailStoresToReturn = new MailStoreCollection();
-                // ExchangeServers and each server's MailStores must be non-null. Only ObjectGuids
-                // that appear more than once across servers are kept, with one store each. A store
-                // held by a single server is left out. Example: servers A with g1 and g2, and B
-                // with g1, yield one entry, g1.
+                // ExchangeServers and each server's MailStores must be non-null. Each ObjectGuid
+                // across servers is kept once, with one store each. A store held by a single server
+                // is kept too. Example: servers A with g1 and g2, and B with g1, yield two entries,
+                // g1 and g2.
                 var mailStoreGroups = ExchangeServers.SelectMany(x => x.MailStores)
                                        // group mail stores by guid since the same store mounted across multiple servers (i.e. seeding) 
                                        // would cause duplicates
                                        .GroupBy(mailStore => mailStore.ObjectGuid)
-                                       // sequences should be greater than 1 (meaning it's not unique)
-                                       .Where(mailStoreGroup => mailStoreGroup.Count() > 1);
+                                       // every group with at least one store is kept once, whether shared or not
+                                       .Where(mailStoreGroup => mailStoreGroup.Count() > 0);
 
                 // for each group, always use the first one since all are the same storage in this scenario
                 foreach (var mailStoreGroup in mailStoreGroups)
@@ -68,7 +68,7 @@ namespace Replay.Common.Contracts.Metadata.Exchange
                     mailStoresToReturn.Add(mailStoreGroup.First());
                 }
 
-                // With no servers, or no Guid shared between servers, the result is an empty
+                // With no servers, or no mail stores on any server, the result is an empty
                 // collection.
                 return mailStoresToReturn;
             }
