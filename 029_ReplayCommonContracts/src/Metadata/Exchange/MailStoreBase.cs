@@ -105,8 +105,9 @@ namespace Replay.Common.Contracts.Metadata.Exchange
 
     #region Overloaded Operators
     /// <summary>
-    /// Equality rests on the hash alone. ObjectGuid, MailStoreType, the flags and the volumes never
-    /// affect it, and hash collisions count as equal.
+    /// Equality compares Name, ExchangeDatabasePath, LogFilePath, LogPrefix and SystemPath, with null
+    /// and empty strings treated alike. ObjectGuid, MailStoreType, the flags and the volumes never
+    /// affect it.
     /// </summary>
     public static bool operator ==(MailStoreBase instanceLeft, MailStoreBase instanceRight)
     {
@@ -120,7 +121,16 @@ namespace Replay.Common.Contracts.Metadata.Exchange
       if (instanceLeft.GetHashCode() != instanceRight.GetHashCode())
         return false;
 
-      return true;
+      return SameText(instanceLeft.Name, instanceRight.Name)
+        && SameText(instanceLeft.ExchangeDatabasePath, instanceRight.ExchangeDatabasePath)
+        && SameText(instanceLeft.LogFilePath, instanceRight.LogFilePath)
+        && SameText(instanceLeft.LogPrefix, instanceRight.LogPrefix)
+        && SameText(instanceLeft.SystemPath, instanceRight.SystemPath);
+    }
+
+    private static bool SameText(string left, string right)
+    {
+      return string.Equals(left ?? string.Empty, right ?? string.Empty);
     }
 
     public static bool operator !=(MailStoreBase instanceLeft, MailStoreBase instanceRight)
