@@ -64,7 +64,8 @@ namespace Replay.Common.Contracts.Metadata.Oracle
             }
 
             // if any pieces of metadata are different, then there are still updated (not a match)
-            return oracleMetadataLeft.Homes.SequenceEqual(oracleMetadataRight.Homes);
+            return (oracleMetadataLeft.Homes ?? new OracleHomeCollection())
+                .SequenceEqual(oracleMetadataRight.Homes ?? new OracleHomeCollection());
         }
 
         public static bool operator !=(OracleMetadata oracleMetadataLeft,
@@ -82,10 +83,10 @@ namespace Replay.Common.Contracts.Metadata.Oracle
         public override int GetHashCode()
         {
             int hash = IsOracleServerInstalled.GetHashCode();
-            // Homes must be non-null here. XOR makes the hash independent of home order, but ==
+            // A null Homes counts as empty here. XOR makes the hash independent of home order, but ==
             // also needs the homes in the same order, because SequenceEqual compares position by
             // position.
-            foreach (var item in Homes.OrderBy(x => x.Name))
+            foreach (var item in (Homes ?? new OracleHomeCollection()).OrderBy(x => x.Name))
             {
                 hash = hash ^ item.GetHashCode();
             }
