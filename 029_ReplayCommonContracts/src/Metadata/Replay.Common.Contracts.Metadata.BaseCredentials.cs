@@ -119,7 +119,13 @@ namespace Replay.Common.Contracts.Metadata
                     }
 
                     _passwordEncryptedInternal = PasswordEncrypted;
-                    return Encryptor.TryDecrypt(PasswordEncrypted, out _passwordDecryptedInternal, "ENCRYPTION_KEY_PLACEHOLDER") ? _passwordDecryptedInternal : Password;
+                    if (Encryptor.TryDecrypt(PasswordEncrypted, out _passwordDecryptedInternal, "ENCRYPTION_KEY_PLACEHOLDER"))
+                    {
+                        return _passwordDecryptedInternal;
+                    }
+
+                    _passwordEncryptedInternal = null;
+                    return Password;
                 }
             }
             set
