@@ -63,8 +63,8 @@ namespace Replay.Common.Contracts.Metadata.Sql.Base
         public bool IsAvailabilitySynchronizationError { get; set; }
 
         /// <summary>
-        /// Two nulls compare equal and one null compares unequal. Otherwise only the hash codes are
-        /// compared, so unequal objects whose hashes collide count as equal.
+        /// Two nulls compare equal and one null compares unequal. Otherwise the result is that of
+        /// Equals.
         /// </summary>
         public static bool operator ==(DatabaseBase instanceLeft, DatabaseBase instanceRight)
         {
@@ -78,9 +78,9 @@ namespace Replay.Common.Contracts.Metadata.Sql.Base
                 return false;
             }
 
-            // Name, Id and the three flags feed the hash, so file groups, log files, roles and
+            // Equals compares Name, Id and the three flags, so file groups, log files, roles and
             // availability fields never affect ==.
-            if (!Equals(instanceLeft.GetHashCode(), instanceRight.GetHashCode()))
+            if (!instanceLeft.Equals(instanceRight))
             {
                 return false;
             }
@@ -94,8 +94,8 @@ namespace Replay.Common.Contracts.Metadata.Sql.Base
         }
 
         /// <summary>
-        /// Field by field comparison over Id, Name, IsOnline, IsDeleted and IsAccessible. This is
-        /// stricter than ==, which looks only at hash codes.
+        /// Field by field comparison over Id, Name, IsOnline, IsDeleted and IsAccessible. The ==
+        /// operator gives the same result for two non-null instances.
         /// </summary>
         public override bool Equals(object obj)
         {
