@@ -84,7 +84,7 @@ namespace Replay.Common.Contracts.Metadata.Sql
 
     /// <summary>
     /// Two nulls are equal and one null is unequal. Otherwise the instances are equal when their
-    /// hash codes match.
+    /// hash codes and their running, cluster and express flags match.
     /// </summary>
     public static bool operator ==(Instance instanceLeft, Instance instanceRight)
     {
@@ -99,6 +99,13 @@ namespace Replay.Common.Contracts.Metadata.Sql
       }
 
       if (instanceLeft.GetHashCode() != instanceRight.GetHashCode())
+      {
+        return false;
+      }
+
+      if (instanceLeft.IsRunning != instanceRight.IsRunning
+          || instanceLeft.IsCluster.GetValueOrDefault() != instanceRight.IsCluster.GetValueOrDefault()
+          || instanceLeft.IsExpress.GetValueOrDefault() != instanceRight.IsExpress.GetValueOrDefault())
       {
         return false;
       }
