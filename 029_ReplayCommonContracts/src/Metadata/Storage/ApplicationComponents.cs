@@ -51,7 +51,7 @@ namespace Replay.Common.Contracts.Metadata.Storage
     
 /// <summary>
 /// Volume name list that is compared as a set. Equality ignores order and duplicates, and the hash
-/// is an XOR of item hashes, so reordering the items never changes either result.
+/// is an XOR of distinct item hashes, so reordering the items never changes either result.
 /// </summary>
 [CollectionDataContract(Name = "volumeNames", Namespace = "http://ralridor.com/management/api/2010/05")]
     [Serializable]
@@ -91,7 +91,7 @@ namespace Replay.Common.Contracts.Metadata.Storage
         public override int GetHashCode()
         {
             // Stryker disable all
-            return this.Aggregate(0, (current, volumeName) => current ^ volumeName.GetHashCode());
+            return this.Distinct().Aggregate(0, (current, volumeName) => current ^ volumeName.GetHashCode());
             // Stryker restore all
         }
 
