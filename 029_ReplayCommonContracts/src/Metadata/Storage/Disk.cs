@@ -41,8 +41,8 @@ namespace Replay.Common.Contracts.Metadata.Storage
             this.IsReadOnly = disk.IsReadOnly;
             this.BusType = disk.BusType;
             this.IsOnline = disk.IsOnline;
-            // StorageFormat is not copied, so the copy keeps the default value.
             this.Format = disk.Format;
+            this.StorageFormat = disk.StorageFormat;
 
             foreach (var volumeName in disk.VolumeNames)
             {
