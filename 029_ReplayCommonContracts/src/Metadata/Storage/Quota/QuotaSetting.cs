@@ -70,7 +70,7 @@ namespace Replay.Common.Contracts.Metadata.Storage.Quota
     /// </summary>
     public override int GetHashCode()
     {
-      return this.VolumePath.GetHashCode();
+      return this.VolumePath == null ? 0 : this.VolumePath.GetHashCode();
     }
   }
 }
