@@ -356,9 +356,9 @@ namespace Replay.Common.Contracts.Metadata.System
         {
             // This compares underlying enum numbers, so the result depends on the declared order
             // of OperatingSystemFamily; it is true for Windows10 and any Windows value declared
-            // after it.
+            // before it.
             return operatingSystemFamily.IsWindows()
-                && operatingSystemFamily >= OperatingSystemFamily.Windows10;
+                && operatingSystemFamily <= OperatingSystemFamily.Windows10;
         }
     }
 }
