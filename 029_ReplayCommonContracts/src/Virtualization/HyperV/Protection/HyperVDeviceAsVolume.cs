@@ -23,13 +23,26 @@ namespace Replay.Common.Contracts.Virtualization.HyperV.Protection
         }
 
         /// <summary>
-        /// Copies the file list into a new collection of the same items. PossibleOwnerHosts starts
-        /// empty and is not copied from the source.
+        /// Copies the file list into a new collection of the same items. PossibleOwnerHosts is
+        /// copied into a new collection of the same host names.
         /// </summary>
         public HyperVDeviceAsVolume(HyperVDeviceAsVolume rightHandSide)
             : base(rightHandSide)
         {
+            this.DiskSignature = rightHandSide.DiskSignature;
+            this.IsDisk = rightHandSide.IsDisk;
+            this.IsShared = rightHandSide.IsShared;
+            this.VirtualDiskId = rightHandSide.VirtualDiskId;
+            this.VirtualDiskPath = rightHandSide.VirtualDiskPath;
+            this.VirtualDiskFormat = rightHandSide.VirtualDiskFormat;
             this.PossibleOwnerHosts = new StringCollection();
+            if (rightHandSide.PossibleOwnerHosts != null)
+            {
+                foreach (var host in rightHandSide.PossibleOwnerHosts)
+                {
+                    this.PossibleOwnerHosts.Add(host);
+                }
+            }
             this.VolumeFiles = new VirtualMachineVolumeFilesCollection(rightHandSide.VolumeFiles);
         }
 
