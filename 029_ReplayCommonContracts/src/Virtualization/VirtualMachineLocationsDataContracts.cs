@@ -97,6 +97,7 @@ namespace Replay.Common.Contracts.Virtualization
             {
                 var type = Type.GetType(string.Format(CultureInfo.InvariantCulture, "{0}, {1}", typeName, assemblyName), false);
                 if (type != null &&
+                    !type.IsGenericType &&
                     (typeof(Exception).IsAssignableFrom(type) ||
                      type.IsValueType ||
                      type == typeof(string) ||
