@@ -33,8 +33,8 @@ namespace Replay.Common.Contracts.Appliance.Virtual.StorageMetadata
             Name = fileName;
             // TargetPath is the folder that contains the disk's own folder, not the folder that
             // holds the file.
-            TargetPath = targetPath;
-            TargetFolder = parentPathPretty;
+            TargetPath = targetPath ?? parentPath;
+            TargetFolder = targetPath == null ? string.Empty : parentPathPretty;
         }
         #endregion
 
