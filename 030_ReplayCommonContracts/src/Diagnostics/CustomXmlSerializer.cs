@@ -89,7 +89,8 @@ namespace Replay.Common.Contracts.Diagnostics
                 }
                 else
                 {
-                    var primitive = graph.ToString();
+                    var formattableGraph = graph as IFormattable;
+                    var primitive = formattableGraph != null ? formattableGraph.ToString(null, CultureInfo.InvariantCulture) : graph.ToString();
 
                     if (string.IsNullOrEmpty(primitive))
                     {
@@ -223,9 +224,21 @@ namespace Replay.Common.Contracts.Diagnostics
 
         private void ProcessSubitems(XmlReader reader, AbstractDeserializationContext targetContext, LazyTypeLoadCallback lazyTypeLoadCallback)
         {
+            var readerAdvanced = false;
             while (true)
             {
-                GotoNextDeserializationElement(reader, true);
+                if (readerAdvanced)
+                {
+                    readerAdvanced = false;
+                    if (SkipUnusedNodes(reader, true) == false)
+                    {
+                        throw new InvalidOperationException();
+                    }
+                }
+                else
+                {
+                    GotoNextDeserializationElement(reader, true);
+                }
 
                 if (reader.NodeType == XmlNodeType.EndElement)
                 {
@@ -254,6 +267,7 @@ namespace Replay.Common.Contracts.Diagnostics
 
                 if (this.IsDeserializationSkipped(reader, memberType, targetContext, lazyTypeLoadCallback))
                 {
+                    readerAdvanced = true;
                     continue;
                 }
 
@@ -534,10 +548,10 @@ namespace Replay.Common.Contracts.Diagnostics
             {
                 // Formattable values use the invariant culture so numbers and dates parse back
                 // regardless of the machine's culture.
-                if (type.GetInterfaces().Any(i => i == typeof(IFormattable)))
+                if (value is IFormattable)
                 {
                     var formattableValue = value as IFormattable;
-                    xmlWriter.WriteElementString(name, formattableValue.ToString(null, CultureInfo.InvariantCulture));
+                    xmlWriter.WriteElementString(name, formattableValue.ToString(value is DateTime ? "o" : null, CultureInfo.InvariantCulture));
                     return;
                 }
 
@@ -646,7 +660,7 @@ namespace Replay.Common.Contracts.Diagnostics
                     return Enum.Parse(dataContractType, reader.Value);
                 }
 
-                if (dataContractType.IsPrimitive)
+                if (dataContractType.IsPrimitive || dataContractType == typeof(decimal))
                 {
                     if (dataContractType == typeof(byte))
                     {
@@ -733,7 +747,7 @@ namespace Replay.Common.Contracts.Diagnostics
 
                 if (dataContractType == typeof(DateTime))
                 {
-                    return DateTime.Parse(reader.Value, CultureInfo.InvariantCulture);
+                    return DateTime.Parse(reader.Value, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
                 }
 
                 if (dataContractType == typeof(DateTimeOffset))
