@@ -13,16 +13,19 @@ namespace Replay.Common.Contracts.Metadata.Storage
         /// <summary>
         /// Represents 'None' flasgs
         /// </summary>
+        [EnumMember]
         None = 0, // b000
 
         /// <summary>
         /// Volume contains boot files
         /// </summary>
+        [EnumMember]
         Boot = 1, // b001
 
         /// <summary>
         /// Volume is system
         /// </summary>
+        [EnumMember]
         System = 1 << 1, // b010
     }
 }
