@@ -5,10 +5,10 @@ using Replay.Common.Contracts.Metadata.Storage;
 namespace Replay.Common.Contracts.Rollback
 {
 	/// <summary>
-	/// The contract name "rollbackPartition" is the same as RollbackPartition's; both share a
-	/// namespace, so the two types cannot be told apart by contract name.
+	/// The contract name "rollbackDisk" differs from RollbackPartition's; both share a
+	/// namespace, so the two types are told apart by contract name.
 	/// </summary>
-	[DataContract(Name = "rollbackPartition", Namespace = DataContractNamespaces.Management)]
+	[DataContract(Name = "rollbackDisk", Namespace = DataContractNamespaces.Management)]
 	public class RollbackDisk
 	{
 		public RollbackDisk()
@@ -27,7 +27,7 @@ namespace Replay.Common.Contracts.Rollback
 		public RollbackPartitionCollection Partitions { get; set; }
 	}
 
-    [CollectionDataContract(Name= "rollbackDisks", Namespace = DataContractNamespaces.Management)]
+    [CollectionDataContract(Name= "rollbackDisks", ItemName = "rollbackPartition", Namespace = DataContractNamespaces.Management)]
     public class RollbackDiskCollection : Collection<RollbackDisk>
     {
 
