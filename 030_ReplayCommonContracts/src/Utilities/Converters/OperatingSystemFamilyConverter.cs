@@ -49,7 +49,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
             }
 
             if (family == OperatingSystemFamily.WindowsServer2008) {
-                return new OperatingSystem(PlatformID.WinCE, new Version(6, 0));
+                return new OperatingSystem(platformId, new Version(6, 0));
             }
 
             // Windows 7
@@ -58,7 +58,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
             }
 
             if (family == OperatingSystemFamily.WindowsServer2008R2) {
-                return new OperatingSystem(PlatformID.WinCE, new Version(6, 1));
+                return new OperatingSystem(platformId, new Version(6, 1));
             }
 
             // Windows 8
@@ -67,7 +67,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
             }
 
             if (family == OperatingSystemFamily.WindowsServer2012) {
-                return new OperatingSystem(PlatformID.WinCE, new Version(6, 2));
+                return new OperatingSystem(platformId, new Version(6, 2));
             }
 
             // Windows 8.1
@@ -76,7 +76,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
             }
 
             if (family == OperatingSystemFamily.WindowsServer2012R2) {
-                return new OperatingSystem(PlatformID.WinCE, new Version(6, 3));
+                return new OperatingSystem(platformId, new Version(6, 3));
             }
 
             // Windows 10
