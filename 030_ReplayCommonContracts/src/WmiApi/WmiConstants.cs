@@ -73,6 +73,6 @@ namespace Replay.Common.Contracts.WmiApi
         /// <summary>
         /// Temp folder %TEMP% environment variable resolved in PowerShell: no need to wrap in '$('
         /// </summary>
-        public const string TempFolderPowerShellEnvironmentVariable = "$env.temp";
+        public const string TempFolderPowerShellEnvironmentVariable = "$env:temp";
     }
 }
