@@ -124,24 +124,30 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem
 			}
 
 			/// <summary>
-			/// Closes the native file while only the read lock is held; the handle is swapped to
+			/// Closes the native file while the write lock is held; the handle is swapped to
 			/// zero first so a later Dispose does not close it again.
 			/// </summary>
 			public virtual DedupeStats CloseAndReportDedupeStats()
 			{
-				return WithDisposedGuard(() =>
+				_disposedGuard.EnterWriteLock();
+				try
 				{
+					ThrowIfDisposed();
 					var stats = new DedupeStats();
-					// After this swap _nativeFile is zero, so later Read, Write or Flush calls
-					// pass a zero handle to the native side rather than throwing
-					// ObjectDisposedException.
+					// After this swap _nativeFile is zero and the file is marked disposed, so later
+					// Read, Write or Flush calls throw ObjectDisposedException.
 					IntPtr tmpFile = Interlocked.CompareExchange(ref _nativeFile, IntPtr.Zero, _nativeFile);
+					_disposed = true;
 					if (IntPtr.Zero != tmpFile)
 					{
 						O3EMain.VerifyCallResult(NativeMethods.FileCloseAndReportDedupeStats(out stats, tmpFile), "File.CloseAndReportDedupeStats");
 					}
 					return stats;
-				});
+				}
+				finally
+				{
+					_disposedGuard.ExitWriteLock();
+				}
 			}
 
 			public virtual void Flush()
