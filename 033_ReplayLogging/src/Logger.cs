@@ -256,7 +256,7 @@ namespace Replay.Logging
                     // Extend the produced message (starts with 0)
                     var extendedMessage = args != null
                         ? string.Concat(message, "\n{", args.Length, "}")
-                        : message + "\n{0}";
+                        : (message ?? string.Empty).Replace("{", "{{").Replace("}", "}}") + "\n{0}";
 
                     // Create the log message (without exception object - we've forwarded the message)
                     return CreateLogEventInfo(_logger, level, extendedMessage, extendedArgs.ToArray(), null);
@@ -285,8 +285,8 @@ namespace Replay.Logging
             // throw.
             try
             {
-                // The null format provider leaves culture choice to NLog.
-                return new LogEventInfo(level, logger.Name, null, message, args, exception);
+                // The invariant culture is given as the format provider.
+                return new LogEventInfo(level, logger.Name, CultureInfo.InvariantCulture, message, args, exception);
             }
             catch (FormatException)
             {
