@@ -173,6 +173,11 @@ namespace Replay.Logging
                      Final = true
                    };
       
+      for (var ordinal = NLog.LogLevel.Trace.Ordinal; ordinal <= NLog.LogLevel.Fatal.Ordinal; ordinal++)
+      {
+        rule.EnableLoggingForLevel(NLog.LogLevel.FromOrdinal(ordinal));
+      }
+      
       LogManager.Configuration.LoggingRules.Insert(0, rule);
       LogManager.ReconfigExistingLoggers();
     }
@@ -205,9 +210,12 @@ namespace Replay.Logging
       {
         // Add a new filter
         var traceRule = new LoggingRule(filter, LogManager.Configuration.FindTargetByName(DefaultTargetName));
-        // When there is no target named "console", the lookup returns null and that null is added
-        // as a target.
-        traceRule.Targets.Add(LogManager.Configuration.FindTargetByName("console"));
+        // When there is no target named "console", the lookup returns null and nothing is added.
+        var consoleTarget = LogManager.Configuration.FindTargetByName("console");
+        if (consoleTarget != null)
+        {
+          traceRule.Targets.Add(consoleTarget);
+        }
         
         traceRule.EnableLoggingForLevel(NLog.LogLevel.Trace);
         LogManager.Configuration.LoggingRules.Insert(0, traceRule);
@@ -349,6 +357,12 @@ namespace Replay.Logging
             catch (IOException)
             {
               // Cannot overwrite existing file
+              stream.Position = 0;
+              LogManager.Configuration = new XmlLoggingConfiguration(System.Xml.XmlReader.Create(stream), null/*fileMoniker*/);
+            }
+            catch (UnauthorizedAccessException)
+            {
+              // Cannot write to the assembly folder
               stream.Position = 0;
               LogManager.Configuration = new XmlLoggingConfiguration(System.Xml.XmlReader.Create(stream), null/*fileMoniker*/);
             }
