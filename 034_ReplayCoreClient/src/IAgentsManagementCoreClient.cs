@@ -1329,7 +1329,7 @@ Task<CachedResponse<AgentInfoSummary>> StartCachedFindHypervisorForAssociationWi
 		/// </summary>
 		/// <param name="agentId">The agent id.</param>
 		/// <param name="metadataCredentials">The metadata credentials.</param>
-        [Logging(ProduceLogs = false)]
+        [Logging(ProduceLogs = false, FormattingInstruction = FormattingInstructionForLogging.ExcludeParameters)]
         void SetAgentMetadataCredentials(string agentId, MetadataCredentials metadataCredentials);
 
 		/// <summary>
@@ -1337,7 +1337,7 @@ Task<CachedResponse<AgentInfoSummary>> StartCachedFindHypervisorForAssociationWi
 		/// </summary>
 		/// <param name="agentId">The agent id.</param>
 		/// <param name="metadataCredentials">The metadata credentials.</param>
-        [Logging(ProduceLogs = false)]
+        [Logging(ProduceLogs = false, FormattingInstruction = FormattingInstructionForLogging.ExcludeParameters)]
         Task StartSetAgentMetadataCredentials(string agentId, MetadataCredentials metadataCredentials);
 
 		/// <summary>
