@@ -48,10 +48,10 @@ namespace Replay.Common.Contracts.Cloud
         {
             get
             {
-                // The name is split on the platform directory separator, not on
-                // CloudConstants.Delimiter, so a path such as "a/b" yields "a/b" whole on Windows.
+                // The name is split on the forward-slash cloud delimiter, so a path such as "a/b"
+                // yields "b" on every platform.
                 // A path with no separator is returned unchanged, and a null Path throws.
-                int lastSeparatorIndex = Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+                int lastSeparatorIndex = Path.LastIndexOf('/');
                 return lastSeparatorIndex != -1 ? 
                                  Path.Substring(lastSeparatorIndex + 1) : Path;
             }
