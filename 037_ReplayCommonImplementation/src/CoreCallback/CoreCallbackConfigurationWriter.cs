@@ -63,10 +63,10 @@ namespace Replay.Common.Implementation.CoreCallback
             string operatingSystemPath)
         {
             // Path.GetFileName takes the last segment of the OS path, so "C:\Windows" gives
-            // "Windows"; a trailing separator gives an empty string, not null, so the fallback
-            // covers only a null path. The fallback is the enum member name "Windows", not a
+            // "Windows"; trailing separators are trimmed first, since they would give an empty
+            // string. The fallback covers only a null path. The fallback is the enum member name "Windows", not a
             // resolved folder path.
-            var windowsDirectoryName = Path.GetFileName(operatingSystemPath) ?? Environment.SpecialFolder.Windows.ToString();
+            var windowsDirectoryName = Path.GetFileName(operatingSystemPath?.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar)) ?? Environment.SpecialFolder.Windows.ToString();
             // The hive path is built relative to the restored system, e.g.
             // "Windows\System32\config\SOFTWARE", and basePath is passed separately so the
             // postprocessor can root it under the mounted image rather than the running host.
