@@ -113,7 +113,7 @@ namespace Replay.Common.Implementation.Diagnostics
 
             var methodCallSourceText = new StringBuilder();
             // Builds the call text, for example "Ns.Type.Run(\"a\",\"b\");" for two arguments.
-            methodCallSourceText.AppendFormat(CultureInfo.InvariantCulture, @"{0}.{1}(", type.FullName, methodName);
+            methodCallSourceText.AppendFormat(CultureInfo.InvariantCulture, @"{0}.{1}(", type.FullName.Replace('+', '.'), methodName);
             if (arguments != null && arguments.Any())
             {
                 // Each argument is escaped before quoting, so quotes or newlines in a value cannot
@@ -203,7 +203,7 @@ namespace Replay.Common.Implementation.Diagnostics
                 CompilerResults results = provider.CompileAssemblyFromSource(compilerParameters, programCode);
                 // Any error aborts the call. Errors are logged one by one because the thrown
                 // exception carries only a generic message.
-                if (results.Errors.Count > 0)
+                if (results.Errors.HasErrors)
                 {
                     _logger.Error(@"Compilation failed!");
                     foreach (var error in results.Errors)
