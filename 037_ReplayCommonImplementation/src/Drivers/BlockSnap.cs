@@ -42,7 +42,7 @@ namespace Replay.Common.Implementation.Drivers
         public BlockSnap()
         {
             // The name is matched as a prefix of /proc/modules lines in IsDriverLoaded.
-            _kernelModName = ConfigurationUtils.GetString("kernelModuleName", "rapidrecovery_\u200Bvss");
+            _kernelModName = ConfigurationUtils.GetString("kernelModuleName", "rapidrecovery_vss");
 			_dataStorageEnabled = ConfigurationUtils.GetBool("enableCopyOnWrite");
 			_checkDataStorageEnabled = ConfigurationUtils.GetBool("enableCheckDataStore");
 			_incrementalRebootEnabled = ConfigurationUtils.GetBool("enableIncrementalReboot");
@@ -106,8 +106,8 @@ namespace Replay.Common.Implementation.Drivers
 		/// <param name="settings">Settings for the driver</param>
 		public BlockSnap(NameValueCollection settings)
 		{
-			// This overload never reads the registry and keeps the unconverted defaults of 100 and
-			// 15. It also leaves incremental snapshots disabled.
+			// This overload never reads the registry and uses the defaults of 100 GB and 15. It
+			// also leaves incremental snapshots disabled.
 			_kernelModName = settings["kernelModuleName"];
 			_dataStorageEnabled = ConvertExtensions.ToBoolean(settings["enableCopyOnWrite"]);
 			_checkDataStorageEnabled = ConvertExtensions.ToBoolean(settings["enableCheckDataStore"]);
@@ -115,9 +115,9 @@ namespace Replay.Common.Implementation.Drivers
 			_usingBsctllibEnabled = ConvertExtensions.ToBoolean(settings["enableUsingBsctllib"]);
 			_deviceBusyRetryCount = ConvertExtensions.ToInt32(settings["deviceBusyRetryCount"]);
 			_deviceBusyRetryInterval = ConvertExtensions.ToInt32(settings["deviceBusyRetryInterval"]);
-			// Both stay as bare defaults here, while the other constructor converts the size to
-			// bytes.
-			_maxDataStorageSize = defaultMaxDataStorageSize;
+			// Both stay as defaults here, with the size converted to bytes as in the other
+			// constructor.
+			_maxDataStorageSize = defaultMaxDataStorageSize * 1073741824; // Convert GB to bytes
 			_dataStorageSizePercent = defaultDataStorageSizePercent;
             _bsCtl = _usingBsctllibEnabled ? (IBsCtl)new BsCtlLib() : new BsCtlCmdLine();
         }
@@ -335,7 +335,11 @@ namespace Replay.Common.Implementation.Drivers
 			// An incremental snapshot is requested only when the config allows it, the caller asks
 			// for it and the driver does not mark the device dirty. Otherwise a full snapshot is
 			// requested.
-			_bsCtl.StartSnapshot(devicePath, out snapshotPath, _incrementalSnapshotEnabled && isIncremental && !device.IsDirty);
+			var status = _bsCtl.StartSnapshot(devicePath, out snapshotPath, _incrementalSnapshotEnabled && isIncremental && !device.IsDirty);
+			if (status != BlockSnapCodes.Success)
+			{
+				throw new InvalidOperationException(string.Format("Failed to start snapshot for device path of '{0}' with error code {1}", devicePath, status));
+			}
 
 			return snapshotPath;
         }
