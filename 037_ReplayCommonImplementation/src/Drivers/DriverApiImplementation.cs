@@ -421,9 +421,9 @@ namespace Replay.Common.Implementation.Drivers
                 return null;
             }
 
-            // Single throws when no attached device matches, or when more than one does, so a
-            // device that is not attached raises an exception here instead of returning null.
-            return devices.Single(bsd => bsd.VolumeDevice == devicePath);
+            // SingleOrDefault returns null when no attached device matches, and throws when more
+            // than one does.
+            return devices.SingleOrDefault(bsd => bsd.VolumeDevice == devicePath);
         }
 
         /// <summary>
