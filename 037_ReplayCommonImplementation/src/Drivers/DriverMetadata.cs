@@ -26,10 +26,10 @@ namespace Replay.Common.Implementation.Drivers
         public Guid DeviceGuid;
 
         /// <summary>
-        /// Marshalled as a pointer to a UTF-16 string, not as an inline buffer of MaxLogFilePath
+        /// Marshalled as an inline UTF-16 buffer of MaxLogFilePath
         /// characters.
         /// </summary>
-        [MarshalAs(UnmanagedType.LPWStr)]
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)MaxLogFilePath)]
         public string LogPath;
 
         public uint RestoredEpoch;
