@@ -25,10 +25,12 @@ namespace Replay.Common.Implementation.FileTransferring
 			_hashMd5 = fileReceiveRequest.MD5Hash;
 			_hashCalculator = hashCalculator;
 
-			// Use the file name as is if it is a full path, otherwise place it in the exchange libraries folder.
-			_filePath = Path.IsPathRooted(fileReceiveRequest.FileName)
-				? fileReceiveRequest.FileName
-				: Path.Combine(_exchangeLibrariesPath, fileReceiveRequest.FileName);
+			// Place the file in the exchange libraries folder; a full path must already lie inside that folder.
+			_filePath = Path.GetFullPath(Path.Combine(_exchangeLibrariesPath, fileReceiveRequest.FileName));
+			if (!_filePath.StartsWith(_exchangeLibrariesPath + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+			{
+				throw new InvalidOperationException("The file name must refer to a location inside the exchange libraries folder.");
+			}
 
 			if (_filePath.Contains("MR\\E20"))
 			{
