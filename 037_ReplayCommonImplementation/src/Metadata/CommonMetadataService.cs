@@ -642,7 +642,7 @@ namespace Replay.Common.Implementation.Metadata
                 // also send dhcp-client-identifier = concat(00:d0:b5:19:86:ff:4e:8e:a5:22:9e:7f:85:9c:40:8f:51:1d,define-wireserver-lease);
                 //
                 //Azure-shipped file contains "unknown-245", but the shipped configuration files does not.
-                foreach (var file in Directory.EnumerateFiles("/var/lib/dhcp/"))
+                foreach (var file in Directory.Exists("/var/lib/dhcp/") ? Directory.EnumerateFiles("/var/lib/dhcp/") : Enumerable.Empty<string>())
                 {
                     if (File.ReadLines(file).Any(s => s.Contains("unknown-245")))
                     {
@@ -654,7 +654,7 @@ namespace Replay.Common.Implementation.Metadata
             {
                 //"/var/lib/dhclient/dhclient--eth0.lease" - note this dot at the end, it's there in Azure only
                 //Azure-shipped file contains "unknown-245", but the shipped configuration files does not.
-                foreach (var file in Directory.EnumerateFiles("/var/lib/dhclient/"))
+                foreach (var file in Directory.Exists("/var/lib/dhclient/") ? Directory.EnumerateFiles("/var/lib/dhclient/") : Enumerable.Empty<string>())
                 {
                     if (File.ReadLines(file).Any(s => s.Contains("unknown-245")))
                     {
@@ -966,7 +966,7 @@ namespace Replay.Common.Implementation.Metadata
         {
             var volumes = metadata.Volumes.Where(vol => vol.MountPoints != null)
                                   .SelectMany(vol => vol.MountPoints, (vol, mp) => new { vol, mp })
-                                  .Where(d => !String.IsNullOrEmpty(path) && path.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar).StartsWith(d.mp.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar), StringComparison.OrdinalIgnoreCase))
+                                  .Where(d => !String.IsNullOrEmpty(path) && IsPathUnderMountPoint(path, d.mp))
                                   .Select(d => new { Volume = d.vol, Length = d.mp.Length }).ToList();
 
             if (!volumes.Any())
@@ -979,6 +979,22 @@ namespace Replay.Common.Implementation.Metadata
             var mountedVolume = volumes.OrderByDescending(mv => mv.Length).First();
 
             return mountedVolume.Volume;
+        }
+
+        private static bool IsPathUnderMountPoint(string path, string mountPoint)
+        {
+            string trimmedPath = path.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+            string trimmedMountPoint = mountPoint.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+
+            if (!trimmedPath.StartsWith(trimmedMountPoint, StringComparison.OrdinalIgnoreCase))
+            {
+                return false;
+            }
+
+            return trimmedMountPoint.Length == 0 ||
+                   trimmedPath.Length == trimmedMountPoint.Length ||
+                   trimmedPath[trimmedMountPoint.Length] == Path.DirectorySeparatorChar ||
+                   trimmedPath[trimmedMountPoint.Length] == Path.AltDirectorySeparatorChar;
         }
 
         private static Volume GetVolumeForName(AgentMetadata metadata, VolumeName volumeName)
