@@ -27,7 +27,7 @@ namespace Replay.Common.Implementation.NetworkAccess
         {
             // CONNECT_UPDATE_PROFILE also removes a remembered connection. The force flag is 0, so
             // a connection with open files is not cancelled.
-            int result = NativeMethods.WNetCancelConnection2W( shareName, 0, NativeMethods.CONNECT_UPDATE_PROFILE );
+            int result = NativeMethods.WNetCancelConnection2W( shareName, NativeMethods.CONNECT_UPDATE_PROFILE, 0 );
             if ( result > 0 )
             {
                 throw new Win32Exception( result );
