@@ -119,6 +119,11 @@ namespace Replay.Common.Implementation.NetworkAccess
                     // This connection is not cancelled afterward.
                     _networkDriveHelper.MapDrive( shareName, null, GetFullyQualifiedNetworkUserName( networkPath, userName ), password );
 
+                    if ( Directory.Exists( testFolder ) )
+                    {
+                        testFolder = Path.Combine( networkPath, TestFolderName + Guid.NewGuid().ToString( "N" ) );
+                    }
+
                     directory = Directory.Exists( networkPath ) ? Directory.CreateDirectory( testFolder ) : Directory.CreateDirectory( networkPath );
 
                     // Success only means a folder could be created. The finally block still
