@@ -99,6 +99,7 @@ namespace Replay.Common.Implementation.OfflineRegistry
                     // Save the modified hive.
                     // First save to new separate file, then overwrite the original one.
                     string newHiveFilePath = hiveFilePath + "_new";
+                    File.Delete(newHiveFilePath);
                     returnCode = NativeMethods.ORSaveHive(hiveHandle, newHiveFilePath, _majorSystemVersion, _minorSystemVersion);
                     if (returnCode != ErrorSuccess)
                     {
@@ -236,7 +237,10 @@ namespace Replay.Common.Implementation.OfflineRegistry
                         .Any(x => x is DataMemberAttribute))
                     {
                         var value = property.GetValue(instance, null);
-                        WriteObjectData(keyHandle, property.Name, value);
+                        if (value != null)
+                        {
+                            WriteObjectData(keyHandle, property.Name, value);
+                        }
                     }
                 }
             }
