@@ -73,7 +73,17 @@ namespace Replay.Common.Implementation.Rollback
             }
 
             this._file.Value.Seek((long)offset, SeekOrigin.Begin);
-            this._file.Value.Read(buffer, 0, (int)length);
+            int total = 0;
+            while (total < (int)length)
+            {
+                int read = this._file.Value.Read(buffer, total, (int)length - total);
+                if (read == 0)
+                {
+                    throw new EndOfStreamException("Nbd device returned less data than requested");
+                }
+
+                total += read;
+            }
         }
 
         /// <summary>
