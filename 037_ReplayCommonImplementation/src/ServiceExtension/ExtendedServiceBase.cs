@@ -54,6 +54,7 @@ namespace Replay.Common.Implementation.ServiceExtension
             currentFlags |= 0x00000100; // SERVICE_ACCEPT_PRESHUTDOWN
 
             controlsAcceptedField.SetValue(serviceStatus, currentFlags);
+            this.SetReflectedServiceStatus(serviceStatus);
         }
 
         public void SetServiceState(int stateCode)
@@ -64,6 +65,7 @@ namespace Replay.Common.Implementation.ServiceExtension
                 throw new InvalidOperationException("Unable to get current state field info.");
 
             currentStateField.SetValue(serviceStatus, stateCode);
+            this.SetReflectedServiceStatus(serviceStatus);
         }
 
         protected override void OnCustomCommand(int command)
