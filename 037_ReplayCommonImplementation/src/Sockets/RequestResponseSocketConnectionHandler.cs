@@ -34,7 +34,9 @@ namespace Replay.Common.Implementation.Sockets
 			}
 			else
 			{
-				StartReadingNextRequest();
+				StartReadingNextRequest().ContinueWith(
+					antecedent => TaskCompletionSource.TrySetException(antecedent.Exception.InnerExceptions),
+					TaskContinuationOptions.OnlyOnFaulted);
 			}
 		}
 
