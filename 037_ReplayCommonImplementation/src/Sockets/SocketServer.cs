@@ -88,9 +88,10 @@ namespace Replay.Common.Implementation.Sockets
 				Logger.Debug("Stopping listener on {0}", _endpoint);
 				localListener.Stop();
 
-				// Cancels the token every handler received. The source is not recreated here, so
-				// handlers built after a later StartListening get an already-cancelled token.
+				// Cancels the token every handler received. A fresh source is created so handlers
+				// built after a later StartListening get a live token.
 				_cancellationTokenSource.Cancel();
+				_cancellationTokenSource = new CancellationTokenSource();
 
 				List<ISocketConnectionHandler> connectionsCopy;
 				lock (_connectionsLock)
