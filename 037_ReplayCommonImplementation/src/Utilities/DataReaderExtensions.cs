@@ -99,9 +99,9 @@ namespace Replay.Common.Implementation.Utilities
                 throw new ArgumentNullException("dataReader");
             }
 
-            // DBNull throws InvalidCastException instead of giving null; only a reference null
-            // maps to null.
-            return dataReader[columnName] == null ? null : (bool?)Convert.ToBoolean(dataReader[columnName], CultureInfo.InvariantCulture);
+            // Both DBNull and a reference null
+            // map to null.
+            return dataReader[columnName] == null || Convert.IsDBNull(dataReader[columnName]) ? null : (bool?)Convert.ToBoolean(dataReader[columnName], CultureInfo.InvariantCulture);
         }
     }
 }
