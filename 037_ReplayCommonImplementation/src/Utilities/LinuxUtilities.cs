@@ -1220,7 +1220,7 @@ namespace Replay.Common.Implementation.Utilities
                     return isLuksResult;
                 }
 
-                isLuksResult = exitCode != 0;
+                isLuksResult = exitCode == 0;
             }
             catch (Exception e)
             {
@@ -1350,7 +1350,7 @@ namespace Replay.Common.Implementation.Utilities
                 // 6384. blockCount is then floor(13616 / 8192) = 1, so only block 2 (16384..24575)
                 // is cleared. A hole shorter than one aligned block gives 0 or less, and nothing
                 // is cleared.
-                var blockCount = (long)Math.Floor((extent.Length - startOffset) / 8192d);
+                var blockCount = (long)Math.Floor(((double)extent.Length - startOffset) / 8192d);
 
                 if (blockCount > 0)
                 {
