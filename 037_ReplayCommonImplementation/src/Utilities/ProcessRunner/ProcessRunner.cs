@@ -210,8 +210,8 @@ namespace Replay.Common.Implementation.Utilities.ProcessRunner
 
             _process = new Process();
             _process.StartInfo = _processStartInfo;
-            // This path subscribes to no data events and starts no async reads; output is read
-            // synchronously below.
+            // This path subscribes to no data events; output is read from the streams directly
+            // below.
             _process.StartInfo.CreateNoWindow = false;
             _process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             _process.StartInfo.UseShellExecute = false;
@@ -226,18 +226,28 @@ namespace Replay.Common.Implementation.Utilities.ProcessRunner
 
             _logger.Trace("Process '{0}' has been started", _processStartInfo.FileName);
 
+            // Read all available output
+            var readStandardOutput = System.Threading.Tasks.Task.Factory.StartNew(() =>
+            {
+                while (!_process.StandardOutput.EndOfStream)
+                {
+                    // Standard output is delivered while the child runs.
+                    var data = _process.StandardOutput.ReadLine();
+
+                    DataReceivedEventHandler(data);
+                }
+            });
+            var readStandardError = System.Threading.Tasks.Task.Factory.StartNew(() => _process.StandardError.ReadToEnd());
+
             // Let's wait till process is finished
             var hasExited = _process.WaitForExit(waitTimeout);
 
-            // Read all available output
-            while (!_process.StandardOutput.EndOfStream)
+            if (!hasExited)
             {
-                // Standard output is delivered only after the wait has returned, not while the
-                // child runs.
-                var data = _process.StandardOutput.ReadLine();
-
-                DataReceivedEventHandler(data);
+                Kill();
             }
+
+            readStandardOutput.Wait();
 
             if (hasExited)
             {
@@ -245,18 +255,15 @@ namespace Replay.Common.Implementation.Utilities.ProcessRunner
                 // never passed to the status writer.
                 if (ExitCode != 0)
                 {
-                    // Read all available error output
-                    while (!_process.StandardError.EndOfStream)
+                    // Read all available error output, collected while the child ran
+                    var errorOutput = new StringReader(readStandardError.Result);
+                    while (errorOutput.Peek() != -1)
                     {
-                        var data = _process.StandardError.ReadLine();
+                        var data = errorOutput.ReadLine();
 
                         ErrorDataReceivedEventHandler(data);
                     }
                 }
-            }
-            else
-            {
-                Kill();
             }
 
             CheckProcessExitCode();
@@ -331,6 +338,10 @@ namespace Replay.Common.Implementation.Utilities.ProcessRunner
             {
                 task.Start();
 
+                // Error output is collected while the child runs and reported only for a
+                // non-zero exit code.
+                var readStandardError = System.Threading.Tasks.Task.Factory.StartNew(() => _process.StandardError.ReadToEnd());
+
                 // Let's wait till process is finished
                 if (_process.WaitForExit(waitTimeout))
                 {
@@ -339,9 +350,10 @@ namespace Replay.Common.Implementation.Utilities.ProcessRunner
                     task.Wait();
                     if (ExitCode != 0)
                     {
-                        while (!_process.StandardError.EndOfStream)
+                        var errorOutput = new StringReader(readStandardError.Result);
+                        while (errorOutput.Peek() != -1)
                         {
-                            var data = _process.StandardError.ReadLine();
+                            var data = errorOutput.ReadLine();
 
                             ErrorDataReceivedEventHandler(data);
                         }
@@ -349,11 +361,11 @@ namespace Replay.Common.Implementation.Utilities.ProcessRunner
                 }
                 else
                 {
-                    // The reader is stopped before Kill; this Wait lasts until its current
-                    // ReadLine returns.
+                    // The reader is stopped and the child killed, which ends the reader's current
+                    // ReadLine; this Wait lasts until it returns.
                     readStandardOutputCanceller.Cancel();
-                    task.Wait();
                     Kill();
+                    task.Wait();
                 }
             }
 
