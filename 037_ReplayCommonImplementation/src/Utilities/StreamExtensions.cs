@@ -32,7 +32,7 @@ namespace Replay.Common.Implementation.Utilities
         {
             var recordCountBuffer = new byte[sizeof(UInt32)];
 
-            if (await stream.ReadAsync(recordCountBuffer, 0, recordCountBuffer.Length) != recordCountBuffer.Length)
+            if (await stream.ReadAsync(recordCountBuffer, 0, recordCountBuffer.Length, ct) != recordCountBuffer.Length)
             {
                 throw new InvalidOperationException("Stream is too short");
             }
