@@ -330,9 +330,9 @@ namespace Replay.Common.Implementation.VirtualDiskDriver.BelrinoDiskDriver {
         }
 
         public override ulong CommandSize() {
-            // This counts the two epochs as 8 bytes each, while the body reads and writes them as
-            // 4 bytes each.
-            return HeaderSize() + 2*sizeof(ulong) + sizeof(UInt32) + sizeof(UInt16) + sizeof(UInt16) + 1 + (uint)_guid.Length +
+            // This counts the two epochs as 4 bytes each, matching how the body reads and writes
+            // them.
+            return HeaderSize() + 2*sizeof(uint) + sizeof(UInt32) + sizeof(UInt16) + sizeof(UInt16) + 1 + (uint)_guid.Length +
                    (uint)(_volumeGuidName.Length + 4) + (uint)(_fileName.Length + 4);
         }
 
