@@ -110,15 +110,17 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
             });
             _metadataManager = metadataManager;
 
-            // If a key is missing or does not parse, TryParse writes 0 or false into the field,
-            // and the field initializer's value is lost.
-            uint.TryParse(ConfigurationManager.AppSettings["rollbackReaderThreadsCount"], out _readerThreadsCount);
-            uint.TryParse(ConfigurationManager.AppSettings["rollbackWriterThreadsCount"], out _writerThreadsCount);
-            uint.TryParse(ConfigurationManager.AppSettings["rollbackReaderWriterBlockSize"], out _readerWriterBlockSize);
-            uint.TryParse(ConfigurationManager.AppSettings["rollbackReadWriteQueueCapacity"], out _readWriteQueueCapacity);
-            int.TryParse(ConfigurationManager.AppSettings["rollbackMountTimeout"], out _mountTimeout);
-            bool.TryParse(ConfigurationManager.AppSettings["rollbackUsesRestoreBitmap"], out _useRestoreBitmap);
-            bool.TryParse(ConfigurationManager.AppSettings["rollbackCheckFileSystem"], out _checkFileSystem);
+            // If a key is missing or does not parse, the field keeps its initializer's value.
+            uint parsedUint;
+            int parsedInt;
+            bool parsedBool;
+            if (uint.TryParse(ConfigurationManager.AppSettings["rollbackReaderThreadsCount"], out parsedUint)) _readerThreadsCount = parsedUint;
+            if (uint.TryParse(ConfigurationManager.AppSettings["rollbackWriterThreadsCount"], out parsedUint)) _writerThreadsCount = parsedUint;
+            if (uint.TryParse(ConfigurationManager.AppSettings["rollbackReaderWriterBlockSize"], out parsedUint)) _readerWriterBlockSize = parsedUint;
+            if (uint.TryParse(ConfigurationManager.AppSettings["rollbackReadWriteQueueCapacity"], out parsedUint)) _readWriteQueueCapacity = parsedUint;
+            if (int.TryParse(ConfigurationManager.AppSettings["rollbackMountTimeout"], out parsedInt)) _mountTimeout = parsedInt;
+            if (bool.TryParse(ConfigurationManager.AppSettings["rollbackUsesRestoreBitmap"], out parsedBool)) _useRestoreBitmap = parsedBool;
+            if (bool.TryParse(ConfigurationManager.AppSettings["rollbackCheckFileSystem"], out parsedBool)) _checkFileSystem = parsedBool;
             bool.TryParse(ConfigurationManager.AppSettings["enableInstantRollback"], out _enableInstantRollback);
 
             // The list is matched by substring, case-insensitively, in
@@ -153,8 +155,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
         /// <summary>
         /// This polls blksnap about once a second and reports progress through the native callback.
         /// It stops on cancellation, when the callback asks for consolidation, when the reported
-        /// total is reached, or when blksnap does not implement the status query. Other errors are
-        /// logged and polling goes on.
+        /// total is reached, or when the status query fails, which is logged.
         /// </summary>
         private void RunInstantRollbackProgressCallbackTask(string volume, string deviceForRestore, long totalBytesToRestore, long bytesRestoredSoFar, RestoreVolumeCallback callback, CancellationTokenSource cancellationTokenSource)
         {
@@ -212,6 +213,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                 catch (Exception ex)
                 {
                     _logger.DebugException(ex, $"Failed to update instant rollback status for device '{deviceForRestore}'");
+                    break;
                 }
             }
 
@@ -1384,10 +1386,10 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                     {
                         foreach (var change in resp.ChangedBlocks)
                         {
-                            // The index is rounded down and the length is rounded up. For example,
+                            // The index is rounded down and the end is rounded up. For example,
                             // offset 10000 with length 5000 gives index 1 and length 1.
                             var blockIndex = (ulong)Math.Floor(change.Item1 / (double)ClusterSize);
-                            var blockLength = (ulong)Math.Ceiling(change.Item2 / (double)ClusterSize);
+                            var blockLength = (ulong)Math.Ceiling((change.Item1 + (double)change.Item2) / ClusterSize) - blockIndex;
                             bitmap.SetRange(blockIndex, blockLength, true);
                         }
                     }
