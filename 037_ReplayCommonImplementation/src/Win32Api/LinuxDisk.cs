@@ -767,6 +767,7 @@ namespace Replay.Common.Implementation.Win32Api
             }
 
             var geometry = Geometry;
+            geometry.BytesPerSector = bytesPerSector;
             geometry.SectorsPerTrack = sectorsPerTrack;
             geometry.TracksPerCylinder = tracksPerCylinder;
             geometry.Capacity = capacity;
