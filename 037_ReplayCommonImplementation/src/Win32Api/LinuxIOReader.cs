@@ -246,9 +246,17 @@ namespace Replay.Common.Implementation.Win32Api
             lock (_fileStream)
             {
                 _fileStream.Seek((long)offset, SeekOrigin.Begin);
-                // A single Read may return fewer bytes than asked even before end of file. Any
-                // shortfall is sent as zeros.
-                readCount = _fileStream.Read(buffer, 0, (int)length);
+                // Reads repeat until the range is filled or end of file is reached. Any shortfall
+                // past end of file is sent as zeros.
+                while (readCount < (int)length)
+                {
+                    int count = _fileStream.Read(buffer, readCount, (int)length - readCount);
+                    if (count == 0)
+                    {
+                        break;
+                    }
+                    readCount += count;
+                }
             }
             if (readCount < (int)length)
             {
