@@ -92,7 +92,7 @@ namespace Replay.Common.Implementation.Win32Api
         /// </value>
         public DriveType DriveType
         {
-            get { return DriveInfo.DriveType; }
+            get { return DriveInfo?.DriveType ?? DriveType.Unknown; }
             protected set { }
         }
 
