@@ -722,7 +722,7 @@ namespace Replay.Common.Implementation.Win32Api
                         fstype = words[i];
                       }
                     }
-                    else if (words[i].StartsWith("UUID", StringComparison.Ordinal))
+                    else if (words[i].StartsWith("UUID=", StringComparison.Ordinal))
                     {
                       uuid = words[i];
                     }
@@ -929,9 +929,9 @@ namespace Replay.Common.Implementation.Win32Api
           try
           {
             var tableData = File.ReadAllLines(cryptTable);
-            // The first line of crypttab is skipped, even if it is an entry. Only entries given by
+            // Every line of crypttab is checked. Only entries given by
             // UUID= are read.
-            for (var index = 1; index < tableData.Length; index++)
+            for (var index = 0; index < tableData.Length; index++)
             {
               // e.g.: "luks       UUID=c0a04d4b-ba59-4856-8e35-79724f5b70df"
               var line = tableData[index];
