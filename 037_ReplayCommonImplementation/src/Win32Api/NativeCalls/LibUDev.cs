@@ -67,9 +67,13 @@ namespace Replay.Common.Implementation.Win32Api.NativeCalls
         /// <summary>
         /// Linux call libudev API : Get the name from the list entry
         /// </summary>
-        [DllImport(LibUdev)]
-        [return: MarshalAs(UnmanagedType.LPStr)]
-        public static extern string udev_list_entry_get_name(IntPtr devListEntry);
+        public static string udev_list_entry_get_name(IntPtr devListEntry)
+        {
+            return Marshal.PtrToStringAnsi(udev_list_entry_get_name_native(devListEntry));
+        }
+
+        [DllImport(LibUdev, EntryPoint = "udev_list_entry_get_name")]
+        private static extern IntPtr udev_list_entry_get_name_native(IntPtr devListEntry);
 
         /// <summary>
         /// Linux call libudev API : Create device object from sysname path string
@@ -80,23 +84,35 @@ namespace Replay.Common.Implementation.Win32Api.NativeCalls
         /// <summary>
         /// Linux call libudev API : Gets system path to existing device
         /// </summary>
-        [DllImport(LibUdev)]
-        [return: MarshalAs(UnmanagedType.LPStr)]
-        public static extern string udev_device_get_devnode(IntPtr devListEntry);
+        public static string udev_device_get_devnode(IntPtr devListEntry)
+        {
+            return Marshal.PtrToStringAnsi(udev_device_get_devnode_native(devListEntry));
+        }
+
+        [DllImport(LibUdev, EntryPoint = "udev_device_get_devnode")]
+        private static extern IntPtr udev_device_get_devnode_native(IntPtr devListEntry);
 
         /// <summary>
         /// Linux call libudev API : Gets the value of device's proberty
         /// </summary>
-        [DllImport(LibUdev)]
-        [return: MarshalAs(UnmanagedType.LPStr)]
-        public static extern string udev_device_get_property_value(IntPtr devListEntry, [MarshalAs(UnmanagedType.LPStr)]string propName);
+        public static string udev_device_get_property_value(IntPtr devListEntry, string propName)
+        {
+            return Marshal.PtrToStringAnsi(udev_device_get_property_value_native(devListEntry, propName));
+        }
+
+        [DllImport(LibUdev, EntryPoint = "udev_device_get_property_value")]
+        private static extern IntPtr udev_device_get_property_value_native(IntPtr devListEntry, [MarshalAs(UnmanagedType.LPStr)]string propName);
 
         /// <summary>
         /// Linux call libudev API : Gets device sysfs name
         /// </summary>
-        [DllImport(LibUdev)]
-        [return: MarshalAs(UnmanagedType.LPStr)]
-        public static extern string udev_device_get_sysname(IntPtr devListEntry);
+        public static string udev_device_get_sysname(IntPtr devListEntry)
+        {
+            return Marshal.PtrToStringAnsi(udev_device_get_sysname_native(devListEntry));
+        }
+
+        [DllImport(LibUdev, EntryPoint = "udev_device_get_sysname")]
+        private static extern IntPtr udev_device_get_sysname_native(IntPtr devListEntry);
 
         /// <summary>
         /// Linux call libudev API : Destroyes device object 
