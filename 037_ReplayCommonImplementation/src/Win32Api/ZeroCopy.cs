@@ -43,10 +43,15 @@ namespace Replay.Common.Implementation.Win32Api
                 }
                 else
                 {
+                    if (ret.ToInt64() == 0)
+                    {
+                        throw new InvalidOperationException(string.Format("Copy operation offset '{0}' length '{1}' reached end of file with '{2}' bytes remaining",
+                            offset, length, countRemaining));
+                    }
                     _logger.Trace("Sent '{0}' bytes from offset '{1}'", ret, currentOffset);
                     // Only the remaining count is reduced, because the kernel has already moved
                     // currentOffset forward. For example, a length of 1000 with 600 sent leaves
-                    // 400. A return of 0 leaves the count unchanged, so the loop keeps going.
+                    // 400. A return of 0 means the source ended early and is rejected above.
                     countRemaining = UIntPtr.Subtract(countRemaining, ret.ToInt32());
                 }
             }
