@@ -76,6 +76,7 @@ namespace Replay.Common.Implementation.WindowsServices
         {
             // A start is requested only when not already Running, but the wait below always runs,
             // so a service that is still StartPending is waited on too.
+            _serviceController.Refresh();
             if (_serviceController.Status != ServiceControllerStatus.Running)
             {
                 _logger.Debug("Starting service '{0}'", _serviceController.ServiceName);
