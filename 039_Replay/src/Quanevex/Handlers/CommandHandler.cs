@@ -97,13 +97,13 @@ namespace Replay.Quanevex.Handlers
             get
             {
                 // Parser server information takes precedence. When Parser is null or has no server
-                // information, StateManager must be non-null or this throws.
+                // information, the StateManager value is used if there is one.
                 if (Parser != null && Parser.ServerInformation != null)
                 {
                     return Parser.ServerInformation;
                 }
 
-                else if (StateManager.ServerInformation == null)
+                else if (StateManager == null || StateManager.ServerInformation == null)
                 {
                     return null;
                 }
@@ -190,9 +190,9 @@ namespace Replay.Quanevex.Handlers
 
             ITevoLibWrapper tlw = GetTevoLibWrapper();
 
-            // Only the first resolved address is used, and its bytes are packed in machine byte
-            // order. IPv6 addresses have 16 bytes, and only the first 4 are read.
-            uint ipVal132 = BitConverter.ToUInt32(Dns.GetHostAddresses(serverInfo.Server)[0].GetAddressBytes(), 0);
+            // The first resolved IPv4 address is used, and its bytes are packed in machine byte
+            // order.
+            uint ipVal132 = BitConverter.ToUInt32(Dns.GetHostAddresses(serverInfo.Server).First(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).GetAddressBytes(), 0);
 
             string domain = serverInfo.Credentials.Domain;
             if (string.IsNullOrEmpty(domain))
@@ -435,10 +435,16 @@ namespace Replay.Quanevex.Handlers
                         try
                         {
                             sourceStream.Seek((long)extentStartOffset, SeekOrigin.Begin);
-                            // The last extent is clipped to the end of the source. A single Read
-                            // may return fewer bytes than requested, and only bytesRead bytes are
-                            // written.
-                            bytesRead = sourceStream.Read(targetBuffer, 0, sourceSize <= extentStartOffset + extentByteLength ? (int)(sourceSize - extentStartOffset) : (int)extentByteLength);
+                            // The last extent is clipped to the end of the source. Reads repeat
+                            // until the extent is filled or the source ends, and only bytesRead
+                            // bytes are written.
+                            var bytesToRead = sourceSize <= extentStartOffset + extentByteLength ? (int)(sourceSize - extentStartOffset) : (int)extentByteLength;
+                            bytesRead = 0;
+                            int chunkRead;
+                            while (bytesRead < bytesToRead && (chunkRead = sourceStream.Read(targetBuffer, bytesRead, bytesToRead - bytesRead)) > 0)
+                            {
+                                bytesRead += chunkRead;
+                            }
                         }
                         catch (Exception e)
                         {
