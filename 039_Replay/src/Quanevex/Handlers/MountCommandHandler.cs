@@ -219,10 +219,10 @@ namespace Replay.Quanevex.Handlers
                     }
                 }
             }
-            else if (!isLvm && !isRaid && (mountFlags & MountFlags.DryMount) != MountFlags.DryMount)
+            else if (fsInfo != null && !isLvm && !isRaid && (mountFlags & MountFlags.DryMount) != MountFlags.DryMount)
             {
-                // This branch runs only when fsInfo is non-null, because a null fsInfo would have
-                // made this a cloud snapshot path or is expected not to occur for other sources.
+                // This branch runs only when fsInfo is non-null. A device with no detected file
+                // system is left unmounted.
                 var fsType = FileSystemTypeConverter.ToFileSystemType(fsInfo.FsType);
                 if (CanMountFs(fsType, canMountXfs, canMountBtrfs))
                 {
