@@ -227,11 +227,14 @@ namespace Replay.Quanevex.Handlers
 
                     try
                     {
-                        // restricting write size within the target volume
-                        ulong availableLength = Math.Min(length, targetSize - offset);
+                        // restricting write size within the target volume (a size of 0 is unknown)
+                        ulong availableLength = targetSize == 0 ? length : offset < targetSize ? Math.Min(length, targetSize - offset) : 0;
 
-                        outputStream.Seek((long)offset, SeekOrigin.Begin);
-                        outputStream.Write(block, 0, (int)availableLength);
+                        if (availableLength > 0)
+                        {
+                            outputStream.Seek((long)offset, SeekOrigin.Begin);
+                            outputStream.Write(block, 0, (int)availableLength);
+                        }
 
                         TimeSpan elapsedTime = DateTime.Now - startTime;
                         double dataPerSecond = ((totalDataRead != 0) ? (totalDataRead / elapsedTime.TotalSeconds) : double.NaN);
