@@ -78,9 +78,10 @@ namespace Replay.Quanevex.Handlers
                                 // "/mnt/rp". A mount path with no '/' makes LastIndexOf return -1
                                 // and Substring throw.
                                 var volumePath = devPartitionMountPoint.MountPath.Substring(0, devPartitionMountPoint.MountPath.LastIndexOf('/'));
-                                if (!string.IsNullOrEmpty(volumePath) && Directory.Exists(volumePath))
+                                if (!string.IsNullOrEmpty(volumePath) && Directory.Exists(volumePath) &&
+                                    !Directory.EnumerateFileSystemEntries(volumePath).Any())
                                 {
-                                    Directory.Delete(volumePath, true);
+                                    Directory.Delete(volumePath, false);
                                 }
                             }
                         }
@@ -169,11 +170,12 @@ namespace Replay.Quanevex.Handlers
                         if (deleteBaseMountPath)
                         {
                             // With deleteBaseMountPath two levels are removed, e.g.
-                            // "/mnt/rp/vg/lv" removes "/mnt/rp/vg" and then "/mnt/rp".
+                            // "/mnt/rp/vg/lv" removes "/mnt/rp/vg" and then "/mnt/rp" when empty.
                             var volumeRpBasePath = volumeBasePath.Substring(0, volumeBasePath.LastIndexOf('/'));
-                            if (!string.IsNullOrEmpty(volumeRpBasePath) && Directory.Exists(volumeRpBasePath))
+                            if (!string.IsNullOrEmpty(volumeRpBasePath) && Directory.Exists(volumeRpBasePath) &&
+                                !Directory.EnumerateFileSystemEntries(volumeRpBasePath).Any())
                             {
-                                Directory.Delete(volumeRpBasePath, true);
+                                Directory.Delete(volumeRpBasePath, false);
                             }
                         }
                     }
