@@ -131,8 +131,8 @@ namespace Replay.Quanevex
         /// <param name="commandLine">What the user provided before issuing the ENTER key</param>
         public void HandleStateCommand(string commandLine)
         {
-            // Parsing also sets CommandParameters, but only when arguments follow the command; a
-            // bare command leaves the previous command's parameters in place.
+            // Parsing also sets CommandParameters; a bare command clears them, as at the start of
+            // the session.
             string command = GetCommandFromCommandLine(commandLine);
 
             if (string.IsNullOrWhiteSpace(command))
@@ -318,6 +318,10 @@ namespace Replay.Quanevex
                 Array.Copy(splitLine, 1, commandParameters, 0, splitLine.Length - 1);
 
                 CommandParameters = commandParameters;
+            }
+            else
+            {
+                CommandParameters = null;
             }
 
             var commandFound = false;
