@@ -192,9 +192,9 @@ namespace Replay.Quanevex
 
         public static void PrintHelp()
         {
-            // Reads help.txt relative to the current working directory, not the executable's
-            // folder; a missing file throws.
-            var lines = File.ReadAllText("help.txt");
+            // Reads help.txt from the executable's folder, not the current working directory;
+            // a missing file throws.
+            var lines = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help.txt"));
             Console.Write(lines);
         }
 
