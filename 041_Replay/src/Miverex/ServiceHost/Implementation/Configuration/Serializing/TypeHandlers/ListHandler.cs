@@ -46,10 +46,11 @@ namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandle
 				.GetType();
 
 			var elementType = GetSerializingContext(containerType);
-			// Nothing here sorts names numerically. Read order follows GetElementNames, where
-			// subkeys come before values, so a list mixing nested and plain elements can read back
-			// reordered.
-			var names = GetElementNames(regKey);
+			// Names are invariant decimals; ordering by length and then ordinally sorts them
+			// numerically, so elements read back in index order whether nested or plain.
+			var names = GetElementNames(regKey)
+				.OrderBy(entryName => entryName.Length)
+				.ThenBy(entryName => entryName, StringComparer.Ordinal);
 
 			foreach (var value in names.Select(
 				entryName => RegistrySerializer.Deserialize(elementType, regKey, entryName)))
