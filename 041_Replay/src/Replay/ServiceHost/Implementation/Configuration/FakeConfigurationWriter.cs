@@ -51,8 +51,13 @@ namespace Replay.ServiceHost.Implementation.Configuration
             RegistryConfigurationChange pendingChange;
             if (this._pendingChanges.TryGetValue(name, out pendingChange))
             {
-                // A pending delete has NewValue null, which DeepCopyAs receives and the method
-                // still returns true.
+                // A pending delete has NewValue null and reports the setting as missing.
+                if (pendingChange.NewValue == null)
+                {
+                    value = default(T);
+                    return false;
+                }
+
                 value = pendingChange.NewValue.DeepCopyAs<T>();
                 return true;
             }
@@ -64,8 +69,13 @@ namespace Replay.ServiceHost.Implementation.Configuration
         {
             var settings = this._service.Settings.GetAllValues<T>();
 
-            // Pending values overlay committed ones, but pending deletes are not removed from the
+            // Pending values overlay committed ones, and pending deletes are removed from the
             // result.
+            foreach (var change in this._pendingChanges.Where(change => change.Value.NewValue == null))
+            {
+                settings.Remove(change.Key);
+            }
+
             foreach (var change in this._pendingChanges.Where(change => change.Value.NewValue is T))
             {
                 settings[change.Key] = change.Value.NewValue.DeepCopyAs<T>();
