@@ -606,9 +606,9 @@ namespace Replay.ServiceHost.Implementation.Configuration
             Task.Factory.StartNew(
                 () =>
                 {
-                    // Passes the new value before the old, the reverse of the generic callback and
+                    // Passes the old value before the new, matching the generic callback and
                     // the fake service's order.
-                    callback.Invoke(new ConfigurationChange(name, newValue, oldValue));
+                    callback.Invoke(new ConfigurationChange(name, oldValue, newValue));
                 }).ContinueWith(
                     x =>
                     {
