@@ -130,10 +130,15 @@ namespace Replay.ServiceHost.Implementation.Configuration
 			RegistryConfigurationChange stagedValue;
 
 			// Staged changes take precedence over stored values, so a reader sees its own
-			// uncommitted writes. A staged delete has NewValue null and is still returned as
+			// uncommitted writes. A staged delete has NewValue null and is returned as not
 			// found.
 			if (_pendingChanges.TryGetValue(name, out stagedValue))
 			{
+				if (stagedValue.NewValue == null)
+				{
+					value = default(T);
+					return false;
+				}
 				// The copy keeps callers from mutating the staged object, which would silently
 				// change what gets committed.
 				value = DeepCopyExtension.DeepCopyAs<T>(stagedValue.NewValue);
