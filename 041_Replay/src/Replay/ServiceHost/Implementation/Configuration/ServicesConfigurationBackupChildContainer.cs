@@ -110,12 +110,13 @@ namespace Replay.ServiceHost.Implementation.Configuration
 
         public void RestoreFile(string filePath)
         {
-            // File.Create truncates an existing file. The lookup happens after the file is opened,
-            // so a path missing from the backup throws KeyNotFoundException and leaves an empty
-            // file behind.
+            // File.Create truncates an existing file. The lookup happens before the file is opened,
+            // so a path missing from the backup throws KeyNotFoundException and leaves the
+            // file untouched.
+            var fileData = _serviceConfigurationStorage.SerializedFiles[filePath];
             using (var stream = File.Create(filePath))
             {
-                using (var streamCopy = new MemoryStream(_serviceConfigurationStorage.SerializedFiles[filePath]))
+                using (var streamCopy = new MemoryStream(fileData))
                 {
                     streamCopy.CopyTo(stream);
                 }
