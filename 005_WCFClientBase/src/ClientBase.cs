@@ -656,7 +656,15 @@ namespace WCFClientBase
                     retry = (result.StatusCode == HttpStatusCode.Unauthorized);
                 }
 
-                result.Check(uri, method, _logger.Value);
+                try
+                {
+                    result.Check(uri, method, _logger.Value);
+                }
+                catch
+                {
+                    result.Dispose();
+                    throw;
+                }
             }
 
             return result;
@@ -727,7 +735,15 @@ namespace WCFClientBase
                     retry = (result.StatusCode == HttpStatusCode.Unauthorized);
                 }
 
-                result.Check(uri, method, _logger.Value);
+                try
+                {
+                    result.Check(uri, method, _logger.Value);
+                }
+                catch
+                {
+                    result.Dispose();
+                    throw;
+                }
             }
 
             return result;
