@@ -259,76 +259,79 @@ namespace Replay.Profiling
         /// </summary>
         public List<string> MakeDefaultLines()
         {
-            var lines = new List<string>();
-
-            if (!IsAllMarksClosed)
+            lock (_marks)
             {
-                CloseAllMarks();
-            }
+                var lines = new List<string>();
 
-            int cacheMaxGroup;
-            // Column width for the group name, plus one so end marks can fit the leading slash.
-            // For example "MVCP" gives width 5: start "MVCP " and end "/MVCP".
-            if (ShortNamesCache == null)
-            {
-                ShortNamesCache = new Dictionary<string, string>();
-                cacheMaxGroup = _marks.Max(m => m.Group.ToString(CultureInfo.InvariantCulture).Length) + 1;
-            }
-            else
-            {
-                cacheMaxGroup = ShortNamesCache.Max(sc => sc.Value.ToString(CultureInfo.InvariantCulture).Length) + 1;
-            }
-
-            var sb = new StringBuilder();
-            var additionalInfoWidth = -1;
-            var elapsedWithChildrenWidth = -1;
-
-            CalculateColumnsWidth(ref additionalInfoWidth, ref elapsedWithChildrenWidth);
-
-            var previousElapsedFromLoggingStart = new TimeSpan(0);
-            foreach (var mark in _marks)
-            {
-                if (mark.IsStartMark)
+                if (!IsAllMarksClosed)
                 {
-                    // Single throws if a tag has more than one end mark, so tags must be unique
-                    // per start; callers use a new Guid.
-                    var endMarkForThisStartMark =
-                        _marks.Single(m => m.Tag == mark.Tag && !m.IsStartMark);
-
-                    endMarkForThisStartMark.ElapsedWithChildren = mark.ElapsedWithChildren =
-                        endMarkForThisStartMark.ElapsedFromLoggingStart - mark.ElapsedFromLoggingStart;
+                    CloseAllMarks();
                 }
-                // Only marks paired above get a duration. A start and end in the same tick give
-                // zero and are both left out.
-                if (mark.ElapsedWithChildren != new TimeSpan(0))
+
+                int cacheMaxGroup;
+                // Column width for the group name, plus one so end marks can fit the leading slash.
+                // For example "MVCP" gives width 5: start "MVCP " and end "/MVCP".
+                if (ShortNamesCache == null)
                 {
-                    if (!mark.IsStartMark)
+                    ShortNamesCache = new Dictionary<string, string>();
+                    cacheMaxGroup = _marks.Max(m => m.Group.ToString(CultureInfo.InvariantCulture).Length) + 1;
+                }
+                else
+                {
+                    cacheMaxGroup = ShortNamesCache.Max(sc => sc.Value.ToString(CultureInfo.InvariantCulture).Length) + 1;
+                }
+
+                var sb = new StringBuilder();
+                var additionalInfoWidth = -1;
+                var elapsedWithChildrenWidth = -1;
+
+                CalculateColumnsWidth(ref additionalInfoWidth, ref elapsedWithChildrenWidth);
+
+                var previousElapsedFromLoggingStart = new TimeSpan(0);
+                foreach (var mark in _marks)
+                {
+                    if (mark.IsStartMark)
                     {
-                        sb.Append("/");
+                        // Single throws if a tag has more than one end mark, so tags must be unique
+                        // per start; callers use a new Guid.
+                        var endMarkForThisStartMark =
+                            _marks.Single(m => m.Tag == mark.Tag && !m.IsStartMark);
+
+                        endMarkForThisStartMark.ElapsedWithChildren = mark.ElapsedWithChildren =
+                            endMarkForThisStartMark.ElapsedFromLoggingStart - mark.ElapsedFromLoggingStart;
                     }
-                    var groupCached =
-                        ShortNamesCache.ContainsKey(mark.Group)
-                            ? ShortNamesCache[mark.Group]
-                            : mark.Group;
+                    // Only marks paired above get a duration. A start and end in the same tick give
+                    // zero and are both left out.
+                    if (mark.ElapsedWithChildren != new TimeSpan(0))
+                    {
+                        if (!mark.IsStartMark)
+                        {
+                            sb.Append("/");
+                        }
+                        var groupCached =
+                            ShortNamesCache.ContainsKey(mark.Group)
+                                ? ShortNamesCache[mark.Group]
+                                : mark.Group;
 
-                    sb
-                        .Append(groupCached.PadRight(mark.IsStartMark ? cacheMaxGroup : cacheMaxGroup - 1))
-                        .Append(" ")
-                        .Append((string.IsNullOrEmpty(mark.AdditionalInfo) ? string.Empty : mark.AdditionalInfo)
-                            .PadRight(additionalInfoWidth))
-                        .Append(" ^").Append(mark.ElapsedFromLoggingStart)
-                        .Append(" +")
-                        .Append(mark.ElapsedFromLoggingStart - previousElapsedFromLoggingStart)
-                        .Append(mark.IsAutoClosed ? " * " : string.Empty);
+                        sb
+                            .Append(groupCached.PadRight(mark.IsStartMark ? cacheMaxGroup : cacheMaxGroup - 1))
+                            .Append(" ")
+                            .Append((string.IsNullOrEmpty(mark.AdditionalInfo) ? string.Empty : mark.AdditionalInfo)
+                                .PadRight(additionalInfoWidth))
+                            .Append(" ^").Append(mark.ElapsedFromLoggingStart)
+                            .Append(" +")
+                            .Append(mark.ElapsedFromLoggingStart - previousElapsedFromLoggingStart)
+                            .Append(mark.IsAutoClosed ? " * " : string.Empty);
 
-                    lines.Add(sb.ToString());
+                        lines.Add(sb.ToString());
+                    }
+
+                    sb.Clear();
+                    previousElapsedFromLoggingStart = mark.ElapsedFromLoggingStart;
                 }
 
-                sb.Clear();
-                previousElapsedFromLoggingStart = mark.ElapsedFromLoggingStart;
+                return lines;
             }
-
-            return lines;
         }
 
         private void CalculateColumnsWidth(ref int additionalInfoWidth, ref int elapsedWithChildrenWidth)
@@ -353,9 +356,9 @@ namespace Replay.Profiling
 
         public override IEnumerable<Mark> GetCurrentMarks()
         {
-            foreach (var mark in _marks)
+            lock (_marks)
             {
-                yield return mark;
+                return _marks.ToList();
             }
         }
 
