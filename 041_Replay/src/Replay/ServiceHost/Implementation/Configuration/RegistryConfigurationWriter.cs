@@ -157,8 +157,12 @@ namespace Replay.ServiceHost.Implementation.Configuration
 		public IDictionary<string, T> ReadAllSettings<T>()
 		{
 			var settings = _service.ReadAllEntries<T>();
-			// The "is T" test drops staged deletes, because null is never T. A deleted entry that
-			// is still in storage therefore stays in the result until commit.
+			// Staged deletes are removed from the result; the "is T" test below skips them,
+			// because null is never T.
+			foreach (var change in _pendingChanges.Where(change => change.Value.NewValue == null))
+			{
+				settings.Remove(change.Key);
+			}
 			var stagedOfDesiredType = _pendingChanges.Where(change => change.Value.NewValue is T);
 			foreach (var change in stagedOfDesiredType)
 			{
