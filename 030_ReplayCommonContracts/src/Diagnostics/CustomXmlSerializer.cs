@@ -90,7 +90,7 @@ namespace Replay.Common.Contracts.Diagnostics
                 else
                 {
                     var formattableGraph = graph as IFormattable;
-                    var primitive = formattableGraph != null ? formattableGraph.ToString(null, CultureInfo.InvariantCulture) : graph.ToString();
+                    var primitive = formattableGraph != null ? formattableGraph.ToString(graph is DateTime ? "o" : null, CultureInfo.InvariantCulture) : graph.ToString();
 
                     if (string.IsNullOrEmpty(primitive))
                     {
