@@ -99,6 +99,7 @@ namespace Replay.Common.Implementation.WindowsServices
         /// </summary>
         public void Start(CancellationToken cancellationToken)
         {
+            _serviceController.Refresh();
             if (_serviceController.Status != ServiceControllerStatus.Running)
             {
                 _logger.Debug("Starting service '{0}'", _serviceController.ServiceName);
@@ -114,6 +115,7 @@ namespace Replay.Common.Implementation.WindowsServices
         /// </summary>
         public void Stop()
         {
+            _serviceController.Refresh();
             if (_serviceController.Status != ServiceControllerStatus.Stopped)
             {
                 _logger.Debug("Stopping service '{0}'", _serviceController.ServiceName);
@@ -128,6 +130,7 @@ namespace Replay.Common.Implementation.WindowsServices
         /// </summary>
         public void Stop(CancellationToken cancellationToken)
         {
+            _serviceController.Refresh();
             if (_serviceController.Status != ServiceControllerStatus.Stopped)
             {
                 _logger.Debug("Stopping service '{0}'", _serviceController.ServiceName);
@@ -143,6 +146,7 @@ namespace Replay.Common.Implementation.WindowsServices
         {
             // Nothing happens when the service is already Stopped, and no wait is made in that
             // case.
+            _serviceController.Refresh();
             if (_serviceController.Status != ServiceControllerStatus.Stopped)
             {
                 StopInternal(_serviceController, cancellationToken, waitStartTimeUtc);
