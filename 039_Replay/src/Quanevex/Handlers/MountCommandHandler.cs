@@ -454,8 +454,9 @@ namespace Replay.Quanevex.Handlers
         private bool MountDevice(string devicePath, string mountPath, Common.Contracts.Storage.FileSystemType fsType, bool readonlyFlag = true)
         {
             var mountArgs = LinuxUtilities.GetMountArgs(fsType, readonlyFlag, "", "");
-            // If the setting is missing or not a number, TryParse sets the timeout to 0.
-            int.TryParse(ConfigurationManager.AppSettings["rollbackMountTimeout"], out this._mountTimeout);
+            // If the setting is missing or not a number, the timeout keeps its default.
+            int mountTimeout;
+            if (int.TryParse(ConfigurationManager.AppSettings["rollbackMountTimeout"], out mountTimeout)) this._mountTimeout = mountTimeout;
 
             _logger.Debug("Mounting '{0}' to '{1}' mount arguments '{2}'...", devicePath, mountPath, mountArgs);
             // Writable mounts happen only when the Writable flag was given. Read-only is the

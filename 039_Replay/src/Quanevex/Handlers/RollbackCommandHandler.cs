@@ -266,9 +266,11 @@ namespace Replay.Quanevex.Handlers
                             manager.ReattachAfterRollback(false);
 
                             // These settings are read after the data copy, so they only affect
-                            // later steps. A failed parse sets the value to 0 or false.
-                            Int32.TryParse(ConfigurationManager.AppSettings["rollbackMountTimeout"], out _mountTimeout);
-                            bool.TryParse(ConfigurationManager.AppSettings["rollbackCheckFileSystem"], out _checkFileSystem);
+                            // later steps. A failed parse keeps the default.
+                            int mountTimeout;
+                            bool checkFileSystem;
+                            if (Int32.TryParse(ConfigurationManager.AppSettings["rollbackMountTimeout"], out mountTimeout)) _mountTimeout = mountTimeout;
+                            if (bool.TryParse(ConfigurationManager.AppSettings["rollbackCheckFileSystem"], out checkFileSystem)) _checkFileSystem = checkFileSystem;
 
                             try {
                                 // Swap, Btrfs and F2fs are never checked here.
