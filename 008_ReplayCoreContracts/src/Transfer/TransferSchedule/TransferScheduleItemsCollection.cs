@@ -42,9 +42,8 @@ namespace Replay.Core.Contracts.Transfer.TransferSchedule
         public override int GetHashCode()
         {
             // XOR of item hashes ignores order, so collections equal as sets by Equals hash alike.
-            // Duplicates cancel out in pairs, so an item listed twice adds nothing, matching the
-            // set comparison.
-            return this.Aggregate(17, (current, volumeName) => current ^ volumeName.GetHashCode());
+            // Each distinct item counts once, matching the set comparison.
+            return this.Distinct().Aggregate(17, (current, volumeName) => current ^ volumeName.GetHashCode());
         }
 
         #endregion

@@ -164,9 +164,9 @@ namespace Replay.Common.Contracts.Virtualization.HyperV
         /// </returns>
         public override int GetHashCode()
         {
-            // XOR ignores order, which is consistent with set equality. Each duplicate pair
-            // cancels out, so [a, a] hashes to 0, the same as an empty collection.
-            return this.Aggregate(0, (current, protectedFile) => current ^ protectedFile.GetHashCode());
+            // XOR ignores order, which is consistent with set equality. Each distinct item counts
+            // once, so [a, a] hashes like [a].
+            return this.Distinct().Aggregate(0, (current, protectedFile) => current ^ protectedFile.GetHashCode());
         }
     }
 }

@@ -40,9 +40,9 @@ namespace Replay.Common.Contracts.Virtualization.HyperV
 
         public override int GetHashCode()
         {
-            // XOR ignores order to match Equals. Duplicate pairs cancel out: [a, a, b] hashes like
-            // [b], not like [a, b], so equal sets can hash differently.
-            return this.Aggregate(0, (current, protectedFile) => current ^ protectedFile.GetHashCode());
+            // XOR ignores order to match Equals, and each distinct item counts once: [a, a, b]
+            // hashes like [a, b].
+            return this.Distinct().Aggregate(0, (current, protectedFile) => current ^ protectedFile.GetHashCode());
         }
 
         #endregion
