@@ -39,8 +39,8 @@ namespace Replay.Common.Contracts.Metadata.Cluster
         }
 
         /// <summary>
-        /// Equal hash codes count as equal. IsClusterNode is not hashed, so it never affects
-        /// equality.
+        /// IsClusterServiceStarted and ClusterInfo are compared. IsClusterNode never
+        /// affects equality.
         /// </summary>
         public static bool operator ==(ClusterSummaryMetadata clusterSummaryMetadataLeft, ClusterSummaryMetadata clusterSummaryMetadataRight)
         {
@@ -60,7 +60,8 @@ namespace Replay.Common.Contracts.Metadata.Cluster
                 return false;
             }
 
-            return true;
+            return clusterSummaryMetadataLeft.IsClusterServiceStarted == clusterSummaryMetadataRight.IsClusterServiceStarted
+                && clusterSummaryMetadataLeft.ClusterInfo == clusterSummaryMetadataRight.ClusterInfo;
         }
 
         public static bool operator !=(ClusterSummaryMetadata clusterSummaryMetadataLeft, ClusterSummaryMetadata clusterSummaryMetadataRight)

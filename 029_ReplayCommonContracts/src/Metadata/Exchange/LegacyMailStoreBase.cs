@@ -70,8 +70,8 @@ namespace Replay.Common.Contracts.Metadata.Exchange
 
     #region Overloaded Operators
     /// <summary>
-    /// Equality rests on hash codes alone. Two stores whose Name, ExchangeDatabasePath and
-    /// ObjectClass hashes XOR to the same value compare equal even if the fields differ.
+    /// Equality compares Name, ExchangeDatabasePath and ObjectClass, with null and empty strings
+    /// treated alike.
     /// </summary>
     public static bool operator ==(LegacyMailStoreBase instanceLeft, LegacyMailStoreBase instanceRight)
     {
@@ -85,7 +85,9 @@ namespace Replay.Common.Contracts.Metadata.Exchange
       if (instanceLeft.GetHashCode() != instanceRight.GetHashCode())
         return false;
 
-      return true;
+      return string.Equals(instanceLeft.Name ?? string.Empty, instanceRight.Name ?? string.Empty)
+        && string.Equals(instanceLeft.ExchangeDatabasePath ?? string.Empty, instanceRight.ExchangeDatabasePath ?? string.Empty)
+        && string.Equals(instanceLeft.ObjectClass ?? string.Empty, instanceRight.ObjectClass ?? string.Empty);
     }
 
     public static bool operator !=(LegacyMailStoreBase instanceLeft, LegacyMailStoreBase instanceRight)

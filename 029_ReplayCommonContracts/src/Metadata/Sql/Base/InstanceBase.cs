@@ -17,8 +17,8 @@ namespace Replay.Common.Contracts.Metadata.Sql.Base
         public string VersionNumber { get; set; }
 
         /// <summary>
-        /// Null handling matches DatabaseBase. Non-null values are equal exactly when their hash
-        /// codes match, so a collision also counts as equal.
+        /// Null handling matches DatabaseBase. Non-null values are equal when their Version, Name
+        /// and VersionNumber match, with null and empty strings treated alike.
         /// </summary>
         public static bool operator ==(InstanceBase instanceBaseLeft, InstanceBase instanceBaseRight)
         {
@@ -37,7 +37,9 @@ namespace Replay.Common.Contracts.Metadata.Sql.Base
                 return false;
             }
 
-            return true;
+            return instanceBaseLeft.Version == instanceBaseRight.Version
+                && (instanceBaseLeft.Name ?? string.Empty) == (instanceBaseRight.Name ?? string.Empty)
+                && (instanceBaseLeft.VersionNumber ?? string.Empty) == (instanceBaseRight.VersionNumber ?? string.Empty);
         }
 
         public static bool operator !=(InstanceBase instanceBaseLeft, InstanceBase instanceBaseRight)
