@@ -130,7 +130,7 @@ namespace Replay.Common.Contracts.Metadata.Sql
         return false;
       }
 
-      return sqlMetadataLeft.Instances.SequenceEqual(sqlMetadataRight.Instances);
+      return (sqlMetadataLeft.Instances ?? new InstanceCollection()).SequenceEqual(sqlMetadataRight.Instances ?? new InstanceCollection());
     }
 
     public static bool operator !=(SqlMetadata sqlMetadataLeft, SqlMetadata sqlMetadataRight)
@@ -154,7 +154,7 @@ namespace Replay.Common.Contracts.Metadata.Sql
       var hash = this.IsSqlServerInstalled.GetHashCode() ^ this.HasCluster.GetHashCode();
 
       // XOR ignores order anyway, so the sort does not change the result.
-      foreach (Instance instance in this.Instances.OrderBy(x => x.Name))
+      foreach (Instance instance in (this.Instances ?? new InstanceCollection()).OrderBy(x => x.Name))
       {
         hash ^= instance.GetHashCode();
       }
