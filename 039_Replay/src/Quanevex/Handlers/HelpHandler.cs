@@ -11,8 +11,8 @@ namespace Replay.Quanevex.Handlers
 
 		public override void HandleInteractiveCommand()
 		{
-			// Relative path, so it is resolved against the process's current directory.
-			Console.WriteLine( File.ReadAllText( "interactivehelp.txt" ) );
+			// Read from the executable's folder, not the current working directory.
+			Console.WriteLine( File.ReadAllText( Path.Combine( AppDomain.CurrentDomain.BaseDirectory, "interactivehelp.txt" ) ) );
 		}
 	}
 }
