@@ -186,21 +186,21 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         {
             SendPostRequest(
                 "writeWrtblFile",
-                dataStream);
+                dataStream).Close();
         }
 
         public void WriteWritableFileUncompressed(Stream dataStream)
         {
             SendPostRequest(
                 "writeWrtblFileUncompressed",
-                dataStream);
+                dataStream).Close();
         }
 
         public void FlushWritableFile(FileHandleId fileHandleId)
         {
             SendPostRequest(
                 "flushWrtblFile",
-                fileHandleId);
+                fileHandleId).Close();
         }
 
         /// <summary>
@@ -219,7 +219,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
             SendPostRequest(
                 "closeWrtblFile",
-                closeWritableFileRequest);
+                closeWritableFileRequest).Close();
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
             SendPostRequest(
                 "closeModifyingFile",
-                closeModifyingFileRequest);
+                closeModifyingFileRequest).Close();
         }
 
         public FileHandleId OpenFileForDeletion(string fileName, Guid fileHandleId, bool isRetry)
@@ -420,7 +420,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         {
             SendPostRequest(
                 "startDeletingFile",
-                fileHandleId);
+                fileHandleId).Close();
         }
 
         public void CloseDeletionFile(FileHandleId fileHandleId, bool isRetry)
@@ -433,7 +433,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
             SendPostRequest(
                 "closeDeletionFile",
-                closeDeletionFileRequest);
+                closeDeletionFileRequest).Close();
         }
 
         public void CloseDeletionFiles(IEnumerable<FileHandleId> fileHandleIds, bool isRetry)
@@ -453,7 +453,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
             SendPostRequest(
                 "closeDeletionFiles",
-                closeDeletionFilesRequest);
+                closeDeletionFilesRequest).Close();
         }
 
         public void CloseCheckFile(FileHandleId fileHandleId, bool isRetry)
@@ -488,7 +488,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
             SendPostRequest(
                 "startBaseFileCreation",
-                createBaseFromDifferentialRequest);
+                createBaseFromDifferentialRequest).Close();
         }
 
         public bool GetBaseFileCreationStatus(FileHandleId fileHandleId, bool isRetry)
@@ -664,12 +664,12 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                 ClientId = _clientId,
             };
 
-            SendPostRequest("keepAlive", request);
+            SendPostRequest("keepAlive", request).Close();
         }
 
         public void UpdateConfiguration()
         {
-            SendGetRequest("updateConfig");
+            SendGetRequest("updateConfig").Close();
         }
 
         public void StartDataIntegrityCheck(FileHandleId fileHandleId, bool isRetry)
