@@ -86,7 +86,7 @@ namespace WCFClientBase
                 {
                     using (var stream = new MemoryStream(Convert.FromBase64String(ExceptionPayload)))
                     {
-                        return (Exception)new BinaryFormatter().Deserialize(stream);
+                        return (Exception)new BinaryFormatter { Binder = new ExceptionPayloadBinder() }.Deserialize(stream);
                     }
                 }
                 catch (Exception)
@@ -95,6 +95,28 @@ namespace WCFClientBase
             }
 
             return new Exception(string.Format(CultureInfo.InvariantCulture, "{0}: {1}", ExceptionTypeName, Message));
+        }
+
+        /// <summary>
+        /// Lets through only exceptions and what they are serialized with: value types and the
+        /// Data dictionary.
+        /// </summary>
+        private sealed class ExceptionPayloadBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = Type.GetType(typeName + ", " + assemblyName, false);
+                var dataType = new Exception().Data.GetType();
+                if (type != null
+                    && (typeof(Exception).IsAssignableFrom(type)
+                        || (type.IsValueType && !type.IsGenericType)
+                        || type == dataType || type.DeclaringType == dataType))
+                {
+                    return type;
+                }
+
+                throw new SerializationException(string.Format(CultureInfo.InvariantCulture, "Type '{0}' is not allowed in the exception payload.", typeName));
+            }
         }
     }
 }
