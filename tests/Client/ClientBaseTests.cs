@@ -7,6 +7,8 @@ using System.Net.Sockets;
 using System.Runtime.Serialization;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
+using Microsoft.Http;
+using Replay.Agent.Client;
 using WCFClientBase;
 using Xunit;
 
@@ -57,6 +59,7 @@ namespace Replay.Tests.Client
             public string Path;
             public string ContentType;
             public Volume Body;
+            public byte[] Content;
         }
 
         [Fact]
@@ -94,6 +97,20 @@ namespace Replay.Tests.Client
             }
         }
 
+        [Fact]
+        public void AStreamedPostSendsItsContent()
+        {
+            using (var listener = Listen(out var address))
+            {
+                var served = Answer(listener, 200, new Volume());
+
+                new AgentClient(address).TransferManagement.StartTransferRecordsHash("s1", "sda1", HttpContent.Create(new byte[] { 1, 2, 3 }, "application/octet-stream")).Result.Dispose();
+
+                Assert.Equal("POST", served.Result.Method);
+                Assert.Equal(new byte[] { 1, 2, 3 }, served.Result.Content);
+            }
+        }
+
         private static HttpListener Listen(out Uri address)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
@@ -121,7 +138,8 @@ namespace Replay.Tests.Client
                 };
                 var body = new MemoryStream();
                 context.Request.InputStream.CopyTo(body);
-                if (body.Length > 0)
+                received.Content = body.ToArray();
+                if (body.Length > 0 && received.ContentType.StartsWith("application/xml", StringComparison.Ordinal))
                 {
                     body.Position = 0;
                     received.Body = (Volume)new DataContractSerializer(typeof(Volume)).ReadObject(body);

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using Replay.Agent.Implementation.Transfer.SelfBackup;
 using Replay.Common.Containers.Implementation.Collections;
@@ -12,8 +13,10 @@ namespace Replay.Tests.Quanevex
     {
         private const int BlockSize = 8192;
 
-        [Fact]
-        public void AnAgentBackupOfMoreThan1024BlocksIsWrittenOntoTheDeviceByteForByte()
+        [Theory]
+        [InlineData(1536)]
+        [InlineData(1000)]
+        public void AnAgentBackupOfMoreThan1024BlocksIsWrittenOntoTheDeviceByteForByte(int deviceBlocks)
         {
             var folder = Path.Combine(Path.GetTempPath(), "rsa-" + Guid.NewGuid().ToString("N"));
             var snapshot = Path.Combine(folder, "backups", "vol", "3");
@@ -37,7 +40,7 @@ namespace Replay.Tests.Quanevex
             }
 
             var disk = Path.Combine(folder, "disk.img");
-            File.WriteAllBytes(disk, new byte[data.Length]);
+            File.WriteAllBytes(disk, new byte[deviceBlocks * BlockSize]);
             var device = Run("losetup", "-f --show " + disk, null).Trim();
             string output;
             try
@@ -50,7 +53,7 @@ namespace Replay.Tests.Quanevex
             }
 
             Assert.DoesNotContain("Failed", output);
-            Assert.Equal(data, File.ReadAllBytes(disk));
+            Assert.Equal(data.Take(deviceBlocks * BlockSize), File.ReadAllBytes(disk));
             Directory.Delete(folder, true);
         }
 
