@@ -272,15 +272,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
 				using (NDC.Push("Replicating O3E file '{0}' to new file '{1}'", new object[] { FullPath, targetFile.FullPath }))
 				using (_diagnosticsMessageProcessor.SendMessage<ReplicateOperation>(OperationTypes.Replicate, Device.Name, FullPath, targetFile.FullPath, sourceOffset, length))
 				{
-					var callback = new Action<ulong>(bytes =>
-					{
-						if (progressCallback != null)
-						{
-							progressCallback(bytes);
-						}
-					});
-
-					this.Device.ReplicateToFile(sourceReplicationFile, targetReplicationFile, sourceOffset, targetOffset, length, callback, cancellationToken, terminationBundle);
+					this.Device.ReplicateToFile(sourceReplicationFile, targetReplicationFile, sourceOffset, targetOffset, length, bytes => progressCallback?.Invoke(bytes), cancellationToken, terminationBundle);
 				}
 
 				return;
