@@ -181,7 +181,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
             VerifySslConfiguration();
 
             _cancelToken = new CancellationTokenSource();
-            _requestHandler += requestHandler;
+            _requestHandler = requestHandler;
             _errorHandler = errorHandler ?? CreateServerErrorForException;
             _listenerServiceRequestProcessor = new ListenerServiceRequestProcessor(_requestProcessorConfiguration);
             _listenerServiceRequestProcessor.Start(_cancelToken.Token, _requestHandler, WriteServerErrorResponse, oneWayRequestHandler);
