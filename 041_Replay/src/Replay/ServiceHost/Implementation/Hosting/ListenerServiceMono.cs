@@ -238,6 +238,10 @@ namespace Replay.ServiceHost.Implementation.Hosting
                 else
                 {
                     Console.WriteLine("Got exception trying to accept HTTP connection");
+                    if (!_cancelToken.IsCancellationRequested)
+                    {
+                        StartWaitingForConnections();
+                    }
                 }
 
                 return true;
