@@ -49,7 +49,7 @@ namespace Cloud.Common.Communication.Wcf.Authentication
             certificate.ValidateDates();
 
             // Fast Path validation
-            if (TrustedCertificates.Value.Any(cert => cert.Equals(certificate)))
+            if (TrustedCertificates.Value.Any(cert => cert.RawData.SequenceEqual(certificate.RawData)))
             {
                 return;
             }
@@ -69,7 +69,7 @@ namespace Cloud.Common.Communication.Wcf.Authentication
                 // trusted certificates, because a chain accepted only through UntrustedRoot must
                 // still end in a configured certificate.
                 if (IsChainStatusAccepted(chain) &&
-                    chain.ChainElements.Cast<X509ChainElement>().Any(x => TrustedCertificates.Value.Any(y => x.Certificate.Equals(y))))
+                    chain.ChainElements.Cast<X509ChainElement>().Any(x => TrustedCertificates.Value.Any(y => x.Certificate.RawData.SequenceEqual(y.RawData))))
                 {
                     return;
                 }
