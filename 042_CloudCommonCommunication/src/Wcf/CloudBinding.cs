@@ -124,8 +124,8 @@ namespace Cloud.Common.Communication.Wcf
         public static void ConfigureWebHttpBehavior(WebHttpBehavior behavior, CloudServiceContractAttribute serviceContract)
         {
             behavior.AutomaticFormatSelectionEnabled = false;
-            behavior.DefaultOutgoingRequestFormat    = serviceContract.HttpMessageFormat;
-            behavior.DefaultOutgoingResponseFormat   = serviceContract.HttpMessageFormat;
+            behavior.DefaultOutgoingRequestFormat    = serviceContract?.HttpMessageFormat ?? System.ServiceModel.Web.WebMessageFormat.Json;
+            behavior.DefaultOutgoingResponseFormat   = serviceContract?.HttpMessageFormat ?? System.ServiceModel.Web.WebMessageFormat.Json;
             behavior.DefaultBodyStyle                = System.ServiceModel.Web.WebMessageBodyStyle.Wrapped;
 
             // Required for CloudRestService<T> exceptions communication 
@@ -135,8 +135,8 @@ namespace Cloud.Common.Communication.Wcf
         public static void ConfigureWebHttpBehavior<T>(WebHttpBehavior behavior) where T : ICloudService
         {
             var serviceContract = GetCloudServiceContractAttribute<T>();
-            // Json is used when the contract has no CloudServiceContractAttribute, whereas the
-            // overload above dereferences serviceContract directly and needs it to be non-null.
+            // Json is used when the contract has no CloudServiceContractAttribute, as in the
+            // overload above.
             var messageFormat = serviceContract?.HttpMessageFormat ?? System.ServiceModel.Web.WebMessageFormat.Json;
 
             behavior.AutomaticFormatSelectionEnabled = false;
