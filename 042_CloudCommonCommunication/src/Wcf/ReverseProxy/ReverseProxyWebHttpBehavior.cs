@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Linq;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
 using System.ServiceModel.Web;
@@ -32,24 +33,34 @@ namespace Cloud.Common.Communication.Wcf.ReverseProxy
                 var attribute = operation.Behaviors.Find<WebGetAttribute>();
                 if (attribute != null)
                 {
-                    attribute.UriTemplate = ModifyUriTemplateIfNeeded(attribute.UriTemplate);
+                    attribute.UriTemplate = ModifyUriTemplateIfNeeded(attribute.UriTemplate, operation, true);
                 }
                 var attribute1 = operation.Behaviors.Find<WebInvokeAttribute>();
                 if (attribute1 != null)
                 {
-                    attribute1.UriTemplate = ModifyUriTemplateIfNeeded(attribute1.UriTemplate);
+                    attribute1.UriTemplate = ModifyUriTemplateIfNeeded(attribute1.UriTemplate, operation, attribute1.Method == "GET");
                 }
             }
 
             base.ApplyClientBehavior(endpoint, clientRuntime);
         }
 
-        private string ModifyUriTemplateIfNeeded(string uriTemplate)
+        private string ModifyUriTemplateIfNeeded(string uriTemplate, OperationDescription operation, bool isGet)
         {
             // For key 42 with an Int64 partition, "items/{id}" becomes
             // "items/{id}?PartitionKey=42&PartitionKind=Int64Range".
             if (_partitionKind == PartitionKind.Int64Range || _partitionKind == PartitionKind.Named)
             {
+                // An unset template stands for the default one: the operation's name and, for a
+                // GET, each parameter in the query. The suffix is added to that.
+                if (uriTemplate == null)
+                {
+                    var parts = operation.Messages[0].Body.Parts;
+                    uriTemplate = isGet && parts.Count > 0
+                                      ? operation.Name + "?" + string.Join("&", parts.Select(part => part.Name + "={" + part.Name + "}"))
+                                      : operation.Name;
+                }
+
                 var templateSuffix = string.Format(CultureInfo.InvariantCulture, UriTemplateFormatString, _partitionKey, _partitionKind);
 
                 // A template that already has a query string gets the suffix joined with an
