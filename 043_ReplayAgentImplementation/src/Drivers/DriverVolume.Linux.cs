@@ -86,7 +86,7 @@ namespace Replay.Agent.Implementation.Drivers
         public void Enable()
         {
             // Re-enables logging with the cached epoch and keeps the existing guid.
-            Enable(_volumeInformation.Epoch, false);
+            Enable(EpochNumber, false);
         }
 
         /// <summary>
@@ -284,14 +284,20 @@ namespace Replay.Agent.Implementation.Drivers
                     {
                         if (mounted)
                         {
-                            if (IsCheckSnapshotConsistentEnabled())
+                            try
                             {
-                                // The consistency check reads the mounted snapshot, so it must run
-                                // before the unmount.
-                                CheckSnapshotDeviceConsistent(partition, snapshotMountPath);
+                                if (IsCheckSnapshotConsistentEnabled())
+                                {
+                                    // The consistency check reads the mounted snapshot, so it must run
+                                    // before the unmount.
+                                    CheckSnapshotDeviceConsistent(partition, snapshotMountPath);
+                                }
                             }
-                            LinuxUtilities.UnmountDevice(snapshotMountPath);
-                            Directory.Delete(snapshotMountPath);
+                            finally
+                            {
+                                LinuxUtilities.UnmountDevice(snapshotMountPath);
+                                Directory.Delete(snapshotMountPath);
+                            }
                         }
                     }
                 }
@@ -417,12 +423,18 @@ namespace Replay.Agent.Implementation.Drivers
                             {
                                 if (mounted)
                                 {
-                                    if (IsCheckSnapshotConsistentEnabled())
+                                    try
                                     {
-                                        CheckSnapshotDeviceConsistent(partition, snapshotMountPath);
+                                        if (IsCheckSnapshotConsistentEnabled())
+                                        {
+                                            CheckSnapshotDeviceConsistent(partition, snapshotMountPath);
+                                        }
                                     }
-                                    LinuxUtilities.UnmountDevice(snapshotMountPath);
-                                    Directory.Delete(snapshotMountPath);
+                                    finally
+                                    {
+                                        LinuxUtilities.UnmountDevice(snapshotMountPath);
+                                        Directory.Delete(snapshotMountPath);
+                                    }
                                 }
                             }
                         }
