@@ -41,7 +41,7 @@ namespace Replay.Agent.Implementation.LVM
                 OnNewIntegerValue);
 
             _state = State.None;
-            _lvmConfiguration = null;
+            _lvmConfiguration = new LvmConfiguration();
 
             parser.ReadPhysicalVolumeGroupMetadata(configurationBuffer);
 
