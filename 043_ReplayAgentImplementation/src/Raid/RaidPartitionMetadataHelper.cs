@@ -42,9 +42,9 @@ namespace Replay.Agent.Implementation.Raid
             var raidMetadata = _raidMetadataService.GetCachedMetadata();
             if (raidMetadata != null)
             {
-                // The metadata area size is a fixed sector count times the bytes per sector, the
-                // same for every format handled here.
-                uint raidMetadataSize = RaidMetadata.BytesPerSector * RaidMetadata.MetadataSectors;
+                // The metadata area size is a fixed sector count, in the same units as the device
+                // fields, the same for every format handled here.
+                uint raidMetadataSize = RaidMetadata.MetadataSectors;
 
                 foreach (RaidVolumeGroup group in raidMetadata.VolumeGroups)
                 {
