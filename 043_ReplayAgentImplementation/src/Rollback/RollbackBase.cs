@@ -975,7 +975,7 @@ namespace Replay.Agent.Implementation.Rollback
             const int divider = 2;
             // Z_VD#2:B33479CA-8702-4F22-AB8F-F0F83F8A839D#:image140f5b5705294527a484b26d7cc50d13
             // takes B33479CA-8702-4F22-AB8F-F0F83F8A839D part which is volume driver id
-            var imageFileParts = imageFile.Split('#', ':');
+            var imageFileParts = imageFile.Split(new[] { '#', ':' }, StringSplitOptions.RemoveEmptyEntries);
             // Splits on both '#' and ':' and takes the second-to-last part, so the image file must
             // end with "#<guid>#:<name>" or similar. The final element is the trailing name, and
             // the one before it is the driver id. If the string has fewer than two parts, the
