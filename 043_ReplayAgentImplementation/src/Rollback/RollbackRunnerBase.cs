@@ -156,11 +156,12 @@ namespace Replay.Agent.Implementation.Rollback
 
         public void Wait()
         {
-            // Exactly one continuation runs and the other is cancelled, so waiting for either is
-            // enough; waiting for both would throw for the cancelled one.
+            // Exactly one continuation runs and the other is cancelled, so each is waited for on
+            // its own with WaitAny, which does not throw for the cancelled one.
             if ((_successContinuation != null) && (_failureContinuation != null))
             {
-                Task.WaitAny(_successContinuation, _failureContinuation);
+                Task.WaitAny(_successContinuation);
+                Task.WaitAny(_failureContinuation);
             }
             else if (_rollbackTask != null)
             {
