@@ -282,10 +282,14 @@ namespace Replay.Agent.Implementation.Rollback
          });
 
          // Subscribe to a new object to avoid confusion with inner event invokers.
-         if (RollbackFinished != null)
+         rollbackRunner.RollbackFinished += (sender, args) =>
          {
-            rollbackRunner.RollbackFinished += (sender, args) => RollbackFinished(sender, args);
-         }
+            EventHandler handler = RollbackFinished;
+            if (handler != null)
+            {
+               handler(sender, args);
+            }
+         };
       }
       #endregion
 
