@@ -80,8 +80,9 @@ namespace Replay.Agent.Implementation.Rollback
 
             //sort by depth
             var sortedMountPoints = _mountPoints.OrderBy(f => f.depth).ToList();
+            _mountPoints = sortedMountPoints;
 
-            _mountPoints = sortedMountPoints.Select(f => 
+            _mountPoints = sortedMountPoints.ToList().Select((f, i) => 
             {
                 // Pseudo file systems and the EFI partition are mounted without being attached to
                 // the snapshot driver.
@@ -106,6 +107,7 @@ namespace Replay.Agent.Implementation.Rollback
                 // The timeout is 30 * 1000 ms, i.e. 30 seconds for each mount.
                 LinuxUtilities.MountDevice(f.device, dir, f.mountArgs, 30 * 1000);
                 f.isMounted = true;
+                sortedMountPoints[i] = f;
 
                 //update snapshot metadata to be able to work with consistent snapshot at RRC
                 if (f.isAttachDeviceExecuted)
