@@ -50,13 +50,21 @@ namespace Replay.Agent.Implementation.ShadowCopy
 
             try
             {
-                // On failure, volumes snapshotted before the failing one keep their partition
-                // associations; Dispose does not remove them.
+                // On failure, volumes snapshotted before the failing one have their snapshots
+                // cancelled and their partition associations removed before rethrowing.
                 sci.TakeSnapshot(shadowCopyType);
             }
             catch
             {
                 //protect leak . be sure to delete shadow
+                try
+                {
+                    sci.SetBackupResult(false);
+                }
+                catch (Exception e)
+                {
+                    _logger.ErrorException(e, "Failed to clean up snapshots after a failed snapshot request.");
+                }
                 sci.Dispose();
                 throw;
             }
