@@ -268,6 +268,8 @@ namespace Replay.Agent.Implementation.Transfer.Cloud
             catch (Exception ex)
             {
                 Logger.ErrorException(ex, "File creation failed.");
+                context.Exception = ex;
+                context.IsFinished = true;
                 // Cancelling stops the reader that is already running before the error propagates.
                 context.CancellationTokenSource.Cancel();
                 throw;
