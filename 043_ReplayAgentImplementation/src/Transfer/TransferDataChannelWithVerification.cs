@@ -25,6 +25,18 @@ namespace Replay.Agent.Implementation.Transfer
 
         protected override void SendData(IVolume volume, ulong byteOffset, ulong byteLength, ulong volumeSize, AdHocBuffer<byte> dataToSend = null)
         {
+            if (dataToSend != null)
+            {
+                byte[] headerHash = _hashCalculator.ComputeHashForBuffer(dataToSend.Block, 0, (uint)byteLength);
+
+                SendBuffer(BitConverter.GetBytes((int) byteLength), 0, 4);
+                SendBuffer(BitConverter.GetBytes(headerHash.Length), 0, 4);
+                SendBuffer(headerHash, 0, (uint)headerHash.Length);
+
+                SendBuffer(dataToSend.Block, 0, (uint)byteLength);
+                return;
+            }
+
             ulong readCapacity = volumeSize;
             ulong zerosLength = 0;
 
