@@ -567,15 +567,15 @@ namespace Replay.Agent.Implementation.Transfer
         {
             _logger.Debug("Started reader task for direct to target transfer");
 
-            // A swap volume is handled entirely by ReadSwapVolume, which also completes the write
-            // queue, so the normal read loop is skipped.
-            if (EnsureLinuxVolumeAndReadSwap(context, operationsStore, writeOperations, maxDataBlockSize))
-            {
-                return;
-            }
-
             try
             {
+                // A swap volume is handled entirely by ReadSwapVolume, which also completes the write
+                // queue, so the normal read loop is skipped.
+                if (EnsureLinuxVolumeAndReadSwap(context, operationsStore, writeOperations, maxDataBlockSize))
+                {
+                    return;
+                }
+
                 // Aligned to new QoreStor block size
                 ulong bitmapChunkSize = maxDataBlockSize / 8192u;
 
