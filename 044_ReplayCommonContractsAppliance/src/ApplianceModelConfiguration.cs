@@ -19,7 +19,7 @@ namespace Replay.Common.Contracts.Appliance
         /// </summary>
         public const string VirtualApplianceServerModelName = "Rapid Recovery Virtual Appliance";
 
-        private const string WmiRoot = @"\\root\cimv2";
+        private const string WmiRoot = @"root\cimv2";
         private const string Win32Product = "Win32_Product";
         private const string ComputerSystemProductProviderName = "Win32_ComputerSystemProduct";
         private const string SystemEnclosureProviderName = "Win32_SystemEnclosure";
