@@ -387,14 +387,14 @@ namespace Replay.Agent.Implementation.Transfer.SelfBackup
         {
             _logger.Debug("Started reader task for direct to target transfer");
 
-            // Swap volumes are sent as a header only, and non-Linux volumes fail here.
-            if (EnsureLinuxVolumeAndReadSwap(context, operationsStore, writeOperations, maxDataBlockSize))
-            {
-                return;
-            }
-
             try
             {
+                // Swap volumes are sent as a header only, and non-Linux volumes fail here.
+                if (EnsureLinuxVolumeAndReadSwap(context, operationsStore, writeOperations, maxDataBlockSize))
+                {
+                    return;
+                }
+
                 // Extents are capped at the block size in sectors so each fits one pooled buffer.
                 foreach (var extent in context.Bitmap.EnumerateExtents(maxDataBlockSize/Constants.RepositorySectorSize))
                 {
