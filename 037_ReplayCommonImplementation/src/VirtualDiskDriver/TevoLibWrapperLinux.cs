@@ -640,7 +640,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                         // The GUID is taken from the second-to-last token after splitting on '#'
                         // and ':'. For example, a value of the form "...#<guid>:<n>" yields
                         // <guid>.
-                        string[] splited = volumeImage.Split('#', ':');
+                        string[] splited = volumeImage.Split(new[] { '#', ':' }, StringSplitOptions.RemoveEmptyEntries);
                         viTemp.Guid = Guid.Parse(splited[splited.Length - 2]);
                     }
                     viTemp.Epoch = newNextEpoch;
