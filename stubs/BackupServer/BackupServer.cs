@@ -187,8 +187,13 @@ namespace Replay.Core.Server
                 }
                 catch (Exception)
                 {
-                    // The listener was closed.
-                    return;
+                    // The listener was closed, or one request failed to be accepted.
+                    if (!_listener.IsListening)
+                    {
+                        return;
+                    }
+
+                    continue;
                 }
 
                 using (var response = context.Response)
