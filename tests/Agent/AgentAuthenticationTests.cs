@@ -31,6 +31,32 @@ namespace Replay.Tests.Agent
             });
         }
 
+        /// <summary>
+        /// A request that the listener fails to hand out, here one with an empty Basic
+        /// authorization, leaves the agent answering the next.
+        /// </summary>
+        [Fact]
+        public void ARequestThatFailsToBeAcceptedLeavesTheAgentAnswering()
+        {
+            AgentProgramTests.RunAgent(AgentProgramTests.SigInt, (address, registry) =>
+            {
+                var request = (HttpWebRequest)WebRequest.Create(address);
+                request.Headers["Authorization"] = "Basic";
+                request.Timeout = 5000;
+                request.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => true;
+                try
+                {
+                    request.GetResponse().Dispose();
+                }
+                catch (WebException)
+                {
+                }
+
+                var client = new AgentClient(address) { TimeoutSettings = new ClientTimeoutSettings { ConnectionTimeout = TimeSpan.FromSeconds(30), ReadWriteTimeout = TimeSpan.FromSeconds(30) } };
+                Assert.NotEqual(Guid.Empty, client.ApplicationIdManagement.GetId());
+            });
+        }
+
         [Fact]
         public void APairedServerIsLetInByItsCertificateUntilThePairingIsRemoved()
         {

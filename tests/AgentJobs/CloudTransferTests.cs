@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -11,11 +12,15 @@ using Cloud.DRaaS.Common.Contracts.Nas;
 using Cloud.DRaaS.Common.StorageService.Client;
 using Cloud.DRaaS.Common.StorageService.Common;
 using Cloud.DRaaS.StorageService;
+using Replay.Agent.Contracts.ShadowCopy;
 using Replay.Agent.Contracts.Transfer;
+using Replay.Agent.Implementation.Transfer;
+using Replay.Agent.Implementation.Transfer.Cloud;
 using Replay.Common.Containers.Implementation.Collections;
 using Replay.Common.Containers.Implementation.Memory;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.ShadowCopy;
+using Replay.Common.Contracts.Storage;
 using Replay.Common.Ioc;
 using Replay.ServiceHost.Contracts.Configuration;
 using Replay.ServiceHost.Implementation.Cryptography;
@@ -94,6 +99,44 @@ namespace Replay.Tests.AgentJobs
 
             var error = Assert.Throws<InvalidOperationException>(() => connection.ValidateOrInstallClientCertificate());
             Assert.Equal("You should use DRaaS client certificate.", error.Message);
+        }
+
+        /// <summary>
+        /// A cloud file that cannot be made ends the volume's transfer with that error, which the
+        /// backup server's polling sees.
+        /// </summary>
+        [Fact]
+        public void ACloudFileThatCannotBeMadeEndsTheTransferWithItsError()
+        {
+            var volume = new VolumeName(Guid.NewGuid().ToString());
+            var volumes = new Dictionary<VolumeName, VolumeInfo> { { volume, new VolumeInfo(volume, Fake.Of<IVolume>(), null) } };
+            var connections = Fake.Of<ICloudConnectionFactory>(invocation => invocation.Method.Name == "CreateFile" ? throw new IOException("no room") : null);
+            using (var session = new Session(volumes, connections))
+            {
+                session.ConnectToCloud(new CloudConnectionParameters());
+                var transfer = new CloudVolumeTransferParameters();
+                transfer.SetBitmap(new SparseBitmap(0));
+                session.StartDataTransfer(volume, transfer);
+                TransferProgressInfo progress;
+                var deadline = DateTime.UtcNow.AddSeconds(10);
+                do
+                {
+                    Thread.Sleep(100);
+                    progress = session.GetDataTransferProgress();
+                }
+                while (progress.Error == null && DateTime.UtcNow < deadline);
+
+                Assert.NotNull(progress.Error);
+                Assert.Equal(O3EDirectToTargetTransferStage.Finished, progress.TransferStage);
+            }
+        }
+
+        private sealed class Session : CloudTransferSession
+        {
+            public Session(Dictionary<VolumeName, VolumeInfo> volumes, ICloudConnectionFactory connections)
+                : base("agent", new TakeSnapshotRequest(), CancellationToken.None, null, Fake.Of<IShadowCopy>(), volumes, null, null, null, null, connections, null)
+            {
+            }
         }
 
         /// <summary>

@@ -1,11 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading;
+using Replay.Agent.Contracts.ShadowCopy;
 using Replay.Agent.Contracts.Transfer;
+using Replay.Agent.Implementation.Transfer;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.ShadowCopy;
+using Replay.Common.Contracts.Storage;
+using Replay.Common.Containers.Implementation.Collections;
 using Replay.Common.Ioc;
 using Replay.Common.O3E.Phantom.Contracts;
 using Replay.ServiceHost.Contracts.Configuration;
@@ -100,6 +105,49 @@ namespace Replay.Tests.AgentJobs
                 SnapshotTests.Shell("debugfs -R 'dump /second.bin " + Path.Combine(folder, "second.bin") + "' " + snapshotFile);
                 Assert.Equal(second, File.ReadAllBytes(Path.Combine(folder, "second.bin")));
             });
+        }
+
+        /// <summary>
+        /// A volume that the reader cannot read, as one that is no Linux volume, ends the transfer
+        /// with an error instead of leaving the writers waiting.
+        /// </summary>
+        [Fact]
+        public void AVolumeThatIsNoLinuxVolumeEndsTheTransferWithAnError()
+        {
+            var volume = new VolumeName(Guid.NewGuid().ToString());
+            var volumes = new Dictionary<VolumeName, VolumeInfo> { { volume, new VolumeInfo(volume, Fake.Of<IVolume>(), null) } };
+            var session = new Session(volumes);
+            try
+            {
+                session.ConnectToO3EDevice(new O3EConnectionParameters { Credentials = new O3ECredentials { Host = "127.0.0.1" } });
+                var transfer = new O3EVolumeTransferParameters { LowLevelConfiguration = new O3ELowLevelConfiguration { WriteBufferSize = 1 << 20 } };
+                transfer.SetBitmap(new SparseBitmap(0));
+                session.StartDataTransfer(volume, transfer);
+                TransferProgressInfo progress;
+                var deadline = DateTime.UtcNow.AddSeconds(10);
+                do
+                {
+                    Thread.Sleep(100);
+                    progress = session.GetDataTransferProgress();
+                }
+                while (progress.Error == null && DateTime.UtcNow < deadline);
+
+                Assert.NotNull(progress.Error);
+            }
+            finally
+            {
+                session.Cancel();
+                session.Dispose();
+            }
+        }
+
+        private sealed class Session : TransferSessionDirectToTarget
+        {
+            public Session(Dictionary<VolumeName, VolumeInfo> volumes)
+                : base("agent", new TakeSnapshotRequest(), CancellationToken.None, null, Fake.Of<IShadowCopy>(), volumes, null, null, null, null,
+                       Fake.Of<IO3EConnectionFactory>(), Fake.Of<IO3EServerCredentialsHolder>(), null)
+            {
+            }
         }
     }
 }

@@ -44,6 +44,31 @@ namespace Replay.Tests.AgentJobs
             RollBackOntoALoopVolume(true);
         }
 
+        /// <summary>
+        /// When a mount of the restored system's tree fails, the mounts made before it are undone.
+        /// </summary>
+        [Fact]
+        public void AFailedMountOfTheTreeLeavesNoEarlierMount()
+        {
+            var source = "rrc-test-" + Guid.NewGuid().ToString("N");
+            try
+            {
+                var mounter = new Replay.Agent.Implementation.Rollback.RrcFileSystemMounter(Fake.Of<IBlockSnap>(invocation => invocation.Method.ReturnType == typeof(bool) ? (object)true : null));
+                mounter.AddPair(source, "/", "-t tmpfs");
+                // The empty root has no /proc to mount on.
+                mounter.AddPair("proc", "/proc", "-t proc");
+
+                Assert.ThrowsAny<Exception>(() => mounter.MountFsTree());
+                mounter.Dispose();
+
+                Assert.DoesNotContain(source, File.ReadAllText("/proc/self/mounts"));
+            }
+            finally
+            {
+                SnapshotTests.Shell("grep '^" + source + " ' /proc/self/mounts | cut -d' ' -f2 | xargs -r umount");
+            }
+        }
+
         private static void RollBackOntoALoopVolume(bool instant)
         {
             var folder = Path.Combine(Path.GetTempPath(), "rollback-test-" + Guid.NewGuid().ToString("N"));

@@ -1,15 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using Castle.DynamicProxy;
 using Replay.Agent.Contracts.Rollback;
 using Replay.Agent.Contracts.Transfer;
 using Replay.Agent.Implementation.Transfer;
+using Replay.Common.Containers.Implementation.Buffers;
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Storage;
 using Replay.Common.Contracts.Transfer;
+using Replay.Common.Implementation.Hash;
 using Replay.Common.Implementation.Storage;
 using Replay.Common.Ioc;
 using Replay.ServiceHost.Contracts.Certificates;
@@ -67,6 +72,50 @@ namespace Replay.Tests.AgentJobs
                         ForgetServerCertificate(configuration);
                     }
                 });
+            }
+        }
+
+        /// <summary>
+        /// A verified read that is handed a generated header, as a swap volume's is, sends that
+        /// header with its hash instead of reading the volume.
+        /// </summary>
+        [Fact]
+        public void AVerifiedReadSendsTheHeaderThatItIsGiven()
+        {
+            var header = Enumerable.Range(0, 8192).Select(i => (byte)i).ToArray();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                var sender = new TcpClient();
+                sender.Connect((IPEndPoint)listener.LocalEndpoint);
+                using (var receiver = listener.AcceptTcpClient())
+                using (var channel = new TransferDataChannelWithVerification(sender, new HashCalculator(), null))
+                {
+                    receiver.ReceiveTimeout = 10000;
+                    var volume = Fake.Of<IVolume>(invocation => throw new IOException("the swap area is not read"));
+                    channel.SendVolumeDataResponse(volume, new TransferDataIORequest { BlockOffset = 0, BlockLength = 1 }, 1 << 20, new AdHocBuffer<byte>(header));
+
+                    var stream = receiver.GetStream();
+                    Func<int, byte[]> read = length =>
+                    {
+                        var bytes = new byte[length];
+                        for (var offset = 0; offset < length;)
+                        {
+                            offset += stream.Read(bytes, offset, length - offset);
+                        }
+
+                        return bytes;
+                    };
+                    Assert.Equal(1, read(1)[0]);
+                    Assert.Equal(8192, BitConverter.ToInt32(read(4), 0));
+                    Assert.Equal(new HashCalculator().ComputeHashForBuffer(header, 0, 8192), read(BitConverter.ToInt32(read(4), 0)));
+                    Assert.Equal(header, read(8192));
+                }
+            }
+            finally
+            {
+                listener.Stop();
             }
         }
 
