@@ -1,463 +1,486 @@
-using System;
-using System.Collections.Generic;
-using System.Collections.Specialized;
-using System.ServiceModel;
-using System.Threading.Tasks;
-using Replay.Profiling;
-using Replay.Core.Contracts.Replication;
-using Replay.Core.Contracts.Replication.Pairing;
-using WCFClientBase;
+#pragma warning disable 1591
 
-namespace Replay.Core.Client
-{
-    public partial class ReplicationCommunicationCoreClient
-    {
-        public Task StartAddAgentsByDemand(AddAgentsDemand addAgentsDemand)
-        {
-            var uriTemplate = new UriTemplate("slave/agents/demand");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-            callParams.Add(addAgentsDemand);
-
-            if (DoInMemoryCalls)
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 // Only a WebPerformanceLoggerImplementation gets a fresh GUID per call, so its
-                 // concurrent marks of the same operation stay apart. Other logger types receive
-                 // no per-call tag, and StartMark and EndMark get the same value either way.
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 // The label names the contract method, not the REST route. The REST branch uses
-                 // the same label, so timings group by operation whatever the transport.
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.AddAgentsByDemand()");
-                 // The contract and method are named as strings, so renaming AddAgentsByDemand in
-                 // IReplicationCommunication means changing both the string and the label.
-                 // callParams must hold the arguments in the contract's parameter order.
-                 var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication", "AddAgentsByDemand", callParams);
-                 // ContinueWith runs whether the task succeeds, faults or is cancelled, so the
-                 // mark is always closed. The continuation is a separate task: the caller gets the
-                 // original task, which can complete before EndMark has run.
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 // The returned task carries the call's own outcome, and a fault surfaces to the
-                 // awaiting caller, not to the logging continuation.
-                 return task;
-            }
-            else
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.AddAgentsByDemand()");
-                 // The route takes no path variables, so binding with the empty pathVars just
-                 // joins "slave/agents/demand" onto base.Uri. The demand goes as the POST body.
-                 var task = StartExecuteServiceCall<AddAgentsDemand>(uriTemplate.BindByName(base.Uri, pathVars), addAgentsDemand, "POST");
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 return task;
-            }
+namespace Replay.Core.Client {
+    public partial class ReplicationCommunicationCoreClient : WCFClientBase.ClientBase, IReplicationCommunicationCoreClient {
+        
+        internal ReplicationCommunicationCoreClient(WCFClientBase.IClientAuthentication clientProxy, System.Uri uri, bool doInMemoryCalls, bool includeTimestampIntoRequest) : 
+                base(clientProxy, new System.Uri(uri, "replicationcomms/")) {
+            // This flag chooses, on each call, between dispatching by contract and method name
+            // inside the process and sending an HTTP request. The cached variants below ignore it
+            // and always use HTTP.
+            this.DoInMemoryCalls = doInMemoryCalls;
+            this.IncludeTimestampIntoRequest = includeTimestampIntoRequest;
         }
-
+        
         /// <summary>
-        /// Removes the replication pairing on the partner and blocks until the call returns.
-        /// deleteRecoveryPoints is sent as a string, not a bool, so the receiving side sets which
-        /// values it accepts.
+        /// Passes this client's own Uri, so the reset targets the replicationcomms endpoint and not
+        /// the address given to the constructor.
         /// </summary>
-        public void DeletePairing(System.String deleteRecoveryPoints)
-        {
-            var uriTemplate = new UriTemplate("slave/pairing?deleteRecoveryPoints={deleteRecoveryPoints}");
-            var pathVars = new NameValueCollection();
-            // The REST branch binds the encoded value into the query string. The in-memory branch
-            // below gets the raw string in callParams, so the two transports receive the same
-            // value in different forms.
-            pathVars.Add("deleteRecoveryPoints", ParameterEncoder.Encode(deleteRecoveryPoints));
-            var callParams = new List<object>();
-            callParams.Add(deleteRecoveryPoints);
-
-            if (DoInMemoryCalls)
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.DeletePairing()");
-                 // An in-memory call gets the unencoded argument, so ParameterEncoder never
-                 // affects this path.
-                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication", "DeletePairing", callParams);
-                 // EndMark comes only after the synchronous call returns, so the mark covers the
-                 // whole round trip.
-                 performanceLogger.EndMark(tag);
-            }
-            else
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.DeletePairing()");
-                 // DELETE sends no body, and the only input goes in the query string bound above.
-                 ExecuteServiceCall(uriTemplate.BindByName(base.Uri, pathVars), "DELETE");
-                 performanceLogger.EndMark(tag);
-            }
+        public void ResetConnection() {
+            this.ResetConnection(this.Uri);
         }
-
+        
         /// <summary>
-        /// This is the task-returning form of DeletePairing, with the same route, verb and
-        /// parameter handling. The work may still be running when this method returns.
+        /// Asks the partner server to validate the connection and return its ID. useCredentials
+        /// travels as a query string value over HTTP, or as the only positional argument when the
+        /// call runs in memory.
         /// </summary>
-        public Task StartDeletePairing(System.String deleteRecoveryPoints)
-        {
-            var uriTemplate = new UriTemplate("slave/pairing?deleteRecoveryPoints={deleteRecoveryPoints}");
-            var pathVars = new NameValueCollection();
-            pathVars.Add("deleteRecoveryPoints", ParameterEncoder.Encode(deleteRecoveryPoints));
-            var callParams = new List<object>();
-            callParams.Add(deleteRecoveryPoints);
-
-            if (DoInMemoryCalls)
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.DeletePairing()");
-                 var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication", "DeletePairing", callParams);
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 return task;
+        public System.Guid GetCoreId(string useCredentials) {
+            System.UriTemplate template = new System.UriTemplate("slave/validate/?useCredentials={useCredentials}");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            // Only the HTTP route uses the encoded value, bound into the URI template. The
+            // in-memory route gets the raw string from the parameter list below, so the encoding
+            // must not be applied there as well.
+            templateVariables.Add("useCredentials", WCFClientBase.ParameterEncoder.Encode(useCredentials));
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            // Arguments in this list must stay in the order of the service method's signature,
+            // because the in-memory dispatch finds the method by name and passes these values
+            // positionally.
+            parameters.Add(useCredentials);
+            
+            #region Communication
+            if (this.DoInMemoryCalls) {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                // A fresh Guid is used as the tag only when the current logger is the concrete
+                // implementation type. This keeps concurrent calls from sharing a mark. With any
+                // other logger the tag is left empty and no Guid is created.
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                // The mark name is the contract method's full name. The sync, async and cached
+                // variants all report under this same name, so profiling cannot tell them apart.
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetCoreId()");
+                System.Guid returnValue = this.ExecuteInMemoryServiceCall<System.Guid>("Replay.Core.Contracts.Replication.IReplicationCommunication", @"GetCoreId", parameters);
+                performanceLogger.EndMark(tag);
+                return returnValue;
             }
-            else
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.DeletePairing()");
-                 var task = StartExecuteServiceCall(uriTemplate.BindByName(base.Uri, pathVars), "DELETE");
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 return task;
+            else {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetCoreId()");
+                // Binds the template against this.Uri, which already ends in "replicationcomms/",
+                // so the relative path "slave/validate/" is appended below it.
+                System.Guid returnValue = this.ExecuteServiceCall<System.Guid>(template.BindByName(this.Uri, templateVariables), "GET");
+                performanceLogger.EndMark(tag);
+                return returnValue;
             }
+            #endregion
+            
         }
-
+        
         /// <summary>
-        /// Sends the master's view of the pairing and returns the partner's resulting
-        /// ReplicationPairingStatus. The request and response are different types, so the generic
-        /// arguments read &lt;response, request&gt;.
+        /// Asynchronous form of GetCoreId. The returned task is the service call itself, not the
+        /// logging continuation, so callers see its result and its exceptions directly.
         /// </summary>
-        public ReplicationPairingStatus SyncPairingStatus(MasterCorePairingStatus pairingInfo)
-        {
-            var uriTemplate = new UriTemplate("slave/pairing/sync");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-            callParams.Add(pairingInfo);
-
-            if (DoInMemoryCalls)
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.SyncPairingStatus()");
-                 var result = ExecuteInMemoryServiceCall<ReplicationPairingStatus>("Replay.Core.Contracts.Replication.IReplicationCommunication", "SyncPairingStatus", callParams);
-                 performanceLogger.EndMark(tag);
-                 return result;
+        public System.Threading.Tasks.Task<System.Guid> StartGetCoreId(string useCredentials) {
+            System.UriTemplate template = new System.UriTemplate("slave/validate/?useCredentials={useCredentials}");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            templateVariables.Add("useCredentials", WCFClientBase.ParameterEncoder.Encode(useCredentials));
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            parameters.Add(useCredentials);
+            
+            #region Communication
+            if (this.DoInMemoryCalls) {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetCoreId()");
+                System.Threading.Tasks.Task<System.Guid> task = this.StartExecuteInMemoryServiceCall<System.Guid>("Replay.Core.Contracts.Replication.IReplicationCommunication", @"GetCoreId", parameters);
+                // The continuation has no options, so it runs whether the call succeeds, faults or
+                // is cancelled, and the mark is always closed. The continuation task is not
+                // returned or awaited.
+                task.ContinueWith(t => performanceLogger.EndMark(tag));
+                return task;
             }
-            else
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.SyncPairingStatus()");
-                 // The type order is <result, body>. Swapping them compiles only if the types line
-                 // up, so keep it matching StartSyncPairingStatus.
-                 var result = ExecuteServiceCall<ReplicationPairingStatus, MasterCorePairingStatus>(uriTemplate.BindByName(base.Uri, pathVars), pairingInfo, "POST");
-                 performanceLogger.EndMark(tag);
-                 return result;
+            else {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetCoreId()");
+                System.Threading.Tasks.Task<System.Guid> task = this.StartExecuteServiceCall<System.Guid>(template.BindByName(this.Uri, templateVariables), "GET");
+                task.ContinueWith(t => performanceLogger.EndMark(tag));
+                return task;
             }
+            #endregion
+            
         }
-
+        
         /// <summary>
-        /// This is the asynchronous SyncPairingStatus. The task's result is the partner's status,
-        /// and the mark closes when the task completes, not when it is read.
+        /// Conditional form of GetCoreId. knownETag is passed to the HTTP call so the server can
+        /// report an unchanged result. This method never takes the in-memory route, whatever
+        /// DoInMemoryCalls says.
         /// </summary>
-        public Task<ReplicationPairingStatus> StartSyncPairingStatus(MasterCorePairingStatus pairingInfo)
-        {
-            var uriTemplate = new UriTemplate("slave/pairing/sync");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-            callParams.Add(pairingInfo);
-
-            if (DoInMemoryCalls)
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.SyncPairingStatus()");
-                 var task = StartExecuteInMemoryServiceCall<ReplicationPairingStatus>("Replay.Core.Contracts.Replication.IReplicationCommunication", "SyncPairingStatus", callParams);
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 return task;
-            }
-            else
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.SyncPairingStatus()");
-                 var task = StartExecuteServiceCall<ReplicationPairingStatus, MasterCorePairingStatus>(uriTemplate.BindByName(base.Uri, pathVars), pairingInfo, "POST");
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 return task;
-            }
-        }
-
-        /// <summary>
-        /// Pushes the master's storage usage summary to the partner. Nothing is returned, so
-        /// success is only the absence of an exception.
-        /// </summary>
-        public void UpdateMasterStorageUsage(StorageUsageSummary storageUsageSummary)
-        {
-            var uriTemplate = new UriTemplate("slave/storage");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-            callParams.Add(storageUsageSummary);
-
-            if (DoInMemoryCalls)
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.UpdateMasterStorageUsage()");
-                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication", "UpdateMasterStorageUsage", callParams);
-                 performanceLogger.EndMark(tag);
-            }
-            else
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.UpdateMasterStorageUsage()");
-                 // This uses PUT, not POST, for the same "slave/storage" resource, so repeating a
-                 // summary replaces the stored one and does not append to it.
-                 ExecuteServiceCall<StorageUsageSummary>(uriTemplate.BindByName(base.Uri, pathVars), storageUsageSummary, "PUT");
-                 performanceLogger.EndMark(tag);
-            }
-        }
-
-        /// <summary>
-        /// This is the asynchronous UpdateMasterStorageUsage, using the same PUT and the same mark
-        /// label as the blocking form.
-        /// </summary>
-        public Task StartUpdateMasterStorageUsage(StorageUsageSummary storageUsageSummary)
-        {
-            var uriTemplate = new UriTemplate("slave/storage");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-            callParams.Add(storageUsageSummary);
-
-            if (DoInMemoryCalls)
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.UpdateMasterStorageUsage()");
-                 var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication", "UpdateMasterStorageUsage", callParams);
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 return task;
-            }
-            else
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.UpdateMasterStorageUsage()");
-                 var task = StartExecuteServiceCall<StorageUsageSummary>(uriTemplate.BindByName(base.Uri, pathVars), storageUsageSummary, "PUT");
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 return task;
-            }
-        }
-
-        /// <summary>
-        /// Lists the agents replicated to the partner. With no arguments, callParams stays empty,
-        /// and the in-memory call expects a parameterless contract method.
-        /// </summary>
-        public ReplicatedAgentInfoCollection GetReplicatedAgents()
-        {
-            var uriTemplate = new UriTemplate("slave/agents");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-
-            if (DoInMemoryCalls)
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetReplicatedAgents()");
-                 var result = ExecuteInMemoryServiceCall<ReplicatedAgentInfoCollection>("Replay.Core.Contracts.Replication.IReplicationCommunication", "GetReplicatedAgents", callParams);
-                 performanceLogger.EndMark(tag);
-                 return result;
-            }
-            else
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetReplicatedAgents()");
-                 // This is a plain GET with no ETag, so the full collection is always transferred.
-                 // Use CachedGetReplicatedAgents to allow a not-modified reply.
-                 var result = ExecuteServiceCall<ReplicatedAgentInfoCollection>(uriTemplate.BindByName(base.Uri, pathVars), "GET");
-                 performanceLogger.EndMark(tag);
-                 return result;
-            }
-        }
-
-        /// <summary>
-        /// This is the asynchronous GetReplicatedAgents. The result type must match the synchronous
-        /// form, because both read the same "slave/agents" route.
-        /// </summary>
-        public Task<ReplicatedAgentInfoCollection> StartGetReplicatedAgents()
-        {
-            var uriTemplate = new UriTemplate("slave/agents");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-
-            if (DoInMemoryCalls)
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetReplicatedAgents()");
-                 var task = StartExecuteInMemoryServiceCall<ReplicatedAgentInfoCollection>("Replay.Core.Contracts.Replication.IReplicationCommunication", "GetReplicatedAgents", callParams);
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 return task;
-            }
-            else
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetReplicatedAgents()");
-                 var task = StartExecuteServiceCall<ReplicatedAgentInfoCollection>(uriTemplate.BindByName(base.Uri, pathVars), "GET");
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 return task;
-            }
-        }
-
-        /// <summary>
-        /// This is the conditional form of GetReplicatedAgents. It always goes over REST, even when
-        /// DoInMemoryCalls is set, because the ETag exchange exists only on the HTTP transport.
-        /// </summary>
-        public CachedResponse<ReplicatedAgentInfoCollection> CachedGetReplicatedAgents(string knownETag)
-        {
-            var uriTemplate = new UriTemplate("slave/agents");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-
-            // This has the same mark label as the uncached call, so cached and uncached fetches of
-            // this operation are timed together.
-            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-            var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetReplicatedAgents()");
-            // knownETag is the tag from an earlier response. The CachedResponse lets the caller
-            // reuse its copy when the partner reports no change.
-            var result = ExecuteServiceCall<ReplicatedAgentInfoCollection>(uriTemplate.BindByName(base.Uri, pathVars), "GET", knownETag);
+        public WCFClientBase.CachedResponse<System.Guid> CachedGetCoreId(string useCredentials, string knownETag) {
+            System.UriTemplate template = new System.UriTemplate("slave/validate/?useCredentials={useCredentials}");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            templateVariables.Add("useCredentials", WCFClientBase.ParameterEncoder.Encode(useCredentials));
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            parameters.Add(useCredentials);
+            
+            #region Communication
+            Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+            performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetCoreId()");
+            // The HTTP route returns a CachedResponse wrapper instead of the bare Guid, so the
+            // caller must unwrap it.
+            WCFClientBase.CachedResponse<System.Guid> returnValue = this.ExecuteServiceCall<System.Guid>(template.BindByName(this.Uri, templateVariables), "GET", knownETag);
             performanceLogger.EndMark(tag);
-            return result;
+            return returnValue;
+            #endregion
+            
         }
-
+        
         /// <summary>
-        /// This is the asynchronous conditional fetch. Like the blocking form, it skips the
-        /// in-memory path whatever DoInMemoryCalls holds.
+        /// Asynchronous conditional form. Like CachedGetCoreId, it always goes over HTTP and
+        /// ignores DoInMemoryCalls.
         /// </summary>
-        public Task<CachedResponse<ReplicatedAgentInfoCollection>> StartCachedGetReplicatedAgents(string knownETag)
-        {
-            var uriTemplate = new UriTemplate("slave/agents");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-
-            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-            var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetReplicatedAgents()");
-            var task = StartExecuteServiceCall<ReplicatedAgentInfoCollection>(uriTemplate.BindByName(base.Uri, pathVars), "GET", knownETag);
-            // The mark closes on completion of the HTTP task, including a not-modified reply or a
-            // failure.
+        public System.Threading.Tasks.Task<WCFClientBase.CachedResponse<System.Guid>> StartCachedGetCoreId(string useCredentials, string knownETag) {
+            System.UriTemplate template = new System.UriTemplate("slave/validate/?useCredentials={useCredentials}");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            templateVariables.Add("useCredentials", WCFClientBase.ParameterEncoder.Encode(useCredentials));
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            parameters.Add(useCredentials);
+            
+            #region Communication
+            Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+            performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetCoreId()");
+            System.Threading.Tasks.Task<WCFClientBase.CachedResponse<System.Guid>> task = this.StartExecuteServiceCall<System.Guid>(template.BindByName(this.Uri, templateVariables), "GET", knownETag);
+            // The end mark fires on completion of any kind. The caller receives the original task.
             task.ContinueWith(t => performanceLogger.EndMark(tag));
             return task;
+            #endregion
+            
         }
-
+        
         /// <summary>
-        /// This reads the same "slave/agents" route as GetReplicatedAgents but deserialises the
-        /// reply as AgentInfoCollection. On the in-memory path it dispatches to the contract's
-        /// separate GetAgents method.
+        /// Lists the master servers known to the partner for use in a pairing demand. The call has
+        /// no arguments, so the template has no variables and the parameter list stays empty.
         /// </summary>
-        public Replay.Core.Contracts.Agents.AgentInfoCollection GetAgents()
-        {
-            var uriTemplate = new UriTemplate("slave/agents");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-
-            if (DoInMemoryCalls)
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgents()");
-                 // The type is fully qualified because AgentInfoCollection lives in the Agents
-                 // contracts namespace, which is not imported here.
-                 var result = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Agents.AgentInfoCollection>("Replay.Core.Contracts.Replication.IReplicationCommunication", "GetAgents", callParams);
-                 performanceLogger.EndMark(tag);
-                 return result;
+        public Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection GetRemoteMasterCoresForDemand() {
+            // The template has no trailing slash, unlike "slave/validate/". Binding keeps the path
+            // exactly as written.
+            System.UriTemplate template = new System.UriTemplate("slave/cores/masters");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            
+            #region Communication
+            if (this.DoInMemoryCalls) {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteMasterCoresForDemand()");
+                Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection returnValue = this.ExecuteInMemoryServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection>("Replay.Core.Contracts.Replication.IReplicationCommunication", @"GetRemoteMasterCoresForDemand", parameters);
+                performanceLogger.EndMark(tag);
+                return returnValue;
             }
-            else
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgents()");
-                 // Over REST, only the generic type argument sets how the shared "slave/agents"
-                 // response is read.
-                 var result = ExecuteServiceCall<Replay.Core.Contracts.Agents.AgentInfoCollection>(uriTemplate.BindByName(base.Uri, pathVars), "GET");
-                 performanceLogger.EndMark(tag);
-                 return result;
+            else {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteMasterCoresForDemand()");
+                Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection returnValue = this.ExecuteServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection>(template.BindByName(this.Uri, templateVariables), "GET");
+                performanceLogger.EndMark(tag);
+                return returnValue;
             }
+            #endregion
+            
         }
-
+        
         /// <summary>
-        /// This is the asynchronous GetAgents, with the same route and result type as the blocking
-        /// form.
+        /// Asynchronous form of GetRemoteMasterCoresForDemand. The timing mark is closed by a
+        /// continuation, not at return.
         /// </summary>
-        public Task<Replay.Core.Contracts.Agents.AgentInfoCollection> StartGetAgents()
-        {
-            var uriTemplate = new UriTemplate("slave/agents");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-
-            if (DoInMemoryCalls)
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgents()");
-                 var task = StartExecuteInMemoryServiceCall<Replay.Core.Contracts.Agents.AgentInfoCollection>("Replay.Core.Contracts.Replication.IReplicationCommunication", "GetAgents", callParams);
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 return task;
+        public System.Threading.Tasks.Task<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection> StartGetRemoteMasterCoresForDemand() {
+            System.UriTemplate template = new System.UriTemplate("slave/cores/masters");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            
+            #region Communication
+            if (this.DoInMemoryCalls) {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteMasterCoresForDemand()");
+                System.Threading.Tasks.Task<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection> task = this.StartExecuteInMemoryServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection>("Replay.Core.Contracts.Replication.IReplicationCommunication", @"GetRemoteMasterCoresForDemand", parameters);
+                // The mark ends when the task completes, not when this method returns. The time
+                // logged therefore covers the whole remote call.
+                task.ContinueWith(t => performanceLogger.EndMark(tag));
+                return task;
             }
-            else
-            {
-                 var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgents()");
-                 var task = StartExecuteServiceCall<Replay.Core.Contracts.Agents.AgentInfoCollection>(uriTemplate.BindByName(base.Uri, pathVars), "GET");
-                 task.ContinueWith(t => performanceLogger.EndMark(tag));
-                 return task;
+            else {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteMasterCoresForDemand()");
+                System.Threading.Tasks.Task<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection> task = this.StartExecuteServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection>(template.BindByName(this.Uri, templateVariables), "GET");
+                task.ContinueWith(t => performanceLogger.EndMark(tag));
+                return task;
             }
+            #endregion
+            
         }
-
+        
         /// <summary>
-        /// This is the conditional GetAgents. It always uses REST, since only HTTP carries the
-        /// ETag.
+        /// Conditional HTTP-only form. A response matching knownETag comes back wrapped in
+        /// CachedResponse.
         /// </summary>
-        public CachedResponse<Replay.Core.Contracts.Agents.AgentInfoCollection> CachedGetAgents(string knownETag)
-        {
-            var uriTemplate = new UriTemplate("slave/agents");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-
-            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-            var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgents()");
-            // A knownETag from CachedGetReplicatedAgents targets the same route. Whether it
-            // matches here depends on the partner's reply, not on this client.
-            var result = ExecuteServiceCall<Replay.Core.Contracts.Agents.AgentInfoCollection>(uriTemplate.BindByName(base.Uri, pathVars), "GET", knownETag);
+        public WCFClientBase.CachedResponse<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection> CachedGetRemoteMasterCoresForDemand(string knownETag) {
+            System.UriTemplate template = new System.UriTemplate("slave/cores/masters");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            
+            #region Communication
+            Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+            performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteMasterCoresForDemand()");
+            WCFClientBase.CachedResponse<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection> returnValue = this.ExecuteServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection>(template.BindByName(this.Uri, templateVariables), "GET", knownETag);
             performanceLogger.EndMark(tag);
-            return result;
+            return returnValue;
+            #endregion
+            
         }
-
+        
         /// <summary>
-        /// This is the asynchronous conditional GetAgents. Its mark label is GetAgents, so its
-        /// timings group with the other GetAgents calls.
+        /// Asynchronous conditional form. It always goes over HTTP and ignores the in-memory flag.
         /// </summary>
-        public Task<CachedResponse<Replay.Core.Contracts.Agents.AgentInfoCollection>> StartCachedGetAgents(string knownETag)
-        {
-            var uriTemplate = new UriTemplate("slave/agents");
-            var pathVars = new NameValueCollection();
-            var callParams = new List<object>();
-
-            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
-            var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgents()");
-            var task = StartExecuteServiceCall<Replay.Core.Contracts.Agents.AgentInfoCollection>(uriTemplate.BindByName(base.Uri, pathVars), "GET", knownETag);
+        public System.Threading.Tasks.Task<WCFClientBase.CachedResponse<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection>> StartCachedGetRemoteMasterCoresForDemand(string knownETag) {
+            System.UriTemplate template = new System.UriTemplate("slave/cores/masters");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            
+            #region Communication
+            Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+            performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteMasterCoresForDemand()");
+            System.Threading.Tasks.Task<WCFClientBase.CachedResponse<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection>> task = this.StartExecuteServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection>(template.BindByName(this.Uri, templateVariables), "GET", knownETag);
             task.ContinueWith(t => performanceLogger.EndMark(tag));
             return task;
+            #endregion
+            
         }
-
+        
+        /// <summary>
+        /// Sends a pairing request to the partner and returns the partner's summary. The request
+        /// travels as the POST body, not in the URI, so the template has no variables.
+        /// </summary>
+        public Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo RequestPairing(Replay.Core.Contracts.Replication.Pairing.ReplicationPairingRequest request) {
+            System.UriTemplate template = new System.UriTemplate("slave/pairing/request");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            // In memory, the request object is handed to the service method as its only argument.
+            parameters.Add(request);
+            
+            #region Communication
+            if (this.DoInMemoryCalls) {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.RequestPairing()");
+                Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo returnValue = this.ExecuteInMemoryServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo>("Replay.Core.Contracts.Replication.IReplicationCommunication", @"RequestPairing", parameters);
+                performanceLogger.EndMark(tag);
+                return returnValue;
+            }
+            else {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.RequestPairing()");
+                // The two type arguments are the response type, then the body type. Swapping them
+                // would change what is serialised and what is read back.
+                Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo returnValue = this.ExecuteServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo, Replay.Core.Contracts.Replication.Pairing.ReplicationPairingRequest>(template.BindByName(this.Uri, templateVariables), request, "POST");
+                performanceLogger.EndMark(tag);
+                return returnValue;
+            }
+            #endregion
+            
+        }
+        
+        /// <summary>
+        /// Asynchronous form of RequestPairing, with the same POST body and the same in-memory
+        /// argument order.
+        /// </summary>
+        public System.Threading.Tasks.Task<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo> StartRequestPairing(Replay.Core.Contracts.Replication.Pairing.ReplicationPairingRequest request) {
+            System.UriTemplate template = new System.UriTemplate("slave/pairing/request");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            parameters.Add(request);
+            
+            #region Communication
+            if (this.DoInMemoryCalls) {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.RequestPairing()");
+                System.Threading.Tasks.Task<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo> task = this.StartExecuteInMemoryServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo>("Replay.Core.Contracts.Replication.IReplicationCommunication", @"RequestPairing", parameters);
+                // The mark is closed on any outcome. Faults stay on the returned task.
+                task.ContinueWith(t => performanceLogger.EndMark(tag));
+                return task;
+            }
+            else {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.RequestPairing()");
+                System.Threading.Tasks.Task<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo> task = this.StartExecuteServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo, Replay.Core.Contracts.Replication.Pairing.ReplicationPairingRequest>(template.BindByName(this.Uri, templateVariables), request, "POST");
+                task.ContinueWith(t => performanceLogger.EndMark(tag));
+                return task;
+            }
+            #endregion
+            
+        }
+        
+        /// <summary>
+        /// Adds protected machines through the request flow. The operation returns nothing, so the
+        /// non-generic in-memory call and the single-type-argument HTTP call are used, where the
+        /// type argument is the body type.
+        /// </summary>
+        public void AddAgentsByRequest(Replay.Core.Contracts.Replication.Pairing.AddAgentsRequest addAgentsRequest) {
+            System.UriTemplate template = new System.UriTemplate("slave/agents/request");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            parameters.Add(addAgentsRequest);
+            
+            #region Communication
+            if (this.DoInMemoryCalls) {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.AddAgentsByRequest()");
+                this.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication", @"AddAgentsByRequest", parameters);
+                performanceLogger.EndMark(tag);
+                return;
+                
+            }
+            else {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.AddAgentsByRequest()");
+                // The only type argument here is the body type, and no response is read.
+                this.ExecuteServiceCall<Replay.Core.Contracts.Replication.Pairing.AddAgentsRequest>(template.BindByName(this.Uri, templateVariables), addAgentsRequest, "POST");
+                performanceLogger.EndMark(tag);
+                return;
+            }
+            #endregion
+            
+        }
+        
+        /// <summary>
+        /// Asynchronous form of AddAgentsByRequest. The returned plain Task carries completion and
+        /// faults only.
+        /// </summary>
+        public System.Threading.Tasks.Task StartAddAgentsByRequest(Replay.Core.Contracts.Replication.Pairing.AddAgentsRequest addAgentsRequest) {
+            System.UriTemplate template = new System.UriTemplate("slave/agents/request");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            parameters.Add(addAgentsRequest);
+            
+            #region Communication
+            if (this.DoInMemoryCalls) {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.AddAgentsByRequest()");
+                System.Threading.Tasks.Task task = this.StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication", @"AddAgentsByRequest", parameters);
+                // The mark ends whether the task faults or not. The caller still observes any
+                // fault on the original task.
+                task.ContinueWith(t => performanceLogger.EndMark(tag));
+                return task;
+            }
+            else {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.AddAgentsByRequest()");
+                System.Threading.Tasks.Task task = this.StartExecuteServiceCall<Replay.Core.Contracts.Replication.Pairing.AddAgentsRequest>(template.BindByName(this.Uri, templateVariables), addAgentsRequest, "POST");
+                task.ContinueWith(t => performanceLogger.EndMark(tag));
+                return task;
+            }
+            #endregion
+            
+        }
+        
+        /// <summary>
+        /// Pairing by demand. It mirrors RequestPairing but posts a ReplicationPairingDemand to
+        /// "slave/pairing/demand" and returns the partner's summary.
+        /// </summary>
+        public Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo DemandPairing(Replay.Core.Contracts.Replication.Pairing.ReplicationPairingDemand demand) {
+            System.UriTemplate template = new System.UriTemplate("slave/pairing/demand");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            parameters.Add(demand);
+            
+            #region Communication
+            if (this.DoInMemoryCalls) {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.DemandPairing()");
+                Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo returnValue = this.ExecuteInMemoryServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo>("Replay.Core.Contracts.Replication.IReplicationCommunication", @"DemandPairing", parameters);
+                performanceLogger.EndMark(tag);
+                return returnValue;
+            }
+            else {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.DemandPairing()");
+                // Response type first, body type second, as in RequestPairing.
+                Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo returnValue = this.ExecuteServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo, Replay.Core.Contracts.Replication.Pairing.ReplicationPairingDemand>(template.BindByName(this.Uri, templateVariables), demand, "POST");
+                performanceLogger.EndMark(tag);
+                return returnValue;
+            }
+            #endregion
+            
+        }
+        
+        /// <summary>
+        /// Asynchronous form of DemandPairing. The logging continuation is not part of the returned
+        /// task.
+        /// </summary>
+        public System.Threading.Tasks.Task<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo> StartDemandPairing(Replay.Core.Contracts.Replication.Pairing.ReplicationPairingDemand demand) {
+            System.UriTemplate template = new System.UriTemplate("slave/pairing/demand");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            parameters.Add(demand);
+            
+            #region Communication
+            if (this.DoInMemoryCalls) {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.DemandPairing()");
+                System.Threading.Tasks.Task<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo> task = this.StartExecuteInMemoryServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo>("Replay.Core.Contracts.Replication.IReplicationCommunication", @"DemandPairing", parameters);
+                task.ContinueWith(t => performanceLogger.EndMark(tag));
+                return task;
+            }
+            else {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.DemandPairing()");
+                System.Threading.Tasks.Task<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo> task = this.StartExecuteServiceCall<Replay.Core.Contracts.Replication.RemoteCoreSummaryInfo, Replay.Core.Contracts.Replication.Pairing.ReplicationPairingDemand>(template.BindByName(this.Uri, templateVariables), demand, "POST");
+                task.ContinueWith(t => performanceLogger.EndMark(tag));
+                return task;
+            }
+            #endregion
+            
+        }
+        
+        /// <summary>
+        /// Adds protected machines through the demand flow. It posts the demand body and reads no
+        /// response. Only a synchronous form exists here.
+        /// </summary>
+        public void AddAgentsByDemand(Replay.Core.Contracts.Replication.Pairing.AddAgentsDemand addAgentsDemand) {
+            System.UriTemplate template = new System.UriTemplate("slave/agents/demand");
+            System.Collections.Specialized.NameValueCollection templateVariables = new System.Collections.Specialized.NameValueCollection();
+            System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
+            parameters.Add(addAgentsDemand);
+            
+            #region Communication
+            if (this.DoInMemoryCalls) {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.AddAgentsByDemand()");
+                // The in-memory dispatch goes by the method name "AddAgentsByDemand", which must
+                // match the contract method exactly.
+                this.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication", @"AddAgentsByDemand", parameters);
+                performanceLogger.EndMark(tag);
+                return;
+                
+            }
+            else {
+                Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                string tag = ((performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? System.Guid.NewGuid().ToString() : string.Empty);
+                performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.AddAgentsByDemand()");
+                this.ExecuteServiceCall<Replay.Core.Contracts.Replication.Pairing.AddAgentsDemand>(template.BindByName(this.Uri, templateVariables), addAgentsDemand, "POST");
+                performanceLogger.EndMark(tag);
+                return;
+            }
+            #endregion
+            
+        }
     }
 }
+#pragma warning restore 1591
