@@ -3,10 +3,6 @@ using System.Runtime.Serialization;
 
 namespace Replay.Core.Contracts.Events.EventDefinitions.DvmRepository
 {
-	/// <summary>
-	/// The file name is spelled differently from the class; only the contract name matters on the
-	/// wire.
-	/// </summary>
 	[DataContract(Name = "repositoryVersionDeleteErrorDetailsInfo", Namespace = "http://vendor.example/management/api/2010/05")]
 	public class RepositoryVersionDeleteErrorDetailsInfo : RepositoryEventDetailsInfo
 	{

@@ -4,8 +4,7 @@ namespace Replay.Core.Contracts.RecoveryPoints
     using System.Runtime.Serialization;
 
     /// <summary>
-    /// The file name differs from the class name; the reply carries only the job that does the
-    /// deletion.
+    /// The reply carries only the job that does the deletion.
     /// </summary>
     [DataContract(Name = "deleteRecoveryPointsResponse", Namespace = ReplayDataContractNamespace.Value)]
     public class DeleteRecoveryPointsResponse
