@@ -7,6 +7,7 @@ using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using Cloud.Common.Contracts.AutoUpdate;
 using Microsoft.Deployment.WindowsInstaller;
+using Replay.Localization.Base.Contracts;
 using Version = System.Version;
 
 namespace Replay.Core.Contracts.AutomaticUpdate
@@ -120,7 +121,7 @@ namespace Replay.Core.Contracts.AutomaticUpdate
         /// </summary>
         public static ProductVersion GetVersion(this UpdateManifest manifest, CultureInfo cultureInfo)
         {
-            if (cultureInfo.LCID != 1033 && manifest.HasInternationalSupportForCulture(cultureInfo))
+            if (cultureInfo.LCID != LocalizationConstants.DefaultLcid && manifest.HasInternationalSupportForCulture(cultureInfo))
             {
                 return manifest.ManifestInternational.AvailableVersion;
             }
@@ -129,7 +130,7 @@ namespace Replay.Core.Contracts.AutomaticUpdate
 
         public static string GetReleaseNotesLink(this UpdateManifest manifest, CultureInfo cultureInfo)
         {
-            if (cultureInfo.LCID != 1033 && manifest.HasInternationalSupportForCulture(cultureInfo))
+            if (cultureInfo.LCID != LocalizationConstants.DefaultLcid && manifest.HasInternationalSupportForCulture(cultureInfo))
             {
                 return manifest.ManifestInternational.ReleaseNotesLink;
             }
@@ -138,7 +139,7 @@ namespace Replay.Core.Contracts.AutomaticUpdate
 
         public static string GetSha256Hash(this UpdateManifest manifest, CultureInfo cultureInfo)
         {
-            if (cultureInfo.LCID != 1033 && manifest.HasInternationalSupportForCulture(cultureInfo))
+            if (cultureInfo.LCID != LocalizationConstants.DefaultLcid && manifest.HasInternationalSupportForCulture(cultureInfo))
             {
                 return manifest.ManifestInternational.Sha256Hash;
             }
@@ -147,7 +148,7 @@ namespace Replay.Core.Contracts.AutomaticUpdate
 
         public static string GetDownloadLink(this UpdateManifest manifest, CultureInfo cultureInfo)
         {
-            if (cultureInfo.LCID != 1033 && manifest.HasInternationalSupportForCulture(cultureInfo))
+            if (cultureInfo.LCID != LocalizationConstants.DefaultLcid && manifest.HasInternationalSupportForCulture(cultureInfo))
             {
                 return manifest.ManifestInternational.DownloadLink;
             }

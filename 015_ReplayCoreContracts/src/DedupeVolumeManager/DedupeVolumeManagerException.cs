@@ -158,7 +158,7 @@ namespace Replay.Core.Contracts.DedupeVolumeManager
             // Every defined flag present in the code contributes a localized line; the zero value
             // is skipped because HasFlag(0) is always true.
             var messages = from code in Enum.GetValues(typeof(ResultCodes)).Cast<ResultCodes>()
-                           where code != (ResultCodes)0
+                           where code != ResultCodes.DvmSuccess
                            where operationResultCode.HasFlag(code)
                            select code.ToLocalizedString();
 

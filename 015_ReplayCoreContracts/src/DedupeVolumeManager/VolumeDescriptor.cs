@@ -111,8 +111,8 @@ namespace Replay.Core.Contracts.DedupeVolumeManager
             {
                 // The loop variable is copied so the lambda captures a value that does not change
                 // during the query.
-                var tmp = result;
-                bool resultIsUsed = this.FileSystems.Where(x => x.FileSystemDeviceId == tmp).Any();
+                var candidateDeviceId = result;
+                bool resultIsUsed = this.FileSystems.Where(x => x.FileSystemDeviceId == candidateDeviceId).Any();
                 if (!resultIsUsed)
                 {
                     return result;

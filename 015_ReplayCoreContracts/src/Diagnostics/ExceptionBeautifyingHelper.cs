@@ -56,20 +56,20 @@ namespace Replay.Core.Contracts.Diagnostics
             // Lists the parent detail once, ending with a colon, then each inner text under it.
             if (exceptionText.InnerExceptions.Any())
             {
-                var stingBuilder = new StringBuilder();
+                var stringBuilder = new StringBuilder();
                 if (!string.IsNullOrEmpty(exceptionText.Detail))
                 {
-                    stingBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0}:", exceptionText.Detail);
-                    stingBuilder.AppendLine();
+                    stringBuilder.AppendFormat(CultureInfo.InvariantCulture, "{0}:", exceptionText.Detail);
+                    stringBuilder.AppendLine();
                 }
 
                 foreach (var exceptionInfo in exceptionText.InnerExceptions)
                 {
                     // Starts at indent 0; each deeper level adds four spaces.
-                    FormatInnerException(stingBuilder, exceptionInfo, 0);
+                    FormatInnerException(stringBuilder, exceptionInfo, 0);
                 }
 
-                serializableException.Detail = stingBuilder.ToString();
+                serializableException.Detail = stringBuilder.ToString();
             }
             else
             {

@@ -19,8 +19,8 @@ namespace Replay.Core.Contracts.Repositories
 
             // The default path is CommonApplicationData\RalriDor\IndexEntriesMaps. A deserialized
             // mountMapPath replaces it.
-            string dedupeCachedDataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-		    MountMapPath = Path.Combine(dedupeCachedDataPath, @"RalriDor\IndexEntriesMaps");
+            string commonApplicationDataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+		    MountMapPath = Path.Combine(commonApplicationDataPath, @"RalriDor\IndexEntriesMaps");
 
 		}
 		/// <summary>

@@ -38,7 +38,7 @@ namespace Replay.Core.Contracts.Transfer
             UseDefaultMaxRetries = true;
             // DefaultMaxRetries is 0, so a new configuration retries nothing unless MaxRetries is
             // changed.
-            MaxRetries = (int)TransferQueueServiceConfiguration.DefaultMaxRetries;
+            MaxRetries = TransferQueueServiceConfiguration.DefaultMaxRetries;
             ProviderId = Guid.Empty;
             // Every new configuration starts with the ASR writer excluded; callers that replace
             // this collection drop that exclusion.

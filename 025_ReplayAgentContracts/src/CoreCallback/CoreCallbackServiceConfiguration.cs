@@ -52,22 +52,22 @@ namespace Replay.Agent.Contracts.CoreCallback
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			var lhs = obj as CoreCallbackServiceConfiguration;
-			if(lhs == null)
+			var other = obj as CoreCallbackServiceConfiguration;
+			if(other == null)
 			{
 				return false;
 			}
 			// The two address lists are equal when both are null, or when they hold equal entries
 			// in the same order.
-			var ipAddressesAreEqual = (IPAddressCollection != null && IPAddressCollection.Equals(lhs.IPAddressCollection)) ||
-							(IPAddressCollection == null && lhs.IPAddressCollection == null);
-			return object.Equals(CoreId, lhs.CoreId)
-				&& object.Equals(Port, lhs.Port)
-				&& object.Equals(VerifyConnectUriTemplate, lhs.VerifyConnectUriTemplate)
-				&& object.Equals(UriTemplate, lhs.UriTemplate)
-				&& object.Equals(PreferableIPAddress, lhs.PreferableIPAddress)
-				&& object.Equals(Interval, lhs.Interval)
-				&& PerformCallback.Equals(lhs.PerformCallback)
+			var ipAddressesAreEqual = (IPAddressCollection != null && IPAddressCollection.Equals(other.IPAddressCollection)) ||
+							(IPAddressCollection == null && other.IPAddressCollection == null);
+			return object.Equals(CoreId, other.CoreId)
+				&& object.Equals(Port, other.Port)
+				&& object.Equals(VerifyConnectUriTemplate, other.VerifyConnectUriTemplate)
+				&& object.Equals(UriTemplate, other.UriTemplate)
+				&& object.Equals(PreferableIPAddress, other.PreferableIPAddress)
+				&& object.Equals(Interval, other.Interval)
+				&& PerformCallback.Equals(other.PerformCallback)
 				&& ipAddressesAreEqual;
 		}
 
@@ -112,14 +112,14 @@ namespace Replay.Agent.Contracts.CoreCallback
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			var lhs = obj as IPAddressCollection;
-			if(lhs == null || Count != lhs.Count)
+			var other = obj as IPAddressCollection;
+			if(other == null || Count != other.Count)
 			{
 				return false;
 			}
-			for(var i = 0; i < lhs.Count; i++)
+			for(var i = 0; i < other.Count; i++)
 			{
-				if(!object.Equals(lhs[i], this[i]))
+				if(!object.Equals(other[i], this[i]))
 				{
 					return false;
 				}
@@ -164,12 +164,12 @@ namespace Replay.Agent.Contracts.CoreCallback
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			var lhs = obj as IPAddressEntry;
-			if(lhs == null)
+			var other = obj as IPAddressEntry;
+			if(other == null)
 			{
 				return false;
 			}
-			return object.Equals(IPAddress, lhs.IPAddress);
+			return object.Equals(IPAddress, other.IPAddress);
 		}
 
 		public override int GetHashCode()

@@ -15,11 +15,11 @@ namespace Replay.Common.Contracts.Encryption
             // always 16 digest bytes, whatever the key length.
             using (var sha = new SHA256Managed())
             {
-                byte[] textData = sha.ComputeHash(key);
+                byte[] sha256Digest = sha.ComputeHash(key);
 
                 using (var md5 = new MD5CryptoServiceProvider())
                 {
-                    return Base32.ToBase32String(md5.ComputeHash(textData));
+                    return Base32.ToBase32String(md5.ComputeHash(sha256Digest));
                 }
             }
         }
@@ -40,13 +40,13 @@ namespace Replay.Common.Contracts.Encryption
                 new RNGCryptoServiceProvider().GetBytes(salt);
                 // 3072 iterations. Decrypt must use the same count and salt, or it derives a
                 // different key.
-                using (var database = new Rfc2898DeriveBytes(pass, salt, 3072))
+                using (var keyDerivation = new Rfc2898DeriveBytes(pass, salt, 3072))
                 {
                     // Key and IV come in order from one derived stream: first KeySize/8 bytes,
                     // then BlockSize/8. With RijndaelManaged defaults that is 32 bytes, then 16.
                     // Decrypt must draw in the same order.
-                    cryptography.Key = database.GetBytes(cryptography.KeySize / 8);
-                    cryptography.IV = database.GetBytes(cryptography.BlockSize / 8);
+                    cryptography.Key = keyDerivation.GetBytes(cryptography.KeySize / 8);
+                    cryptography.IV = keyDerivation.GetBytes(cryptography.BlockSize / 8);
 
                     using (var memoryStream = new MemoryStream())
                     {
@@ -98,10 +98,10 @@ namespace Replay.Common.Contracts.Encryption
             using (var cryptography = new RijndaelManaged())
             {
                 cryptography.Padding = PaddingMode.PKCS7;
-                using (var database = new Rfc2898DeriveBytes(pass, salt, 3072))
+                using (var keyDerivation = new Rfc2898DeriveBytes(pass, salt, 3072))
                 {
-                    cryptography.Key = database.GetBytes(cryptography.KeySize / 8);
-                    cryptography.IV = database.GetBytes(cryptography.BlockSize / 8);
+                    cryptography.Key = keyDerivation.GetBytes(cryptography.KeySize / 8);
+                    cryptography.IV = keyDerivation.GetBytes(cryptography.BlockSize / 8);
 
                     using (var memoryStream = new MemoryStream())
                     {

@@ -978,9 +978,7 @@ namespace Replay.Common.Contracts.Diagnostics
             {
                 // The object is created without running any constructor, so field initializers and
                 // constructor logic are skipped; only members read from the XML get values.
-                var dataContractObject = FormatterServices.GetUninitializedObject(this.DataContractType);
-
-                return dataContractObject;
+                return FormatterServices.GetUninitializedObject(this.DataContractType);
             }
 
             protected SerializedMemberWrapper GetMemberWrapper(string name)

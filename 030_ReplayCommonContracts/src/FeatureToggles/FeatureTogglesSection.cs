@@ -18,8 +18,7 @@ namespace Replay.Common.Contracts.FeatureToggles
             // The configuration system creates the collection, so this never returns a fresh one.
             get
             {
-                FeatureTogglesCollection toggles = (FeatureTogglesCollection)this["FeatureToggles"];
-                return toggles;
+                return (FeatureTogglesCollection)this["FeatureToggles"];
             }
         }
     }

@@ -25,12 +25,12 @@ namespace Replay.Common.Contracts.Oracle
                 ExceptionDetails = new ExceptionDetail(ex);
                 return;
             }
-            var temp = ExceptionDetails;
+            var innermostDetail = ExceptionDetails;
             // Walks to the deepest inner detail so no existing entry is overwritten.
-            while (temp.InnerException != null)
-                temp = temp.InnerException;
+            while (innermostDetail.InnerException != null)
+                innermostDetail = innermostDetail.InnerException;
 
-            temp.InnerException = new ExceptionDetail(ex);
+            innermostDetail.InnerException = new ExceptionDetail(ex);
         }
     }
 }

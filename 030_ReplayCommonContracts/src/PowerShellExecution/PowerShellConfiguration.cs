@@ -56,19 +56,19 @@ namespace Replay.Common.Contracts.PowerShellExecution
         /// </summary>
         public override bool Equals(object obj)
         {
-            var configuration2 = obj as PowerShellConfiguration;
+            var other = obj as PowerShellConfiguration;
 
             // The as-cast yields null both for a null argument and for any other type, so both
             // return false.
-            if (configuration2 == null)
+            if (other == null)
             {
                 return false;
             }
 
             // IsRunInRemoteRunspace is left out, so configurations that differ only in that flag
             // compare equal. The path comparison is ordinal and case-sensitive.
-            return this.ScriptsDirectory == configuration2.ScriptsDirectory
-                   && this.MachineStatusInfo == configuration2.MachineStatusInfo;
+            return this.ScriptsDirectory == other.ScriptsDirectory
+                   && this.MachineStatusInfo == other.MachineStatusInfo;
         }
 
         /// <summary>

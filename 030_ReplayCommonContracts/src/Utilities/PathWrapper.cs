@@ -21,13 +21,13 @@ namespace Replay.Common.Contracts.Utilities
 				// "C:\ClusterStorage\Volume1". When no backslash follows the volume name, the
 				// whole path is the root.
 				int index = path.IndexOf(ClusterStorage, StringComparison.OrdinalIgnoreCase) + ClusterStorage.Length + 1; // +1 for '\'
-				int index2 = path.IndexOf("\\", index, StringComparison.OrdinalIgnoreCase);
-				if (index2 < 0)
+				int rootEnd = path.IndexOf("\\", index, StringComparison.OrdinalIgnoreCase);
+				if (rootEnd < 0)
 				{
-					index2 = path.Length;
+					rootEnd = path.Length;
 				}
 
-				root = path.Substring(0, index2);
+				root = path.Substring(0, rootEnd);
 			}
 			else
 			{

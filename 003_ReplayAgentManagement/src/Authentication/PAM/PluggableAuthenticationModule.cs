@@ -104,7 +104,7 @@ namespace Replay.Agent.Management.Authentication.PAM
             // login. The chosen name decides which PAM module stack runs.
             get
             {
-                // RAPIDREC-13097 sshd and rapidrecservice on Ubuntu 16.04 were not providing
+                // sshd and rapidrecservice on Ubuntu 16.04 were not providing
                 // enough info in PAM call "pam_authenticate" to correctly log the user in. It
                 // does not ask for password.
                 if (File.Exists("/etc/pam.d/rapidrecovery"))

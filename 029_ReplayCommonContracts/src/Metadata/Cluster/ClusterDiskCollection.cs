@@ -20,9 +20,9 @@ namespace Replay.Common.Contracts.Metadata.Cluster
     /// </summary>
     public ClusterDiskCollection(IEnumerable<ClusterDisk> list)
     {
-      foreach (ClusterDisk p in list)
+      foreach (ClusterDisk disk in list)
       {
-        Add(p);
+        Add(disk);
       }
     }
 

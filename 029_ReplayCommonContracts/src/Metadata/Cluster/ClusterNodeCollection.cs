@@ -16,9 +16,9 @@ namespace Replay.Common.Contracts.Metadata.Cluster
         /// </summary>
         public ClusterNodeCollection(IEnumerable<ClusterNode> items)
         {
-            foreach (var i in items)
+            foreach (var item in items)
             {
-                Add(i);
+                Add(item);
             }
         }
     }

@@ -73,26 +73,26 @@ namespace Replay.Common.Contracts.Metadata.Exchange
     /// Equality compares Name, ExchangeDatabasePath and ObjectClass, with null and empty strings
     /// treated alike.
     /// </summary>
-    public static bool operator ==(LegacyMailStoreBase instanceLeft, LegacyMailStoreBase instanceRight)
+    public static bool operator ==(LegacyMailStoreBase legacyMailStoreLeft, LegacyMailStoreBase legacyMailStoreRight)
     {
       // Casting to object keeps the null checks from calling this operator again.
-      if ((object)instanceLeft == null && (object)instanceRight == null)
+      if ((object)legacyMailStoreLeft == null && (object)legacyMailStoreRight == null)
         return true;
 
-      if ((object)instanceLeft == null || (object)instanceRight == null)
+      if ((object)legacyMailStoreLeft == null || (object)legacyMailStoreRight == null)
         return false;
 
-      if (instanceLeft.GetHashCode() != instanceRight.GetHashCode())
+      if (legacyMailStoreLeft.GetHashCode() != legacyMailStoreRight.GetHashCode())
         return false;
 
-      return string.Equals(instanceLeft.Name ?? string.Empty, instanceRight.Name ?? string.Empty)
-        && string.Equals(instanceLeft.ExchangeDatabasePath ?? string.Empty, instanceRight.ExchangeDatabasePath ?? string.Empty)
-        && string.Equals(instanceLeft.ObjectClass ?? string.Empty, instanceRight.ObjectClass ?? string.Empty);
+      return string.Equals(legacyMailStoreLeft.Name ?? string.Empty, legacyMailStoreRight.Name ?? string.Empty)
+        && string.Equals(legacyMailStoreLeft.ExchangeDatabasePath ?? string.Empty, legacyMailStoreRight.ExchangeDatabasePath ?? string.Empty)
+        && string.Equals(legacyMailStoreLeft.ObjectClass ?? string.Empty, legacyMailStoreRight.ObjectClass ?? string.Empty);
     }
 
-    public static bool operator !=(LegacyMailStoreBase instanceLeft, LegacyMailStoreBase instanceRight)
+    public static bool operator !=(LegacyMailStoreBase legacyMailStoreLeft, LegacyMailStoreBase legacyMailStoreRight)
     {
-      return !(instanceLeft == instanceRight);
+      return !(legacyMailStoreLeft == legacyMailStoreRight);
     }
     #endregion
 

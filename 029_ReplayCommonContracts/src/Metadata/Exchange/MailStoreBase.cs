@@ -109,23 +109,23 @@ namespace Replay.Common.Contracts.Metadata.Exchange
     /// and empty strings treated alike. ObjectGuid, MailStoreType, the flags and the volumes never
     /// affect it.
     /// </summary>
-    public static bool operator ==(MailStoreBase instanceLeft, MailStoreBase instanceRight)
+    public static bool operator ==(MailStoreBase mailStoreLeft, MailStoreBase mailStoreRight)
     {
       // Casting to object keeps the null checks from calling this operator again.
-      if ((object)instanceLeft == null && (object)instanceRight == null)
+      if ((object)mailStoreLeft == null && (object)mailStoreRight == null)
         return true;
 
-      if ((object)instanceLeft == null || (object)instanceRight == null)
+      if ((object)mailStoreLeft == null || (object)mailStoreRight == null)
         return false;
 
-      if (instanceLeft.GetHashCode() != instanceRight.GetHashCode())
+      if (mailStoreLeft.GetHashCode() != mailStoreRight.GetHashCode())
         return false;
 
-      return SameText(instanceLeft.Name, instanceRight.Name)
-        && SameText(instanceLeft.ExchangeDatabasePath, instanceRight.ExchangeDatabasePath)
-        && SameText(instanceLeft.LogFilePath, instanceRight.LogFilePath)
-        && SameText(instanceLeft.LogPrefix, instanceRight.LogPrefix)
-        && SameText(instanceLeft.SystemPath, instanceRight.SystemPath);
+      return SameText(mailStoreLeft.Name, mailStoreRight.Name)
+        && SameText(mailStoreLeft.ExchangeDatabasePath, mailStoreRight.ExchangeDatabasePath)
+        && SameText(mailStoreLeft.LogFilePath, mailStoreRight.LogFilePath)
+        && SameText(mailStoreLeft.LogPrefix, mailStoreRight.LogPrefix)
+        && SameText(mailStoreLeft.SystemPath, mailStoreRight.SystemPath);
     }
 
     private static bool SameText(string left, string right)
@@ -133,9 +133,9 @@ namespace Replay.Common.Contracts.Metadata.Exchange
       return string.Equals(left ?? string.Empty, right ?? string.Empty);
     }
 
-    public static bool operator !=(MailStoreBase instanceLeft, MailStoreBase instanceRight)
+    public static bool operator !=(MailStoreBase mailStoreLeft, MailStoreBase mailStoreRight)
     {
-      return !(instanceLeft == instanceRight);
+      return !(mailStoreLeft == mailStoreRight);
     }
     #endregion
 

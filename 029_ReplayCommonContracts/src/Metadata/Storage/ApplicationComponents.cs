@@ -108,7 +108,7 @@ namespace Replay.Common.Contracts.Metadata.Storage
     }
 
     /// <summary>Name of a volume; contains both the full volume name (GUID type) and the display name, if any.</summary>
-    /// <remarks>(VSTS#216081:Change the type of the constructor's parameter or add a new data contract KnownTypeAttribute to preserve backward compatibility) </remarks>
+    /// <remarks>(Change the type of the constructor's parameter or add a new data contract KnownTypeAttribute to preserve backward compatibility) </remarks>
     [DataContract(Name = "volumeName", Namespace = "http://ralridor.com/management/api/2010/05")]
     [KnownType("KnownTypes")]
     [Serializable]

@@ -177,7 +177,7 @@ namespace Replay.Common.Contracts.Metadata.Storage
         [DataMember(Name = "isClusterDisk", Order = 18)]
         public bool IsClusterDisk { get; set; }
 
-        /// <summary>Indicates whether the volume can be backup up with VSS Writer component (opposite meaning to get value compatibility with WMI object ... VSTS#323379)</summary>
+        /// <summary>Indicates whether the volume can be backup up with VSS Writer component (opposite meaning to get value compatibility with WMI object)</summary>
         [DataMember(Name = "isSuitableForVss", Order = 19)]
         public bool IsNotSuitableForVss { get; set; }
 
@@ -266,7 +266,7 @@ namespace Replay.Common.Contracts.Metadata.Storage
             result ^= FormattedCapacity.GetHashCode();
             // Used space is rounded down to 100 MiB steps, so small amounts of growth do not count
             // as a change. For example, 150 MiB and 199 MiB both give 1, while 200 MiB gives 2.
-            result ^= (UsedCapacity / RoundFactor).GetHashCode(); //Fix for bug #349335
+            result ^= (UsedCapacity / RoundFactor).GetHashCode();
             result ^= ContainsRepository.GetHashCode();
             result ^= ContainsRunningService.GetHashCode();
             result ^= IsSingleInstanceStorageEnabled.GetHashCode();
@@ -296,7 +296,7 @@ namespace Replay.Common.Contracts.Metadata.Storage
         public override int GetHashCode()
         {
             // Stryker disable all
-            /* (Fix for bug #355932 and #355718) note: ^ is the XOR binary operator :
+            /* Note: ^ is the XOR binary operator :
              * the result is 1 for each bit which are different between two values.
              * This is important to use XOR, because operator '+' will provide
              * different result for different order of volumes in the list (page file for example).

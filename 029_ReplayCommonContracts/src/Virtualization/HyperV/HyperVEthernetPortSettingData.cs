@@ -10,7 +10,7 @@ namespace Replay.Common.Contracts.Virtualization.HyperV
     [DataContract(Name = "hyperVEthernetPortSettingData", Namespace = StringLiterals.ManagementApiNamespace)]
     public class HyperVEthernetPortSettingData : HyperVVirtualMachineWmiSetting
     {
-        [DataMember(Name = "switchName", Order = (int)StringLiterals.RankOne)]
+        [DataMember(Name = "switchName", Order = StringLiterals.RankOne)]
         public String SwitchName { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace Replay.Common.Contracts.Virtualization.HyperV
         /// <summary>
         /// Gets or sets the file type (.vmcx, .xml &amp.bin).
         /// </summary>
-        [DataMember(Name = "fileType", Order = (int)StringLiterals.RankOne)]
+        [DataMember(Name = "fileType", Order = StringLiterals.RankOne)]
         public HyperVConfigurationFileType FileType { get; set; }
     }
 }

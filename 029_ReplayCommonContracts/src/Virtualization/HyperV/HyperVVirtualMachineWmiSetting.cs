@@ -15,10 +15,10 @@ namespace Replay.Common.Contracts.Virtualization.HyperV
         /// Order fixes where elements sit in the XML. Base members are written before derived ones
         /// such as SwitchName.
         /// </summary>
-        [DataMember(Name = "settingDataType", Order = (int)StringLiterals.RankOne)]
+        [DataMember(Name = "settingDataType", Order = StringLiterals.RankOne)]
         public SettingDataType SettingDataType { get; set; }
        
-        [DataMember(Name = "objectText", Order = (int)StringLiterals.RankTwo)]
+        [DataMember(Name = "objectText", Order = StringLiterals.RankTwo)]
         public String ObjectText { get; set; }
     }
 

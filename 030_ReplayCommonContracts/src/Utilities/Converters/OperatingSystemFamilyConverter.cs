@@ -179,50 +179,50 @@ namespace Replay.Common.Contracts.Utilities.Converters {
             // Upper-casing makes every keyword test case-insensitive. Splitting on single spaces
             // means a version must stand alone as a whole token: "Ubuntu 18.04" has no token equal
             // to "18", so it falls to UbuntuUnknown.
-            var name2 = name.ToUpperInvariant();
-            var nameSplit = name2.Split(' ').ToList();
+            var nameToUpper = name.ToUpperInvariant();
+            var nameSplit = nameToUpper.Split(' ').ToList();
 
             // Windows
-            if (IsWindows(name2)) {
+            if (IsWindows(nameToUpper)) {
                 // Windows Server
-                if (IsServer(name2)) {
+                if (IsServer(nameToUpper)) {
                     // Windows Server 2003
-                    if (name2.Contains("2003")) {
-                        return IsR2(name2) ? OperatingSystemFamily.WindowsServer2003R2 : OperatingSystemFamily.WindowsServer2003;
+                    if (nameToUpper.Contains("2003")) {
+                        return IsR2(nameToUpper) ? OperatingSystemFamily.WindowsServer2003R2 : OperatingSystemFamily.WindowsServer2003;
                     }
 
                     // Windows Server 2008
-                    if (name2.Contains("2008")) {
-                        return IsR2(name2) ? OperatingSystemFamily.WindowsServer2008R2 : OperatingSystemFamily.WindowsServer2008;
+                    if (nameToUpper.Contains("2008")) {
+                        return IsR2(nameToUpper) ? OperatingSystemFamily.WindowsServer2008R2 : OperatingSystemFamily.WindowsServer2008;
                     }
 
                     // Windows Server 2012
-                    if (name2.Contains("2012")) {
-                        return IsR2(name2) ? OperatingSystemFamily.WindowsServer2012R2 : OperatingSystemFamily.WindowsServer2012;
+                    if (nameToUpper.Contains("2012")) {
+                        return IsR2(nameToUpper) ? OperatingSystemFamily.WindowsServer2012R2 : OperatingSystemFamily.WindowsServer2012;
                     }
 
                     // Windows Server 2016
-                    if (name2.Contains("2016")) {
+                    if (nameToUpper.Contains("2016")) {
                         return OperatingSystemFamily.WindowsServer2016;
                     }
 
                     // Windows Server 2019
-                    if (name2.Contains("2019")) {
+                    if (nameToUpper.Contains("2019")) {
                         return OperatingSystemFamily.WindowsServer2019;
                     }
                 } else {
                     // Workstation names are checked in this order, and the first keyword found
                     // wins. "2000" and "XP" are substring tests, not token tests.
-                    if (name2.Contains("2000")) {
+                    if (nameToUpper.Contains("2000")) {
                         return OperatingSystemFamily.Windows2000;
                     }
 
-                    if (name2.Contains("XP")) {
+                    if (nameToUpper.Contains("XP")) {
                         return OperatingSystemFamily.WindowsXP;
                     }
 
                     // Windows Vista
-                    if (name2.Contains("VISTA")) {
+                    if (nameToUpper.Contains("VISTA")) {
                         return OperatingSystemFamily.WindowsVista;
                     }
 
@@ -248,7 +248,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 }
             }
             // Linux - Debian
-            else if (IsDebian(name2)) {
+            else if (IsDebian(nameToUpper)) {
                 if (nameSplit.Any(s => string.Equals(s, "7"))) {
                     return OperatingSystemFamily.LinuxDebian7;
                 }
@@ -268,7 +268,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return OperatingSystemFamily.LinuxDebian;
             }
             // Linux - Ubuntu
-            else if (IsUbuntu(name2)) {
+            else if (IsUbuntu(nameToUpper)) {
                 if (nameSplit.Any(s => string.Equals(s, "12"))) {
                     return OperatingSystemFamily.LinuxUbuntu12;
                 }
@@ -308,7 +308,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return OperatingSystemFamily.LinuxUbuntu;
             }
             // Linux - CentOS
-            else if (IsCentOs(name2)) {
+            else if (IsCentOs(nameToUpper)) {
                 if (nameSplit.Any(s => string.Equals(s, "5"))) {
                     return OperatingSystemFamily.LinuxCentos5;
                 }
@@ -330,7 +330,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return OperatingSystemFamily.LinuxCentos;
             }
             // Linux - RedHat
-            else if (IsRedHat(name2)) {
+            else if (IsRedHat(nameToUpper)) {
                 if (nameSplit.Any(s => string.Equals(s, "5"))) {
                     return OperatingSystemFamily.LinuxRedhat5;
                 }
@@ -350,7 +350,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return OperatingSystemFamily.LinuxRedhat;
             }
             // Linux - Oracle
-            else if (IsOracle(name2)) {
+            else if (IsOracle(nameToUpper)) {
                 if (nameSplit.Any(s => string.Equals(s, "5"))) {
                     return OperatingSystemFamily.LinuxOracle5;
                 }
@@ -370,7 +370,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return OperatingSystemFamily.LinuxOracle;
             }
             // Linux - Scientific
-            else if (IsScientific(name2)) {
+            else if (IsScientific(nameToUpper)) {
                 if (nameSplit.Any(s => string.Equals(s, "5"))) {
                     return OperatingSystemFamily.LinuxScientific5;
                 }
@@ -390,7 +390,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return OperatingSystemFamily.LinuxScientific;
             }
             // Linux - OpenSUSE
-            else if (IsOpenSuse(name2)) {
+            else if (IsOpenSuse(nameToUpper)) {
                 if (nameSplit.Any(s => string.Equals(s, "12"))) {
                     return OperatingSystemFamily.LinuxOpensuse12;
                 }
@@ -402,7 +402,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return OperatingSystemFamily.LinuxOpensuse;
             }
             // Linux - SLED
-            else if (IsSled(name2)) {
+            else if (IsSled(nameToUpper)) {
                 if (nameSplit.Any(s => string.Equals(s, "11"))) {
                     return OperatingSystemFamily.LinuxSled11;
                 }
@@ -418,7 +418,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
                 return OperatingSystemFamily.LinuxSled;
             }
             // Linux - SLES
-            else if (IsSles(name2)) {
+            else if (IsSles(nameToUpper)) {
                 if (nameSplit.Any(s => string.Equals(s, "11"))) {
                     return OperatingSystemFamily.LinuxSles11;
                 }
@@ -436,7 +436,7 @@ namespace Replay.Common.Contracts.Utilities.Converters {
 
             // A catch-all for any other name containing LINUX that no distribution keyword
             // claimed.
-            if (IsLinux(name2)) {
+            if (IsLinux(nameToUpper)) {
                 return OperatingSystemFamily.Linux;
             }
 

@@ -66,21 +66,21 @@ namespace Replay.Common.Contracts.Metadata.Sql.Base
         /// Two nulls compare equal and one null compares unequal. Otherwise the result is that of
         /// Equals.
         /// </summary>
-        public static bool operator ==(DatabaseBase instanceLeft, DatabaseBase instanceRight)
+        public static bool operator ==(DatabaseBase databaseLeft, DatabaseBase databaseRight)
         {
-            if (((object)instanceLeft == null) && ((object)instanceRight == null))
+            if (((object)databaseLeft == null) && ((object)databaseRight == null))
             {
                 return true;
             }
 
-            if (((object)instanceLeft == null) || ((object)instanceRight == null))
+            if (((object)databaseLeft == null) || ((object)databaseRight == null))
             {
                 return false;
             }
 
             // Equals compares Name, Id and the three flags, so file groups, log files, roles and
             // availability fields never affect ==.
-            if (!instanceLeft.Equals(instanceRight))
+            if (!databaseLeft.Equals(databaseRight))
             {
                 return false;
             }
@@ -88,9 +88,9 @@ namespace Replay.Common.Contracts.Metadata.Sql.Base
             return true;
         }
 
-        public static bool operator !=(DatabaseBase instanceLeft, DatabaseBase instanceRight)
+        public static bool operator !=(DatabaseBase databaseLeft, DatabaseBase databaseRight)
         {
-            return !(instanceLeft == instanceRight);
+            return !(databaseLeft == databaseRight);
         }
 
         /// <summary>

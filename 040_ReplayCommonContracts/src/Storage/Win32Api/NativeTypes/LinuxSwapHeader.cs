@@ -42,8 +42,7 @@ namespace Replay.Common.Contracts.Storage.Win32Api.NativeTypes
             SetSwapSize(sizeValue);
             badPages = 0u;
             SetGuid(guidValue);
-            string value = (useNewMagic ? "SWAPSPACE2" : "SWAP-SPACE");
-            magic = value.ToCharArray();
+            magic = (useNewMagic ? "SWAPSPACE2" : "SWAP-SPACE").ToCharArray();
         }
 
         public void SetSwapSize(ulong value)

@@ -178,7 +178,7 @@ namespace Replay.ServiceHost.Implementation.Services
             using (InternalReconfiguringMode())
             {
                 TConfig oldConfig;
-                // For RC there is no prior configuration so we should not fail here if nothing is configured (TPT-4319).
+                // For RC there is no prior configuration so we should not fail here if nothing is configured.
                 if (!_configurationService.TryReadSingleSetting(_configurationName, out oldConfig))
                 {
                     oldConfig = null;

@@ -14,10 +14,10 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Rollback.Remount.Oracle
     public class OracleEventDetailsInfo : EventDetailsInfo
     {
         /// <summary>
-        /// The serverName argument is stored in InstanceName and goes out on the wire as
-        /// "instanceName"; the parameter name does not match the member.
+        /// The instanceName argument is stored in InstanceName and goes out on the wire as
+        /// "instanceName".
         /// </summary>
-        public OracleEventDetailsInfo(Guid agentId, Guid jobId, string serverName)
+        public OracleEventDetailsInfo(Guid agentId, Guid jobId, string instanceName)
         {
             var agentIds = new AgentIdsCollection
             {
@@ -29,7 +29,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Rollback.Remount.Oracle
 
             JobId = jobId;
 
-            InstanceName = serverName;
+            InstanceName = instanceName;
         }
 
         [DataMember(Name = "instanceName")]
