@@ -71,7 +71,7 @@ metadata {
         private static LvmConfiguration Build(string text)
         {
             var builder = new LvmConfigurationBuilderFactory(new PhysicalVolumeGroupMetadataParserFactory()).Create();
-            return builder.BuilderConfiguration(Encoding.ASCII.GetBytes(text));
+            return builder.BuildConfiguration(Encoding.ASCII.GetBytes(text));
         }
     }
 }

@@ -25,13 +25,13 @@ namespace Replay.Agent.Management.Authentication
             // The native call also returns the user's primary group, so results include it along
             // with supplementary groups.
             Group[] groups = GetGroupList(userName);
-            string[] units = new string[groups.Length];
+            string[] groupNames = new string[groups.Length];
             int index = 0;
             foreach (var group in groups)
             {
-                units[index++] = group.gr_name;
+                groupNames[index++] = group.gr_name;
             }
-            return units;
+            return groupNames;
         }
 
         public bool IsUserInGroup(string userName, params string[] groups)

@@ -29,33 +29,26 @@ namespace Replay.Agent.Management.DriverChangeLogs
         {
             // Every method wraps the raw string in VolumeName first, so any rule VolumeName
             // applies to a name is met before the service is called.
-            VolumeName volumeName1 = new VolumeName(volumeName);
-
-            _driverChangeLogsService.EnableVolumeLogging(volumeName1);
+            _driverChangeLogsService.EnableVolumeLogging(new VolumeName(volumeName));
         }
 
         public void DisableVolumeLogging(string volumeName)
         {
-            VolumeName volumeName1 = new VolumeName(volumeName);
-            _driverChangeLogsService.DisableVolumeLogging(volumeName1);
+            _driverChangeLogsService.DisableVolumeLogging(new VolumeName(volumeName));
         }
 
         public ChangeLogsCollection EnumerateDriverChangeLogs(string volumeName)
         {
-            VolumeName volumeName1 = new VolumeName(volumeName);
-
             // The service's result is wrapped in a ChangeLogsCollection for the contract type
             // returned to the caller.
-            return new ChangeLogsCollection(_driverChangeLogsService.EnumerateDriverChangeLogs(volumeName1));
+            return new ChangeLogsCollection(_driverChangeLogsService.EnumerateDriverChangeLogs(new VolumeName(volumeName)));
         }
 
         public void DeleteDriverChangeLogFile(string volumeName, string changeLogFile)
         {
-            VolumeName volumeName1 = new VolumeName(volumeName);
-
             // Only the volume name is wrapped; the change log file name goes to the service as
             // given.
-            _driverChangeLogsService.DeleteDriverChangeLogFile(volumeName1, changeLogFile);
+            _driverChangeLogsService.DeleteDriverChangeLogFile(new VolumeName(volumeName), changeLogFile);
         }
     }
 }

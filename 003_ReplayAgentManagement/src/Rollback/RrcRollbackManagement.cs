@@ -367,7 +367,7 @@ namespace Replay.Agent.Management.Rollback
 
                     bool ignoreScriptFailure = false;
                     bool isSoftwareRaid = false;
-                    bool isRootDeviceRSO = false;
+                    bool isRootOnSoftwareRaid = false;
                     bool rootOnLVM = LinuxDisk.IsDeviceLvm(systemDevice);
                     var raidMdRootMdadm = new List<string>();
                     string mdDevMdadmArray = null;
@@ -455,7 +455,7 @@ namespace Replay.Agent.Management.Rollback
                     if (rootPath != systemDevice)
                     {
                         // Check if root device is software RAID
-                        isRootDeviceRSO = LinuxDisk.IsDeviceVirtualRaid(systemDevice);
+                        isRootOnSoftwareRaid = LinuxDisk.IsDeviceVirtualRaid(systemDevice);
 
                         // If the root volume is on LVM then detect the underlying RAID devices for that LVM.
                         // And after that detect mdadm UUID array assemby of those RAID devices.
@@ -467,7 +467,7 @@ namespace Replay.Agent.Management.Rollback
                             raidMdRootMdadm = GetUnderlyingDevicesForLVMVolumeGroup(GetLVMGroupByDevDmName(systemDevice)).Where(dev => dev.StartsWith("/dev/md")).ToList();
                             if (raidMdRootMdadm.Any())
                             {
-                                isRootDeviceRSO = true;
+                                isRootOnSoftwareRaid = true;
                                 var mdadmUUIDarray = new List<string>();
                                 foreach (string rootRaiMDdevice in raidMdRootMdadm)
                                     mdadmUUIDarray.Add(GetMdadmUUIDBydevMdName(rootRaiMDdevice));
@@ -696,7 +696,7 @@ namespace Replay.Agent.Management.Rollback
 
                     // With RAID under boot or root, " -z -o" is added, and Debian-based systems
                     // also get " -k" if it is not already set.
-                    if (isSoftwareRaid | isRootDeviceRSO)
+                    if (isSoftwareRaid | isRootOnSoftwareRaid)
                     {
                         if (!parameters.Contains("-k") && fixBootRequest.OSVersion.IsDebianBased())
                         {
@@ -1394,15 +1394,15 @@ namespace Replay.Agent.Management.Rollback
         {
             hd = 0;
             volume = 0;
-            var disk = _linuxHardware.GetPartitionForDevice(devicePath);
+            var partition = _linuxHardware.GetPartitionForDevice(devicePath);
 
             // The partition lookup is made before the name check, and its result is read only for
             // dm- or md names. For those, the partition number and drive number come from hardware
             // data rather than from the name.
             if (IsDMorMD(devicePath))
             {
-                volume = (int)disk.PartitionNumber;
-                hd = disk.Disk.DriveNumber;
+                volume = (int)partition.PartitionNumber;
+                hd = partition.Disk.DriveNumber;
                 return true;
             }
             return false;
@@ -1564,26 +1564,26 @@ namespace Replay.Agent.Management.Rollback
 
             string mountEntriesPath = null;
             // Snapper Default Btrfs subvolume - /@
-            var mountEntriesPath1 = tempMountPath + "/@/etc/fstab";
+            var atSubvolumeFstabPath = tempMountPath + "/@/etc/fstab";
 
-            if (File.Exists(mountEntriesPath1))
+            if (File.Exists(atSubvolumeFstabPath))
             {
-                mountEntriesPath = mountEntriesPath1;
+                mountEntriesPath = atSubvolumeFstabPath;
             }
-            var mountEntriesPath2 = tempMountPath + "//etc/fstab";
-            if (mountEntriesPath == null && File.Exists(mountEntriesPath2))
+            var topLevelFstabPath = tempMountPath + "//etc/fstab";
+            if (mountEntriesPath == null && File.Exists(topLevelFstabPath))
             {
-                mountEntriesPath = mountEntriesPath2;
+                mountEntriesPath = topLevelFstabPath;
             }
             //If /fstab was not found in default sub volumes we look through all subvolumes to find the one containing /fstab
             if (mountEntriesPath == null)
             {
                 foreach (var subvolume in LinuxUtilities.GetBtrfsSubvolumes(tempMountPath))
                 {
-                    var mountEntriesPath3 = tempMountPath + "/" + subvolume + FstabPath;
-                    if (File.Exists(mountEntriesPath3))
+                    var subvolumeFstabPath = tempMountPath + "/" + subvolume + FstabPath;
+                    if (File.Exists(subvolumeFstabPath))
                     {
-                        mountEntriesPath = mountEntriesPath3;
+                        mountEntriesPath = subvolumeFstabPath;
                         break;
                     }
                 }

@@ -176,7 +176,7 @@ namespace Replay.Agent.Implementation.Drivers
                         // The trailing separator is trimmed first so the path never gets a doubled
                         // slash. A mount path of "/boot/efi/" becomes
                         // "/boot/efi/.blksnap/AAData.md".
-                        var originalVolumeRelativePath = partition.MountPoint.MountPath.TrimEnd(Path.DirectorySeparatorChar) +
+                        var metadataFilePath = partition.MountPoint.MountPath.TrimEnd(Path.DirectorySeparatorChar) +
                             Path.DirectorySeparatorChar +
                             ".blksnap" +
                             Path.DirectorySeparatorChar + "AAData.md";
@@ -187,7 +187,7 @@ namespace Replay.Agent.Implementation.Drivers
                         // The metadata file's data is flushed to disk before its extents are read.
                         // The extents are used only when sync exits with 0; otherwise the whole
                         // partition is marked dirty.
-                        if (LinuxUtilities.ExecuteCommand("sync", "-f " + originalVolumeRelativePath, ref stdOut, ref stdErr) == 0)
+                        if (LinuxUtilities.ExecuteCommand("sync", "-f " + metadataFilePath, ref stdOut, ref stdErr) == 0)
                         {
                             // For vfat, the returned bitmap holds only the metadata file's
                             // extents, not a changed-block set from the driver.
@@ -669,10 +669,10 @@ namespace Replay.Agent.Implementation.Drivers
             if (!_usingAafslibChecked)
             {
                 string enableUsingAafslib = System.Configuration.ConfigurationManager.AppSettings["enableUsingAafslib"];
-                bool temp = false;
-                if (bool.TryParse(enableUsingAafslib, out temp))
+                bool parsedValue = false;
+                if (bool.TryParse(enableUsingAafslib, out parsedValue))
                 {
-                    _usingAafslibEnabled = temp;
+                    _usingAafslibEnabled = parsedValue;
                 }
 
                 _usingAafslibChecked = true;
@@ -688,10 +688,10 @@ namespace Replay.Agent.Implementation.Drivers
             if (!_usingFileExtentsChecked)
             {
                 string enableUsingFileExtents = System.Configuration.ConfigurationManager.AppSettings["enableUsingFileExtents"];
-                bool temp = false;
-                if (bool.TryParse(enableUsingFileExtents, out temp))
+                bool parsedValue = false;
+                if (bool.TryParse(enableUsingFileExtents, out parsedValue))
                 {
-                    _usingFileExtentsEnabled = temp;
+                    _usingFileExtentsEnabled = parsedValue;
                 }
 
                 _usingFileExtentsChecked = true;
@@ -707,10 +707,10 @@ namespace Replay.Agent.Implementation.Drivers
             if (!_usingAafmaplibChecked)
             {
                 string enableUsingAafmaplib = System.Configuration.ConfigurationManager.AppSettings["enableUsingAafmaplib"];
-                bool temp = false;
-                if (bool.TryParse(enableUsingAafmaplib, out temp))
+                bool parsedValue = false;
+                if (bool.TryParse(enableUsingAafmaplib, out parsedValue))
                 {
-                    _usingAafmaplibEnabled = temp;
+                    _usingAafmaplibEnabled = parsedValue;
                 }
 
                 _usingAafmaplibChecked = true;
@@ -726,10 +726,10 @@ namespace Replay.Agent.Implementation.Drivers
             if (!_incrementalSnapshotChecked)
             {
                 string enableIncrementalSnapshotInLinux = System.Configuration.ConfigurationManager.AppSettings["enableIncrementalSnapshot"];
-                bool temp = false;
-                if (bool.TryParse(enableIncrementalSnapshotInLinux, out temp))
+                bool parsedValue = false;
+                if (bool.TryParse(enableIncrementalSnapshotInLinux, out parsedValue))
                 {
-                    _incrementalSnapshotEnabled = temp;
+                    _incrementalSnapshotEnabled = parsedValue;
                 }
 
                 _incrementalSnapshotChecked = true;
@@ -745,10 +745,10 @@ namespace Replay.Agent.Implementation.Drivers
             if (!_incrementalVfatSnapshotChecked)
             {
                 string enableIncrementalVfatSnapshotInLinux = System.Configuration.ConfigurationManager.AppSettings["enableIncrementalVfatSnapshot"];
-                bool temp = false;
-                if (bool.TryParse(enableIncrementalVfatSnapshotInLinux, out temp))
+                bool parsedValue = false;
+                if (bool.TryParse(enableIncrementalVfatSnapshotInLinux, out parsedValue))
                 {
-                    _incrementalVfatSnapshotEnabled = temp;
+                    _incrementalVfatSnapshotEnabled = parsedValue;
                 }
 
                 _incrementalVfatSnapshotChecked = true;
@@ -764,10 +764,10 @@ namespace Replay.Agent.Implementation.Drivers
             if (!_checkSnapshotConsistentChecked)
             {
                 string enableCheckSnapshotConsistent = System.Configuration.ConfigurationManager.AppSettings["enableCheckSnapshotConsistent"];
-                bool temp = false;
-                if (bool.TryParse(enableCheckSnapshotConsistent, out temp))
+                bool parsedValue = false;
+                if (bool.TryParse(enableCheckSnapshotConsistent, out parsedValue))
                 {
-                    _checkSnapshotConsistentEnabled = temp;
+                    _checkSnapshotConsistentEnabled = parsedValue;
                 }
 
                 _checkSnapshotConsistentChecked = true;

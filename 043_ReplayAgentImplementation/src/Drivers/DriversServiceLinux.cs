@@ -83,7 +83,7 @@ namespace Replay.Agent.Implementation.Drivers
         public uint BytesPerBlock
         {
             // Fixed block size of 8192 bytes, so for example a 1 MiB range spans 128 blocks.
-            get { return 8192; }
+            get { return Transfer.Constants.RepositorySectorSize; }
         }
 
         public IDriverVolume OpenVolume(VolumeName volumeName, IStorageMetadata storageMetadata)

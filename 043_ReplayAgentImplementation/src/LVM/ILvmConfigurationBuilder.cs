@@ -6,6 +6,6 @@ namespace Replay.Agent.Implementation.LVM
 {
 	public interface ILvmConfigurationBuilder
 	{
-		LvmConfiguration BuilderConfiguration(Byte[] configurationBuffer);
+		LvmConfiguration BuildConfiguration(Byte[] configurationBuffer);
 	}
 }

@@ -31,7 +31,7 @@ namespace Replay.Agent.Implementation.LVM
         #region ILvmConfigurationBuilder implementation
 
         /// <inheritdoc />
-        public LvmConfiguration BuilderConfiguration(byte[] configurationBuffer)
+        public LvmConfiguration BuildConfiguration(byte[] configurationBuffer)
         {
             IPhysicalVolumeGroupMetadataParser parser = _parserFactory.Create(
                 OnGroupClosed,

@@ -38,8 +38,7 @@ namespace Replay.Agent.Implementation.LVM
                 // The whole file is read in one call, relying on a single Read filling the buffer.
                 fileStream.Read(buffer, 0, buffer.Length);
 
-                var builder = _builder;
-                return builder.BuilderConfiguration(buffer);
+                return _builder.BuildConfiguration(buffer);
             }
         }
 

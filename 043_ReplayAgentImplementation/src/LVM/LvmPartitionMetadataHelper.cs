@@ -54,7 +54,7 @@ namespace Replay.Agent.Implementation.LVM
                 // starting at DeviceStart, so the list can hold several entries for one disk.
                 foreach (PhysicalVolume pv in metadata.VolumeGroups.SelectMany(vg => vg.PhysicalVolumes).Where(pv => pv.PhysicalDiskNumber == diskNumber))
                 {
-                    Tuple<ulong, ulong> extent = new Tuple<ulong, ulong>(pv.DeviceStart, (ulong)metadata.Configuration.PvMetadataAreaSize);
+                    Tuple<ulong, ulong> extent = new Tuple<ulong, ulong>(pv.DeviceStart, metadata.Configuration.PvMetadataAreaSize);
                     extents.Add(extent);
                 }
 
@@ -306,8 +306,8 @@ namespace Replay.Agent.Implementation.LVM
                 foreach (LogicalVolumeSegmentMirror mirror in mirrorSegment.Mirrors)
                 {
                     // A missing sub-volume adds null here, and the mapping loop below skips it.
-                    var mirrorLog = vg.LogicalVolumes.SingleOrDefault(v => v.Name == mirror.Name);
-                    lvmVolumes.Add(mirrorLog);
+                    var mirrorImage = vg.LogicalVolumes.SingleOrDefault(v => v.Name == mirror.Name);
+                    lvmVolumes.Add(mirrorImage);
                 }
             }
 
@@ -316,8 +316,8 @@ namespace Replay.Agent.Implementation.LVM
             {
                 foreach (LogicalVolumeSegmentRaid1 raid1 in raidSegment.Raids1)
                 {
-                    var log = vg.LogicalVolumes.SingleOrDefault(v => v.Name == raid1.ImageName);
-                    lvmVolumes.Add(log);
+                    var raidImage = vg.LogicalVolumes.SingleOrDefault(v => v.Name == raid1.ImageName);
+                    lvmVolumes.Add(raidImage);
                 }
             }
 

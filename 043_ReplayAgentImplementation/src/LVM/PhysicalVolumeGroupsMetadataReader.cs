@@ -177,9 +177,9 @@ namespace Replay.Agent.Implementation.LVM
                 {
                     #region Find actual physical disk by device ID
 
-                    string dirName = physicalDevice.Substring("/dev/mapper/".Length);
+                    string physicalDeviceShortName = physicalDevice.Substring("/dev/mapper/".Length);
                     LinuxDeviceId physicalDeviceId;
-                    if (lvmDeviceIds.TryGetValue(dirName, out physicalDeviceId))
+                    if (lvmDeviceIds.TryGetValue(physicalDeviceShortName, out physicalDeviceId))
                     {
                         // SingleOrDefault throws if two disks share an ID; that exception reaches
                         // the per-file catch in the caller and drops the whole group.
@@ -276,19 +276,19 @@ namespace Replay.Agent.Implementation.LVM
             {
                 // Device-mapper names double each '-' in the group and LV names and join them with
                 // a single '-'. For example, group "vg-a" with LV "lv" becomes "vg--a-lv".
-                string tmp1 = group.Name.Replace("-", "--");
-                string tmp2 = lv.Name.Replace("-", "--");
-                var lvmDeviceName = string.Format("{0}-{1}", tmp1, tmp2);
-                lv.DeviceName = string.Format("{0}{1}-{2}", "/dev/mapper/", tmp1, tmp2);
+                string vgName = group.Name.Replace("-", "--");
+                string lvName = lv.Name.Replace("-", "--");
+                var lvmDeviceName = string.Format("{0}-{1}", vgName, lvName);
+                lv.DeviceName = string.Format("{0}{1}-{2}", "/dev/mapper/", vgName, lvName);
                 lv.DeviceAltName = string.Format("/dev/{0}/{1}", group.Name, lv.Name);
 
-                LinuxPartition pvPartition = null;
+                LinuxPartition lvPartition = null;
                 if (lvmDeviceIds.TryGetValue(lvmDeviceName, out lvmDeviceId)) // lvm
                 {
-                    pvPartition = allPartitions.SingleOrDefault(p => p.DeviceId == lvmDeviceId);
+                    lvPartition = allPartitions.SingleOrDefault(p => p.DeviceId == lvmDeviceId);
                 }
 
-                if (pvPartition == null)
+                if (lvPartition == null)
                 {
                     // If the LV was not found by device ID, its mapper link target is tried, then
                     // the "-tpool" variant for thin pools. The partition is matched on its mount
@@ -299,7 +299,7 @@ namespace Replay.Agent.Implementation.LVM
                         lvDmDeviceName = Replay.Common.Implementation.Utilities.LinuxUtilities.ReadLinkTarget(lv.DeviceName + "-tpool");
                     }
 
-                    pvPartition = allPartitions.SingleOrDefault(p =>
+                    lvPartition = allPartitions.SingleOrDefault(p =>
                     {
                         string partitionDevice = p.MountPoint != null ? p.MountPoint.DevicePath : p.DevicePath;
                         return partitionDevice == lv.DeviceName
@@ -307,9 +307,9 @@ namespace Replay.Agent.Implementation.LVM
                     });
                 }
 
-                if (pvPartition != null)
+                if (lvPartition != null)
                 {
-                    lv.WindowsGuidName = pvPartition.GuidName;
+                    lv.WindowsGuidName = lvPartition.GuidName;
                 }
                 else // Probably device-mapper
                 {

@@ -6,6 +6,6 @@ namespace Replay.Agent.Implementation.Raid
 {
 	public interface IRaidVolumeGroupsMetadataReader
 	{
-		IList<RaidVolumeGroup> GetPhysicalVolumeGroups();
+		IList<RaidVolumeGroup> GetRaidVolumeGroups();
 	}
 }

@@ -38,7 +38,7 @@ namespace Replay.Agent.Implementation.Raid
             RaidMetadata metadata = new RaidMetadata();
             try
             {
-                IList<RaidVolumeGroup> raidVolumeGroups = _volumeGroupsReaderFactory.Create().GetPhysicalVolumeGroups();
+                IList<RaidVolumeGroup> raidVolumeGroups = _volumeGroupsReaderFactory.Create().GetRaidVolumeGroups();
 
                 foreach (RaidVolumeGroup volumeGroup in raidVolumeGroups)
                 {

@@ -27,7 +27,7 @@ namespace Replay.Agent.Implementation.Raid
             _linuxHardware = linuxHardware;
         }
 
-        public IList<RaidVolumeGroup> GetPhysicalVolumeGroups()
+        public IList<RaidVolumeGroup> GetRaidVolumeGroups()
         {
             List<RaidVolumeGroup> raidVolumeGroups = new List<RaidVolumeGroup>();
 
@@ -38,17 +38,17 @@ namespace Replay.Agent.Implementation.Raid
                 throw new RaidNotInstalledException(String.Format("File '{0}' does not exist. Agent doesn't read RAID metadata from on-disk representation without of mdadm installed.", MdstatFilePath));
             }
 
-            string mdadmDetailScanped = String.Empty;
+            string mdadmDetailScanOutput = String.Empty;
             // A tool failure is reported the same way as a missing status file, so callers treat
             // both as "no RAID".
-            if (!LinuxUtilities.ExecuteRaidCommand(@"--detail --scan", ref mdadmDetailScanped))
+            if (!LinuxUtilities.ExecuteRaidCommand(@"--detail --scan", ref mdadmDetailScanOutput))
             {
                 throw new RaidNotInstalledException("Failed to execute mdadm utility. Agent doesn't read RAID metadata from on-disk representation without of mdadm installed.");
             }
 
             // Read once and shared by every array line, so all groups come from the same snapshot.
             string[] mdstat = File.ReadAllLines(MdstatFilePath);
-            foreach (string s in mdadmDetailScanped.Split('\n'))
+            foreach (string s in mdadmDetailScanOutput.Split('\n'))
             {
                 if (!string.IsNullOrEmpty(s))
                 {

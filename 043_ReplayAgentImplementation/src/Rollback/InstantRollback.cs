@@ -12,6 +12,7 @@ using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Storage;
 using Replay.Common.Contracts.TevoLib;
 using Replay.Common.Contracts.Win32Api;
+using Replay.Common.Constants;
 using Replay.Logging;
 using JetBrains.Annotations;
 
@@ -251,7 +252,7 @@ namespace Replay.Agent.Implementation.Rollback
             var restoreVolumeProgressParameters = (RestoreVolumeProgressParameters)Marshal.PtrToStructure(eventArgs, typeof(RestoreVolumeProgressParameters));
 
             _logger.Trace("Progress for volume '{0}' total bytes to restore '{1}' bytes restored so far '{2}'", VolumeRollbackSpecification.VolumeName, restoreVolumeProgressParameters.TotalBytesToRestore, restoreVolumeProgressParameters.BytesRestoredSoFar);
-            int retVal = 0;
+            int retVal = (int)ErrorCode.Success;
             // Sizes are copied on every report, so readers of the status always see the latest
             // values, even before the first one arrives they stay at their previous values.
             TotalBytesToRestore = (ulong)restoreVolumeProgressParameters.TotalBytesToRestore;
@@ -298,7 +299,7 @@ namespace Replay.Agent.Implementation.Rollback
                 FailureReason = new OperationCanceledException(CancellationToken);
 
                 // This non-zero value asks the native library to abort the restore.
-                retVal = -2147483641;
+                retVal = (int)ErrorCode.Cancelled;
             }
 
             return retVal;

@@ -363,7 +363,7 @@ namespace Replay.Agent.Implementation.Rollback {
                 imageFile,
                 epoch,
                 startEpoch,
-                (ushort)((int)flags | 128),
+                (ushort)(flags | MountFlags.RollbackMount),
                 null,
                 SecurityProvider,
                 Domain,
@@ -422,7 +422,7 @@ namespace Replay.Agent.Implementation.Rollback {
 
             // The lock/unlock of the CSV configuration and the redirected-mode reset all depend on
             // this one value. This keeps them paired.
-            var isVssNewRollback = IsCsvRollback();
+            var isCsvRollback = IsCsvRollback();
 
             try {
                 State = RollbackState.Running;
@@ -454,7 +454,7 @@ namespace Replay.Agent.Implementation.Rollback {
                     }
                 }
 
-                if (isVssNewRollback) {
+                if (isCsvRollback) {
                     TevoLibWrapper.LockCsvConfiguration();
                 }
                 // The CSV unlock sits in finally, so the configuration is released even when the
@@ -484,11 +484,11 @@ namespace Replay.Agent.Implementation.Rollback {
                         throw new OperationCanceledException(CancellationToken);
                     }
 
-                    if (isVssNewRollback) {
+                    if (isCsvRollback) {
                         TevoLibWrapper.CsvSetRedirectedMode(RestoredVolume, false);
                     }
                 } finally {
-                    if (isVssNewRollback) {
+                    if (isCsvRollback) {
                         TevoLibWrapper.UnlockCsvConfiguration();
                     }
                 }

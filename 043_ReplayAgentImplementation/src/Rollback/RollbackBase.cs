@@ -669,8 +669,7 @@ namespace Replay.Agent.Implementation.Rollback
             // Integer division: for example, 1,000,000,000 bytes with 512-byte sectors gives
             // 1,953,125 sectors, and any remainder is dropped. A BytesPerSector of zero throws
             // DivideByZeroException.
-            var sizeInSector = volume.Capacity / disk.BytesPerSector;
-            return sizeInSector;
+            return volume.Capacity / disk.BytesPerSector;
         }
 
         /// <summary>
@@ -684,8 +683,7 @@ namespace Replay.Agent.Implementation.Rollback
             // Looks up the volume metadata a second time. It returns the same volume as the line
             // above, and the lookup throws in the same cases.
             var disk = GetVolumeMetadata(storageMetadata).Disks.First();
-            var sizeInSector = volume.RawPartitionTotalSize / disk.BytesPerSector;
-            return sizeInSector;
+            return volume.RawPartitionTotalSize / disk.BytesPerSector;
         }
 
         /// <summary>
@@ -885,12 +883,12 @@ namespace Replay.Agent.Implementation.Rollback
         protected void CheckReadOnlyVolume(IStorageMetadata metadata)
         {
             var volumeName = VolumeRollbackSpecification.VolumeName;
-            var volumeReadOnly = metadata.Volumes.SingleOrDefault(v => v.Name == volumeName);
+            var volumeMetadata = metadata.Volumes.SingleOrDefault(v => v.Name == volumeName);
             // A volume missing from the metadata passes this check. Only a volume that is found
             // and read-only stops the rollback.
-            if (volumeReadOnly != null && volumeReadOnly.IsReadOnly)
+            if (volumeMetadata != null && volumeMetadata.IsReadOnly)
             {
-                throw new VolumeIsReadOnlyException(SafeFormatter.Format(RollbackLocalization.Culture, RollbackLocalization.VolumeIsReadOnlyAndCannotBeRollback, volumeReadOnly.Name));
+                throw new VolumeIsReadOnlyException(SafeFormatter.Format(RollbackLocalization.Culture, RollbackLocalization.VolumeIsReadOnlyAndCannotBeRollback, volumeMetadata.Name));
             }
         }
 
@@ -972,7 +970,7 @@ namespace Replay.Agent.Implementation.Rollback
 
         private static Guid ExtractDriverVolumeIdFromImageFile(string imageFile)
         {
-            const int divider = 2;
+            const int driverIdPositionFromEnd = 2;
             // Z_VD#2:B33479CA-8702-4F22-AB8F-F0F83F8A839D#:image140f5b5705294527a484b26d7cc50d13
             // takes B33479CA-8702-4F22-AB8F-F0F83F8A839D part which is volume driver id
             var imageFileParts = imageFile.Split(new[] { '#', ':' }, StringSplitOptions.RemoveEmptyEntries);
@@ -981,7 +979,7 @@ namespace Replay.Agent.Implementation.Rollback
             // the one before it is the driver id. If the string has fewer than two parts, the
             // index is out of range. If that part is not a GUID, Guid.Parse throws
             // FormatException.
-            return Guid.Parse(imageFileParts[imageFileParts.Length - divider]);
+            return Guid.Parse(imageFileParts[imageFileParts.Length - driverIdPositionFromEnd]);
         }
     }
 }

@@ -14,7 +14,7 @@ namespace Replay.Agent.Implementation.Rollback
     /// </summary>
     public class RrcFileSystemMounter : IDisposable
     {
-        internal struct Element
+        internal struct MountPair
         {
             public string mountPoint;
             public string device;
@@ -24,7 +24,7 @@ namespace Replay.Agent.Implementation.Rollback
             public bool isAttached;
             public bool isAttachDeviceExecuted;
         };
-        List<Element> _mountPoints;
+        List<MountPair> _mountPoints;
         static readonly ILogger _logger = LoggerFactory.Instance.GetCurrentClassLogger();
         /// <summary>
         /// Static, so constructing a second mounter replaces the driver instance used by every
@@ -39,34 +39,34 @@ namespace Replay.Agent.Implementation.Rollback
         {
             _tempRootDir = LinuxUtilities.GetTemporaryMountPointName();
             _blksnap = blksnap;
-            _mountPoints = new List<Element>();
+            _mountPoints = new List<MountPair>();
         }
 
         public void AddPair(string device, string mountPoint, string mountArgs = "")
         {
-            var m = new Element();
-            m.device = device;
-            m.mountPoint = mountPoint;
-            m.mountArgs = mountArgs;
+            var pair = new MountPair();
+            pair.device = device;
+            pair.mountPoint = mountPoint;
+            pair.mountArgs = mountArgs;
 
             // The root must sort before everything else, so it gets depth -1 instead of its slash
             // count of 1.
             if (mountPoint.Trim() == "/")
             {
-                m.depth = -1;
+                pair.depth = -1;
                 _hasRoot = true;
             }
             else
-                m.depth = mountPoint.Count(f => f == '/');
-            m.isMounted = false;
+                pair.depth = mountPoint.Count(f => f == '/');
+            pair.isMounted = false;
 
-            _logger.Trace("Added new pair: {0}, {1} depth {2}", m.device, m.mountPoint, m.depth);
+            _logger.Trace("Added new pair: {0}, {1} depth {2}", pair.device, pair.mountPoint, pair.depth);
 
             // Only a mount point with no '/' at all, such as "var", reaches depth 0.
-            if (m.depth == 0)
+            if (pair.depth == 0)
                 throw new ArgumentException("Depth can not be 0, wrong mount point");
 
-            _mountPoints.Add(m);
+            _mountPoints.Add(pair);
         }
 
         public string MountFsTree()

@@ -103,8 +103,7 @@ namespace Replay.Agent.Implementation.Settings
         {
             // GetAscii throws ArgumentException for an empty name or one that breaks the IDNA
             // rules.
-            var m = new IdnMapping();
-            return m.GetAscii(str);
+            return new IdnMapping().GetAscii(str);
         }
         #endregion
     }

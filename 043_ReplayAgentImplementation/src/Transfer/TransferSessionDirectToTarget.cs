@@ -185,7 +185,7 @@ namespace Replay.Agent.Implementation.Transfer
                 VolumeInfo = volumeInfo,
                 Bitmap = changedBlocks,
                 BytesTransferred = 0,
-                TotalBytesToTransfer = (long)changedBlocks.CountSetBits() * 8192L,
+                TotalBytesToTransfer = (long)changedBlocks.CountSetBits() * Constants.RepositorySectorSize,
                 CancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(CancellationToken),
                 Stage = O3EDirectToTargetTransferStage.None
             };
@@ -577,7 +577,7 @@ namespace Replay.Agent.Implementation.Transfer
                 }
 
                 // Aligned to new QoreStor block size
-                ulong bitmapChunkSize = maxDataBlockSize / 8192u;
+                ulong bitmapChunkSize = maxDataBlockSize / Constants.RepositorySectorSize;
 
                 // Enumarate extents (contingious aligned to data length set bits) and read data.
                 foreach (var extent in context.Bitmap.EnumerateExtents(bitmapChunkSize))

@@ -48,13 +48,13 @@ namespace Replay.Agent.Implementation.Transfer
         {
             // The credentials holder comes from the global container on every call rather than
             // through the constructor; only the direct-to-target path uses it.
-            var connectionInfo = Common.Ioc.Container.Current.Resolve<IO3EServerCredentialsHolder>();
+            var o3eServerCredentialsHolder = Common.Ioc.Container.Current.Resolve<IO3EServerCredentialsHolder>();
             // Checks run in a fixed order, so if a request sets several flags, direct-to-target
             // wins, then cloud, then self-backup. Reordering the checks changes which session a
             // request gets.
             if (request.PerformDirectToTargetTransfer)
             {
-                return TransferSessionDirectToTarget.StartTransferSession(agentHostName, request, cancellationToken, _shadowCopyService, _driversService, _storageService, _driverApi, transferSettings, _connectionFactory, connectionInfo, _blockChecksumReaderFactory);
+                return TransferSessionDirectToTarget.StartTransferSession(agentHostName, request, cancellationToken, _shadowCopyService, _driversService, _storageService, _driverApi, transferSettings, _connectionFactory, o3eServerCredentialsHolder, _blockChecksumReaderFactory);
             }
             
             if (request.PerformCloudTransfer)

@@ -16,7 +16,7 @@ namespace Replay.Agent.Management.Authentication.PAM
         /// <summary>Begin a PAM authentication session for a user.</summary>
         [DllImport("libpam.so", CharSet = CharSet.Auto)]
         private static extern PamStatus pam_start(string service_name, string user,
-            [In, Out] ref PamMessageInt pam_conv, [In, Out] ref IntPtr pam_handle);
+            [In, Out] ref PamConversation pam_conv, [In, Out] ref IntPtr pam_handle);
 
         /// <summary>
         /// Terminate a PAM authentication session.
@@ -79,9 +79,9 @@ namespace Replay.Agent.Management.Authentication.PAM
                                            ref IntPtr resp,
                                            IntPtr appdata_ptr);
 
-        // This is what the PamMessage really looks like  
+        // libpam's struct pam_conv: the conversation callback and its appdata_ptr.
         [StructLayout(LayoutKind.Sequential)]
-        private struct PamMessageInt
+        private struct PamConversation
         {
             /// <summary>
             /// Holds the function pointer for the conversation callback. The native side calls it
@@ -125,7 +125,7 @@ namespace Replay.Agent.Management.Authentication.PAM
             // password.
             lock (_sync)
             {
-                var pam_conv = new PamMessageInt();
+                var pam_conv = new PamConversation();
                 var pam_handle = IntPtr.Zero;
 
                 // Must be set before pam_start, because the callback can be invoked during any of

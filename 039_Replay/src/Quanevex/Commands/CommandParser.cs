@@ -120,7 +120,7 @@ namespace Replay.Quanevex.Commands
                 case QuanevexCommand.ListAgents:
                     // Listing machines needs a server, so without credentials the arguments are
                     // null and the parse becomes invalid.
-                    CommandArguments = ServerInformation == null ? (CommandArguments)null : CommandArguments.Create(args);
+                    CommandArguments = ServerInformation == null ? null : CommandArguments.Create(args);
                     break;
                 case QuanevexCommand.ListRecoveryPoints:
                     CommandArguments = ListRecoveryCommandArgument.Create(args);
@@ -204,11 +204,11 @@ namespace Replay.Quanevex.Commands
             int port = 8006;
             if (addr.Contains(":"))
             {
-                var dex = addr.IndexOf(":");
+                var colonIndex = addr.IndexOf(":");
                 // int.Parse throws on a non-numeric port, and that exception leaves the
                 // constructor.
-                port = int.Parse(addr.Substring(dex + 1).TrimEnd());
-                addr = addr.Substring(0, dex);
+                port = int.Parse(addr.Substring(colonIndex + 1).TrimEnd());
+                addr = addr.Substring(0, colonIndex);
             }
 
             const int agentPort = 8007;

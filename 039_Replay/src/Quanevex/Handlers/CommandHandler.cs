@@ -192,7 +192,7 @@ namespace Replay.Quanevex.Handlers
 
             // The first resolved IPv4 address is used, and its bytes are packed in machine byte
             // order.
-            uint ipVal132 = BitConverter.ToUInt32(Dns.GetHostAddresses(serverInfo.Server).First(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).GetAddressBytes(), 0);
+            uint serverIpv4Address = BitConverter.ToUInt32(Dns.GetHostAddresses(serverInfo.Server).First(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).GetAddressBytes(), 0);
 
             string domain = serverInfo.Credentials.Domain;
             if (string.IsNullOrEmpty(domain))
@@ -205,7 +205,7 @@ namespace Replay.Quanevex.Handlers
             Console.WriteLine("Attaching to local block device ...");
 
             // The ports are cast to ushort; GetPortValue already bounds them to 65535.
-            tlw.MountReplay(ipVal132, (ushort)serverInfo.RemoteDaemonPort, imageId, imageDetails.Header.ReplayInfo.Number, imageDetails.Header.ReplayInfo.PreviousImageNumber, (ushort)flags, linkName, "NEGOTIATE", domain, serverInfo.Credentials.UserName, serverInfo.Credentials.Password, maxNbdBlockSize,
+            tlw.MountReplay(serverIpv4Address, (ushort)serverInfo.RemoteDaemonPort, imageId, imageDetails.Header.ReplayInfo.Number, imageDetails.Header.ReplayInfo.PreviousImageNumber, (ushort)flags, linkName, "NEGOTIATE", domain, serverInfo.Credentials.UserName, serverInfo.Credentials.Password, maxNbdBlockSize,
                         out mountedVolumeName, out deviceName);
 
             Console.WriteLine("Successfully attached volume image '{0}' to {1}", imageId, deviceName);
@@ -249,9 +249,7 @@ namespace Replay.Quanevex.Handlers
         /// <returns></returns>
         protected List<VolumeName> GetAttachedVolumeNames()
         {
-            var tlw = GetTevoLibWrapper();
-
-            return tlw.EnumerateVirtualDiskVolumes().ToList();
+            return GetTevoLibWrapper().EnumerateVirtualDiskVolumes().ToList();
         }
 
         /// <summary>
@@ -261,9 +259,7 @@ namespace Replay.Quanevex.Handlers
         /// <returns></returns>
         protected QueryVolumeOutput GetAttachedVolumeInformation(VolumeName volumeDeviceName)
         {
-            var tlw = GetTevoLibWrapper();
-
-            return tlw.QueryVirtualDiskVolume(volumeDeviceName);
+            return GetTevoLibWrapper().QueryVirtualDiskVolume(volumeDeviceName);
         }
 
         /// <summary>

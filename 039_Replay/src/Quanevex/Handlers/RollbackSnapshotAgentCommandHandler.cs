@@ -77,12 +77,12 @@ namespace Replay.Quanevex.Handlers
             // The source path must end in the numeric snapshot id, with the agent snapshot folder
             // as its parent; for example ".../<agent dir>/42" gives id 42. A non-numeric last part
             // makes Parse throw before anything is checked.
-            ulong sn = ulong.Parse(Path.GetFileName(sourcePath));
+            ulong epoch = ulong.Parse(Path.GetFileName(sourcePath));
             string snDir = Path.GetDirectoryName(sourcePath);
-            string agentSnDir = Path.GetFileName(snDir);
-            string postAgentDir = Path.GetDirectoryName(snDir);
+            string volumeDirectoryName = Path.GetFileName(snDir);
+            string snapshotBaseDirectory = Path.GetDirectoryName(snDir);
             
-            using (ISnapshotReaderSelfBackup reader = snapshotReaderFactory.Create(postAgentDir, agentSnDir, sn))
+            using (ISnapshotReaderSelfBackup reader = snapshotReaderFactory.Create(snapshotBaseDirectory, volumeDirectoryName, epoch))
             {
                 LinuxHardware hw = this.GetLinuxHardware();
 

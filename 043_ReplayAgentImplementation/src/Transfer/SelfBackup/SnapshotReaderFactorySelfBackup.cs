@@ -16,8 +16,8 @@ namespace Replay.Agent.Implementation.Transfer.SelfBackup
         {
             using (var stream = File.OpenRead(SelfBackupPathHelper.BuildSnapshotMetadataFilePath(snapshotBaseDirectory, volumeDirectoryName, epoch, false)))
             {
-                var snapestMetadata = SnapshotMetadata.Load(stream);
-                return snapestMetadata.PreviousEpoch == 0
+                var snapshotMetadata = SnapshotMetadata.Load(stream);
+                return snapshotMetadata.PreviousEpoch == 0
                            ? new BaseReaderSelfBackup(snapshotBaseDirectory, volumeDirectoryName, epoch)
                            : (ISnapshotReaderSelfBackup)new IncrementalReaderSelfBackup(snapshotBaseDirectory, volumeDirectoryName, epoch);
             }

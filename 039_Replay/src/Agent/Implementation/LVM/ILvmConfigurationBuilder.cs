@@ -12,6 +12,6 @@ namespace Replay.Agent.Implementation.LVM
         /// </summary>
         /// <param name="configurationBuffer">Byte array configuration is built from.</param>
         /// <returns>Object representing LVM configuration.</returns>
-        LvmConfiguration BuilderConfiguration(byte[] configurationBuffer);
+        LvmConfiguration BuildConfiguration(byte[] configurationBuffer);
     }
 }

@@ -12,6 +12,6 @@ namespace Replay.Agent.Implementation.Raid
         /// Gets raid volume groups.
         /// </summary>
         /// <returns>Raid volume groups.</returns>
-        IList<RaidVolumeGroup> GetPhysicalVolumeGroups();
+        IList<RaidVolumeGroup> GetRaidVolumeGroups();
     }
 }

@@ -241,9 +241,9 @@ namespace Replay.Agent.Implementation.Raid
 
                     // The line after the device row holds the block count and, for some arrays,
                     // the level, chunk and status fields.
-                    string[] mdstatParameters2 = mdstat[mdstatIndex + 1].Split(
+                    string[] mdstatBlocksRowParameters = mdstat[mdstatIndex + 1].Split(
                         LinuxUtilities.SpaceTabSeparator, StringSplitOptions.RemoveEmptyEntries);
-                    if (mdstatParameters2.Count() < 4)
+                    if (mdstatBlocksRowParameters.Count() < 4)
                     {
                         throw new InvalidOperationException("Parameters count mistmatch.");
                     }
@@ -256,10 +256,10 @@ namespace Replay.Agent.Implementation.Raid
                         || raidVolumeGroup.SuperblockFormat == RaidSuperblockFormat.External)
                     {
                         parameter = "external";
-                        source = mdstatParameters2[3];
+                        source = mdstatBlocksRowParameters[3];
                         // For "super external:X" the text after the colon is kept, e.g.
                         // "external:/md127/0" gives "/md127/0".
-                        if (string.CompareOrdinal(mdstatParameters2[2], "super") == 0
+                        if (string.CompareOrdinal(mdstatBlocksRowParameters[2], "super") == 0
                             && source.StartsWith(parameter, StringComparison.Ordinal))
                         {
                             source = source.Substring(parameter.Count() + 1);
@@ -268,12 +268,12 @@ namespace Replay.Agent.Implementation.Raid
                         }
                     }
 
-                    if (mdstatParameters2.Count() < 6 && raidVolumeGroup.Active)
+                    if (mdstatBlocksRowParameters.Count() < 6 && raidVolumeGroup.Active)
                     {
                         throw new InvalidOperationException("Parameters count mistmatch.");
                     }
 
-                    raidVolumeGroup.Blocks = ulong.Parse(mdstatParameters2[0]);
+                    raidVolumeGroup.Blocks = ulong.Parse(mdstatBlocksRowParameters[0]);
 
                     // Scans from the field after "active"/"inactive" for the personality; the last
                     // field is skipped because member lists always follow it.
@@ -343,8 +343,7 @@ namespace Replay.Agent.Implementation.Raid
 
                                 RaidPhysicalVolume raidPhysicalVolume = new RaidPhysicalVolume();
                                 raidPhysicalVolume.Device = "/dev/" + mdstatParameters[physicalVolumeIndex].Substring(0, bracketStartPosition);
-                                string s = mdstatParameters[physicalVolumeIndex].Substring(bracketStartPosition + 1, bracketEndPosition - bracketStartPosition - 1);
-                                raidPhysicalVolume.Number = uint.Parse(s);
+                                raidPhysicalVolume.Number = uint.Parse(mdstatParameters[physicalVolumeIndex].Substring(bracketStartPosition + 1, bracketEndPosition - bracketStartPosition - 1));
 
                                 partition = linuxHardware.GetPartitionForDevice(raidPhysicalVolume.Device);
                                 if (partition == null)
@@ -489,10 +488,10 @@ namespace Replay.Agent.Implementation.Raid
                         // Reads "level N," from field 4 when present; the trailing comma is
                         // stripped before parsing.
                         int lvParameterIndex = 4;
-                        if (lvParameterIndex + 1 < mdstatParameters2.Count()
-                            && mdstatParameters2[lvParameterIndex] == "level")
+                        if (lvParameterIndex + 1 < mdstatBlocksRowParameters.Count()
+                            && mdstatBlocksRowParameters[lvParameterIndex] == "level")
                         {
-                            source = mdstatParameters2[lvParameterIndex + 1].TrimEnd(',');
+                            source = mdstatBlocksRowParameters[lvParameterIndex + 1].TrimEnd(',');
                             raidVolumeGroup.Level = int.Parse(source);
                         }
 
@@ -505,28 +504,28 @@ namespace Replay.Agent.Implementation.Raid
 
                         // Either "64k chunks" or "64k rounding" form the chunk size, which is then
                         // followed by "algorithm N" or "N near-copies".
-                        if (lvParameterIndex + 1 < mdstatParameters2.Length
-                            && (mdstatParameters2[lvParameterIndex + 1] == "rounding"
-                                || mdstatParameters2[lvParameterIndex + 1].StartsWith("chunk", StringComparison.Ordinal)))
+                        if (lvParameterIndex + 1 < mdstatBlocksRowParameters.Length
+                            && (mdstatBlocksRowParameters[lvParameterIndex + 1] == "rounding"
+                                || mdstatBlocksRowParameters[lvParameterIndex + 1].StartsWith("chunk", StringComparison.Ordinal)))
                         {
-                            source = mdstatParameters2[lvParameterIndex];
+                            source = mdstatBlocksRowParameters[lvParameterIndex];
                             raidVolumeGroup.ChunkSize = GetUIntSizeValue(source);
                             lvParameterIndex += 2;
 
-                            if (lvParameterIndex + 1 < mdstatParameters2.Count())
+                            if (lvParameterIndex + 1 < mdstatBlocksRowParameters.Count())
                             {
-                                if (mdstatParameters2[lvParameterIndex] == "algorithm")
+                                if (mdstatBlocksRowParameters[lvParameterIndex] == "algorithm")
                                 {
-                                    raidVolumeGroup.Algorithm = int.Parse(mdstatParameters2[lvParameterIndex + 1]);
+                                    raidVolumeGroup.Algorithm = int.Parse(mdstatBlocksRowParameters[lvParameterIndex + 1]);
                                 }
 
-                                if (mdstatParameters2[lvParameterIndex + 1].EndsWith(
+                                if (mdstatBlocksRowParameters[lvParameterIndex + 1].EndsWith(
                                     "copies", StringComparison.Ordinal))
                                 {
                                     // For RAID10 layouts like "2 near-copies", the count goes to
                                     // Algorithm and the word to Layout.
-                                    raidVolumeGroup.Algorithm = int.Parse(mdstatParameters2[lvParameterIndex]);
-                                    raidVolumeGroup.Layout = mdstatParameters2[lvParameterIndex + 1];
+                                    raidVolumeGroup.Algorithm = int.Parse(mdstatBlocksRowParameters[lvParameterIndex]);
+                                    raidVolumeGroup.Layout = mdstatBlocksRowParameters[lvParameterIndex + 1];
                                 }
                             }
                         }
@@ -546,14 +545,14 @@ namespace Replay.Agent.Implementation.Raid
                     {
                         // _mdstat[1] = "md20 : active raid1 sdd[1]"
                         // _mdstat[2] = "      314334208 blocks [2/1] [_U]"
-                        int statusParameterIndex = mdstatParameters2.Count() - 2;
+                        int statusParameterIndex = mdstatBlocksRowParameters.Count() - 2;
                         // The second-to-last field should look like "[2/1]", meaning 2 slots with
                         // 1 device in use.
                         if (statusParameterIndex >= 4
-                            && mdstatParameters2[statusParameterIndex].StartsWith("[", StringComparison.Ordinal)
-                            && mdstatParameters2[statusParameterIndex].EndsWith("]", StringComparison.Ordinal))
+                            && mdstatBlocksRowParameters[statusParameterIndex].StartsWith("[", StringComparison.Ordinal)
+                            && mdstatBlocksRowParameters[statusParameterIndex].EndsWith("]", StringComparison.Ordinal))
                         {
-                            int slash = mdstatParameters2[statusParameterIndex].IndexOf('/');
+                            int slash = mdstatBlocksRowParameters[statusParameterIndex].IndexOf('/');
 
                             if (slash == -1)
                             {
@@ -562,10 +561,10 @@ namespace Replay.Agent.Implementation.Raid
                                 break;
                             }
 
-                            source = mdstatParameters2[statusParameterIndex].Substring(1, slash - 1);
+                            source = mdstatBlocksRowParameters[statusParameterIndex].Substring(1, slash - 1);
                             raidVolumeGroup.UsedPhysicalVolumes = int.Parse(source);
 
-                            source = mdstatParameters2[statusParameterIndex].Substring(slash + 1).TrimEnd(']');
+                            source = mdstatBlocksRowParameters[statusParameterIndex].Substring(slash + 1).TrimEnd(']');
                             raidVolumeGroup.AvailablePhysicalVolumes = int.Parse(source);
                         }
                     }
