@@ -776,7 +776,7 @@ namespace Cloud.DRaaS.Common.StorageService.Common
 
                         // When the whole stream is only the header, nothing more is copied;
                         // otherwise the rest is copied after the header bytes already consumed.
-                        if ((uint) (long)read != streamSize)
+                        if ((uint)read != streamSize)
                         {
                             stream.CopyTo(fastMemoryStream);
 

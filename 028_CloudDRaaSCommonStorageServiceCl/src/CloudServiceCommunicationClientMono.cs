@@ -114,10 +114,10 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                 // one of the two known invalid-hostname pages; the body itself is never read.
                 if (response.StatusCode == HttpStatusCode.BadRequest)
                 {
-                    string type = null;
+                    string invalidHostnamePage = null;
                     if (response.ContentLength == ("<h1>Bad Request (Invalid Hostname)</h1>").Length)
                     {
-                        type = "<h1>Bad Request (Invalid Hostname)</h1>";
+                        invalidHostnamePage = "<h1>Bad Request (Invalid Hostname)</h1>";
                     }
                     else if (response.ContentLength == ("<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.01//EN\"" +
                                                        "\"http://www.w3.org/TR/html4/strict.dtd\">\r\n" +
@@ -127,7 +127,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                                                        "<hr><p>HTTP Error 400. The request hostname is invalid.</p>\r\n" +
                                                        "</BODY></HTML>\r\n").Length)
                     {
-                        type = "<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.01//EN\"" +
+                        invalidHostnamePage = "<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.01//EN\"" +
                                "\"http://www.w3.org/TR/html4/strict.dtd\">\r\n" +
                                "<HTML><HEAD><TITLE>Bad Request</TITLE>\r\n" +
                                "<META HTTP-EQUIV=\"Content-Type\" Content=\"text/html; charset=us-ascii\"></HEAD>\r\n" +
@@ -135,7 +135,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                                "<hr><p>HTTP Error 400. The request hostname is invalid.</p>\r\n" +
                                "</BODY></HTML>\r\n";
                     }
-                    if (type != null)
+                    if (invalidHostnamePage != null)
                     {
                         throw new EndpointNotFoundException(CultureInfo.InvariantCulture + "EndpointNotFound" +
                                                             request.RequestUri.AbsoluteUri, exception);
@@ -282,14 +282,12 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         /// </summary>
         protected Stream SendPostRequestReceiveStream(string methodName, object request)
         {
-            var body = SendPostRequest(methodName, request).GetResponseStream();
-            return body;
+            return SendPostRequest(methodName, request).GetResponseStream();
         }
 
         protected Stream SendPostRequestReceiveStream(string methodName, Stream stream)
         {
-            var body = SendPostRequest(methodName, stream).GetResponseStream();
-            return body;
+            return SendPostRequest(methodName, stream).GetResponseStream();
         }
 
         /// <summary>
@@ -304,8 +302,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
         protected Stream SendGetRequestReceiveStream(string methodName, params Tuple<string, object>[] parameters)
         {
-            var body = SendGetRequest(methodName, parameters).GetResponseStream();
-            return body;
+            return SendGetRequest(methodName, parameters).GetResponseStream();
         }
 
 

@@ -319,7 +319,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                 {
                     using (Replay.Common.Containers.Contracts.Buffers.IBuffer destination = buffer.Pin())
                     {
-                        MemoryHelpers.MemoryCopy(((Replay.Common.Containers.Contracts.Memory.IBuffer)actualData).Ptr, IntPtr.Add(destination.Ptr, (int)bufferOffset), length);
+                        MemoryHelpers.MemoryCopy(actualData.Ptr, IntPtr.Add(destination.Ptr, (int)bufferOffset), length);
                     }
                 }
                 else
@@ -950,7 +950,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                     {
                         // Only length bytes are copied into the aligned buffer, so the tail up to
                         // alignedLength is whatever the allocator provides.
-                        MemoryHelpers.MemoryCopy(IntPtr.Add(dataPtr.Ptr, (int)originalDataOffset), (IntPtr)data.Ptr, length);
+                        MemoryHelpers.MemoryCopy(IntPtr.Add(dataPtr.Ptr, (int)originalDataOffset), data.Ptr, length);
                     }
                 }
                 else

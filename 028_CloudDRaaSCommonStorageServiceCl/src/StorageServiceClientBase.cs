@@ -149,9 +149,9 @@ namespace Cloud.DRaaS.Common.StorageService.Client
             return WithRetryInternal(func, methodName);
         }
 
-        private static Exception GetRertryableException(Exception exception)
+        private static Exception GetRetryableException(Exception exception)
         {
-            if (TryGetRertryableException(exception, out var foundException))
+            if (TryGetRetryableException(exception, out var foundException))
             {
                 return foundException;
             }
@@ -169,29 +169,29 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         /// Walks the chain of inner exceptions, so a communication error wrapped inside another
         /// exception still counts as retryable.
         /// </summary>
-        private static bool TryGetRertryableException(Exception exception, out Exception foundException)
+        private static bool TryGetRetryableException(Exception exception, out Exception foundException)
         {
-            var exceptionEnumerator = exception;
+            var currentException = exception;
 
-            while (exceptionEnumerator != null)
+            while (currentException != null)
             {
-                if (exceptionEnumerator is CommunicationException communicationException)
+                if (currentException is CommunicationException communicationException)
                 {
                     foundException = communicationException;
                     return true;
                 }
-                if (exceptionEnumerator is StopRequestedException stopRequestedException)
+                if (currentException is StopRequestedException stopRequestedException)
                 {
                     foundException = stopRequestedException;
                     return true;
                 }
-                if (exceptionEnumerator is ServiceStoppedException serviceStoppedException)
+                if (currentException is ServiceStoppedException serviceStoppedException)
                 {
                     foundException = serviceStoppedException;
                     return true;
                 }
 
-                exceptionEnumerator = exceptionEnumerator.InnerException;
+                currentException = currentException.InnerException;
             }
 
             foundException = null;
@@ -204,9 +204,9 @@ namespace Cloud.DRaaS.Common.StorageService.Client
             // before the found exception is rethrown.
             if (retryCount > _establishConnectionMaxRetrying)
             {
-                var message0 = string.Format(CultureInfo.InvariantCulture,
+                var message = string.Format(CultureInfo.InvariantCulture,
                     "Failed to run action: '{0}', Max retry counter was exceeded.", actionName);
-                Logger.ErrorException(exception, message0);
+                Logger.ErrorException(exception, message);
                 // What is rethrown is the inner exception that was found, not the outer wrapper,
                 // and rethrowing it this way resets its stack trace.
                 throw exception;
@@ -235,7 +235,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                     throw new StopRequestedException("Service action stop requested", exception);
                 }
 
-                var foundException = GetRertryableException(exception);
+                var foundException = GetRetryableException(exception);
                 VerifyExecutionRetryCount(retryCount, actionName, foundException);
 
                 RestoreConnection();
@@ -259,7 +259,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                     throw new StopRequestedException("Service action stop requested", exception);
                 }
 
-                var foundException = GetRertryableException(exception);
+                var foundException = GetRetryableException(exception);
                 VerifyExecutionRetryCount(retryCount, actionName, foundException);
 
                 RestoreConnection();
@@ -281,7 +281,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                     throw new StopRequestedException("Service action stop requested", exception);
                 }
 
-                var foundException = GetRertryableException(exception);
+                var foundException = GetRetryableException(exception);
                 VerifyExecutionRetryCount(retryCount, actionName, foundException);
 
                 RestoreConnection();
@@ -303,7 +303,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                     throw new StopRequestedException("Service action stop requested", exception);
                 }
 
-                var foundException = GetRertryableException(exception);
+                var foundException = GetRetryableException(exception);
                 VerifyExecutionRetryCount(retryCount, actionName, foundException);
 
                 RestoreConnection();

@@ -30,7 +30,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         private readonly ClientId _clientId;
         private readonly string _tcpEndpointAddress;
 
-        private readonly string _infoInfoServiceAddress;
+        private readonly string _infoServiceAddress;
 
         /// <summary>
         /// Guards first-time or forced creation of the channel factory and proxy in
@@ -49,7 +49,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
             // address through the info service.
             CommunicationType = useClientCertificate ? ListenerOptions.Https : ListenerOptions.Http;
             _clientId = clientId;
-            _infoInfoServiceAddress = infoServiceAddress;
+            _infoServiceAddress = infoServiceAddress;
 
             _establishConnectionLock = new object();
         }
@@ -303,13 +303,13 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
         public void StartBaseFileCreation(FileHandleId fileHandleId, bool isRetry)
         {
-            var createDifferentialFromBaseRequest = new CreateBaseFromDifferentialRequest
+            var createBaseFromDifferentialRequest = new CreateBaseFromDifferentialRequest
             {
                 DifferentialFileHandleId = fileHandleId,
                 IsRetry = isRetry
             };
 
-            Execute(x => x.StartBaseFileCreation(createDifferentialFromBaseRequest));
+            Execute(x => x.StartBaseFileCreation(createBaseFromDifferentialRequest));
         }
 
         public bool GetBaseFileCreationStatus(FileHandleId fileHandleId, bool isRetry)
@@ -416,8 +416,8 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         {
             // Registrations are always keyed by the service name, this client id and Http,
             // matching what GetStorageServiceAddress sends. In the TCP constructor
-            // _infoInfoServiceAddress is never set, so this needs the info-service constructor.
-            var clientInfoService = new ReverseProxyCloudChannelFactory<IInfoService>(_infoInfoServiceAddress.GetReverseProxyAddress<IInfoService>(), null)
+            // _infoServiceAddress is never set, so this needs the info-service constructor.
+            var clientInfoService = new ReverseProxyCloudChannelFactory<IInfoService>(_infoServiceAddress.GetReverseProxyAddress<IInfoService>(), null)
                 .CreateChannel();
             var clientId = new ServiceClientId {ServiceFullName = NamingHelper.GetFullCloudServiceName<IStorageService>(), ClientId = _clientId, CommunicationType = ListenerOptions.Http};
             clientInfoService.UnregisterClientId(clientId);
@@ -510,7 +510,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         {
             // The lookup goes through the reverse proxy in front of the info service. The
             // registration is always described as Http, even when this client talks HTTPS.
-            var reverseProxy = new ReverseProxyCloudChannelFactory<IInfoService>(_infoInfoServiceAddress.GetReverseProxyAddress<IInfoService>(), null)
+            var reverseProxy = new ReverseProxyCloudChannelFactory<IInfoService>(_infoServiceAddress.GetReverseProxyAddress<IInfoService>(), null)
                 .CreateChannel();
             var clientId = new ServiceClientId {ServiceFullName = NamingHelper.GetFullCloudServiceName<IStorageService>(), ClientId = _clientId, CommunicationType = ListenerOptions.Http};
             var currentServiceAddress = reverseProxy.GetStorageServiceExternalAddress(clientId);
@@ -540,11 +540,11 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                 // before returning, so no proxy is cached between calls. The factory is set only
                 // by EstablishConnection, which this path never calls, so EstablishConnection must
                 // run first or _channelFactory is still null here.
-                var tcpNoDelayClient = _channelFactory.CreateTcpChannel();
-                var commObject = tcpNoDelayClient as ICommunicationObject;
+                var tcpChannel = _channelFactory.CreateTcpChannel();
+                var commObject = tcpChannel as ICommunicationObject;
                 try
                 {
-                    var result = func(tcpNoDelayClient);
+                    var result = func(tcpChannel);
                     // Close is called only after the result is in hand. A returned Stream is
                     // handed back after the channel that produced it has been closed.
                     commObject?.Close();
@@ -573,11 +573,11 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                 // Same per-call channel lifetime as the generic overload: close on success, abort
                 // and rethrow on any failure. EstablishConnection must have run first, since this
                 // path never calls it.
-                var tcpNoDelayClient = _channelFactory.CreateTcpChannel();
-                var commObject = tcpNoDelayClient as ICommunicationObject;
+                var tcpChannel = _channelFactory.CreateTcpChannel();
+                var commObject = tcpChannel as ICommunicationObject;
                 try
                 {
-                    action(tcpNoDelayClient);
+                    action(tcpChannel);
                     commObject?.Close();
                 }
                 catch

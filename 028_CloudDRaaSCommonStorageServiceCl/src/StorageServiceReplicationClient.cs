@@ -92,7 +92,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                 {
                     ref var blockDescriptor = ref blockDescriptors[i];
 
-                    blockDescriptor.DedupeKey = ((NasDedupeKey*)((IntPtr)buffer.Ptr).ToPointer())[i];
+                    blockDescriptor.DedupeKey = ((NasDedupeKey*)buffer.Ptr.ToPointer())[i];
                     blockDescriptors[i].Number.AbsoluteOffset = blockOffsets[i];
                     // RelativeOffset is the block's index in the caller's arrays. The server
                     // echoes it back, and it is used below to look up the record ID of each

@@ -17,7 +17,7 @@ namespace Replay.Common.Contracts.Cloud
         private readonly object _lockBlocks;
         private readonly object _lockBytes;
 
-        private int _processedBlockCounter;
+        private int _remainingBlockCount;
         private int _processedBytes;
 
         /// <summary> 
@@ -35,13 +35,13 @@ namespace Replay.Common.Contracts.Cloud
             CompleteEvent = new ManualResetEvent(false);
             Exceptions = new BlockingCollection<Exception>();
 
-            StarTime = DateTime.Now;
+            StartTime = DateTime.Now;
 
             RequestId = Guid.NewGuid();
             // The counter starts at blockLength and counts down; completion fires once it drops
             // below one. For example, a length of 3 completes after three calls to ProcessBlock
             // with the default argument of 1.
-            _processedBlockCounter = (int)blockLength;
+            _remainingBlockCount = (int)blockLength;
 
             _lockBlocks = new object();
             _processedBytes = 0;
@@ -57,19 +57,19 @@ namespace Replay.Common.Contracts.Cloud
         /// <summary>
         /// Number of blocks that remain to be processed.
         /// </summary>
-        public int ProcessedBlockCounter
+        public int RemainingBlockCount
         {
             get 
             {
                 lock (_lockBlocks) 
-                    return _processedBlockCounter;
+                    return _remainingBlockCount;
             }
         }
 
         /// <summary>
         /// Get time block started
         /// </summary>
-        public DateTime StarTime { get; private set; }
+        public DateTime StartTime { get; private set; }
 
         /// <summary>
         /// Get time block finished
@@ -167,13 +167,13 @@ namespace Replay.Common.Contracts.Cloud
                 // The value -1 is a sentinel that zeroes the counter, which forces completion no
                 // matter how many blocks remain.
                 if (blocksToProcess == -1)
-                    _processedBlockCounter = 0;
+                    _remainingBlockCount = 0;
                 else
-                    _processedBlockCounter -= blocksToProcess;
+                    _remainingBlockCount -= blocksToProcess;
 
                 // The check is below one, not equal to zero, so over-counting still completes the
                 // request, and EndTime and Set are applied again on each later call.
-                if (_processedBlockCounter < 1)
+                if (_remainingBlockCount < 1)
                 {
                     EndTime = DateTime.Now;
                     CompleteEvent.Set();

@@ -169,7 +169,7 @@ namespace Replay.Core.Contracts.BackgroundJobs
                 TotalWork = obj.TotalWork,
                 TransmittedData = obj.TransmittedData,
                 WorkUnit = obj.WorkUnit,
-                ChildJobsInfo = (ShortenBackgroundJobInfoCollection)obj.ChildJobsInfo,
+                ChildJobsInfo = obj.ChildJobsInfo,
                 IsReplicationJob = obj.JobType == BackgroundJobType.ReplicationJob,
                 IsRemoteReplicationJob = obj.JobType == BackgroundJobType.RemoteReplicationJob,
             } : null;
@@ -204,7 +204,7 @@ namespace Replay.Core.Contracts.BackgroundJobs
                 TotalWork = obj.TotalWork,
                 TransmittedData = obj.TransmittedData,
                 WorkUnit = obj.WorkUnit,
-                ChildJobsInfo = (BackgroundJobInfoCollection)obj.ChildJobsInfo,
+                ChildJobsInfo = obj.ChildJobsInfo,
             } : null;
         }
 

@@ -1,5 +1,6 @@
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Metadata.System;
+using Replay.Core.Contracts.Agents;
 using Replay.Core.Contracts.HyperV.RelatedServers;
 using System.Globalization;
 using System.Runtime.Serialization;
@@ -21,7 +22,7 @@ namespace Replay.Core.Contracts.PushInstall
 		public MachineInfo()
 		{
 			Credentials = new BaseCredentials();
-			SshPort = 22;
+			SshPort = AgentConstants.DefaultSshPort;
 		}
 
 		/// <summary>

@@ -18,7 +18,7 @@ namespace Replay.Core.Contracts.PushInstall
 		public PushInstallMachine()
 		{
 			ProtectionGroupConfigurations = new AgentProtectionGroupConfigurationCollection();
-			SshPort = 22;
+			SshPort = AgentConstants.DefaultSshPort;
 		}
 
 		/// <summary>

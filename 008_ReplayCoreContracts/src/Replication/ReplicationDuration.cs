@@ -51,8 +51,7 @@ namespace Replay.Core.Contracts.Replication
 			// Swapping the two times gives the same hash, for example start 10:00 with end 12:00
 			// and start 12:00 with end 10:00. Such pairs are still unequal, so this only adds
 			// collisions.
-			int hashCode = StartTime.GetHashCode() ^ EndTime.GetHashCode();
-			return hashCode;
+			return StartTime.GetHashCode() ^ EndTime.GetHashCode();
 		}
 
 		/// <summary>

@@ -57,10 +57,10 @@ namespace Replay.Core.Contracts.Replication
             // Saturday and Sunday form the default weekend; Weekdays is derived from it, so this
             // line must stay first.
             WeekendDays = SnapshotDays.Sunday | SnapshotDays.Saturday;
-            // SnapshotDays is treated as a seven-bit day mask whose full week is 127, so
+            // SnapshotDays is treated as a seven-bit day mask whose full week is AllDays, so
             // subtracting the weekend bits leaves the remaining five days; this holds only while
             // WeekendDays is a subset of those seven bits.
-            Weekdays = (SnapshotDays)(127 - (int)WeekendDays);
+            Weekdays = (SnapshotDays)((int)SnapshotDays.AllDays - (int)WeekendDays);
         }
 
         #endregion

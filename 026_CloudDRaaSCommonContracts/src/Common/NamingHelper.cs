@@ -38,8 +38,7 @@ namespace Cloud.DRaaS.Common.Contracts.Common
 			// For "IFooService": 11 characters, suffix at index 4, prefix length 1, length 3,
 			// "Foo".
 			int serviceNameLength = serviceSuffixIndex - serviceImplIndex;
-			string serviceName = serviceTypeName.Substring(serviceImplIndex, serviceNameLength);
-			return serviceName;
+			return serviceTypeName.Substring(serviceImplIndex, serviceNameLength);
 		}
 
 		public static string GetCloudApplicationName<TCloudService>() where TCloudService : ICloudService

@@ -41,12 +41,12 @@ namespace Cloud.DRaaS.Common.Contracts.Storage
         /// <summary>
         /// 5 * 1024 * 1024 = 5,242,880 bytes per index file segment.
         /// </summary>
-        public const UInt32 IndexFileSegmentSize = (UInt32)(5 * 1024 * 1024);
+        public const UInt32 IndexFileSegmentSize = 5 * 1024 * 1024;
 
         /// <summary>
         /// 8 * 1024 * 1024 = 8,388,608 bytes per data file segment.
         /// </summary>
-        public const UInt32 DataFileSegmentSize = (UInt32)(8 * 1024 * 1024);
+        public const UInt32 DataFileSegmentSize = 8 * 1024 * 1024;
 
         public const UInt32 CryptographicKeySize = 256;
 

@@ -19,8 +19,8 @@ namespace Cloud.Common.Communication.Wcf
     {
         private const int    DefaultPort           = 443;
         private const int    DefaultMaxMessageSize = 16 * 1024 * 1024;
-        private const string DefaultSchema         = "https";
-        private const string LoopbackHost          = "0.0.0.0";
+        private const string DefaultScheme         = "https";
+        private const string AnyAddressHost        = "0.0.0.0";
 
         private static readonly TimeSpan DefaultTimeout = TimeSpan.FromMinutes(5);
 
@@ -106,7 +106,7 @@ namespace Cloud.Common.Communication.Wcf
         {
             // Listens on every interface at port 443 over https with no client authentication. The
             // path is still appended from the contract.
-            return WebHttpEndpointDescriptionFor<T>(new Uri("https://" + LoopbackHost + ":" + DefaultPort + "/"), AuthenticationMethods.None, exceptionCallback);
+            return WebHttpEndpointDescriptionFor<T>(new Uri("https://" + AnyAddressHost + ":" + DefaultPort + "/"), AuthenticationMethods.None, exceptionCallback);
         }
 
         public static ServiceEndpoint WebHttpEndpointDescriptionFor<T>(Uri baseAddress,
@@ -215,7 +215,7 @@ namespace Cloud.Common.Communication.Wcf
 
             // Transport security is enabled only for https. Any other scheme leaves the binding
             // without transport security, even though the credential type is still assigned.
-            if (string.Equals(baseAddress.Scheme, DefaultSchema, StringComparison.OrdinalIgnoreCase))
+            if (string.Equals(baseAddress.Scheme, DefaultScheme, StringComparison.OrdinalIgnoreCase))
             {
                 secureTransportBinding.Security.Mode = WebHttpSecurityMode.Transport;
             }
@@ -237,7 +237,7 @@ namespace Cloud.Common.Communication.Wcf
         {
             // TCP endpoints carry no transport or message security, and the send and receive
             // timeouts always stay at the 5-minute default.
-            var secureTransportBinding = new NetTcpBinding(SecurityMode.None);
+            var tcpBinding = new NetTcpBinding(SecurityMode.None);
 
             var sendTimeout    = DefaultTimeout;
             var receiveTimeout = DefaultTimeout;
@@ -253,19 +253,19 @@ namespace Cloud.Common.Communication.Wcf
                 maxConnections = serviceContract.MaxTcpConnections == 0 ? maxConnections : serviceContract.MaxTcpConnections;
             }
 
-            secureTransportBinding.SendTimeout                         = sendTimeout;
-            secureTransportBinding.ReceiveTimeout                      = receiveTimeout;
-            secureTransportBinding.ReaderQuotas.MaxStringContentLength = (int) messageSize;
-            secureTransportBinding.ReaderQuotas.MaxArrayLength         = (int) messageSize;
-            secureTransportBinding.MaxConnections                      = (int) maxConnections;
-            secureTransportBinding.MaxReceivedMessageSize              = messageSize;
+            tcpBinding.SendTimeout                                     = sendTimeout;
+            tcpBinding.ReceiveTimeout                                  = receiveTimeout;
+            tcpBinding.ReaderQuotas.MaxStringContentLength             = (int) messageSize;
+            tcpBinding.ReaderQuotas.MaxArrayLength                     = (int) messageSize;
+            tcpBinding.MaxConnections                                  = (int) maxConnections;
+            tcpBinding.MaxReceivedMessageSize                          = messageSize;
             // MaxBufferSize is set equal to MaxReceivedMessageSize because buffered mode requires
             // the two values to match.
-            secureTransportBinding.MaxBufferSize                       = (int) messageSize;
-            secureTransportBinding.MaxBufferPoolSize                   = messageSize;
-            secureTransportBinding.TransferMode                        = transferMode;
+            tcpBinding.MaxBufferSize                                   = (int) messageSize;
+            tcpBinding.MaxBufferPoolSize                               = messageSize;
+            tcpBinding.TransferMode                                    = transferMode;
 
-            return secureTransportBinding;
+            return tcpBinding;
         }
 
         private static void ConfigureWebHttpBehavior(ServiceEndpoint serviceEndpoint, CloudServiceContractAttribute serviceContract, Action<Exception> exceptionCallback)

@@ -20,7 +20,7 @@ namespace Replay.Core.Contracts.HyperV.RelatedServers
                     string hostName,
                     string hyperVHostName,
                     uint port,
-                    uint sshPort = 22,
+                    uint sshPort = AgentConstants.DefaultSshPort,
                     bool encryptPassword = true)
         {
             // Only the members copied below carry over. Any other state set by the factory is

@@ -21,10 +21,10 @@ namespace Cloud.Common.Contracts.Models.Query
 
 			// Page or page size of zero means "no paging", so the whole result set is requested
 			// rather than an empty page.
-			var pagingParameters = (model.Page == 0 || model.PageSize == 0) ? (PagingParameters)null : new PagingParameters(model.Page, model.PageSize);
+			var pagingParameters = (model.Page == 0 || model.PageSize == 0) ? null : new PagingParameters(model.Page, model.PageSize);
 			// The numeric value of OrderType is cast straight to OrderByType, so both enums must
 			// keep matching values.
-			var orderByParameters = string.IsNullOrEmpty(model.OrderBy) ? (OrderByParameters)null : new OrderByParameters(model.OrderBy, (OrderByType)model.OrderType);
+			var orderByParameters = string.IsNullOrEmpty(model.OrderBy) ? null : new OrderByParameters(model.OrderBy, (OrderByType)model.OrderType);
 			var queryFilters = new System.Collections.Generic.List<QueryFilter>();
 			if (model.Filters != null && model.Filters.Any())
 			{

@@ -106,7 +106,7 @@ namespace Cloud.Common.Communication.Wcf.Draas
         /// </summary>
         private static bool VerifyCertificate(DRaaSConnectionInfo info, bool waitForCertificateService)
         {
-            DateTime now = DateTime.Now;
+            DateTime startTime = DateTime.Now;
             do
             {
                 X509Store store = null;
@@ -153,7 +153,7 @@ namespace Cloud.Common.Communication.Wcf.Draas
                 {
                     CloseStore(store);
                 }
-            } while (DateTime.Now - now < _certificateValidationTimeout);
+            } while (DateTime.Now - startTime < _certificateValidationTimeout);
             return false;
         }
 

@@ -58,29 +58,28 @@ namespace Cloud.Common.Communication.Wcf.Draas
 
         protected DRaaSConnectionInfo GetConnectionInfo(string userName, string password)
         {
-            var draasInfo = this.GetDRaaSInfoFromCertificateProvidingService(userName, password);
-            return draasInfo;
+            return this.GetDRaaSInfoFromCertificateProvidingService(userName, password);
         }
 
         private DRaaSConnectionInfo GetDRaaSInfoFromOnPremiseAppsService(Guid coreId)
         {
             try
             {
-                var chanelFactory = new CloudChannelFactory<IOnPremiseAppsService>(PortalAddress);
+                var channelFactory = new CloudChannelFactory<IOnPremiseAppsService>(PortalAddress);
 
                 IOnPremiseAppsService channelWithCertificate;
 
-                channelWithCertificate = chanelFactory.CreateChannel(ClientCertificate);
+                channelWithCertificate = channelFactory.CreateChannel(ClientCertificate);
 
                 return channelWithCertificate.GetDRaaSConnectionInfo(coreId);
             }
             catch (CommunicationException)
             {
-                var chanelFactory = new CloudChannelFactory<IOnPremiseAppsService>(PortalAddress);
+                var channelFactory = new CloudChannelFactory<IOnPremiseAppsService>(PortalAddress);
 
                 IOnPremiseAppsService channelWithCertificate;
 
-                channelWithCertificate = chanelFactory.CreateChannel(ClientCertificate);
+                channelWithCertificate = channelFactory.CreateChannel(ClientCertificate);
 
                 return channelWithCertificate.GetDRaaSConnectionInfo(coreId);
             }
@@ -90,21 +89,21 @@ namespace Cloud.Common.Communication.Wcf.Draas
         {
             try
             {
-                var chanelFactory = new CloudChannelFactory<ICertificateProvidingService>(DRaaSAddress);
+                var channelFactory = new CloudChannelFactory<ICertificateProvidingService>(DRaaSAddress);
 
                 ICertificateProvidingService channel;
 
-                channel = chanelFactory.CreateChannel();
+                channel = channelFactory.CreateChannel();
 
                 return channel.GetConnectionDetails();
             }
             catch (CommunicationException)
             {
-                var chanelFactory = new CloudChannelFactory<ICertificateProvidingService>(DRaaSAddress);
+                var channelFactory = new CloudChannelFactory<ICertificateProvidingService>(DRaaSAddress);
 
                 ICertificateProvidingService channel;
 
-                channel = chanelFactory.CreateChannel();
+                channel = channelFactory.CreateChannel();
 
                 return channel.GetConnectionDetails();
             }
@@ -120,9 +119,9 @@ namespace Cloud.Common.Communication.Wcf.Draas
                 var hashedPassword =
                     Convert.ToBase64String(_hasher.ComputeHash(Encoding.Unicode.GetBytes(password)));
 
-                var chanelFactory = new CloudChannelFactory<ICertificateProvidingService>(DRaaSAddress);
+                var channelFactory = new CloudChannelFactory<ICertificateProvidingService>(DRaaSAddress);
 
-                ICertificateProvidingService channel = chanelFactory.CreateChannel();
+                ICertificateProvidingService channel = channelFactory.CreateChannel();
 
                 return channel.PerformUserNamePasswordAuthentication(hashedUserName, hashedPassword);
             }
@@ -134,9 +133,9 @@ namespace Cloud.Common.Communication.Wcf.Draas
                 var hashedPassword =
                     Convert.ToBase64String(_hasher.ComputeHash(Encoding.Unicode.GetBytes(password)));
 
-                var chanelFactory = new CloudChannelFactory<ICertificateProvidingService>(DRaaSAddress);
+                var channelFactory = new CloudChannelFactory<ICertificateProvidingService>(DRaaSAddress);
 
-                ICertificateProvidingService channel = chanelFactory.CreateChannel();
+                ICertificateProvidingService channel = channelFactory.CreateChannel();
 
                 return channel.PerformUserNamePasswordAuthentication(hashedUserName, hashedPassword);
             }

@@ -64,7 +64,7 @@ namespace Cloud.Common.Communication.Wcf.ReverseProxy
         {
             // Each call builds a new ChannelFactory, so behaviors and credentials are never shared
             // between channels.
-            var channelFactory = new ChannelFactory<T>(CloudBinding.ReverseProxyWebHttpEndpointDescriptionFor<T>(new Uri(_baseAddress), AuthenticationMethods.None, ExeptionCallback));
+            var channelFactory = new ChannelFactory<T>(CloudBinding.ReverseProxyWebHttpEndpointDescriptionFor<T>(new Uri(_baseAddress), AuthenticationMethods.None, ExceptionCallback));
             var behavior = new ReverseProxyWebHttpBehavior(_partitionKind, _partitionKey);
             // The behavior must be configured before it is added, because it rewrites the
             // operation templates when the client runtime is applied.
@@ -80,7 +80,7 @@ namespace Cloud.Common.Communication.Wcf.ReverseProxy
 
         public T CreateChannel(X509Certificate2 clientCertificate)
         {
-            var channelFactory = new ChannelFactory<T>(CloudBinding.ReverseProxyWebHttpEndpointDescriptionFor<T>(new Uri(_baseAddress), AuthenticationMethods.X509Certificate, ExeptionCallback));
+            var channelFactory = new ChannelFactory<T>(CloudBinding.ReverseProxyWebHttpEndpointDescriptionFor<T>(new Uri(_baseAddress), AuthenticationMethods.X509Certificate, ExceptionCallback));
             var behavior = new ReverseProxyWebHttpBehavior(_partitionKind, _partitionKey);
             CloudBinding.ConfigureWebHttpBehavior<T>(behavior);
             channelFactory.Endpoint.Behaviors.Add(behavior);
@@ -105,7 +105,7 @@ namespace Cloud.Common.Communication.Wcf.ReverseProxy
         /// <returns></returns>
         public T CreateChannelWithDefaultCertificate()
         {
-            var channelFactory = new ChannelFactory<T>(CloudBinding.ReverseProxyWebHttpEndpointDescriptionFor<T>(new Uri(_baseAddress), AuthenticationMethods.X509Certificate, ExeptionCallback))
+            var channelFactory = new ChannelFactory<T>(CloudBinding.ReverseProxyWebHttpEndpointDescriptionFor<T>(new Uri(_baseAddress), AuthenticationMethods.X509Certificate, ExceptionCallback))
             {
                 Credentials =
                 {
@@ -155,7 +155,7 @@ namespace Cloud.Common.Communication.Wcf.ReverseProxy
         /// Wraps any error reported through the endpoint into a CommunicationException that keeps
         /// the original as inner exception.
         /// </summary>
-        private static void ExeptionCallback(Exception exception)
+        private static void ExceptionCallback(Exception exception)
         {
             throw new CommunicationException(
                 String.Format(CultureInfo.InvariantCulture, Localization.ReverseProxyCloudChannelFactoryCaughtException),

@@ -30,15 +30,15 @@ namespace Cloud.Common.Communication.Wcf.ReverseProxy
             // from them.
             foreach (OperationDescription operation in endpoint.Contract.Operations)
             {
-                var attribute = operation.Behaviors.Find<WebGetAttribute>();
-                if (attribute != null)
+                var webGetAttribute = operation.Behaviors.Find<WebGetAttribute>();
+                if (webGetAttribute != null)
                 {
-                    attribute.UriTemplate = ModifyUriTemplateIfNeeded(attribute.UriTemplate, operation, true);
+                    webGetAttribute.UriTemplate = ModifyUriTemplateIfNeeded(webGetAttribute.UriTemplate, operation, true);
                 }
-                var attribute1 = operation.Behaviors.Find<WebInvokeAttribute>();
-                if (attribute1 != null)
+                var webInvokeAttribute = operation.Behaviors.Find<WebInvokeAttribute>();
+                if (webInvokeAttribute != null)
                 {
-                    attribute1.UriTemplate = ModifyUriTemplateIfNeeded(attribute1.UriTemplate, operation, attribute1.Method == "GET");
+                    webInvokeAttribute.UriTemplate = ModifyUriTemplateIfNeeded(webInvokeAttribute.UriTemplate, operation, webInvokeAttribute.Method == "GET");
                 }
             }
 
