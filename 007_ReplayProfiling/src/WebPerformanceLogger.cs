@@ -131,9 +131,9 @@ namespace Replay.Profiling
             if (setting != null)
             {
                 var parameters = new object[] { setting, null };
-                var wasTrypassed = (bool)typeof(T).GetMethod("TryParse", new[] { typeof(string), typeof(T).MakeByRefType() }).Invoke(null, parameters);
+                var wasParsed = (bool)typeof(T).GetMethod("TryParse", new[] { typeof(string), typeof(T).MakeByRefType() }).Invoke(null, parameters);
 
-                if (wasTrypassed)
+                if (wasParsed)
                 {
                     return (T)parameters[1];
                 }

@@ -14,7 +14,7 @@ namespace ServiceHost.InMemoryHosting
         private CrossDomainCallParameters _parameters;
         private string _service;
         private string _method;
-        private bool _returnValue;
+        private bool _hasReturnValue;
         private CrossDomainCallReturnValue _result;
 
         public CrossDomainCall(TimeSpan lifetime)
@@ -57,7 +57,7 @@ namespace ServiceHost.InMemoryHosting
 
         public void SetReturnValue(bool returnValue)
         {
-            _returnValue = returnValue;
+            _hasReturnValue = returnValue;
         }
 
         public void SetParameters(CrossDomainCallParameters parameters)
@@ -70,7 +70,7 @@ namespace ServiceHost.InMemoryHosting
             // The host is resolved on each call from the container of the domain this object lives
             // in, so the service runs in that domain.
             var inMemoryHost = Replay.Common.Ioc.Container.Current.Resolve<IInMemoryServiceHost>();
-            if (_returnValue)
+            if (_hasReturnValue)
             {
                 _result = new CrossDomainCallReturnValue(inMemoryHost.InvokeServiceMethod<T>(_service, _method, _parameters.Get()), _memoryAllocator);
             }

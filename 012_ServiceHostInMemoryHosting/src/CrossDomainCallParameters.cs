@@ -40,13 +40,13 @@ namespace ServiceHost.InMemoryHosting
             // WCFClientBase.dll feed the resolver; dynamic assemblies throw NotSupportedException
             // on CodeBase and are skipped.
             _dataContractResolver = new DynamicDataContractResolver(
-                AppDomain.CurrentDomain.GetAssemblies().Where(ass =>
+                AppDomain.CurrentDomain.GetAssemblies().Where(assembly =>
                 {
                     try
                     {
-                        return ass.CodeBase.EndsWith(".Contracts.dll", StringComparison.OrdinalIgnoreCase) ||
-                               ass.CodeBase.EndsWith(".DataContracts.dll", StringComparison.OrdinalIgnoreCase) ||
-                               ass.CodeBase.EndsWith("WCFClientBase.dll", StringComparison.OrdinalIgnoreCase);
+                        return assembly.CodeBase.EndsWith(".Contracts.dll", StringComparison.OrdinalIgnoreCase) ||
+                               assembly.CodeBase.EndsWith(".DataContracts.dll", StringComparison.OrdinalIgnoreCase) ||
+                               assembly.CodeBase.EndsWith("WCFClientBase.dll", StringComparison.OrdinalIgnoreCase);
                             }
                     catch (NotSupportedException)
                     {

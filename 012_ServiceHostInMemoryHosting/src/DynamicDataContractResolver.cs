@@ -44,10 +44,10 @@ namespace ServiceHost.InMemoryHosting
         public override bool TryResolveType(Type type, Type declaredType, DataContractResolver knownTypeResolver,
             out XmlDictionaryString typeName, out XmlDictionaryString typeNamespace)
         {
-            var iscontracttype = type.GetCustomAttributes(false)
+            var isContractType = type.GetCustomAttributes(false)
                 .Any(attr => attr is DataContractAttribute || attr is CollectionDataContractAttribute);
 
-            if(iscontracttype)
+            if(isContractType)
             {
                 // Uses the CLR name and namespace, not the contract's declared name, so both sides
                 // must load the same contract types.

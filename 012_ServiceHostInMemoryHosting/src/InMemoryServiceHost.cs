@@ -126,14 +126,14 @@ namespace ServiceHost.InMemoryHosting
         {
             return _managementServicesCache.GetOrAdd(
                 key: name,
-                value =>
+                interfaceName =>
                 {
                     // SingleOrDefault throws if two registered services implement the same
                     // interface.
-                    var service = _managementServices.SingleOrDefault(s => s.GetType().GetInterface(value) != null);
+                    var service = _managementServices.SingleOrDefault(s => s.GetType().GetInterface(interfaceName) != null);
                     if (service == null)
                     {
-                        throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Failed to find management service for interface type '{0}'", value));
+                        throw new InvalidOperationException(string.Format(CultureInfo.InvariantCulture, "Failed to find management service for interface type '{0}'", interfaceName));
                     }
 
                     return service;

@@ -444,13 +444,13 @@ namespace Replay.Common.Ioc
                 // With no resource, the base XmlInterpreter reads its default configuration
                 // source.
                 return configurationResource == null 
-                    ? (IConfigurationInterpreter)new ExtendedXmlInterpreter() 
-                    : (IConfigurationInterpreter)new ExtendedXmlInterpreter(configurationResource);
+                    ? new ExtendedXmlInterpreter() 
+                    : new ExtendedXmlInterpreter(configurationResource);
             }
 
             return configurationResource == null
-                ? (IConfigurationInterpreter)new ExtendedXmlInterpreter(extendedPaths)
-                : (IConfigurationInterpreter)new ExtendedXmlInterpreter(configurationResource, extendedPaths);
+                ? new ExtendedXmlInterpreter(extendedPaths)
+                : new ExtendedXmlInterpreter(configurationResource, extendedPaths);
         }
 
         private void AddDependencies(Type serviceType, ComponentModel component, List<string> dependencies )
@@ -554,7 +554,7 @@ namespace Replay.Common.Ioc
                 var innerStore = new DefaultConfigurationStore();
                 using (var innerConfigurationResource = new AssemblyResource(new CustomUri(extendedConfigurationSource)))
                 {
-                    base.ProcessResource((IResource)innerConfigurationResource, innerStore, kernel);
+                    base.ProcessResource(innerConfigurationResource, innerStore, kernel);
                 }
 
                 // The store list is rebuilt on each call, so processing a second resource with the

@@ -172,7 +172,7 @@ namespace Replay.Common.WhiteLabeling.Implementation
         /// A value that does not parse falls back to the parsed default. If the default does not
         /// parse either, the result is false.
         /// </summary>
-        private static bool ParseBool(string value, string def = "False")
+        private static bool ParseBool(string value, string defaultValue = "False")
         {
             // bool.TryParse ignores case and surrounding whitespace, so "true" and " TRUE " both
             // parse. Values such as "1" or "yes" do not parse.
@@ -181,7 +181,7 @@ namespace Replay.Common.WhiteLabeling.Implementation
                 return anyBool;
             }
 
-            return bool.TryParse(def, out anyBool) && anyBool;
+            return bool.TryParse(defaultValue, out anyBool) && anyBool;
         }
     }
 }

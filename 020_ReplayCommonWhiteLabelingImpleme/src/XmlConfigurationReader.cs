@@ -21,9 +21,7 @@ namespace Replay.Common.WhiteLabeling.Implementation
                     return null;
 
                 var serializer = new DataContractSerializer(typeof(T));
-                var result = (T)serializer.ReadObject(reader, true);
-
-                return result;
+                return (T)serializer.ReadObject(reader, true);
             }
         }
     }

@@ -428,9 +428,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
 
 		private string GetFullPath()
 		{
-			var fullPath = ParentDirectory != null ? O3EPath.Combine(ParentDirectory.FullPath, Name) : Name;
-
-			return fullPath;
+			return ParentDirectory != null ? O3EPath.Combine(ParentDirectory.FullPath, Name) : Name;
 		}
 	}
 }

@@ -424,8 +424,7 @@ namespace Replay.Common.Containers.Implementation.Collections
             _capacity - 1));
       }
 
-      var dataIndex = index / BitsPerUlong;
-      return dataIndex;
+      return index / BitsPerUlong;
     }
 
     private static UInt64 UlongOffsetToBitOffset(UInt64 dataOffset)

@@ -51,9 +51,9 @@ namespace Replay.Common.Containers.Implementation.Memory
     public override byte[ ] ToArray()
     {
       var array = new byte[ElementCount];
-      using (var a = array.Pin())
+      using (var pin = array.Pin())
       {
-        MemoryHelpers.MemoryCopy(Ptr, a.Ptr, Size);
+        MemoryHelpers.MemoryCopy(Ptr, pin.Ptr, Size);
       }
 
       return array;

@@ -96,9 +96,9 @@ namespace Replay.Common.Containers.Implementation.Memory
     {
       var array = new ushort[ElementCount];
       // Pins the result array so Size bytes can be block-copied from native memory.
-      using (var a = array.Pin())
+      using (var pin = array.Pin())
       {
-        MemoryHelpers.MemoryCopy(Ptr, a.Ptr, Size);
+        MemoryHelpers.MemoryCopy(Ptr, pin.Ptr, Size);
       }
 
       return array;

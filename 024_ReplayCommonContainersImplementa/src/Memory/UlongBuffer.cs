@@ -98,9 +98,9 @@ namespace Replay.Common.Containers.Implementation.Memory
       var array = new ulong[ElementCount];
       // The managed array is pinned only for the duration of the raw copy of Size bytes from this
       // buffer.
-      using (var a = array.Pin())
+      using (var pin = array.Pin())
       {
-        MemoryHelpers.MemoryCopy(Ptr, a.Ptr, Size);
+        MemoryHelpers.MemoryCopy(Ptr, pin.Ptr, Size);
       }
 
       return array;

@@ -16,7 +16,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.HashAlgorithms
         /// </summary>
         private static uint _md5HashSize;
         private static uint _sha256HashSize;
-        private static uint _shaCrc32HashSize;
+        private static uint _crc32HashSize;
 
         /// <summary>
         /// Gets the length of the MD5 hash in bytes.
@@ -66,16 +66,16 @@ namespace Replay.Common.O3E.Phantom.Implementation.HashAlgorithms
         {
             get
             {
-                if (_shaCrc32HashSize == 0)
+                if (_crc32HashSize == 0)
                 {
                     using (Crc32 crc32 = new Crc32())
                     {
                         // HashSize is in bits, so it is divided by 8 to give bytes, as for the
                         // other algorithms.
-                        _shaCrc32HashSize = (uint)crc32.HashSize / 8;
+                        _crc32HashSize = (uint)crc32.HashSize / 8;
                     }
                 }
-                return _shaCrc32HashSize;
+                return _crc32HashSize;
             }
         }
 

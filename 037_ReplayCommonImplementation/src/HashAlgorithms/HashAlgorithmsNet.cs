@@ -11,7 +11,7 @@ namespace Replay.Common.Implementation.HashAlgorithms
 	{
 		private static uint _md5HashSize;
 		private static uint _sha256HashSize;
-		private static uint _shaCrc32HashSize;
+		private static uint _crc32HashSize;
 
 		public uint MD5HashLength
 		{
@@ -49,15 +49,15 @@ namespace Replay.Common.Implementation.HashAlgorithms
 		{
 			get
 			{
-				if (_shaCrc32HashSize == 0)
+				if (_crc32HashSize == 0)
 				{
-					using (Crc32 sha256 = new Crc32())
+					using (Crc32 crc32 = new Crc32())
 					{
-						_shaCrc32HashSize = (uint)sha256.HashSize / 8;
+						_crc32HashSize = (uint)crc32.HashSize / 8;
 					}
 				}
 
-				return _shaCrc32HashSize;
+				return _crc32HashSize;
 			}
 		}
 

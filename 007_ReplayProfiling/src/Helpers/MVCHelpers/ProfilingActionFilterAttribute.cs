@@ -35,8 +35,7 @@ namespace Replay.Profiling.Helpers.MVCHelpers
 
             // Ends with a trailing space; OnActionExecuted builds the same text, which
             // EndActionMark must match exactly.
-            var overAll = string.Format(CultureInfo.InvariantCulture, "{0}{1}{2} ", area, controllerName, actionName);
-            return overAll;
+            return string.Format(CultureInfo.InvariantCulture, "{0}{1}{2} ", area, controllerName, actionName);
         }
 
         public override void OnActionExecuted(ActionExecutedContext filterContext)

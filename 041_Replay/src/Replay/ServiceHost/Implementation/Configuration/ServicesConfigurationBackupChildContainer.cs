@@ -84,8 +84,7 @@ namespace Replay.ServiceHost.Implementation.Configuration
                 using (var stream = new MemoryStream(serviceConfigurationEntry.SerializedServiceConfiguration))
                 {
                     var serializer = new DataContractSerializer(typeof(T));
-                    T resultingConfiguration = (T)serializer.ReadObject(stream);
-                    return resultingConfiguration;
+                    return (T)serializer.ReadObject(stream);
                 }
             }
 
@@ -156,8 +155,7 @@ namespace Replay.ServiceHost.Implementation.Configuration
             using (var stream = new MemoryStream(ReadData(name)))
             {
                 var serializer = new DataContractSerializer(typeof(T));
-                T resultingObject = (T)serializer.ReadObject(stream);
-                return resultingObject;
+                return (T)serializer.ReadObject(stream);
             }
         }
 

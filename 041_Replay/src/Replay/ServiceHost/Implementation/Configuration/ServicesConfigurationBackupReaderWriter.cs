@@ -55,8 +55,7 @@ namespace Replay.ServiceHost.Implementation.Configuration
 
             using (var stream = File.OpenRead(Path.Combine(configurationBackupLocation.Path, BackupXmlFileName)))
             {
-                var obj = (T)jsonSerializer.ReadObject(stream);
-                return obj;
+                return (T)jsonSerializer.ReadObject(stream);
             }
         }
 

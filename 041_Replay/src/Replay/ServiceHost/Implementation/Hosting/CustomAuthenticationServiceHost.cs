@@ -79,14 +79,14 @@ namespace Replay.ServiceHost.Implementation.Hosting
         {
             // Anything not self-authenticating is rejected, since Authenticate casts every
             // registered service to that interface.
-            var svcIAuth = svc as ISelfAuthenticatingManagementService;
-            if (svcIAuth == null)
+            var selfAuthenticatingService = svc as ISelfAuthenticatingManagementService;
+            if (selfAuthenticatingService == null)
             {
                 throw new ArgumentException(Resources.ServiceHostImplementationLocalization.ThisServiceHostOnlySupportsIselfauthenticationmanagementserviceImplementationsExceptionString, "svc");
             }
             else
             {
-                RegisterService(svcIAuth);
+                RegisterService(selfAuthenticatingService);
             }
         }
 

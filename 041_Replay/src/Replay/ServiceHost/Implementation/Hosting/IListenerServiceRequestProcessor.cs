@@ -11,6 +11,6 @@ namespace Replay.ServiceHost.Implementation.Hosting
     {
         void Start(CancellationToken cancellationToken, Action<HttpRequestEventArgs> requestHandler, Action<IHttpListenerResponse, Exception> requestErrorHandler, Action<IHttpOneWayRequestEventArgs> oneWayRequestHandler = null);
 
-        void EnqueueRequest(HttpListenerContextWrapper httpRequestEventArgs);
+        void EnqueueRequest(HttpListenerContextWrapper listenerContext);
     }
 }

@@ -35,7 +35,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
         private readonly RequestProcessorConfiguration _requestProcessorConfiguration;
 
         private volatile HttpListener _listener;
-        private CancellationTokenSource _cancelToken;
+        private CancellationTokenSource _cancellationTokenSource;
         private IListenerServiceRequestProcessor _listenerServiceRequestProcessor;
         private Action<HttpRequestEventArgs> _requestHandler;
         private Func<Exception, ServerError> _errorHandler;
@@ -180,11 +180,11 @@ namespace Replay.ServiceHost.Implementation.Hosting
             StopListening();
             VerifySslConfiguration();
 
-            _cancelToken = new CancellationTokenSource();
+            _cancellationTokenSource = new CancellationTokenSource();
             _requestHandler = requestHandler;
             _errorHandler = errorHandler ?? CreateServerErrorForException;
             _listenerServiceRequestProcessor = new ListenerServiceRequestProcessor(_requestProcessorConfiguration);
-            _listenerServiceRequestProcessor.Start(_cancelToken.Token, _requestHandler, WriteServerErrorResponse, oneWayRequestHandler);
+            _listenerServiceRequestProcessor.Start(_cancellationTokenSource.Token, _requestHandler, WriteServerErrorResponse, oneWayRequestHandler);
 
             var listenerPrefix = MakeListenerPrefix(Uri);
             _logger.Info("Listener service starting to listen on {0}", listenerPrefix);
@@ -229,9 +229,9 @@ namespace Replay.ServiceHost.Implementation.Hosting
         public void StopListening()
         {
             Listening = false;
-            if (_cancelToken != null && !_cancelToken.IsCancellationRequested)
+            if (_cancellationTokenSource != null && !_cancellationTokenSource.IsCancellationRequested)
             {
-                _cancelToken.Cancel();
+                _cancellationTokenSource.Cancel();
             }
 
             if (_listenerServiceRequestProcessor != null)
@@ -273,9 +273,9 @@ namespace Replay.ServiceHost.Implementation.Hosting
             if (disposing)
             {
                 StopListening();
-                if (_cancelToken != null)
+                if (_cancellationTokenSource != null)
                 {
-                    _cancelToken.Dispose();
+                    _cancellationTokenSource.Dispose();
                 }
             }
         }
@@ -345,7 +345,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
 
         private void AcceptNewRequests()
         {
-            while (!_cancelToken.IsCancellationRequested)
+            while (!_cancellationTokenSource.IsCancellationRequested)
             {
                 HttpListenerContext ctx = null;
                 try
@@ -360,7 +360,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
                         _logger.WarnException(e, "Swallowing HttpListenerException. Thread exit or aborted request");
                         break;
                     }
-                    if (_cancelToken.IsCancellationRequested)
+                    if (_cancellationTokenSource.IsCancellationRequested)
                     {
                         _logger.Debug("Listener threw HttpListenerException during shutdown; that's expected so ignoring the exception");
                         break;

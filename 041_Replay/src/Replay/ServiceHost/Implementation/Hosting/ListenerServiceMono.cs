@@ -28,7 +28,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
         #region Fields
 
         private HttpListener _listener;
-        private CancellationTokenSource _cancelToken;
+        private CancellationTokenSource _cancellationTokenSource;
         private Action<HttpRequestEventArgs> _requestHandler;
         private Func<Exception, ServerError> _errorHandler;
 
@@ -76,7 +76,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
             StopListening();
             VerifySslConfiguration();
 
-            _cancelToken = new CancellationTokenSource();
+            _cancellationTokenSource = new CancellationTokenSource();
             _requestHandler = requestHandler;
             _errorHandler = errorHandler ?? CreateServerErrorForException;
             var prefix = GetListenerPrefix();
@@ -102,9 +102,9 @@ namespace Replay.ServiceHost.Implementation.Hosting
         public void StopListening()
         {
             Listening = false;
-            if ((_cancelToken != null) && (!_cancelToken.IsCancellationRequested))
+            if ((_cancellationTokenSource != null) && (!_cancellationTokenSource.IsCancellationRequested))
             {
-                _cancelToken.Cancel();
+                _cancellationTokenSource.Cancel();
             }
 
             if (_listener != null)
@@ -187,10 +187,10 @@ namespace Replay.ServiceHost.Implementation.Hosting
         {
             try
             {
-                WebFaultException wfex = exception as WebFaultException;
-                if (wfex != null)
+                WebFaultException webFaultException = exception as WebFaultException;
+                if (webFaultException != null)
                 {
-                    response.StatusCode = (int)wfex.StatusCode;
+                    response.StatusCode = (int)webFaultException.StatusCode;
                     response.ContentLength64 = 0;
                     response.Close();
                     return;
@@ -231,14 +231,14 @@ namespace Replay.ServiceHost.Implementation.Hosting
         {
             exception.Handle(e =>
             {
-                if ((e is HttpListenerException) && _cancelToken.IsCancellationRequested)
+                if ((e is HttpListenerException) && _cancellationTokenSource.IsCancellationRequested)
                 {
                     Console.WriteLine("Listener threw HttpListenerException during shutdown; that's expected so ignoring the exception");
                 }
                 else
                 {
                     Console.WriteLine("Got exception trying to accept HTTP connection");
-                    if (!_cancelToken.IsCancellationRequested)
+                    if (!_cancellationTokenSource.IsCancellationRequested)
                     {
                         StartWaitingForConnections();
                     }

@@ -58,30 +58,30 @@ namespace Replay.ServiceHost.Implementation.Hosting
             Task.Factory.StartNew(() => ProcessRequestsTask(_requests), _cancellationToken, TaskCreationOptions.LongRunning, TaskScheduler.Current);
         }
 
-        public void EnqueueRequest(HttpListenerContextWrapper httpRequestEventArgs)
+        public void EnqueueRequest(HttpListenerContextWrapper listenerContext)
         {
-            _logger.Trace("Request '{0}' is going to be put in queue", httpRequestEventArgs.Request.Url);
+            _logger.Trace("Request '{0}' is going to be put in queue", listenerContext.Request.Url);
 
             try
             {
                 _performanceLogger.Trace("Requests queue current size is '{0}'", _requests.Count);
 
-                if (IsOneWayRequest(httpRequestEventArgs))
+                if (IsOneWayRequest(listenerContext))
                 {
                     if (_oneWayRequestHandler == null)
                     {
                         throw new InvalidOperationException("Cannot work with one way requests since corresponding request handler has not been set");
                     }
 
-                    var requestWrapper = new HttpOneWayRequestEventArgsWrapper(httpRequestEventArgs);
+                    var requestWrapper = new HttpOneWayRequestEventArgsWrapper(listenerContext);
 
-                    CloseRequest(httpRequestEventArgs);
+                    CloseRequest(listenerContext);
 
                     _requests.Add(requestWrapper, _cancellationToken);
                 }
                 else
                 {
-                    _requests.Add(new HttpRequestEventArgsWrapper(httpRequestEventArgs), _cancellationToken);
+                    _requests.Add(new HttpRequestEventArgsWrapper(listenerContext), _cancellationToken);
                 }
             }
             catch (InvalidOperationException ex)
@@ -136,9 +136,9 @@ namespace Replay.ServiceHost.Implementation.Hosting
                 _requestsBeingProcessed.Add(httpRequestEventArgs);
             }
 
-            var requestWrapper = httpRequestEventArgs as HttpOneWayRequestEventArgsWrapper;
-            var deferredWrapper = httpRequestEventArgs as HttpRequestEventArgsWrapper;
-            if (requestWrapper == null && deferredWrapper == null)
+            var oneWayRequestWrapper = httpRequestEventArgs as HttpOneWayRequestEventArgsWrapper;
+            var requestEventArgsWrapper = httpRequestEventArgs as HttpRequestEventArgsWrapper;
+            if (oneWayRequestWrapper == null && requestEventArgsWrapper == null)
             {
                 throw new InvalidOperationException("Invalid type of request");
             }
@@ -146,23 +146,23 @@ namespace Replay.ServiceHost.Implementation.Hosting
             {
                 _logger.Trace("Handling incoming request {0} {1}", httpRequestEventArgs.HttpMethod, httpRequestEventArgs.Uri);
                 httpRequestEventArgs.DequedDate = DateTime.UtcNow;
-                if (requestWrapper != null)
+                if (oneWayRequestWrapper != null)
                 {
-                    _oneWayRequestHandler(requestWrapper.HttpOneWayRequestEventArg);
+                    _oneWayRequestHandler(oneWayRequestWrapper.HttpOneWayRequestEventArg);
                 }
                 else
                 {
-                    _requestHandler(deferredWrapper.HttpRequestEventArgs);
+                    _requestHandler(requestEventArgsWrapper.HttpRequestEventArgs);
                 }
             }
             catch (Exception ex)
             {
                 try
                 {
-                    if (requestWrapper == null)
+                    if (oneWayRequestWrapper == null)
                     {
                         _logger.TraceException(ex, "Request handler for request {0} {1} threw exception; writing error response", httpRequestEventArgs.HttpMethod, httpRequestEventArgs.Uri);
-                        _requestErrorHandler(deferredWrapper.HttpRequestEventArgs.Response, ex);
+                        _requestErrorHandler(requestEventArgsWrapper.HttpRequestEventArgs.Response, ex);
                     }
                     else
                     {

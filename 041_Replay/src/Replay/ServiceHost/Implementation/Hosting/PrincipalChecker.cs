@@ -68,8 +68,8 @@ namespace Replay.ServiceHost.Implementation.Hosting
                         if (!NativeMethods.GetTokenInformation(accessToken, info, pLinkedToken, cb, out cb))
                         {
                             var error = Marshal.GetLastWin32Error();
-                            const int whyLinkedTokenDosentWork = 1312;
-                            if (error == whyLinkedTokenDosentWork)
+                            const int ErrorNoSuchLogonSession = 1312;
+                            if (error == ErrorNoSuchLogonSession)
                             {
                                 // When the linked token cannot be fetched with this error code,
                                 // the check falls back to the token's own groups, which still list

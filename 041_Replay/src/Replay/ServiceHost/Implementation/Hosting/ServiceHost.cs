@@ -107,7 +107,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
         /// <param name="listenerServiceFactory">Service factory specific for selected listener type</param>
         /// <param name="urlPrefix">Prefix value for current application -- used in generation of uris</param>
         public ServiceHost(IConfigurationService config, IListenerServiceFactory listenerServiceFactory, string urlPrefix) 
-            : this(config, listenerServiceFactory, new Uri(urlPrefix, UriKind.Relative), null, 100)
+            : this(config, listenerServiceFactory, new Uri(urlPrefix, UriKind.Relative), null, DefaultConnectionLimit)
         {
         }
 
@@ -245,9 +245,9 @@ namespace Replay.ServiceHost.Implementation.Hosting
         {
             var uris = _activeServices
                 .Keys.Select(key => new { key, services = _activeServices[key] })
-                .SelectMany(a => a.services, (a, service) => new { a, service })
-                .Where(a => a.service == svc)
-                .Select(a => new Uri(GetBaseUri(), a.a.key)).ToList();
+                .SelectMany(entry => entry.services, (entry, service) => new { entry, service })
+                .Where(pair => pair.service == svc)
+                .Select(pair => new Uri(GetBaseUri(), pair.entry.key)).ToList();
 
             if (uris.Count == 0)
                 throw new ArgumentException(ServiceHostImplementationLocalization.TheSpecifiedServiceIsNotRegisteredWithThisHostOrTheHostIsNotStartedYetExceptionString, "svc");

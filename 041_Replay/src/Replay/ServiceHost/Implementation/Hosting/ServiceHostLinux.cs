@@ -35,7 +35,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
         /// Initializes a new instance of the <see cref="ServiceHostLinux"/> class with the specified listener service and url prefix.
         /// </summary>
         public ServiceHostLinux(IConfigurationService config, IListenerServiceFactory listenerServiceFactory, String urlPrefix)
-            : this(config, listenerServiceFactory, new Uri(urlPrefix, UriKind.Relative), null, 100)
+            : this(config, listenerServiceFactory, new Uri(urlPrefix, UriKind.Relative), null, DefaultConnectionLimit)
         {
         }
 

@@ -168,8 +168,8 @@ namespace Replay.ServiceHost.Implementation.Services
 
         public virtual void SaveConfiguration(IServicesConfigurationBackupContainer servicesConfigurationBackupContainer)
         {
-            var lb = GetAllEntryConfigurations().ToList<TEntryConfiguration>();
-            servicesConfigurationBackupContainer.WriteConfiguration(lb);
+            var entryConfigurations = GetAllEntryConfigurations().ToList<TEntryConfiguration>();
+            servicesConfigurationBackupContainer.WriteConfiguration(entryConfigurations);
         }
 
         public virtual void RestoreConfiguration(IServicesConfigurationBackupContainer servicesConfigurationBackupContainer)
@@ -180,10 +180,10 @@ namespace Replay.ServiceHost.Implementation.Services
                 DeleteEntry(item.Id);
             }
 
-            var lb = servicesConfigurationBackupContainer.ReadConfiguration<List<TEntryConfiguration>>();
-            if (lb != null)
+            var entryConfigurations = servicesConfigurationBackupContainer.ReadConfiguration<List<TEntryConfiguration>>();
+            if (entryConfigurations != null)
             {
-                foreach (var item in lb)
+                foreach (var item in entryConfigurations)
                 {
                     AddOrUpdateEntry(item);
                 }

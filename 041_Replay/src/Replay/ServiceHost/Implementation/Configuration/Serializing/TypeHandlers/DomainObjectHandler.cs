@@ -44,12 +44,12 @@ namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandle
 		{
 			foreach (var property in GetSerializingContext(container.GetType()))
 			{
-				var propertyName = ((SerializedMemberWrapper)property).Name;
-				var value = ((SerializedMemberWrapper)property).GetValue(container);
+				var propertyName = property.Name;
+				var value = property.GetValue(container);
 
 				// A property with a custom location is written to its own key under the given base
 				// key instead of the object's subkey.
-				var customLocationAttribute = ((SerializedMemberWrapper)property).RegistrySerializerCustomLocation;
+				var customLocationAttribute = property.RegistrySerializerCustomLocation;
 
 				if (customLocationAttribute == null)
 				{
@@ -72,13 +72,13 @@ namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandle
 		{
 			foreach (var property in GetSerializingContext(container.GetType()))
 			{
-				var customLocationAttribute = ((SerializedMemberWrapper)property).RegistrySerializerCustomLocation;
+				var customLocationAttribute = property.RegistrySerializerCustomLocation;
 
 				object value;
 				if (customLocationAttribute == null)
 				{
 					value = RegistrySerializer
-						.Deserialize(((SerializedMemberWrapper)property).PropertyType, regKey, ((SerializedMemberWrapper)property).Name);
+						.Deserialize(property.PropertyType, regKey, property.Name);
 				}
 				else
 				{
@@ -86,7 +86,7 @@ namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandle
 					using (var subKey = RegistryKeyActions.CreateSubKey(baseKey, customLocationAttribute.RegistryKey))
 					{
 						value = RegistrySerializer
-							.Deserialize(((SerializedMemberWrapper)property).PropertyType, subKey, customLocationAttribute.RegistryValueName);
+							.Deserialize(property.PropertyType, subKey, customLocationAttribute.RegistryValueName);
 					}
 				}
 
@@ -96,7 +96,7 @@ namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandle
 				{
 					try
 					{
-						((SerializedMemberWrapper)property).SetValue(container, value);
+						property.SetValue(container, value);
 					}
 					catch (Exception ex)
 					{
@@ -105,7 +105,7 @@ namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandle
 						_logger.ErrorException(
 							ex,
 							"Failed to set value for the property named {0}",
-							((SerializedMemberWrapper)property).Name);
+							property.Name);
 					}
 				}
 			}
@@ -129,26 +129,26 @@ namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandle
 		{
 			foreach (var property in GetSerializingContext(container.GetType()))
 			{
-				var customLocationAttribute = ((SerializedMemberWrapper)property).RegistrySerializerCustomLocation;
+				var customLocationAttribute = property.RegistrySerializerCustomLocation;
 				if (customLocationAttribute != null)
 				{
 					using (var baseKey = RegistryKeyActions.GetBaseRegistryKey(customLocationAttribute.BaseRegistryKey))
 					using (var subKey = RegistryKeyActions.CreateSubKey(baseKey, customLocationAttribute.RegistryKey))
 					{
 						var value = RegistrySerializer
-							.Deserialize(((SerializedMemberWrapper)property).PropertyType, subKey, customLocationAttribute.RegistryValueName);
+							.Deserialize(property.PropertyType, subKey, customLocationAttribute.RegistryValueName);
 						if (value != null)
 						{
 							try
 							{
-								((SerializedMemberWrapper)property).SetValue(container, value);
+								property.SetValue(container, value);
 							}
 							catch (Exception ex)
 							{
 								_logger.ErrorException(
 									ex,
 									"Failed to set value for the property named {0}",
-									((SerializedMemberWrapper)property).Name);
+									property.Name);
 							}
 						}
 					}
