@@ -34,7 +34,7 @@ namespace Replay.Logging
     public void RecordValue(UInt64 value)
     {
       // Values above long.MaxValue wrap to negative numbers when cast.
-      var unsigned = (long)value;
+      var signedValue = (long)value;
       var samples = Interlocked.Increment(ref _sampleCount);
 
       if (_counterFlags.HasFlag(CounterFlags.Elapsed))
@@ -51,21 +51,21 @@ namespace Replay.Logging
 
       if (_counterFlags.HasFlag(CounterFlags.Total))
       {
-        Interlocked.Add(ref _total, unsigned);
+        Interlocked.Add(ref _total, signedValue);
       }
 
       if (_counterFlags.HasFlag(CounterFlags.Range))
       {
-        if (unsigned < _min)
+        if (signedValue < _min)
         {
           // The check and the exchange are separate steps, so two racing writers can each
           // overwrite the other and a new extreme can be lost.
-          Interlocked.CompareExchange(ref _min, unsigned, _min);
+          Interlocked.CompareExchange(ref _min, signedValue, _min);
         }
 
-        if (unsigned > _max)
+        if (signedValue > _max)
         {
-          Interlocked.CompareExchange(ref _max, unsigned, _max);
+          Interlocked.CompareExchange(ref _max, signedValue, _max);
         }
       }
     }

@@ -450,7 +450,7 @@ namespace Replay.Common.Implementation.Drivers
             }
 
             // API versions below 7 lack instant rollback support in the driver.
-            if (_bsCtl.GetBlockSnapApiVersion() < 7)
+            if (_bsCtl.GetBlockSnapApiVersion() < DriverConstants.BsctlApiVersion7)
             {
                 throw new NotImplementedException("Instant rollback does not implemented in current api version");
             }
@@ -476,7 +476,7 @@ namespace Replay.Common.Implementation.Drivers
                 throw new ArgumentException(string.Format("Specified device path of '{0}' does not exist", targetDevicePath));
             }
 
-            if (_bsCtl.GetBlockSnapApiVersion() < 7)
+            if (_bsCtl.GetBlockSnapApiVersion() < DriverConstants.BsctlApiVersion7)
             {
                 throw new NotImplementedException("Instant rollback does not implemented in current api version");
             }
@@ -864,7 +864,7 @@ namespace Replay.Common.Implementation.Drivers
 			{
 				// Called without busy retries, unlike the map and reset calls.
 				var status = _bsCtl.CreateChangelogStorage(mountDevicePath);
-				if (status != 0)
+				if (status != BlockSnapCodes.Success)
 				{
 				    var errorDetail = GetBlockSnapErrorDetail(status);
 				    var errMsg = $"Failed to create change log storage for device '{mountDevicePath}': " + errorDetail;

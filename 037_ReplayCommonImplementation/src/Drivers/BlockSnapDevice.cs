@@ -48,7 +48,7 @@ namespace Replay.Common.Implementation.Drivers
             IsMetadataStorageMapped = deviceInfo[(int)BlockSnapStatusIndex.IsMetadataStorageMapped].ToLower() == "yes";
             // The incremental column is read only for driver API version 6 and later; older rows
             // may not have that column.
-            IsIncrementalSnap = (apiVersion >= 6) ? deviceInfo[(int)BlockSnapStatusIndex.IsIncrementalSnap].ToLower() == "yes" : false;
+            IsIncrementalSnap = (apiVersion >= DriverConstants.BsctlApiVersion6) ? deviceInfo[(int)BlockSnapStatusIndex.IsIncrementalSnap].ToLower() == "yes" : false;
         }
 
         public string SnapshotDevice { get; private set; }

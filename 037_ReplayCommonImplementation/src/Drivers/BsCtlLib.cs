@@ -475,8 +475,7 @@ namespace Replay.Common.Implementation.Drivers
         {
             // The handle is freed only after the error has been logged. Reading err.Target after
             // Free would be invalid.
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             var result = _bsctl_attach(devicePath, err.AddrOfPinnedObject());
             if (result != 0)
             {
@@ -493,8 +492,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Status.</returns>
         public BlockSnapCodes DetachDevice(string devicePath)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             var result = _bsctl_detach(devicePath, err.AddrOfPinnedObject());
             if (result != 0)
             {
@@ -524,7 +522,7 @@ namespace Replay.Common.Implementation.Drivers
             {
                 // Cached version: -1 or -2 from a failed query falls through to the older entry
                 // point.
-                if (GetApiVersion() >= 4)
+                if (GetApiVersion() >= DriverConstants.BsctlApiVersion4)
                 {
                     result = (BlockSnapCodes)_bsctl_snapshot_startApi4(devicePath, snapshotDevice, snapshotStartFlags, err.AddrOfPinnedObject());
                 }
@@ -571,8 +569,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Device status.</returns>
         public BlockSnapCodes CompleteSnapshot(string devicePath)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             var result = _bsctl_snapshot_complete(devicePath, err.AddrOfPinnedObject());
             if (result != 0)
             {
@@ -589,8 +586,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Device status.</returns>
         public BlockSnapCodes CancelSnapshot(string devicePath)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             var result = _bsctl_snapshot_cancel(devicePath, err.AddrOfPinnedObject());
             if (result != 0)
             {
@@ -775,7 +771,7 @@ namespace Replay.Common.Implementation.Drivers
         {
             // Queries the library directly, not the cached value, so every call costs a native
             // call. Versions below 5, including 0 and the negative failure codes, throw.
-            if (GetBlockSnapApiVersion() < 5)
+            if (GetBlockSnapApiVersion() < DriverConstants.BsctlApiVersion5)
             {
                 throw new NotImplementedException("Getting file map is not implemented in current api version.");
             }
@@ -838,8 +834,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Status.</returns>
         public BlockSnapCodes CreateChangelogStorage(string mountDevicePath)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             var result = _bsctl_chlog_create(mountDevicePath, err.AddrOfPinnedObject());
             if (result != 0)
             {
@@ -856,8 +851,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Status.</returns>
         public BlockSnapCodes MapChangelogStorage(string mountDevicePath)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             var result = _bsctl_chlog_map(mountDevicePath, err.AddrOfPinnedObject());
             if (result != 0)
             {
@@ -874,8 +868,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Status.</returns>
         public BlockSnapCodes ResetChangelogStorage(string mountDevicePath)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             var result = _bsctl_chlog_reset(mountDevicePath, err.AddrOfPinnedObject());
             if (result != 0)
             {
@@ -893,8 +886,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Status.</returns>
         public BlockSnapCodes CreateDataStorageBySize(string mountDevicePath, ulong size)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             // Size mode: percent is passed as 0, so the library sizes the store from size alone.
             var result = _bsctl_data_create(mountDevicePath, size, 0, err.AddrOfPinnedObject());
             if (result != 0)
@@ -913,8 +905,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Status.</returns>
         public BlockSnapCodes CreateDataStorageByPercent(string mountDevicePath, double percent)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             // Percent mode: size is passed as 0.
             var result = _bsctl_data_create(mountDevicePath, 0, percent, err.AddrOfPinnedObject());
             if (result != 0)
@@ -932,8 +923,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Device status.</returns>
         public BlockSnapCodes MapDataStorage(string mountDevicePath)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             var result = _bsctl_data_map(mountDevicePath, err.AddrOfPinnedObject());
             if (result != 0)
             {
@@ -950,8 +940,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Device status.</returns>
         public BlockSnapCodes UnmapDataStorage(string mountDevicePath)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             var result = _bsctl_data_unmap(mountDevicePath, err.AddrOfPinnedObject());
             if (result != 0)
             {
@@ -969,8 +958,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Status.</returns>
         public BlockSnapCodes CheckDataStorageBySize(string mountDevicePath, ulong size)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             // Same size/percent convention as CreateDataStorageBySize, passing 0 for the unused
             // argument.
             var result = _bsctl_data_check(mountDevicePath, size, 0, err.AddrOfPinnedObject());
@@ -990,8 +978,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Status.</returns>
         public BlockSnapCodes CheckDataStorageByPercent(string mountDevicePath, double percent)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             // Size is passed as 0 to select percent mode.
             var result = _bsctl_data_check(mountDevicePath, 0, percent, err.AddrOfPinnedObject());
             if (result != 0)
@@ -1009,8 +996,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Status.</returns>
         public BlockSnapCodes MapMetadataStorage(string mountDevicePath)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             var result = _bsctl_metadata_map(mountDevicePath, err.AddrOfPinnedObject());
             if (result != 0)
             {
@@ -1027,8 +1013,7 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Status.</returns>
         public BlockSnapCodes UpdateMetadataStorage(string mountDevicePath)
         {
-            var err = new GCHandle();
-            err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
+            var err = GCHandle.Alloc(new BsctlError(), GCHandleType.Pinned);
             var result = _bsctl_metadata_update(mountDevicePath, err.AddrOfPinnedObject());
             if (result != 0)
             {

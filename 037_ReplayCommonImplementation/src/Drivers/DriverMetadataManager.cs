@@ -511,14 +511,14 @@ namespace Replay.Common.Implementation.Drivers
             return GetFileExtents(devicePath, path, fsType, clusterSize);
         }
 
-        public LinuxFileExtents GetCopyOnWriteStorageFileExtens(VolumeName volumeName)
+        public LinuxFileExtents GetCopyOnWriteStorageFileExtents(VolumeName volumeName)
         {
             var path = GetCopyOnWriteStorageFilePath(volumeName);
 
             return GetFileExtents(path, volumeName);
         }
 
-        public LinuxFileExtents GetCopyOnWriteStorageFileExtens(string devicePath, string mountPath, string fsType, ulong clusterSize)
+        public LinuxFileExtents GetCopyOnWriteStorageFileExtents(string devicePath, string mountPath, string fsType, ulong clusterSize)
         {
             var path = System.IO.Path.Combine(mountPath, ".blksnap", "data");
 

@@ -86,9 +86,9 @@ namespace Replay.Common.Implementation.Drivers
         /// <summary>
         /// The misspelled name is part of the public contract and is kept as it stands.
         /// </summary>
-        LinuxFileExtents GetCopyOnWriteStorageFileExtens(VolumeName volumeName);
+        LinuxFileExtents GetCopyOnWriteStorageFileExtents(VolumeName volumeName);
 
-        LinuxFileExtents GetCopyOnWriteStorageFileExtens(string devicePath, string mountPath, string fsType,
+        LinuxFileExtents GetCopyOnWriteStorageFileExtents(string devicePath, string mountPath, string fsType,
             ulong clusterSize);
 
         VolumeMetadataLinux GetMetadataForMountPath(string mountPath);

@@ -468,9 +468,9 @@ namespace Replay.Common.Implementation.Metadata
                     {
                         // Except drops volumes already collected, so a cycle such as A-B-A cannot
                         // add duplicates or loop forever.
-                        var tmp =
+                        var newNeighbours =
                             vg[volumes[i]].SelectMany(x => x.Volumes).Distinct(nameComparer).Except(volumes, nameComparer);
-                        volumes.AddRange(tmp.ToList());
+                        volumes.AddRange(newNeighbours.ToList());
                     }
 
                     volumeGroups.Add(new VolumeGroup { Volumes = volumes });
@@ -570,7 +570,7 @@ namespace Replay.Common.Implementation.Metadata
             {
                 metadata.CloudType = CloudType.WindowsAzure;
             }
-            else if (IsLinuxInAmazoneCloud())
+            else if (IsLinuxInAmazonCloud())
             {
                 metadata.CloudType = CloudType.Amazon;
             }
@@ -682,7 +682,7 @@ namespace Replay.Common.Implementation.Metadata
         /// The check is a case-sensitive ordinal prefix test on the Xen UUID file. It is false when
         /// the file is absent, as on non-Xen hosts.
         /// </summary>
-        private static bool IsLinuxInAmazoneCloud()
+        private static bool IsLinuxInAmazonCloud()
         {
             const string hypervisorFile = "/sys/hypervisor/uuid"; // Xen hypervisor.
 

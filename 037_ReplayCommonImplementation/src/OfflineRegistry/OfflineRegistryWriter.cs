@@ -321,14 +321,14 @@ namespace Replay.Common.Implementation.OfflineRegistry
                 while (true)
                 {
                     StringBuilder key = new StringBuilder(1024);
-                    uint value = (uint)key.Capacity;
+                    uint nameLength = (uint)key.Capacity;
                     // The index is reset every pass, so enumeration always looks at the first
                     // remaining child. That child is deleted before the next pass, which ends the
                     // loop once none remain.
                     uint index = 0;
-                    uint keyLength = 0;
-                    IntPtr aq = IntPtr.Zero;
-                    var returnCode = NativeMethods.OREnumKey(keyHandle, index++, key, ref value, null, ref keyLength, ref aq);
+                    uint classLength = 0;
+                    IntPtr lastWriteTime = IntPtr.Zero;
+                    var returnCode = NativeMethods.OREnumKey(keyHandle, index++, key, ref nameLength, null, ref classLength, ref lastWriteTime);
                     if (returnCode != ErrorSuccess && returnCode != ErrorNoMoreItems)
                     {
                         throw new Win32Exception(Marshal.GetLastWin32Error(), "OREnumKey failed");
@@ -338,7 +338,7 @@ namespace Replay.Common.Implementation.OfflineRegistry
                     {
                         IntPtr childKey;
                         returnCode = NativeMethods.OROpenKey(keyHandle, key.ToString(), out childKey);
-                        if (returnCode != 0)
+                        if (returnCode != ErrorSuccess)
                         {
                             throw new Win32Exception(Marshal.GetLastWin32Error(), "OROpenKey failed");
                         }
@@ -352,7 +352,7 @@ namespace Replay.Common.Implementation.OfflineRegistry
 
                 // Null subkey name means the key behind this handle is deleted itself.
                 var result = NativeMethods.ORDeleteKey(keyHandle, null);
-                if (result != 0)
+                if (result != ErrorSuccess)
                 {
                     throw new Win32Exception(Marshal.GetLastWin32Error(), "ORDeleteKey failed");
                 }

@@ -36,16 +36,16 @@ namespace Replay.Common.Implementation.Sockets
 			TaskCompletionSource.Task
 				.ContinueWith((antecedent) =>
 				{
-					ISocket socket2 = Socket;
+					ISocket closingSocket = Socket;
 					Socket = null;
 					if (antecedent.IsFaulted)
 					{
-						Logger.ErrorException(antecedent.Exception, "Error handling connection from '{0}'", (socket2 != null) && (socket2.RemoteEndPoint != null) ? socket2.RemoteEndPoint.ToString() : "null");
+						Logger.ErrorException(antecedent.Exception, "Error handling connection from '{0}'", (closingSocket != null) && (closingSocket.RemoteEndPoint != null) ? closingSocket.RemoteEndPoint.ToString() : "null");
 					}
-					if (socket2 != null)
+					if (closingSocket != null)
 					{
-						Logger.Debug("Closing socket {0}", socket2.RemoteEndPoint);
-						socket2.Dispose();
+						Logger.Debug("Closing socket {0}", closingSocket.RemoteEndPoint);
+						closingSocket.Dispose();
 					}
 				}, TaskContinuationOptions.ExecuteSynchronously)
 				.IgnoreExceptions();
@@ -210,15 +210,15 @@ namespace Replay.Common.Implementation.Sockets
 				},
 				TaskContinuationOptions.NotOnRanToCompletion | TaskContinuationOptions.NotOnCanceled | TaskContinuationOptions.ExecuteSynchronously);
 
-			var continuation2 = antecedent.ContinueWith(continuation,
+			var continuationTask = antecedent.ContinueWith(continuation,
 				TaskContinuationOptions.NotOnFaulted | TaskContinuationOptions.NotOnCanceled | TaskContinuationOptions.ExecuteSynchronously);
-			continuation2.ContinueWith(t =>
+			continuationTask.ContinueWith(t =>
 				{
 					Logger.ErrorException(t.Exception, "Continuation faulted or was cancelled, so handler task will be as well");
 					TaskCompletionSource.TrySetFromTask(t);
 				},
 				TaskContinuationOptions.NotOnRanToCompletion | TaskContinuationOptions.ExecuteSynchronously);
-			return continuation2;
+			return continuationTask;
 		}
 
 		/// <summary>
@@ -241,15 +241,15 @@ namespace Replay.Common.Implementation.Sockets
 				},
 				TaskContinuationOptions.NotOnRanToCompletion | TaskContinuationOptions.NotOnCanceled | TaskContinuationOptions.ExecuteSynchronously);
 
-			var continuation2 = antecedent.ContinueWith(continuation,
+			var continuationTask = antecedent.ContinueWith(continuation,
 				TaskContinuationOptions.NotOnFaulted | TaskContinuationOptions.NotOnCanceled | TaskContinuationOptions.ExecuteSynchronously).Unwrap();
-			continuation2.ContinueWith(t =>
+			continuationTask.ContinueWith(t =>
 				{
 					Logger.ErrorException(t.Exception, "Continuation faulted or was cancelled, so handler task will be as well");
 					TaskCompletionSource.TrySetFromTask(t);
 				},
 				TaskContinuationOptions.NotOnRanToCompletion | TaskContinuationOptions.ExecuteSynchronously);
-			return continuation2;
+			return continuationTask;
 		}
 
 		/// <summary>

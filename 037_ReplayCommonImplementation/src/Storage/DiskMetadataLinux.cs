@@ -105,7 +105,7 @@ namespace Replay.Common.Implementation.Storage
 				foreach (var extendedPartitionInfo in extendedMbrPartitions)
 				{
 					// key is the start logical block address of an extended partition
-					ulong key = extendedPartitionInfo.StartingOffset / (ulong)DiskInfo.BytesPerSector;
+					ulong key = extendedPartitionInfo.StartingOffset / DiskInfo.BytesPerSector;
 
 					// Dictionary.Add throws on a duplicate key, so the first length stored for a
 					// start sector is kept. A later logical-partition entry at the same sector
@@ -115,7 +115,7 @@ namespace Replay.Common.Implementation.Storage
 						// One MiB plus one sector for the extended partition header, in sectors.
 						// With 512-byte sectors this is (1048576 + 512) / 512 = 2049; with
 						// 4096-byte sectors it is 257.
-						extendedPartitionMetadata.Add(key, (1 * 1024 * 1024 + DiskInfo.BytesPerSector) / DiskInfo.BytesPerSector); // one mibibyte + one extended partition header, which is one sector
+						extendedPartitionMetadata.Add(key, (ExpectedExtendedBootRecordSize + DiskInfo.BytesPerSector) / DiskInfo.BytesPerSector); // one mibibyte + one extended partition header, which is one sector
 					}
 
 					// Check for any logical partitions inside the extended partition.
@@ -128,17 +128,17 @@ namespace Replay.Common.Implementation.Storage
 							logicalDiskPartitionInfo.StartByte > extendedPartitionInfo.StartingOffset &&
 							logicalDiskPartitionInfo.StartByte + logicalDiskPartitionInfo.NumberOfBytes <=
 							extendedPartitionInfo.StartingOffset + extendedPartitionInfo.PartitionLength &&
-							1 * 1024 * 1024 < logicalDiskPartitionInfo.StartByte)
+							ExpectedExtendedBootRecordSize < logicalDiskPartitionInfo.StartByte)
 						{
 							// key is the start logical block address of the mibibyte preceding a logical partition
-							ulong extKey = (logicalDiskPartitionInfo.StartByte - 1 * 1024 * 1024) / DiskInfo.BytesPerSector;
+							ulong extKey = (logicalDiskPartitionInfo.StartByte - ExpectedExtendedBootRecordSize) / DiskInfo.BytesPerSector;
 
 							// Two logical partitions whose preceding MiB starts at the same sector
 							// produce one entry only.
 							if (!extendedPartitionMetadata.ContainsKey(extKey))
 							{
 								// 1048576 / 512 = 2048 sectors; with 4096-byte sectors it is 256.
-								extendedPartitionMetadata.Add(extKey, 1 * 1024 * 1024 / DiskInfo.BytesPerSector); // one mibibyte
+								extendedPartitionMetadata.Add(extKey, ExpectedExtendedBootRecordSize / DiskInfo.BytesPerSector); // one mibibyte
 							}
 						}
 					}

@@ -21,7 +21,7 @@ namespace Replay.Common.Implementation.Storage
         private readonly IDiskMetadata _diskMetadata;
         private readonly IDiskExtent _diskExtent;
         private readonly IWin32 _win32;
-        private readonly Lazy<bool> _isSytem;
+        private readonly Lazy<bool> _isSystem;
         private NtfsVolumeDataBuffer _ntfsVolumeDataBuffer;
 
         public uint VolumeIndex { get; private set; }
@@ -47,7 +47,7 @@ namespace Replay.Common.Implementation.Storage
             _win32 = win32;
             // The system check is deferred so that the virtual IsSystemVolume override is not run
             // while the object is still being built.
-            _isSytem = new Lazy<bool>(IsSystemVolume);
+            _isSystem = new Lazy<bool>(IsSystemVolume);
             VolumeIndex = volumeIndex;
             // The constructor opens the device through Name, which calls the abstract
             // PartitionHumanReadableName. Derived classes must therefore not depend on their own
@@ -86,7 +86,7 @@ namespace Replay.Common.Implementation.Storage
 
         public bool IsBoot => false;
 
-        public bool IsSystem => _isSytem.Value;
+        public bool IsSystem => _isSystem.Value;
 
         public bool IsSimple => true;
 

@@ -90,21 +90,19 @@ namespace Replay.Common.Implementation.Storage
             TryCollectCustomVolumes(volumesNames);
 
             _logger.Trace("Initialize disks and volumes.");
-            InitalizeDisksAndVolumes();
+            InitializeDisksAndVolumes();
             _logger.Trace("Perform refresh finished.");
         }
 
         /// <exception cref="Win32ApiFailedException">Failed to enum volumes</exception>
         private IEnumerable<string> CollectVolumesNames()
         {
-            var volumesNames = Win32.EnumVolumes();
-            return volumesNames;
+            return Win32.EnumVolumes();
         }
 
         private IEnumerable<string> CollectDisksNames()
         {
-            var disksNames = Win32.EnumDisks();
-            return disksNames;
+            return Win32.EnumDisks();
         }
 
         /// <exception cref="Win32ApiFailedException">Failed CreateFile for disk/volume</exception>
@@ -236,7 +234,7 @@ namespace Replay.Common.Implementation.Storage
         /// Volumes are initialized before disks. Each volume picks its disks from the storage disk
         /// list, so that list must already be complete.
         /// </summary>
-        private void InitalizeDisksAndVolumes()
+        private void InitializeDisksAndVolumes()
         {
             foreach (VolumeMetadataLinux volume in Volumes)
             {

@@ -137,8 +137,7 @@ namespace Replay.Common.Implementation.Utilities
                     var hash = md5Hasher.ComputeHash(Encoding.Default.GetBytes(value));
                     // The 16-byte MD5 digest fills the Guid exactly, so equal strings always map
                     // to equal Guids.
-                    var guid = new Guid(hash);
-                    return guid;
+                    return new Guid(hash);
                 }
             }
             else

@@ -106,7 +106,7 @@ namespace Replay.Common.Implementation.Utilities
             return removed;
         }
 
-        public void ReplaceValueMatchingAnoter(uint matchNum, string matchPattern, uint replaceNum, string replaceStr)
+        public void ReplaceValueMatchingAnother(uint matchNum, string matchPattern, uint replaceNum, string replaceStr)
         {
             throw new System.NotSupportedException();
         }

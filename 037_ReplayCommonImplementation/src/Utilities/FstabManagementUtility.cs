@@ -52,22 +52,21 @@ namespace Replay.Common.Implementation.Utilities
             }
             try
             {
-                _MntEntryInt tmp;
+                _MntEntryInt nativeEntry;
                 // getmntent returns a pointer to a static buffer that the next call overwrites, so
                 // each entry is copied into managed strings before advancing.
                 var ptr = getmntent(filep);
                 while (ptr != IntPtr.Zero)
                 {
-                    tmp = new _MntEntryInt();
-                    tmp = (_MntEntryInt)Marshal.PtrToStructure(ptr, typeof(_MntEntryInt));
+                    nativeEntry = (_MntEntryInt)Marshal.PtrToStructure(ptr, typeof(_MntEntryInt));
                     ret.Add(new MntEntry()
                     {
-                        fsName = Marshal.PtrToStringAnsi(tmp.mnt_fsname),
-                        dir = Marshal.PtrToStringAnsi(tmp.mnt_dir),
-                        type = Marshal.PtrToStringAnsi(tmp.mnt_type),
-                        opts = Marshal.PtrToStringAnsi(tmp.mnt_opts),
-                        frequency = tmp.mnt_freq,
-                        passno = tmp.mnt_passno
+                        fsName = Marshal.PtrToStringAnsi(nativeEntry.mnt_fsname),
+                        dir = Marshal.PtrToStringAnsi(nativeEntry.mnt_dir),
+                        type = Marshal.PtrToStringAnsi(nativeEntry.mnt_type),
+                        opts = Marshal.PtrToStringAnsi(nativeEntry.mnt_opts),
+                        frequency = nativeEntry.mnt_freq,
+                        passno = nativeEntry.mnt_passno
                     });
 
                     ptr = getmntent(filep);

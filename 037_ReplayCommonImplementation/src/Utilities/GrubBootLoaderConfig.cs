@@ -146,7 +146,7 @@ namespace Replay.Common.Implementation.Utilities
         /// replaceNum is set to replaceStr. A leading "#" on that token is kept, so a commented-out
         /// value stays commented out. Lines with too few tokens are skipped.
         /// </summary>
-        public void ReplaceValueMatchingAnoter(uint matchNum, string matchPattern, uint replaceNum, string replaceStr)
+        public void ReplaceValueMatchingAnother(uint matchNum, string matchPattern, uint replaceNum, string replaceStr)
         {
             _lines = _lines.Select(f =>
             {

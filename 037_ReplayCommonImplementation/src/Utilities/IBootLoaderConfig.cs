@@ -20,7 +20,7 @@ namespace Replay.Common.Implementation.Utilities
         /// ie: replace '/dev/sda1' after 'root=' with '/dev/sdb1'
         /// </summary>
 
-        void ReplaceValueMatchingAnoter(uint matchNum, string matchPattern, uint replaceNum, string replaceStr);
+        void ReplaceValueMatchingAnother(uint matchNum, string matchPattern, uint replaceNum, string replaceStr);
 
         /// <summary>
         /// Runs a regular expression against the boot loader config

@@ -1297,11 +1297,11 @@ namespace Replay.Common.Implementation.Utilities
         /// <returns>temporary month point path</returns>
         public static string GetTemporaryMountPointName()
         {
-            var tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            var mountPointPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             // The directory is created here, so the returned path already exists for use as a
             // mount point.
-            Directory.CreateDirectory(tempFile);
-            return tempFile;
+            Directory.CreateDirectory(mountPointPath);
+            return mountPointPath;
         }
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace Replay.Common.Implementation.Utilities
 
         private static readonly char[] _networkPathSeparator = new[] { '\\' };
 
-        private static readonly IEnumerable<char> _invlaidNetworkPathChars = Path.GetInvalidFileNameChars().Except(_networkPathSeparator);
+        private static readonly IEnumerable<char> _invalidNetworkPathChars = Path.GetInvalidFileNameChars().Except(_networkPathSeparator);
 
         /// <summary>
         /// Collection of invalid chars for hostname.
@@ -284,9 +284,9 @@ namespace Replay.Common.Implementation.Utilities
             // ["host", "share"].
             path = path.Remove(0, 2);
 
-            if (path.Intersect(_invlaidNetworkPathChars).Any())
+            if (path.Intersect(_invalidNetworkPathChars).Any())
             {
-                var invalidChars = path.Intersect(_invlaidNetworkPathChars).ToArray();
+                var invalidChars = path.Intersect(_invalidNetworkPathChars).ToArray();
                 throw new ArgumentException(SafeFormatter.Format(UtilitiesLocalization.Culture, UtilitiesLocalization.PathContainsInvalidCharacters, new string(invalidChars)));
             }
 

@@ -296,37 +296,37 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
 
         private BelriNoDiskCommand GetResponse(Socket sock)
         {
-            BelriNoDiskCommand o = null;
+            BelriNoDiskCommand response = null;
             AAVDAgentCommandHeader h = GetHeader(sock);
             switch ((BelriNoDiskCommand.AAVDAgentCommands)h.cmd)
             {
                 case BelriNoDiskCommand.AAVDAgentCommands.MOUNT_RESPONSE:
                     {
-                        o = new AAVDAgentMountResponse();
+                        response = new AAVDAgentMountResponse();
                         break;
                     }
                 case BelriNoDiskCommand.AAVDAgentCommands.UMOUNT_RESPONSE:
                     {
-                        o = new AAVDAgentUmountResponse();
+                        response = new AAVDAgentUmountResponse();
                         break;
                     }
                 case BelriNoDiskCommand.AAVDAgentCommands.LIST_RESPONSE:
                     {
-                        o = new AAVDAgentListResponse();
+                        response = new AAVDAgentListResponse();
                         break;
                     }
                 case BelriNoDiskCommand.AAVDAgentCommands.ERROR_RESPONSE:
                     {
-                        o = new AAVDAgentErrorResponse();
+                        response = new AAVDAgentErrorResponse();
                         // The body of an error response is read first, so its code and message can
                         // go into the exception.
-                        o.DeserializeBody(sock, h.length);
-                        AAVDAgentErrorResponse err = o as AAVDAgentErrorResponse;
+                        response.DeserializeBody(sock, h.length);
+                        AAVDAgentErrorResponse err = response as AAVDAgentErrorResponse;
                         throw new TevoLibraryErrorException(TevolibWrapperLinuxLocalization.ErrorResponseGotfromAvvdisk, (int)err.ErrorCode, err.Message);
                     }
                 case BelriNoDiskCommand.AAVDAgentCommands.QUERY_VOLUME_INFO_RESPONSE:
                     {
-                        o = new AAVDAgentQueryVolumeInfoResponse();
+                        response = new AAVDAgentQueryVolumeInfoResponse();
                         break;
                     }
                 case BelriNoDiskCommand.AAVDAgentCommands.UNKNOWN_COMMAND:
@@ -335,7 +335,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                     }
                 case BelriNoDiskCommand.AAVDAgentCommands.GET_VOLUME_TEVO_HEADER_RESPONSE:
                     {
-                        o = new AAVDAgentTevoHeaderResponse();
+                        response = new AAVDAgentTevoHeaderResponse();
                         break;
                     }
                 default:
@@ -345,8 +345,8 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
             }
             // Every accepted response type reads its body here, using the length taken from the
             // header.
-            o.DeserializeBody(sock, h.length);
-            return o;
+            response.DeserializeBody(sock, h.length);
+            return response;
         }
 
         /// <summary>
@@ -409,18 +409,18 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                 request.Serialize(s);
 
                 _logger.Trace("Request Sended");
-                BelriNoDiskCommand o = GetResponse(s);
+                BelriNoDiskCommand response = GetResponse(s);
 
-                if (o.Command != BelriNoDiskCommand.AAVDAgentCommands.MOUNT_RESPONSE)
+                if (response.Command != BelriNoDiskCommand.AAVDAgentCommands.MOUNT_RESPONSE)
                 {
-                    AAVDAgentErrorResponse err = o as AAVDAgentErrorResponse;
+                    AAVDAgentErrorResponse err = response as AAVDAgentErrorResponse;
                     if (err == null)
                     {
                         throw new TevoLibraryErrorException(TevolibWrapperLinuxLocalization.ErrorNotValidResponse, (int)BelriNoDiskCommand.AAVDAgentCommands.MOUNT_RESPONSE, "Mount Response");
                     }
                     throw new TevoLibraryErrorException(TevolibWrapperLinuxLocalization.ErrorResponseGotfromAvvdisk, (int)err.ErrorCode, err.Message);
                 }
-                AAVDAgentMountResponse mountResponse = o as AAVDAgentMountResponse;
+                AAVDAgentMountResponse mountResponse = response as AAVDAgentMountResponse;
                 _logger.Trace("Received response from aavdisk Guid={0}, Letter={1}", mountResponse.VolumeGuid, mountResponse.DriveLetter);
                 virtualVolumeGuidName = new VolumeName(LinuxPartition.GetGuidNameFromUuid(Guid.Parse(mountResponse.VolumeGuid)), mountResponse.DriveLetter);
                 virtualVolumeDriveLetter = mountResponse.DriveLetter;
@@ -437,21 +437,21 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
             {
                 AAVDAgentListRequest request = new AAVDAgentListRequest();
                 request.Serialize(s);
-                BelriNoDiskCommand o = GetResponse(s);
-                if (o.Command != BelriNoDiskCommand.AAVDAgentCommands.LIST_RESPONSE)
+                BelriNoDiskCommand response = GetResponse(s);
+                if (response.Command != BelriNoDiskCommand.AAVDAgentCommands.LIST_RESPONSE)
                 {
                     throw new TevoLibraryErrorException(TevolibWrapperLinuxLocalization.ErrorNotValidResponse, (int)BelriNoDiskCommand.AAVDAgentCommands.LIST_RESPONSE, "List Response");
                 }
-                AAVDAgentListResponse list = o as AAVDAgentListResponse;
-                List<VolumeName> l = new List<VolumeName>();
+                AAVDAgentListResponse list = response as AAVDAgentListResponse;
+                List<VolumeName> volumes = new List<VolumeName>();
 
                 if (list.response != null)
                 {
                     foreach (var i in list.response)
-                        l.Add(new VolumeName(LinuxPartition.GetGuidNameFromUuid(Guid.Parse(i._volumeGuidName)), i._driveLetter));
+                        volumes.Add(new VolumeName(LinuxPartition.GetGuidNameFromUuid(Guid.Parse(i._volumeGuidName)), i._driveLetter));
                 }
 
-                return l;
+                return volumes;
             }
         }
 
@@ -464,12 +464,12 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                 request.volumeGuidName = volumeGuid.ToString();
                 request.Serialize(s);
                 _logger.Trace("QueryVirtualDiskVolume");
-                BelriNoDiskCommand o = GetResponse(s);
-                if (o.Command != BelriNoDiskCommand.AAVDAgentCommands.QUERY_VOLUME_INFO_RESPONSE)
+                BelriNoDiskCommand response = GetResponse(s);
+                if (response.Command != BelriNoDiskCommand.AAVDAgentCommands.QUERY_VOLUME_INFO_RESPONSE)
                 {
                     throw new TevoLibraryErrorException(TevolibWrapperLinuxLocalization.ErrorNotValidResponse, (int)BelriNoDiskCommand.AAVDAgentCommands.QUERY_VOLUME_INFO_RESPONSE, "QueryVolumeInfo response");
                 }
-                AAVDAgentQueryVolumeInfoResponse queryVolInfoResp = o as AAVDAgentQueryVolumeInfoResponse;
+                AAVDAgentQueryVolumeInfoResponse queryVolInfoResp = response as AAVDAgentQueryVolumeInfoResponse;
                 QueryVolumeOutput output = new QueryVolumeOutput()
                 {
                     Epoch = queryVolInfoResp.Epoch,
@@ -495,8 +495,8 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                 Guid volumeGuid = LinuxPartition.GetUuidFromGuidName(volumeName.GuidName);
                 request.volumeGuidName = volumeGuid.ToString();
                 request.Serialize(s);
-                BelriNoDiskCommand o = GetResponse(s);
-                if (o.Command != BelriNoDiskCommand.AAVDAgentCommands.UMOUNT_RESPONSE)
+                BelriNoDiskCommand response = GetResponse(s);
+                if (response.Command != BelriNoDiskCommand.AAVDAgentCommands.UMOUNT_RESPONSE)
                 {
                     throw new TevoLibraryErrorException(TevolibWrapperLinuxLocalization.ErrorNotValidResponse, (int)BelriNoDiskCommand.AAVDAgentCommands.UMOUNT_RESPONSE, "Umount response");
                 }
@@ -528,12 +528,12 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                 var request = new AAVDAgentTevoHeaderRequest { volumeGuidName = volumeGuid };
                 request.Serialize(s);
 
-                var o = GetResponse(s);
-                if (o.Command != BelriNoDiskCommand.AAVDAgentCommands.GET_VOLUME_TEVO_HEADER_RESPONSE)
+                var response = GetResponse(s);
+                if (response.Command != BelriNoDiskCommand.AAVDAgentCommands.GET_VOLUME_TEVO_HEADER_RESPONSE)
                 {
                     throw new TevoLibraryErrorException(TevolibWrapperLinuxLocalization.ErrorNotValidResponse, (int)BelriNoDiskCommand.AAVDAgentCommands.GET_VOLUME_TEVO_HEADER_RESPONSE, "Get Tevolib Header response");
                 }
-                var tevoHeaderResp = o as AAVDAgentTevoHeaderResponse;
+                var tevoHeaderResp = response as AAVDAgentTevoHeaderResponse;
                 return tevoHeaderResp.TevoHeader;
             }
         }
@@ -624,11 +624,11 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                 using (var volRollback = new VolumeRollbackManager(_blksnap, _metadataManager, _linuxHardware, deviceForRestore, detachNotMount,
                     instantRollback, VolumeRollbackManager.OutputMethod.ToLog))
                 {
-                    VolumeInformation viTemp = null;
+                    VolumeInformation volumeInformation = null;
 
                     if (volRollback.WasMounted)
                     {
-                        viTemp = _metadataManager.GetVolumeInformation(volRollback.MountPoint);
+                        volumeInformation = _metadataManager.GetVolumeInformation(volRollback.MountPoint);
                         if (!ConfigurationUtils.IsRecoveryConsole && LinuxPartition.GetListSystemMountPoints().Contains(volRollback.MountPoint))
                         {
                             throw new ApplicationException("We do not support rollback to system folders");
@@ -636,16 +636,16 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                     }
                     else
                     {
-                        viTemp = new VolumeInformation();
+                        volumeInformation = new VolumeInformation();
                         // The GUID is taken from the second-to-last token after splitting on '#'
                         // and ':'. For example, a value of the form "...#<guid>:<n>" yields
                         // <guid>.
                         string[] splited = volumeImage.Split(new[] { '#', ':' }, StringSplitOptions.RemoveEmptyEntries);
-                        viTemp.Guid = Guid.Parse(splited[splited.Length - 2]);
+                        volumeInformation.Guid = Guid.Parse(splited[splited.Length - 2]);
                     }
-                    viTemp.Epoch = newNextEpoch;
-                    viTemp.PreviousEpoch = epoch;
-                    viTemp.RestoredEpoch = epoch;
+                    volumeInformation.Epoch = newNextEpoch;
+                    volumeInformation.PreviousEpoch = epoch;
+                    volumeInformation.RestoredEpoch = epoch;
 
                     volRollback.RenewGuid = (flags & RenewGuidFlag) != 0;
                     volRollback.DoNotReenable = (flags & DoNotReenableFlag) != 0;
@@ -661,7 +661,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                     // This volume state flags will be set if rollback is performed after Agent crash.
                     if (volRollback.WasAttached || ConfigurationUtils.IsRecoveryConsole)
                     {
-                        viTemp.VolumeState = VolumeStateFlags.Enabled | VolumeStateFlags.Clean;
+                        volumeInformation.VolumeState = VolumeStateFlags.Enabled | VolumeStateFlags.Clean;
                     }
 
                     var tevoHeader = GetTevoHeader(linkName);
@@ -688,7 +688,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                             // Instant rollback needs every condition here: the caller asked for
                             // it, it is enabled in the configuration, the file system is on the
                             // supported list, and the blksnap API version is 7 or higher.
-                            instantRollback = instantRollback && _enableInstantRollback && IsInstantRollbackSupportedFileSystem(FileSystemTypeConverter.ToFileSystemName(fsTypeDevice)) && _blksnap.GetBlockSnapApiVersion() >= 7;
+                            instantRollback = instantRollback && _enableInstantRollback && IsInstantRollbackSupportedFileSystem(FileSystemTypeConverter.ToFileSystemName(fsTypeDevice)) && _blksnap.GetBlockSnapApiVersion() >= Drivers.DriverConstants.BsctlApiVersion7;
                             if (instantRollback)
                             {
                                 // This third query asks for the file-system block information that
@@ -954,15 +954,15 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
 
                         var raw = _linuxHardware.GetPartitionForDevice(deviceForRestore);
 
-                        viTemp.Guid = raw.UniqueId;
+                        volumeInformation.Guid = raw.UniqueId;
                         _logger.Trace(String.Format("Restore volume '{0}': Post processing '{1}' file system, writing volume information.",
                             volume, FileSystemTypeConverter.ToFileSystemName(fsTypeDevice)));
-                        _metadataManager.WriteVolumeInformation(raw.VolumeName, viTemp);
+                        _metadataManager.WriteVolumeInformation(raw.VolumeName, volumeInformation);
                         replayVolume = raw.GuidName;
                     }
                     else
                     {
-                        replayVolume = volRollback.PerformPostRollbackOperations(volume, viTemp);
+                        replayVolume = volRollback.PerformPostRollbackOperations(volume, volumeInformation);
                     }
                     _logger.Trace(String.Format("Restore volume '{0}': Removing all writers streams.", volume));
                     rollbackController.RemoveAllWriteStreams();
@@ -1278,7 +1278,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
 
         private void ExcludeCopyOnWriteStorageFileExtentsFromBitmap(string devicePath, string mountPath, string fsType, ulong clusterSize, IBitmap bitmap)
         {
-            var extents = _metadataManager.GetCopyOnWriteStorageFileExtens(devicePath, mountPath, fsType, clusterSize);
+            var extents = _metadataManager.GetCopyOnWriteStorageFileExtents(devicePath, mountPath, fsType, clusterSize);
             _logger.Debug($"Excluding COW storage file extents '{extents.Extents.Sum(e => (long)e.Length)}' bytes from rollback");
             LinuxUtilities.ExcludeExtentsFromBitmap(extents, bitmap);
         }

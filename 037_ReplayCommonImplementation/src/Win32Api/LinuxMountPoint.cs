@@ -28,7 +28,7 @@ namespace Replay.Common.Implementation.Win32Api
         private const string MountOptionsReadWrite = "rw";
         private const string MountOptionsSuid = "suid";
         private const string MountOptionsNoSuid = "nosuid";
-        private const string MountOPtionsNoAuto = "noauto";
+        private const string MountOptionsNoAuto = "noauto";
 
         public const uint DefaultAllocationUnitSize = 4096;
 

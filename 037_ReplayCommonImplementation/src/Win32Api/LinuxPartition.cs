@@ -432,50 +432,50 @@ namespace Replay.Common.Implementation.Win32Api
         return null;
       }
 
-      var me = new LinuxPartition();
-      me.Name = partName;
-      me.SysPath = partFullName;
-      me.Disk = disk;
+      var partition = new LinuxPartition();
+      partition.Name = partName;
+      partition.SysPath = partFullName;
+      partition.Disk = disk;
       // In sysfs names, "!" stands for "/" in the device path, so "cciss!c0d0p1" becomes
       // "/dev/cciss/c0d0p1".
-      me.DevicePath = "/dev/" + me.Name.Replace("!", "/");
-      me.DeviceId = ldi;
-      me.PartitionNumber = 0;
+      partition.DevicePath = "/dev/" + partition.Name.Replace("!", "/");
+      partition.DeviceId = ldi;
+      partition.PartitionNumber = 0;
 
       string strValue = "";
-      bool hasFileSystem = allDevices.TryGetValue(me.DevicePath, out strValue);
+      bool hasFileSystem = allDevices.TryGetValue(partition.DevicePath, out strValue);
       // A swap device whose UUID also appears in the crypttab values is not marked as swap, so
       // encrypted swap is still treated as a device here.
-      me.IsSwap = swapDevices.TryGetValue(me.DevicePath, out strValue) && !cryptTabDevices.ContainsValue(strValue);
-      me.IsLvm = lvmDevices.TryGetValue(me.DevicePath, out strValue);
-      me.IsRaid = raidDevices.TryGetValue(me.DevicePath, out strValue);
-      me.IsCrypt = disk.PartitionStyle == PartitionStyle.DMCRYPT;
+      partition.IsSwap = swapDevices.TryGetValue(partition.DevicePath, out strValue) && !cryptTabDevices.ContainsValue(strValue);
+      partition.IsLvm = lvmDevices.TryGetValue(partition.DevicePath, out strValue);
+      partition.IsRaid = raidDevices.TryGetValue(partition.DevicePath, out strValue);
+      partition.IsCrypt = disk.PartitionStyle == PartitionStyle.DMCRYPT;
 
       // The mount is matched by device number, not by path, so aliases such as /dev/mapper links
       // still match.
-      me.MountPoint = mounts.FirstOrDefault(m => m.DeviceId == ldi);
+      partition.MountPoint = mounts.FirstOrDefault(m => m.DeviceId == ldi);
 
-      var mountPoint = me.MountPoint;
-      var fileSystem = me.FileSystem;
+      var mountPoint = partition.MountPoint;
+      var fileSystem = partition.FileSystem;
 
       // A device is kept if any of these holds: it is mounted with a supported file system, it is
       // unmounted and unmounted devices are wanted, or it has a special role such as swap, LVM,
       // RAID, crypt or raw. Everything else returns null.
       if ((mountPoint != null && IsFileSystemSupported(fileSystem)) || (mountPoint == null && includeNotMounted) 
-        || me.IsSwap || me.IsLvm || me.IsRaid || me.IsCrypt || me.IsRaw || LinuxDisk.IsDeviceRaid(me.DevicePath) || LinuxDisk.IsDeviceLvm(me.DevicePath) || (hasFileSystem && !string.IsNullOrEmpty(me.FileSystem)))
+        || partition.IsSwap || partition.IsLvm || partition.IsRaid || partition.IsCrypt || partition.IsRaw || LinuxDisk.IsDeviceRaid(partition.DevicePath) || LinuxDisk.IsDeviceLvm(partition.DevicePath) || (hasFileSystem && !string.IsNullOrEmpty(partition.FileSystem)))
       {
         if (mountPoint != null)
         {
           // If the sysfs-derived node does not exist under /dev, the mount table's device path is
           // used instead.
-          if (!File.Exists(me.DevicePath))
+          if (!File.Exists(partition.DevicePath))
           {
-            me.DevicePath = mountPoint.DevicePath;
+            partition.DevicePath = mountPoint.DevicePath;
           }
 
           // This links the mount point back to this partition, so the partition stays reachable
           // from the mount list.
-          mountPoint.Partition = me;
+          mountPoint.Partition = partition;
         }
 
         // uuid is never filled in before this test, so the ID is always generated from a path
@@ -488,20 +488,20 @@ namespace Replay.Common.Implementation.Win32Api
         {
           // Device-mapper nodes get their ID from the /dev/mapper name. That name does not depend
           // on the dm-N number, which can change between boots.
-          if (me.DevicePath.StartsWith("/dev/dm", StringComparison.Ordinal))
+          if (partition.DevicePath.StartsWith("/dev/dm", StringComparison.Ordinal))
           {
-            var dmNamePath = me.SysPath + "/dm/name";
+            var dmNamePath = partition.SysPath + "/dm/name";
             if (File.Exists(dmNamePath))
             {
               var mapperPath = "/dev/mapper/" + File.ReadAllText(dmNamePath).TrimEnd('\n');
               if (File.Exists(mapperPath))
               {
-                me.DeviceFullPath = mapperPath;
-                uniqueId = UuidGenerator.GenerateGuid(me.DeviceFullPath);
+                partition.DeviceFullPath = mapperPath;
+                uniqueId = UuidGenerator.GenerateGuid(partition.DeviceFullPath);
               }
             }
           }
-          else if (me.DevicePath.StartsWith("/dev/md", StringComparison.Ordinal) && Directory.Exists("/dev/md"))
+          else if (partition.DevicePath.StartsWith("/dev/md", StringComparison.Ordinal) && Directory.Exists("/dev/md"))
           {
             // For md arrays, this looks for the /dev/md link that points at this device and uses
             // its name for the ID.
@@ -511,7 +511,7 @@ namespace Replay.Common.Implementation.Win32Api
               var mdPath = "/dev/md/" + mdFile.Name;
 
               var mdTarget = mdPath.ReadLinkTarget(-1);
-              if (!string.IsNullOrEmpty(mdTarget) && string.CompareOrdinal(me.DevicePath, mdTarget) == 0)
+              if (!string.IsNullOrEmpty(mdTarget) && string.CompareOrdinal(partition.DevicePath, mdTarget) == 0)
               {
                 // A "host:name" link is shortened, so "/dev/md/host:0" becomes "/dev/md/0". This
                 // only happens when no file with the shorter name already exists.
@@ -577,8 +577,8 @@ namespace Replay.Common.Implementation.Win32Api
                   }
                 }
 
-                me.DeviceFullPath = mdPath;
-                uniqueId = UuidGenerator.GenerateGuid(me.DeviceFullPath);
+                partition.DeviceFullPath = mdPath;
+                uniqueId = UuidGenerator.GenerateGuid(partition.DeviceFullPath);
                 // The first matching link that yields a GUID ends the search. If none does, the
                 // loop falls back to the plain device path below.
                 if (uniqueId != Guid.Empty)
@@ -592,24 +592,24 @@ namespace Replay.Common.Implementation.Win32Api
 
           if (uniqueId == Guid.Empty)
           {
-            uniqueId = UuidGenerator.GenerateGuid(me.DevicePath);
+            uniqueId = UuidGenerator.GenerateGuid(partition.DevicePath);
           }
 
-          me.UniqueId = uniqueId;
+          partition.UniqueId = uniqueId;
         }
         else
         {
-          _logger.Trace("The file system UUID of the device '{0}' is '{1}'", me.DevicePath, uuid);
+          _logger.Trace("The file system UUID of the device '{0}' is '{1}'", partition.DevicePath, uuid);
 
           var uuidGuid = Guid.Empty;
           if (Guid.TryParse(uuid, out uuidGuid))
           {
-            me.UniqueId = uuidGuid;
+            partition.UniqueId = uuidGuid;
           }
           else
           {
             _logger.Trace("Unable to parse UUID '{0}' as GUID. So GUID will be generated based on file system UUID.", uuid);
-            me.UniqueId = UuidGenerator.GenerateGuid(uuid);
+            partition.UniqueId = UuidGenerator.GenerateGuid(uuid);
           }
         }
 
@@ -617,7 +617,7 @@ namespace Replay.Common.Implementation.Win32Api
         // Capacity is computed per partition, but geometry comes from the disk. Cylinders is
         // capacity divided by bytes per sector, sectors per track and heads. For example,
         // 10737418240 / 512 / 63 / 255 = 1305, because integer division drops the remainder.
-        geom.Capacity = GetCapacity(me.SysPath, geom.BytesPerSector);
+        geom.Capacity = GetCapacity(partition.SysPath, geom.BytesPerSector);
 
         // If any divisor is zero, the division is skipped and Cylinders keeps the disk's value.
         if (geom.BytesPerSector == 0 || geom.SectorsPerTrack == 0 || geom.TracksPerCylinder == 0)
@@ -626,23 +626,23 @@ namespace Replay.Common.Implementation.Win32Api
           //  /dev/nvme0n1p2 and /dev/nvme0n1p3. it is shown 512 bytes per sector.
           //  When you are working on CentOS 7 virtual machine, device under test is NVMe device
           //  /dev/nvme0n1p2 and /dev/nvme0n1p3. it is shown 0 bytes per sector.
-          _logger.Error("Failed to calculate Cylinders disk {0}, partition '{1}'", disk.Name, me.Name); 
+          _logger.Error("Failed to calculate Cylinders disk {0}, partition '{1}'", disk.Name, partition.Name); 
         }
         else
         {
           geom.Cylinders = geom.Capacity / geom.BytesPerSector / geom.SectorsPerTrack / geom.TracksPerCylinder;
         }
 
-        _logger.Trace("Geometry for disk {0}, partition '{1}': Capacity '{2}', BytesPerSector '{3}', SectorsPerTrack '{4}', TracksPerCylinder '{5}', Cylinders '{6}'", disk.Name, me.Name, geom.Capacity, geom.BytesPerSector, geom.SectorsPerTrack, geom.TracksPerCylinder, geom.Cylinders);
+        _logger.Trace("Geometry for disk {0}, partition '{1}': Capacity '{2}', BytesPerSector '{3}', SectorsPerTrack '{4}', TracksPerCylinder '{5}', Cylinders '{6}'", disk.Name, partition.Name, geom.Capacity, geom.BytesPerSector, geom.SectorsPerTrack, geom.TracksPerCylinder, geom.Cylinders);
 
-        me.Geometry = geom;
+        partition.Geometry = geom;
 
-        if (!me.PopulateStartBlock())
+        if (!partition.PopulateStartBlock())
         {
           // A whole disk used as a volume has no "start" attribute, so it begins at block 0.
           if (isDisk)
           {
-            me.StartBlock = 0;
+            partition.StartBlock = 0;
           }
           else
           {
@@ -650,12 +650,12 @@ namespace Replay.Common.Implementation.Win32Api
           }
         }
 
-        me.LogPartitionInformation(LogLevel.Trace, "Found new partition");
-        return me;
+        partition.LogPartitionInformation(LogLevel.Trace, "Found new partition");
+        return partition;
       }
       else
       {
-        _logger.Trace("Partition was not supported!  Check mount point and file system. Partition '{0}', disk '{1}', fs '{2}'", me.Name, disk.Name, me.FileSystem);
+        _logger.Trace("Partition was not supported!  Check mount point and file system. Partition '{0}', disk '{1}', fs '{2}'", partition.Name, disk.Name, partition.FileSystem);
       }
 
       return null;

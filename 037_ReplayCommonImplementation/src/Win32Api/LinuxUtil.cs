@@ -39,8 +39,7 @@ namespace Replay.Common.Implementation.Win32Api
             var filePath = Path.Combine(directory, attributeFile);
             if (File.Exists(filePath))
             {
-                var result = File.ReadAllText(filePath).Trim();
-                return result;
+                return File.ReadAllText(filePath).Trim();
             }
 
             return string.Empty;

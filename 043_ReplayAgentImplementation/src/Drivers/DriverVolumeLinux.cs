@@ -790,7 +790,7 @@ namespace Replay.Agent.Implementation.Drivers
         /// </summary>
         private void ExcludeCopyOnWriteStorageFileExtentsFromBitmap(string devicePath, string mountPath, string fsType, ulong clusterSize, IBitmap bitmap)
         {
-            LinuxFileExtents extents = _driverMetadataManager.GetCopyOnWriteStorageFileExtens(devicePath, mountPath, fsType, clusterSize);
+            LinuxFileExtents extents = _driverMetadataManager.GetCopyOnWriteStorageFileExtents(devicePath, mountPath, fsType, clusterSize);
             _logger.Debug("Excluding COW storage file extents '{0}' bytes from transfer", extents.Extents.Sum(e => (long)e.Length));
             LinuxUtilities.ExcludeExtentsFromBitmap(extents, bitmap);
         }

@@ -51,9 +51,7 @@ namespace Replay.Common.Implementation.Storage.DiskLabel
                     GptPartitionEntry[] table = GptDiskLabel.ParsePartitionTable(gptHeader.NumberOfPartitionEntries, gptHeader.SizeOfPartitionEntry, this.GetGptPartitionTable(diskPath, gptHeader));
                     GptPartitionEntry[] backupTable = GptDiskLabel.ParsePartitionTable(backupHeader.NumberOfPartitionEntries, backupHeader.SizeOfPartitionEntry, this.GetGptPartitionTable(diskPath, backupHeader));
                     
-                    var gpt = new GptDiskLabel(mbrDisk.MasterBootRecord, gptHeader, backupHeader, table, backupTable);
-                    
-                    return gpt;
+                    return new GptDiskLabel(mbrDisk.MasterBootRecord, gptHeader, backupHeader, table, backupTable);
                 }
                 else
                 {

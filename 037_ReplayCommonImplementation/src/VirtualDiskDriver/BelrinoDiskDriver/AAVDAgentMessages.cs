@@ -172,8 +172,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver.BelrinoDiskDriver {
         }
 
         public override ulong CommandSize() {
-            var sz = (ulong)Marshal.SizeOf(_tevoHeader);
-            return sz;
+            return (ulong)Marshal.SizeOf(_tevoHeader);
         }
 
         protected override void SerializeBody(Socket sock) {

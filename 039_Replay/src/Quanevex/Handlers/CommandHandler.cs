@@ -508,7 +508,7 @@ namespace Replay.Quanevex.Handlers
         /// <param name="dmm"></param>
         protected void ExcludeCopyOnWriteStorageFileExtentsFromBitmap(string devicePath, string mountPath, string fsType, ulong clusterSize, IBitmap  bitmap, IDriverMetadataManager dmm)
         {
-            LinuxFileExtents linuxFileExtents = dmm.GetCopyOnWriteStorageFileExtens(devicePath, mountPath, fsType, clusterSize);
+            LinuxFileExtents linuxFileExtents = dmm.GetCopyOnWriteStorageFileExtents(devicePath, mountPath, fsType, clusterSize);
 
             _logger.Debug("Excluding COW storage file extents '{0}' bytes from bitmap", linuxFileExtents.Extents.Sum(e => (long)e.Length));
             // Blocks of the copy-on-write storage file are cleared from the bitmap, so the

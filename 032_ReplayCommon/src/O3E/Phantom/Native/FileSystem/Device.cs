@@ -383,10 +383,10 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem
                     {
                         // Reads the handle and swaps in zero as a single step, so a second pass
                         // cannot close the same handle twice.
-                        IntPtr tmpDevice = Interlocked.CompareExchange(ref _nativeDevice, IntPtr.Zero, _nativeDevice);
-                        if (IntPtr.Zero != tmpDevice)
+                        IntPtr nativeDevice = Interlocked.CompareExchange(ref _nativeDevice, IntPtr.Zero, _nativeDevice);
+                        if (IntPtr.Zero != nativeDevice)
                         {
-                            NativeMethods.DeviceClose(tmpDevice);
+                            NativeMethods.DeviceClose(nativeDevice);
                         }
                         // Set while the write lock is still held, so every later guarded call sees
                         // it and throws instead of using the zeroed handle.

@@ -136,11 +136,11 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem
 					var stats = new DedupeStats();
 					// After this swap _nativeFile is zero and the file is marked disposed, so later
 					// Read, Write or Flush calls throw ObjectDisposedException.
-					IntPtr tmpFile = Interlocked.CompareExchange(ref _nativeFile, IntPtr.Zero, _nativeFile);
+					IntPtr nativeFile = Interlocked.CompareExchange(ref _nativeFile, IntPtr.Zero, _nativeFile);
 					_disposed = true;
-					if (IntPtr.Zero != tmpFile)
+					if (IntPtr.Zero != nativeFile)
 					{
-						O3EMain.VerifyCallResult(NativeMethods.FileCloseAndReportDedupeStats(out stats, tmpFile), "File.CloseAndReportDedupeStats");
+						O3EMain.VerifyCallResult(NativeMethods.FileCloseAndReportDedupeStats(out stats, nativeFile), "File.CloseAndReportDedupeStats");
 					}
 					return stats;
 				}
@@ -202,10 +202,10 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem
 			/// </summary>
 			protected virtual void CloseInternal()
 			{
-				IntPtr tmpFile = ResetNativeHandle();
-				if (IntPtr.Zero != tmpFile)
+				IntPtr nativeFile = ResetNativeHandle();
+				if (IntPtr.Zero != nativeFile)
 				{
-					NativeMethods.FileClose(tmpFile);
+					NativeMethods.FileClose(nativeFile);
 				}
 			}
 			#endregion

@@ -103,10 +103,10 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem
 					{
 						// Reads the handle and swaps in zero as a single step, so the native
 						// replicator is closed at most once.
-						IntPtr tmpReplicator = Interlocked.CompareExchange(ref _nativeFileReplicator, IntPtr.Zero, _nativeFileReplicator);
-						if (IntPtr.Zero != tmpReplicator)
+						IntPtr nativeReplicator = Interlocked.CompareExchange(ref _nativeFileReplicator, IntPtr.Zero, _nativeFileReplicator);
+						if (IntPtr.Zero != nativeReplicator)
 						{
-							NativeMethods.FileReplicatorClose(tmpReplicator);
+							NativeMethods.FileReplicatorClose(nativeReplicator);
 						}
 						_replicationCallback = null;
 						_disposed = true;

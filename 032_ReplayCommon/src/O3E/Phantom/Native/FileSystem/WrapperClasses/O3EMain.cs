@@ -21,7 +21,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
         private static readonly ILogger _logger = LoggerFactory.Instance.GetCurrentClassLogger();
         private readonly IO3EInstancesWatchdog _io3EInstancesWatchdog;
         private NativeMethods.LoggerCallback _loggerCallback;
-        private GCHandle _loggerCallbacPin;
+        private GCHandle _loggerCallbackPin;
         private IntPtr _nativeApi;
 
         /// <param name="dllPath">The dynamic library of the native binaries</param>
@@ -60,7 +60,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
             };
             // Holding a GCHandle keeps the delegate from being collected while native code still
             // holds its function pointer; it is released only in Dispose.
-            _loggerCallbacPin = GCHandle.Alloc(_loggerCallback);
+            _loggerCallbackPin = GCHandle.Alloc(_loggerCallback);
             // The callback is registered before init, so messages written during engine start-up
             // already reach the logger.
             NativeMethods.RegisterLoggerCallback(_loggerCallback);
@@ -106,7 +106,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
                         break;
                 }
             };
-            _loggerCallbacPin = GCHandle.Alloc(_loggerCallback);
+            _loggerCallbackPin = GCHandle.Alloc(_loggerCallback);
             NativeMethods.RegisterLoggerCallback(_loggerCallback);
             VerifyCallResult(
                 NativeMethods.O3EInitLibrary(
@@ -255,7 +255,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
             if (_io3EInstancesWatchdog != null)
             {
                 // Do NOT remove constant assignment here for this ToArray execution!
-                // RI-1225 Null referenece exception on InstancesStackTrace might be thrown concurrently, so
+                // Null reference exception on InstancesStackTrace might be thrown concurrently, so
                 // better use assigned variable copy from this smartpoingig property
                 var instanceStacktrace = _io3EInstancesWatchdog.InstancesStackTrace.ToArray();
                 // A non-empty list means sessions or their children were not disposed before the
@@ -281,9 +281,9 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
                 // Clearing the handle makes a second Dispose skip terminate.
                 _nativeApi = IntPtr.Zero;
             }
-            if (_loggerCallbacPin.IsAllocated)
+            if (_loggerCallbackPin.IsAllocated)
             {
-                _loggerCallbacPin.Free();
+                _loggerCallbackPin.Free();
                 // The delegate is released only after native code no longer holds it.
                 _loggerCallback = null;
             }

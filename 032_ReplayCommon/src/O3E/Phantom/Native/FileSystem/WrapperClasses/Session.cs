@@ -17,14 +17,14 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
     {
         private readonly ReaderWriterLockSlim _disposedGuard;
 
-        private IntPtr _nativeSesion;
+        private IntPtr _nativeSession;
 
         private bool _disposed;
 
         public Session(IntPtr session, IO3EInstancesWatchdog io3EInstancesWatchdog)
             : base("Session", io3EInstancesWatchdog)
         {
-            _nativeSesion = session;
+            _nativeSession = session;
             // Recursive reads are allowed because a guarded call may enter the guard again on the
             // same thread.
             _disposedGuard = new ReaderWriterLockSlim(LockRecursionPolicy.SupportsRecursion);  // We allow recusive reads since the same thread can (should) read m_Handle repeatedly
@@ -41,7 +41,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
                      uint count;
                      // The count returned by the engine is not used; the array is returned as it
                      // comes.
-                     O3EMain.VerifyCallResult(NativeMethods.SessionGetStorageGroups(out storageGroups, out count, _nativeSesion), "Session.StorageGroups");
+                     O3EMain.VerifyCallResult(NativeMethods.SessionGetStorageGroups(out storageGroups, out count, _nativeSession), "Session.StorageGroups");
                      return storageGroups;
                  });
             }
@@ -55,7 +55,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
                 return WithDisposedGuard(() =>
                 {
                     IntPtr nativeUser;
-                    O3EMain.VerifyCallResult(NativeMethods.SessionOpenCurrentUser(out nativeUser, _nativeSesion), "Session.OpenUser");
+                    O3EMain.VerifyCallResult(NativeMethods.SessionOpenCurrentUser(out nativeUser, _nativeSession), "Session.OpenUser");
                     // The UserManagement object is not registered with the watchdog and has no
                     // close call here.
                     return new UserManagement(nativeUser);
@@ -71,7 +71,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
                 return WithDisposedGuard(() =>
                 {
                     ServerStats peldaBexStats;
-                    O3EMain.VerifyCallResult(NativeMethods.SessionGetServerStats(out peldaBexStats, _nativeSesion), "Session.ServerStats");
+                    O3EMain.VerifyCallResult(NativeMethods.SessionGetServerStats(out peldaBexStats, _nativeSession), "Session.ServerStats");
                     return peldaBexStats;
                 });
             }
@@ -90,7 +90,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
                     try
                     {
                         SessionStatus peldaBexSessionStatus;
-                        O3EMain.VerifyCallResult(NativeMethods.SessionGetSessionStatus(out peldaBexSessionStatus, _nativeSesion), "Session.SessionStatus");
+                        O3EMain.VerifyCallResult(NativeMethods.SessionGetSessionStatus(out peldaBexSessionStatus, _nativeSession), "Session.SessionStatus");
                         return peldaBexSessionStatus;
                     }
                     catch (Exception)
@@ -111,7 +111,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
             return WithDisposedGuard(() =>
             {
                 IntPtr newStorageGroup;
-                O3EMain.VerifyCallResult(NativeMethods.SessionCreateStorageGroup(name, configuration, out newStorageGroup, _nativeSesion), "Session.CreateStorageGroup");
+                O3EMain.VerifyCallResult(NativeMethods.SessionCreateStorageGroup(name, configuration, out newStorageGroup, _nativeSession), "Session.CreateStorageGroup");
                 // The storage group is registered as a child of this session, so it counts as a
                 // dependent instance.
                 return new StorageGroup(newStorageGroup, this);
@@ -124,7 +124,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
             return WithDisposedGuard(() =>
             {
                 IntPtr newStorageGroup;
-                O3EMain.VerifyCallResult(NativeMethods.SessionOpenStorageGroup(name, out newStorageGroup, _nativeSesion), "Session.OpenStorageGroup");
+                O3EMain.VerifyCallResult(NativeMethods.SessionOpenStorageGroup(name, out newStorageGroup, _nativeSession), "Session.OpenStorageGroup");
                 return new StorageGroup(newStorageGroup, this);
             });
         }
@@ -141,7 +141,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
                 {
                     // The handle is read and cleared in one step, so it can be closed at most
                     // once.
-                    var nativeSession = Interlocked.CompareExchange(ref _nativeSesion, IntPtr.Zero, _nativeSesion);
+                    var nativeSession = Interlocked.CompareExchange(ref _nativeSession, IntPtr.Zero, _nativeSession);
                     if (nativeSession != IntPtr.Zero)
                     {
                         NativeMethods.SessionClose(nativeSession);

@@ -119,8 +119,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
         {
             // Swaps the handle to zero and returns the previous value, so a repeated close sees
             // zero and skips the native call.
-            var original = Interlocked.CompareExchange(ref _nativeChangeSet, IntPtr.Zero, _nativeChangeSet);
-            return original;
+            return Interlocked.CompareExchange(ref _nativeChangeSet, IntPtr.Zero, _nativeChangeSet);
         }
 
         private void CloseInternal()

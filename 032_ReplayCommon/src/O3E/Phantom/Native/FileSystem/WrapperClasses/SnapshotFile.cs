@@ -75,11 +75,11 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
                 // The buffer is pinned so the GC cannot move it while native code writes into it;
                 // the handle is freed even if the read throws.
                 var pinnedBuffer = GCHandle.Alloc(buffer, GCHandleType.Pinned);
-                var buffAdress = pinnedBuffer.AddrOfPinnedObject();
+                var bufferAddress = pinnedBuffer.AddrOfPinnedObject();
                 try
                 {
                     // Calls the IntPtr overload, which enters the guard again on the same thread.
-                    return Read(offset, length, buffAdress, priority, readAhead);
+                    return Read(offset, length, bufferAddress, priority, readAhead);
                 }
                 finally
                 {
@@ -108,10 +108,10 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
                 // The buffer is pinned so the GC cannot move it while native code reads from it;
                 // the handle is freed even if the write throws.
                 var pinnedBuffer = GCHandle.Alloc(buffer, GCHandleType.Pinned);
-                var buffAdress = pinnedBuffer.AddrOfPinnedObject();
+                var bufferAddress = pinnedBuffer.AddrOfPinnedObject();
                 try
                 {
-                     return Write(offset, length, buffAdress);
+                     return Write(offset, length, bufferAddress);
                 }
                 finally
                 {
