@@ -1010,16 +1010,16 @@ namespace WCFClientBase
             // Per http://www.odata.org/developers/protocols/json-format#ServerSidePROTOCOLErrorHandling the server can sometimes return meaningful
             // information via an http error response. Try to transform that into something useful.
 
-            var iioex = e as HttpStageProcessingException;
+            var stageException = e as HttpStageProcessingException;
 
-            if (iioex != null)
+            if (stageException != null)
             {
-                var innerTimerException = iioex.InnerException as TimeoutException;
-                var innerWebException = iioex.InnerException as WebException;
+                var innerTimeoutException = stageException.InnerException as TimeoutException;
+                var innerWebException = stageException.InnerException as WebException;
                 // This is necessary as it seems a Timeout does not return a TimeoutException anymore
-                var innerSocketException = iioex.InnerException as SocketException;
+                var innerSocketException = stageException.InnerException as SocketException;
 
-                if ((innerTimerException != null) || (innerWebException != null && innerWebException.Status == WebExceptionStatus.Timeout))
+                if ((innerTimeoutException != null) || (innerWebException != null && innerWebException.Status == WebExceptionStatus.Timeout))
                 {
                     _logger.Value.ErrorException(e, "Timeout executing [{0} {1}] after {2}", method, uri, elapsedTime);
                     throw new ServiceMethodCallTimedOutException(uri, method, elapsedTime, e);

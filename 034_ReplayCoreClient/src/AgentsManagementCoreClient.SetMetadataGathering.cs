@@ -48,7 +48,7 @@ namespace Replay.Core.Client
 				string tag = (performanceLogger is Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Agents.IAgentsManagement.SetAgentMetadataGatheringSettings()");
 														 
-				this.ExecuteServiceCall(setAgentMetadataGatheringSettingsUriTemplate.BindByName(this.Uri, setAgentMetadataGatheringSettingsParameters), (AgentMetadataGatheringSettings) settings,"PUT");
+				this.ExecuteServiceCall(setAgentMetadataGatheringSettingsUriTemplate.BindByName(this.Uri, setAgentMetadataGatheringSettingsParameters), settings,"PUT");
 				performanceLogger.EndMark(tag);
 			}
 		}
@@ -88,7 +88,7 @@ namespace Replay.Core.Client
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Agents.IAgentsManagement.SetAgentMetadataGatheringSettings()");
 														
 				var task = this.StartExecuteServiceCall(setAgentMetadataGatheringSettingsUriTemplate.BindByName(this.Uri, setAgentMetadataGatheringSettingsParameters), 
-					(AgentMetadataGatheringSettings) settings,"PUT");
+					settings,"PUT");
 				
 					task.ContinueWith(t =>
                             {

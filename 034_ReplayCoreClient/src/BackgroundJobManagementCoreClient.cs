@@ -70,11 +70,11 @@ namespace Replay.Core.Client
                 // A fresh id is created only when the current logger is
                 // WebPerformanceLoggerImplementation. Any other logger receives an empty id, and
                 // the same id must be passed to EndMark to close the mark.
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
                 // The category "WCF" and the interface-qualified method name label this timing.
                 // Changing the string splits profiling results from earlier runs of the same
                 // operation.
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
 
                 // The interface and method name are resolved by string, so renaming the service
                 // contract method without updating this literal breaks the call only at run time.
@@ -83,7 +83,7 @@ namespace Replay.Core.Client
                 // Current is read again here instead of being held in a local. If it changes
                 // during the call, EndMark goes to a different logger than StartMark. If the call
                 // throws, this line is not reached and the mark stays open.
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
 
                  return result;   
             }
@@ -91,14 +91,14 @@ namespace Replay.Core.Client
             // The HTTP path captures the logger once, so StartMark and EndMark always hit the same
             // instance.
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
+            string httpMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
 
             // This is a plain GET with the id in the path and no body.
             var response = ExecuteServiceCall<BackgroundJobInfo>(uriTemplate.BindByName(this.Uri, parameters), "GET");
 
             // EndMark is skipped if ExecuteServiceCall throws, because there is no try/finally.
-            performanceLogger.EndMark(workItemId2);
+            performanceLogger.EndMark(httpMarkId);
 
             return response;
         }
@@ -123,8 +123,8 @@ namespace Replay.Core.Client
                 // then ends the mark on the same instance even if Current has changed by the time
                 // the task completes.
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemIdInMemory = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemIdInMemory, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
+                string inMemoryMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(inMemoryMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
 
                 var result = StartExecuteInMemoryServiceCall<BackgroundJobInfo>("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "GetJob", inMemoryParameters);
 
@@ -134,14 +134,14 @@ namespace Replay.Core.Client
                 // directly.
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemIdInMemory);
+                    performanceLogger.EndMark(inMemoryMarkId);
                 });
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
 
             // This starts the same GET as the synchronous version without blocking. Timing runs
             // until the returned task completes, not until this method returns.
@@ -149,7 +149,7 @@ namespace Replay.Core.Client
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -167,10 +167,10 @@ namespace Replay.Core.Client
             // DoInMemoryCalls says. The mark is started before the template is built, so template
             // binding is included in the measured time.
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-            string workItemId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            string markId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
             // This reuses the GetJob() mark name, so cached and uncached lookups are counted
             // together in profiling.
-            performanceLogger.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
+            performanceLogger.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
 
             UriTemplate uriTemplate = new UriTemplate("jobs/{jobId}");
             var parameters = new System.Collections.Specialized.NameValueCollection();
@@ -181,7 +181,7 @@ namespace Replay.Core.Client
             // BackgroundJobInfo.
             var response = ExecuteServiceCall<BackgroundJobInfo>(uriTemplate.BindByName(this.Uri, parameters), "GET", knownETag);
          
-            performanceLogger.EndMark(workItemId);
+            performanceLogger.EndMark(markId);
 
             return response;
         }
@@ -204,8 +204,8 @@ namespace Replay.Core.Client
             inMemoryParameters.Add(jobId);
 
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
+            string httpMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJob()");
 
             // The ETag travels with the asynchronous GET. The continuation below closes the
             // GetJob() mark when the task finishes in any state.
@@ -213,7 +213,7 @@ namespace Replay.Core.Client
 
             response.ContinueWith(t =>
             {
-                performanceLogger.EndMark(workItemId2);
+                performanceLogger.EndMark(httpMarkId);
             });
 
             return response;
@@ -236,24 +236,24 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
                 // Each branch creates its own id. That id must be the one passed to EndMark in the
                 // same branch.
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJob()");
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJob()");
 
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "CancelJob", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
             else
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJob()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJob()");
                 
                 // DELETE carries no body. The only input is the encoded id in the path.
                 ExecuteServiceCall(uriTemplate.BindByName(this.Uri, parameters), "DELETE");
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
         }
 
@@ -273,23 +273,23 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJob()");
+                string markId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJob()");
 
                 // The untyped overload returns a plain Task, because CancelJob yields no value.
                 var result = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "CancelJob", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemId);
+                    performanceLogger.EndMark(markId);
                 });
 
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJob()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJob()");
                 
             // The returned task completes when the DELETE completes. The mark is closed by the
             // continuation, not by this method.
@@ -297,7 +297,7 @@ namespace Replay.Core.Client
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -321,24 +321,24 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJobs()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJobs()");
 
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "CancelJobs", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
             else
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJobs()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJobs()");
                 
                 // The ids travel in the POST body rather than in the path, so the size of the
                 // collection does not affect the URI length. This overload takes the body before
                 // the verb.
                 ExecuteServiceCall(uriTemplate.BindByName(this.Uri, parameters), jobIds, "POST");
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
         }
 
@@ -357,22 +357,22 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJobs()");
+                string markId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJobs()");
 
                 var result = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "CancelJobs", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemId);
+                    performanceLogger.EndMark(markId);
                 });
 
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJobs()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelJobs()");
 
             // The asynchronous bulk cancel sends the same POST body. The returned task reflects
             // only the server call, not the logging continuation.
@@ -380,7 +380,7 @@ namespace Replay.Core.Client
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -402,22 +402,22 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelAllJobsForAgents()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelAllJobsForAgents()");
 
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "CancelAllJobsForAgents", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
             else
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelAllJobsForAgents()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelAllJobsForAgents()");
                 
                 // The request is sent as the POST body.
                 ExecuteServiceCall(uriTemplate.BindByName(this.Uri, parameters), request, "POST");
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
         }
 
@@ -436,22 +436,22 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelAllJobsForAgents()");
+                string markId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelAllJobsForAgents()");
 
                 var result = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "CancelAllJobsForAgents", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemId);
+                    performanceLogger.EndMark(markId);
                 });
 
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelAllJobsForAgents()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelAllJobsForAgents()");
 
             // This is the same POST as the synchronous variant. The mark is closed when the task
             // completes, whether it succeeds, fails or is cancelled.
@@ -459,7 +459,7 @@ namespace Replay.Core.Client
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -489,22 +489,22 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelChildJob()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelChildJob()");
 
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "CancelChildJob", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
             else
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelChildJob()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelChildJob()");
                 
                 // DELETE on the child route cancels only that child. No body is sent.
                 ExecuteServiceCall(uriTemplate.BindByName(this.Uri, parameters), "DELETE");
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
         }
 
@@ -527,29 +527,29 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelChildJob()");
+                string markId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelChildJob()");
 
                 var result = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "CancelChildJob", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemId);
+                    performanceLogger.EndMark(markId);
                 });
 
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelChildJob()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.CancelChildJob()");
                 
             // This is the asynchronous DELETE on the child route. Timing ends in the continuation.
             var response = StartExecuteServiceCall(uriTemplate.BindByName(this.Uri, parameters), "DELETE");
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -572,25 +572,25 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobs()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobs()");
 
                 var result = ExecuteInMemoryServiceCall<BackgroundJobInfoCollection>("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "GetJobs", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
 
                 return result;   
             }
 
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobs()");
+            string httpMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobs()");
 
             // The two-type overload sends BackgroundJobSearchParameters as the body and reads
             // BackgroundJobInfoCollection back.
             var response = ExecuteServiceCall<BackgroundJobInfoCollection, BackgroundJobSearchParameters>(uriTemplate.BindByName(this.Uri, parameters), searchParameters, "PUT");
 
-            performanceLogger.EndMark(workItemId2);
+            performanceLogger.EndMark(httpMarkId);
 
             return response;
         }
@@ -611,21 +611,21 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemIdInMemory = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemIdInMemory, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobs()");
+                string inMemoryMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(inMemoryMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobs()");
 
                 var result = StartExecuteInMemoryServiceCall<BackgroundJobInfoCollection>("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "GetJobs", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemIdInMemory);
+                    performanceLogger.EndMark(inMemoryMarkId);
                 });
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobs()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobs()");
 
             // This is the same PUT-with-body search, run asynchronously. The continuation closes
             // the GetJobs() mark.
@@ -633,7 +633,7 @@ namespace Replay.Core.Client
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -657,26 +657,26 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsCount()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsCount()");
 
                 // The in-memory result is unboxed to int by the generic call, so the service
                 // method must return an int.
                 var result = ExecuteInMemoryServiceCall<int>("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "GetJobsCount", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
 
                 return result;   
             }
 
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsCount()");
+            string httpMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsCount()");
 
             // The response body is read back as an int.
             var response = ExecuteServiceCall<int, BackgroundJobSearchParameters>(uriTemplate.BindByName(this.Uri, parameters), searchParameters, "PUT");
 
-            performanceLogger.EndMark(workItemId2);
+            performanceLogger.EndMark(httpMarkId);
 
             return response;
         }
@@ -697,27 +697,27 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemIdInMemory = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemIdInMemory, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsCount()");
+                string inMemoryMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(inMemoryMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsCount()");
 
                 var result = StartExecuteInMemoryServiceCall<int>("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "GetJobsCount", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemIdInMemory);
+                    performanceLogger.EndMark(inMemoryMarkId);
                 });
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsCount()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsCount()");
 
             var response = StartExecuteServiceCall<int, BackgroundJobSearchParameters>(uriTemplate.BindByName(this.Uri, parameters), searchParameters, "PUT");
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -751,25 +751,25 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsByPage()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsByPage()");
 
                 var result = ExecuteInMemoryServiceCall<BackgroundJobInfoLightCollection>("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "GetJobsByPage", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
 
                 return result;   
             }
 
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsByPage()");
+            string httpMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsByPage()");
 
             // Only searchParameters goes in the body. The paging values exist only in the bound
             // URI.
             var response = ExecuteServiceCall<BackgroundJobInfoLightCollection, BackgroundJobSearchParameters>(uriTemplate.BindByName(this.Uri, parameters), searchParameters, "PUT");
 
-            performanceLogger.EndMark(workItemId2);
+            performanceLogger.EndMark(httpMarkId);
 
             return response;
         }
@@ -796,8 +796,8 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemIdInMemory = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemIdInMemory, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsByPage()");
+                string inMemoryMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(inMemoryMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsByPage()");
 
                 // The in-memory path receives the paging strings as raw values, without the
                 // encoding used for the route.
@@ -805,14 +805,14 @@ namespace Replay.Core.Client
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemIdInMemory);
+                    performanceLogger.EndMark(inMemoryMarkId);
                 });
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsByPage()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetJobsByPage()");
 
             // This is the asynchronous paged search with the same route and body as the
             // synchronous version.
@@ -820,7 +820,7 @@ namespace Replay.Core.Client
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -841,24 +841,24 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
 
                 var result = ExecuteInMemoryServiceCall<BackgroundJobServiceConfiguration>("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "GetBackgroundJobsConfiguration", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
 
                 return result;   
             }
 
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
+            string httpMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
 
             // This is a plain GET of the configuration with no body.
             var response = ExecuteServiceCall<BackgroundJobServiceConfiguration>(uriTemplate.BindByName(this.Uri, parameters), "GET");
 
-            performanceLogger.EndMark(workItemId2);
+            performanceLogger.EndMark(httpMarkId);
 
             return response;
         }
@@ -877,21 +877,21 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemIdInMemory = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemIdInMemory, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
+                string inMemoryMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(inMemoryMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
 
                 var result = StartExecuteInMemoryServiceCall<BackgroundJobServiceConfiguration>("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "GetBackgroundJobsConfiguration", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemIdInMemory);
+                    performanceLogger.EndMark(inMemoryMarkId);
                 });
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
 
             // This is the asynchronous GET of the configuration. The
             // GetBackgroundJobsConfiguration() mark is closed on completion.
@@ -899,7 +899,7 @@ namespace Replay.Core.Client
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -915,8 +915,8 @@ namespace Replay.Core.Client
             // Like CachedGetJob, this always uses HTTP. The mark wraps template construction as
             // well as the call.
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-            string workItemId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
+            string markId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
 
             UriTemplate uriTemplate = new UriTemplate("config");
             var parameters = new System.Collections.Specialized.NameValueCollection();
@@ -925,7 +925,7 @@ namespace Replay.Core.Client
             // changed. The result is wrapped in CachedResponse.
             var response = ExecuteServiceCall<BackgroundJobServiceConfiguration>(uriTemplate.BindByName(this.Uri, parameters), "GET", knownETag);
          
-            performanceLogger.EndMark(workItemId);
+            performanceLogger.EndMark(markId);
 
             return response;
         }
@@ -943,10 +943,10 @@ namespace Replay.Core.Client
             var inMemoryParameters = new System.Collections.Generic.List<object>();
 
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            string httpMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
             // Cached and uncached configuration reads share one mark name, so profiling does not
             // tell them apart.
-            performanceLogger.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
+            performanceLogger.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsConfiguration()");
 
             // This runs the asynchronous conditional GET on the HTTP path regardless of
             // DoInMemoryCalls.
@@ -954,7 +954,7 @@ namespace Replay.Core.Client
 
             response.ContinueWith(t =>
             {
-                performanceLogger.EndMark(workItemId2);
+                performanceLogger.EndMark(httpMarkId);
             });
 
             return response;
@@ -976,22 +976,22 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.UpdateBackgroundJobSettings()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.UpdateBackgroundJobSettings()");
 
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "UpdateBackgroundJobSettings", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
             else
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.UpdateBackgroundJobSettings()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.UpdateBackgroundJobSettings()");
                 
                 // The settings object is the PUT body.
                 ExecuteServiceCall(uriTemplate.BindByName(this.Uri, parameters), backgroundJobSettings, "PUT");
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
         }
 
@@ -1010,29 +1010,29 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.UpdateBackgroundJobSettings()");
+                string markId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.UpdateBackgroundJobSettings()");
 
                 var result = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "UpdateBackgroundJobSettings", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemId);
+                    performanceLogger.EndMark(markId);
                 });
 
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.UpdateBackgroundJobSettings()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.UpdateBackgroundJobSettings()");
                 
             // This is the asynchronous PUT of the settings. The continuation closes the mark.
             var response = StartExecuteServiceCall(uriTemplate.BindByName(this.Uri, parameters), backgroundJobSettings, "PUT");
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -1055,22 +1055,22 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResetBackgroundJobSettings()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResetBackgroundJobSettings()");
 
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "ResetBackgroundJobSettings", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
             else
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResetBackgroundJobSettings()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResetBackgroundJobSettings()");
                 
                 // The BackgroundJobType value itself is serialized as the PUT body.
                 ExecuteServiceCall(uriTemplate.BindByName(this.Uri, parameters), backgroundJobType, "PUT");
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
         }
 
@@ -1089,29 +1089,29 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResetBackgroundJobSettings()");
+                string markId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResetBackgroundJobSettings()");
 
                 var result = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "ResetBackgroundJobSettings", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemId);
+                    performanceLogger.EndMark(markId);
                 });
 
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResetBackgroundJobSettings()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResetBackgroundJobSettings()");
                 
             // This is the asynchronous reset with the same body as the synchronous call.
             var response = StartExecuteServiceCall(uriTemplate.BindByName(this.Uri, parameters), backgroundJobType, "PUT");
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -1133,25 +1133,25 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsProcessingState()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsProcessingState()");
 
                 var result = ExecuteInMemoryServiceCall<BackgroundJosProcessingState>("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "GetBackgroundJobsProcessingState", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
 
                 return result;   
             }
 
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsProcessingState()");
+            string httpMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsProcessingState()");
 
             // This read is issued as PUT with no body, and the response is deserialized as
             // BackgroundJosProcessingState. The verb must match what the service route accepts.
             var response = ExecuteServiceCall<BackgroundJosProcessingState>(uriTemplate.BindByName(this.Uri, parameters), "PUT");
 
-            performanceLogger.EndMark(workItemId2);
+            performanceLogger.EndMark(httpMarkId);
 
             return response;
         }
@@ -1172,28 +1172,28 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemIdInMemory = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemIdInMemory, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsProcessingState()");
+                string inMemoryMarkId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(inMemoryMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsProcessingState()");
 
                 var result = StartExecuteInMemoryServiceCall<BackgroundJosProcessingState>("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "GetBackgroundJobsProcessingState", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemIdInMemory);
+                    performanceLogger.EndMark(inMemoryMarkId);
                 });
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsProcessingState()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.GetBackgroundJobsProcessingState()");
 
             // The asynchronous state read uses the same verb, PUT, as the synchronous one.
             var response = StartExecuteServiceCall<BackgroundJosProcessingState>(uriTemplate.BindByName(this.Uri, parameters), "PUT");
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -1220,22 +1220,22 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.SuspendBackgroundJobsProcessing()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.SuspendBackgroundJobsProcessing()");
 
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "SuspendBackgroundJobsProcessing", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
             else
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.SuspendBackgroundJobsProcessing()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.SuspendBackgroundJobsProcessing()");
                 
                 // Suspending sends PUT with no body. All input is in the path.
                 ExecuteServiceCall(uriTemplate.BindByName(this.Uri, parameters), "PUT");
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
         }
 
@@ -1255,22 +1255,22 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.SuspendBackgroundJobsProcessing()");
+                string markId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.SuspendBackgroundJobsProcessing()");
 
                 var result = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "SuspendBackgroundJobsProcessing", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemId);
+                    performanceLogger.EndMark(markId);
                 });
 
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.SuspendBackgroundJobsProcessing()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.SuspendBackgroundJobsProcessing()");
                 
             // This is the asynchronous suspend. The returned task ends when the server call ends,
             // and the mark closes after that.
@@ -1278,7 +1278,7 @@ namespace Replay.Core.Client
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;
@@ -1298,22 +1298,22 @@ namespace Replay.Core.Client
 
             if (DoInMemoryCalls)
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResumeBackgroundJobsProcessing()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResumeBackgroundJobsProcessing()");
 
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "ResumeBackgroundJobsProcessing", inMemoryParameters);
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
             else
             {
-                string workItemId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                WebPerformanceLogger.Current.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResumeBackgroundJobsProcessing()");
+                string markId = (WebPerformanceLogger.Current is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                WebPerformanceLogger.Current.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResumeBackgroundJobsProcessing()");
                 
                 // This is a PUT with no body on the resume route.
                 ExecuteServiceCall(uriTemplate.BindByName(this.Uri, parameters), "PUT");
 
-                WebPerformanceLogger.Current.EndMark(workItemId);
+                WebPerformanceLogger.Current.EndMark(markId);
             }
         }
 
@@ -1330,22 +1330,22 @@ namespace Replay.Core.Client
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
-                string workItemId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-                performanceLogger.StartMark(workItemId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResumeBackgroundJobsProcessing()");
+                string markId = (performanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+                performanceLogger.StartMark(markId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResumeBackgroundJobsProcessing()");
 
                 var result = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement", "ResumeBackgroundJobsProcessing", inMemoryParameters);
 
                 result.ContinueWith(t =>
                 {
-                    performanceLogger.EndMark(workItemId);
+                    performanceLogger.EndMark(markId);
                 });
 
                 return result;
             }
 
             WebPerformanceLogger performanceLogger2 = WebPerformanceLogger.Current;
-            string workItemId2 = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
-            performanceLogger2.StartMark(workItemId2, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResumeBackgroundJobsProcessing()");
+            string httpMarkId = (performanceLogger2 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : string.Empty;
+            performanceLogger2.StartMark(httpMarkId, "WCF", "Replay.Core.Contracts.BackgroundJobs.IBackgroundJobManagement.ResumeBackgroundJobsProcessing()");
                 
             // This is the asynchronous resume. Callers that need processing running before they
             // continue must wait on the returned task.
@@ -1353,7 +1353,7 @@ namespace Replay.Core.Client
 
             response.ContinueWith(t =>
             {
-                performanceLogger2.EndMark(workItemId2);
+                performanceLogger2.EndMark(httpMarkId);
             });
 
             return response;

@@ -54,31 +54,31 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
 				// A real tag is created only for the implementing logger type. Other loggers get
 				// an empty tag, so every call through them shares that one tag.
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
 				// The mark name identifies the contract operation rather than the URI, so the
 				// in-memory and remote paths report under the same name.
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartBackup()");
 				// The return value is the id of the background job that the service started.
 				var retVal = ExecuteInMemoryServiceCall<Guid>("Replay.Core.Contracts.Backup.IBackupManagement", "StartBackup", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartBackup()");
 				// Over HTTP, the request is the POST body, and the body's type is the second
 				// generic argument.
 				var retVal = ExecuteServiceCall<Guid, Replay.Core.Contracts.Backup.BackupJobRequest>(templ.BindByName(Uri, uriParts), request, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 		}
@@ -139,26 +139,26 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartRestore()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartRestore()");
 				// The in-memory path uses the operation name "StartRestore". Over HTTP, the same
 				// operation is the "restore" template.
 				var retVal = ExecuteInMemoryServiceCall<Guid>("Replay.Core.Contracts.Backup.IBackupManagement", "StartRestore", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartRestore()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartRestore()");
 				var retVal = ExecuteServiceCall<Guid, Replay.Core.Contracts.Backup.RestoreJobRequest>(templ.BindByName(Uri, uriParts), request, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 		}
@@ -211,26 +211,26 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.SaveScheduledBackupSettings()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.SaveScheduledBackupSettings()");
 				// This call has no result. Only completion or an exception tells the caller the
 				// outcome.
 				ExecuteInMemoryServiceCall("Replay.Core.Contracts.Backup.IBackupManagement", "SaveScheduledBackupSettings", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.SaveScheduledBackupSettings()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.SaveScheduledBackupSettings()");
 				// The single generic argument is the body type. No response value is read.
 				ExecuteServiceCall<Replay.Core.Contracts.Backup.ScheduledBackupJobConfiguration>(templ.BindByName(Uri, uriParts), scheduledBackupSettings, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 		}
 		
@@ -279,23 +279,23 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.SaveScheduledRestoreSettings()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.SaveScheduledRestoreSettings()");
 				ExecuteInMemoryServiceCall("Replay.Core.Contracts.Backup.IBackupManagement", "SaveScheduledRestoreSettings", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.SaveScheduledRestoreSettings()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.SaveScheduledRestoreSettings()");
 				ExecuteServiceCall<Replay.Core.Contracts.Backup.ScheduledRestoreJobConfiguration>(templ.BindByName(Uri, uriParts), scheduledRestoreSettings, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 		}
 		
@@ -343,26 +343,26 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetScheduledBackups()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetScheduledBackups()");
 				var retVal = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Backup.ScheduledArchivesSettings>("Replay.Core.Contracts.Backup.IBackupManagement", "GetScheduledBackups", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetScheduledBackups()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetScheduledBackups()");
 				// This is a GET with no body. It is the only remote form here that sends no
 				// request content besides the cached variant.
 				var retVal = ExecuteServiceCall<Replay.Core.Contracts.Backup.ScheduledArchivesSettings>(templ.BindByName(Uri, uriParts), "GET");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 		}
@@ -456,25 +456,25 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.ForceScheduledBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.ForceScheduledBackup()");
 				ExecuteInMemoryServiceCall("Replay.Core.Contracts.Backup.IBackupManagement", "ForceScheduledBackup", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.ForceScheduledBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.ForceScheduledBackup()");
 				// Force, pause, resume and delete all POST a GuidCollection and differ only in
 				// their template segment.
 				ExecuteServiceCall<Replay.Common.Contracts.CollectionDataContracts.GuidCollection>(templ.BindByName(Uri, uriParts), schedules, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 		}
 		
@@ -529,23 +529,23 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.PauseScheduledBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.PauseScheduledBackup()");
 				ExecuteInMemoryServiceCall("Replay.Core.Contracts.Backup.IBackupManagement", "PauseScheduledBackup", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.PauseScheduledBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.PauseScheduledBackup()");
 				ExecuteServiceCall<Replay.Common.Contracts.CollectionDataContracts.GuidCollection>(templ.BindByName(Uri, uriParts), schedules, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 		}
 		
@@ -600,23 +600,23 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.ResumeScheduledBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.ResumeScheduledBackup()");
 				ExecuteInMemoryServiceCall("Replay.Core.Contracts.Backup.IBackupManagement", "ResumeScheduledBackup", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.ResumeScheduledBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.ResumeScheduledBackup()");
 				ExecuteServiceCall<Replay.Common.Contracts.CollectionDataContracts.GuidCollection>(templ.BindByName(Uri, uriParts), schedules, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 		}
 		
@@ -672,23 +672,23 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.DeleteScheduledBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.DeleteScheduledBackup()");
 				ExecuteInMemoryServiceCall("Replay.Core.Contracts.Backup.IBackupManagement", "DeleteScheduledBackup", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.DeleteScheduledBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.DeleteScheduledBackup()");
 				ExecuteServiceCall<Replay.Common.Contracts.CollectionDataContracts.GuidCollection>(templ.BindByName(Uri, uriParts), schedules, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 		}
 		
@@ -745,25 +745,25 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.UpdateBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.UpdateBackup()");
 				ExecuteInMemoryServiceCall("Replay.Core.Contracts.Backup.IBackupManagement", "UpdateBackup", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.UpdateBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.UpdateBackup()");
 				// Over HTTP, jobId travels only in the path and the location is the body, so the
 				// two transports carry the id differently.
 				ExecuteServiceCall<Replay.Core.Contracts.Backup.Locations.BackupLocation>(templ.BindByName(Uri, uriParts), location, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 		}
 		
@@ -820,24 +820,24 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.UpdateRestore()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.UpdateRestore()");
 				ExecuteInMemoryServiceCall("Replay.Core.Contracts.Backup.IBackupManagement", "UpdateRestore", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.UpdateRestore()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.UpdateRestore()");
 				// jobId reaches the service through the URI only, and the body is the location.
 				ExecuteServiceCall<Replay.Core.Contracts.Backup.Locations.BackupLocation>(templ.BindByName(Uri, uriParts), location, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 		}
 		
@@ -891,25 +891,25 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupManifests()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupManifests()");
 				var retVal = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Backup.BackupManifestCollection>("Replay.Core.Contracts.Backup.IBackupManagement", "GetBackupManifests", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupManifests()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupManifests()");
 				// The first generic argument is the response type and the second is the body type.
 				var retVal = ExecuteServiceCall<Replay.Core.Contracts.Backup.BackupManifestCollection, Replay.Core.Contracts.Backup.Locations.BackupLocation>(templ.BindByName(Uri, uriParts), location, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 		}
@@ -963,24 +963,24 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupManifest()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupManifest()");
 				var retVal = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Backup.BackupManifest>("Replay.Core.Contracts.Backup.IBackupManagement", "GetBackupManifest", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupManifest()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupManifest()");
 				var retVal = ExecuteServiceCall<Replay.Core.Contracts.Backup.BackupManifest, Replay.Core.Contracts.Backup.Locations.BackupLocation>(templ.BindByName(Uri, uriParts), location, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 		}
@@ -1038,24 +1038,24 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupAgentRecoveryPointsInfo()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupAgentRecoveryPointsInfo()");
 				var retVal = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Backup.RecoveryPointBackupInfoCollection>("Replay.Core.Contracts.Backup.IBackupManagement", "GetBackupAgentRecoveryPointsInfo", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupAgentRecoveryPointsInfo()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupAgentRecoveryPointsInfo()");
 				var retVal = ExecuteServiceCall<Replay.Core.Contracts.Backup.RecoveryPointBackupInfoCollection, Replay.Core.Contracts.Backup.Locations.BackupLocation>(templ.BindByName(Uri, uriParts), location, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 		}
@@ -1118,25 +1118,25 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupAgentRecoveryPointsInfoByCore()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupAgentRecoveryPointsInfoByCore()");
 				var retVal = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Backup.RecoveryPointBackupInfoCollection>("Replay.Core.Contracts.Backup.IBackupManagement", "GetBackupAgentRecoveryPointsInfoByCore", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupAgentRecoveryPointsInfoByCore()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetBackupAgentRecoveryPointsInfoByCore()");
 				// Only the location is sent in the body. Both ids go in the URI.
 				var retVal = ExecuteServiceCall<Replay.Core.Contracts.Backup.RecoveryPointBackupInfoCollection, Replay.Core.Contracts.Backup.Locations.BackupLocation>(templ.BindByName(Uri, uriParts), location, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 		}
@@ -1190,24 +1190,24 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetWaitingJobs()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetWaitingJobs()");
 				var retVal = ExecuteInMemoryServiceCall<Replay.Core.Contracts.BackgroundJobs.BackgroundJobInfoCollection>("Replay.Core.Contracts.Backup.IBackupManagement", "GetWaitingJobs", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetWaitingJobs()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetWaitingJobs()");
 				var retVal = ExecuteServiceCall<Replay.Core.Contracts.BackgroundJobs.BackgroundJobInfoCollection>(templ.BindByName(Uri, uriParts), "GET");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 		}
@@ -1290,23 +1290,23 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.VerifyBackupLocation()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.VerifyBackupLocation()");
 				ExecuteInMemoryServiceCall("Replay.Core.Contracts.Backup.IBackupManagement", "VerifyBackupLocation", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.VerifyBackupLocation()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.VerifyBackupLocation()");
 				ExecuteServiceCall<Replay.Core.Contracts.Backup.Locations.BackupLocation>(templ.BindByName(Uri, uriParts), backupLocation, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 		}
 		
@@ -1357,25 +1357,25 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.VerifyRestoreLocation()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.VerifyRestoreLocation()");
 				// If verification fails, that can only show as an exception, since the call
 				// returns nothing.
 				ExecuteInMemoryServiceCall("Replay.Core.Contracts.Backup.IBackupManagement", "VerifyRestoreLocation", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.VerifyRestoreLocation()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.VerifyRestoreLocation()");
 				ExecuteServiceCall<Replay.Core.Contracts.Backup.Locations.BackupLocation>(templ.BindByName(Uri, uriParts), backupLocation, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 			}
 		}
 		
@@ -1424,26 +1424,26 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartCheckBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartCheckBackup()");
 				// The operation named "StartCheckBackup" is reached at the "checkBackup" segment,
 				// and it returns a job id like StartBackup does.
 				var retVal = ExecuteInMemoryServiceCall<Guid>("Replay.Core.Contracts.Backup.IBackupManagement", "StartCheckBackup", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartCheckBackup()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.StartCheckBackup()");
 				var retVal = ExecuteServiceCall<Guid, Replay.Core.Contracts.Backup.Checks.CheckBackupJobRequest>(templ.BindByName(Uri, uriParts), request, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 		}
@@ -1500,26 +1500,26 @@ namespace Replay.Core.Client
 			
 			if (DoInMemoryCalls)
 			{
-				var performanceLogger1 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger1 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetAgentsRepositoriesForRestore()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetAgentsRepositoriesForRestore()");
 				var retVal = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Replication.AgentRepositoryRelationshipCollection>("Replay.Core.Contracts.Backup.IBackupManagement", "GetAgentsRepositoriesForRestore", operationParameters);
-				performanceLogger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 			else
 			{
-				var performanceLogger2 = Replay.Profiling.WebPerformanceLogger.Current;
-				var tag = performanceLogger2 is Replay.Profiling.WebPerformanceLoggerImplementation
+				var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+				var tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation
 					? Guid.NewGuid().ToString()
 					: string.Empty;
-				performanceLogger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetAgentsRepositoriesForRestore()");
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Backup.IBackupManagement.GetAgentsRepositoriesForRestore()");
 				// The response type comes from the replication contracts, while the body type
 				// comes from the agents contracts.
 				var retVal = ExecuteServiceCall<Replay.Core.Contracts.Replication.AgentRepositoryRelationshipCollection, Replay.Core.Contracts.Agents.AgentIdsCollection>(templ.BindByName(Uri, uriParts), agentIds, "POST");
-				performanceLogger2.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return retVal;
 			}
 		}

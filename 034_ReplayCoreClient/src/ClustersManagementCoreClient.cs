@@ -56,11 +56,11 @@ namespace Replay.Core.Client
             // Values are encoded before binding, so an id containing "/" or "?" cannot break the
             // path into extra segments.
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
-            // jsonParameters is used only by the in-memory call. Its order must match the
+            // arguments is used only by the in-memory call. Its order must match the
             // parameter order of the service method, because values are passed by position, not by
             // name.
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             if (DoInMemoryCalls)
             {
@@ -77,7 +77,7 @@ namespace Replay.Core.Client
                 // The interface name and method name are strings, not symbols. If the contract is
                 // renamed, these strings must be changed by hand or the call will fail at run
                 // time.
-                var result = ExecuteInMemoryServiceCall<AgentInfoCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetClusterNodes", jsonParameters);
+                var result = ExecuteInMemoryServiceCall<AgentInfoCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetClusterNodes", arguments);
 
                 // EndMark sits outside any try/finally, so if the call throws, the mark started
                 // above is never closed.
@@ -106,8 +106,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("clusterNodes/{clusterAgentId}");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             if (DoInMemoryCalls)
             {
@@ -118,7 +118,7 @@ namespace Replay.Core.Client
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.GetClusterNodes()");
 
-                var task = StartExecuteInMemoryServiceCall<AgentInfoCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetClusterNodes", jsonParameters);
+                var task = StartExecuteInMemoryServiceCall<AgentInfoCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetClusterNodes", arguments);
                 // The mark ends when the task finishes, whether it succeeds, faults or is
                 // cancelled. ContinueWith runs with default options. The continuation task is not
                 // returned, so callers do not wait on it, and any exception thrown by EndMark goes
@@ -156,8 +156,8 @@ namespace Replay.Core.Client
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
             // This list is built but not used by the cached HTTP-only forms. It is kept so every
             // form shares the same preamble.
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             var performanceLog = WebPerformanceLogger.Current;
             var performanceGuid = performanceLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
@@ -183,8 +183,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("clusterNodes/{clusterAgentId}");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             var performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
@@ -208,8 +208,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("replicatedClusterNodes/{clusterAgentId}");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             if (DoInMemoryCalls)
             {
@@ -217,7 +217,7 @@ namespace Replay.Core.Client
                 var performanceGuid = performanceLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLog.StartMark(performanceGuid, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.GetReplicatedClusterNodes()");
 
-                var result = ExecuteInMemoryServiceCall<AgentInfoCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetReplicatedClusterNodes", jsonParameters);
+                var result = ExecuteInMemoryServiceCall<AgentInfoCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetReplicatedClusterNodes", arguments);
 
                 performanceLog.EndMark(performanceGuid);
 
@@ -243,8 +243,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("replicatedClusterNodes/{clusterAgentId}");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             if (DoInMemoryCalls)
             {
@@ -252,7 +252,7 @@ namespace Replay.Core.Client
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.GetReplicatedClusterNodes()");
 
-                var task = StartExecuteInMemoryServiceCall<AgentInfoCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetReplicatedClusterNodes", jsonParameters);
+                var task = StartExecuteInMemoryServiceCall<AgentInfoCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetReplicatedClusterNodes", arguments);
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); return ;});
 
                 return task;
@@ -280,8 +280,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("replicatedClusterNodes/{clusterAgentId}");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             var performanceLog = WebPerformanceLogger.Current;
             var performanceGuid = performanceLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
@@ -301,8 +301,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("replicatedClusterNodes/{clusterAgentId}");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             var performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
@@ -325,9 +325,9 @@ namespace Replay.Core.Client
         {
             UriTemplate template = new UriTemplate("validateClusterProtectionAbility");
             NameValueCollection values = new NameValueCollection();
-            List<object> jsonParameters = new List<object>();
+            List<object> arguments = new List<object>();
             // For the in-memory call, the descriptor itself is the single positional argument.
-            jsonParameters.Add(agentDescriptor);
+            arguments.Add(agentDescriptor);
 
             if (DoInMemoryCalls)
             {
@@ -335,7 +335,7 @@ namespace Replay.Core.Client
                 var performanceGuid = performanceLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLog.StartMark(performanceGuid, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.ValidateClusterProtectionAbility()");
 
-                var result = ExecuteInMemoryServiceCall<ClusterPairingCheckResult>("Replay.Core.Contracts.Clusters.IClustersManagement", "ValidateClusterProtectionAbility", jsonParameters);
+                var result = ExecuteInMemoryServiceCall<ClusterPairingCheckResult>("Replay.Core.Contracts.Clusters.IClustersManagement", "ValidateClusterProtectionAbility", arguments);
 
                 performanceLog.EndMark(performanceGuid);
 
@@ -362,8 +362,8 @@ namespace Replay.Core.Client
         {
             UriTemplate template = new UriTemplate("validateClusterProtectionAbility");
             NameValueCollection values = new NameValueCollection();
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(agentDescriptor);
+            List<object> arguments = new List<object>();
+            arguments.Add(agentDescriptor);
 
             if (DoInMemoryCalls)
             {
@@ -371,7 +371,7 @@ namespace Replay.Core.Client
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.ValidateClusterProtectionAbility()");
 
-                var task = StartExecuteInMemoryServiceCall<ClusterPairingCheckResult>("Replay.Core.Contracts.Clusters.IClustersManagement", "ValidateClusterProtectionAbility", jsonParameters);
+                var task = StartExecuteInMemoryServiceCall<ClusterPairingCheckResult>("Replay.Core.Contracts.Clusters.IClustersManagement", "ValidateClusterProtectionAbility", arguments);
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); return ;});
 
                 return task;
@@ -400,8 +400,8 @@ namespace Replay.Core.Client
         {
             UriTemplate template = new UriTemplate("new");
             NameValueCollection values = new NameValueCollection();
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(request);
+            List<object> arguments = new List<object>();
+            arguments.Add(request);
 
             if (DoInMemoryCalls)
             {
@@ -409,7 +409,7 @@ namespace Replay.Core.Client
                 var performanceGuid = performanceLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLog.StartMark(performanceGuid, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.AddClusterAgent()");
 
-                var result = ExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "AddClusterAgent", jsonParameters);
+                var result = ExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "AddClusterAgent", arguments);
 
                 performanceLog.EndMark(performanceGuid);
 
@@ -436,8 +436,8 @@ namespace Replay.Core.Client
         {
             UriTemplate template = new UriTemplate("new");
             NameValueCollection values = new NameValueCollection();
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(request);
+            List<object> arguments = new List<object>();
+            arguments.Add(request);
 
             if (DoInMemoryCalls)
             {
@@ -445,7 +445,7 @@ namespace Replay.Core.Client
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.AddClusterAgent()");
 
-                var task = StartExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "AddClusterAgent", jsonParameters);
+                var task = StartExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "AddClusterAgent", arguments);
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); return ;});
 
                 return task;
@@ -476,11 +476,11 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("{clusterId}/nodes/new");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterId", ParameterEncoder.Encode(clusterId));
-            List<object> jsonParameters = new List<object>();
+            List<object> arguments = new List<object>();
             // The order matters for the in-memory call: clusterId must be added before nodeRequest
             // to match the service signature.
-            jsonParameters.Add(clusterId);
-            jsonParameters.Add(nodeRequest);
+            arguments.Add(clusterId);
+            arguments.Add(nodeRequest);
 
             if (DoInMemoryCalls)
             {
@@ -488,7 +488,7 @@ namespace Replay.Core.Client
                 var performanceGuid = performanceLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLog.StartMark(performanceGuid, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.AddClusterNodeAgent()");
 
-                var result = ExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "AddClusterNodeAgent", jsonParameters);
+                var result = ExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "AddClusterNodeAgent", arguments);
 
                 performanceLog.EndMark(performanceGuid);
 
@@ -517,9 +517,9 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("{clusterId}/nodes/new");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterId", ParameterEncoder.Encode(clusterId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterId);
-            jsonParameters.Add(nodeRequest);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterId);
+            arguments.Add(nodeRequest);
 
             if (DoInMemoryCalls)
             {
@@ -527,7 +527,7 @@ namespace Replay.Core.Client
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.AddClusterNodeAgent()");
 
-                var task = StartExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "AddClusterNodeAgent", jsonParameters);
+                var task = StartExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "AddClusterNodeAgent", arguments);
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); return ;});
 
                 return task;
@@ -556,8 +556,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("{clusterNodeId}/convertToAgent");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterNodeId", ParameterEncoder.Encode(clusterNodeId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterNodeId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterNodeId);
 
             if (DoInMemoryCalls)
             {
@@ -565,7 +565,7 @@ namespace Replay.Core.Client
                 var performanceGuid = performanceLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLog.StartMark(performanceGuid, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.ConvertClusterNodeToAgent()");
 
-                var result = ExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "ConvertClusterNodeToAgent", jsonParameters);
+                var result = ExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "ConvertClusterNodeToAgent", arguments);
 
                 performanceLog.EndMark(performanceGuid);
 
@@ -592,8 +592,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("{clusterNodeId}/convertToAgent");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterNodeId", ParameterEncoder.Encode(clusterNodeId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterNodeId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterNodeId);
 
             if (DoInMemoryCalls)
             {
@@ -601,7 +601,7 @@ namespace Replay.Core.Client
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.ConvertClusterNodeToAgent()");
 
-                var task = StartExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "ConvertClusterNodeToAgent", jsonParameters);
+                var task = StartExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "ConvertClusterNodeToAgent", arguments);
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); return ;});
 
                 return task;
@@ -631,8 +631,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("{agentId}/convertToNode");
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(agentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(agentId);
 
             if (DoInMemoryCalls)
             {
@@ -640,7 +640,7 @@ namespace Replay.Core.Client
                 var performanceGuid = performanceLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLog.StartMark(performanceGuid, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.ConvertAgentToClusterNode()");
 
-                var result = ExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "ConvertAgentToClusterNode", jsonParameters);
+                var result = ExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "ConvertAgentToClusterNode", arguments);
 
                 performanceLog.EndMark(performanceGuid);
 
@@ -666,8 +666,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("{agentId}/convertToNode");
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(agentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(agentId);
 
             if (DoInMemoryCalls)
             {
@@ -675,7 +675,7 @@ namespace Replay.Core.Client
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.ConvertAgentToClusterNode()");
 
-                var task = StartExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "ConvertAgentToClusterNode", jsonParameters);
+                var task = StartExecuteInMemoryServiceCall<AgentInfoSummary>("Replay.Core.Contracts.Clusters.IClustersManagement", "ConvertAgentToClusterNode", arguments);
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); return ;});
 
                 return task;
@@ -705,8 +705,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("recommendedRepositories/{clusterAgentId}");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             if (DoInMemoryCalls)
             {
@@ -714,7 +714,7 @@ namespace Replay.Core.Client
                 var performanceGuid = performanceLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLog.StartMark(performanceGuid, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.GetRecommendedClusterRepositoryIds()");
 
-                var result = ExecuteInMemoryServiceCall<GuidCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetRecommendedClusterRepositoryIds", jsonParameters);
+                var result = ExecuteInMemoryServiceCall<GuidCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetRecommendedClusterRepositoryIds", arguments);
 
                 performanceLog.EndMark(performanceGuid);
 
@@ -740,8 +740,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("recommendedRepositories/{clusterAgentId}");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             if (DoInMemoryCalls)
             {
@@ -749,7 +749,7 @@ namespace Replay.Core.Client
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Clusters.IClustersManagement.GetRecommendedClusterRepositoryIds()");
 
-                var task = StartExecuteInMemoryServiceCall<GuidCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetRecommendedClusterRepositoryIds", jsonParameters);
+                var task = StartExecuteInMemoryServiceCall<GuidCollection>("Replay.Core.Contracts.Clusters.IClustersManagement", "GetRecommendedClusterRepositoryIds", arguments);
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); return ;});
 
                 return task;
@@ -778,8 +778,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("recommendedRepositories/{clusterAgentId}");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             var performanceLog = WebPerformanceLogger.Current;
             var performanceGuid = performanceLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
@@ -799,8 +799,8 @@ namespace Replay.Core.Client
             UriTemplate template = new UriTemplate("recommendedRepositories/{clusterAgentId}");
             NameValueCollection values = new NameValueCollection();
             values.Add("clusterAgentId", ParameterEncoder.Encode(clusterAgentId));
-            List<object> jsonParameters = new List<object>();
-            jsonParameters.Add(clusterAgentId);
+            List<object> arguments = new List<object>();
+            arguments.Add(clusterAgentId);
 
             var performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;

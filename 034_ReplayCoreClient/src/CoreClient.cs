@@ -135,10 +135,9 @@ namespace Replay.Core.Client
 			// The certificate collection is also created lazily and thread-safely. Every read of
 			// ClientCertificates returns this single collection, so certificates added later are
 			// visible to anyone holding it.
-			Lazy<X509Certificate2Collection> localCertificates = new Lazy<X509Certificate2Collection>(() => new X509Certificate2Collection(), true);
 			// This is assigned only in the constructor, so _clientCertificates is non-null once
 			// construction completes.
-			_clientCertificates = localCertificates;
+			_clientCertificates = new Lazy<X509Certificate2Collection>(() => new X509Certificate2Collection(), true);
 			#endregion CommunicationAspects
 		}
 

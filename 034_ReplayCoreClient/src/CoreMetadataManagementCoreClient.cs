@@ -42,7 +42,7 @@ namespace Replay.Core.Client
             NameValueCollection nameValueCollection = new NameValueCollection();
             // This list is the argument list for the in-process call. It stays empty because
             // GetCurrent takes no arguments. The HTTP branch does not use it.
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             if ((this.DoInMemoryCalls == true))
             {
                 WebPerformanceLoggerImplementation loggerImplementationGetCurrent = WebPerformanceLogger.Current as WebPerformanceLoggerImplementation;
@@ -57,7 +57,7 @@ namespace Replay.Core.Client
                 // The in-process call is resolved by the contract's full interface name and method
                 // name as strings. Renaming either on the contract breaks this path without a
                 // compile error.
-                CoreMetadata result = this.ExecuteInMemoryServiceCall<CoreMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCurrent", jsonSerializerParameters);
+                CoreMetadata result = this.ExecuteInMemoryServiceCall<CoreMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCurrent", arguments);
                 WebPerformanceLogger.Current.EndMark(GetCurrentMarkGuid);
                 return result;
             }
@@ -79,7 +79,7 @@ namespace Replay.Core.Client
         {
             UriTemplate uriTemplate = new UriTemplate(@"");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             // The async form makes the same in-process or HTTP choice as GetCurrent. Only the
             // transport differs: it uses the task-returning Start* helpers.
             if ((this.DoInMemoryCalls == true))
@@ -91,7 +91,7 @@ namespace Replay.Core.Client
                 var markGuid = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(markGuid, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.GetCurrent()");
                 {
-                    Task<CoreMetadata> result = this.StartExecuteInMemoryServiceCall<CoreMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCurrent", jsonSerializerParameters);
+                    Task<CoreMetadata> result = this.StartExecuteInMemoryServiceCall<CoreMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCurrent", arguments);
                     // A ContinueWith with no options runs when the task finishes in any state, so
                     // the mark is ended on success, fault or cancellation. The original task is
                     // returned, not the continuation, so callers see the call's own result and
@@ -123,7 +123,7 @@ namespace Replay.Core.Client
             NameValueCollection nameValueCollection = new NameValueCollection();
             // This list is never read. Without an in-process branch, nothing consumes serializer
             // arguments.
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             WebPerformanceLogger loggerImplementationCachedGetCurrent = WebPerformanceLogger.Current;
             var markGuidCachedGetCurrent = loggerImplementationCachedGetCurrent is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             // The mark is named after GetCurrent, not after the cached form, so cached and
@@ -144,7 +144,7 @@ namespace Replay.Core.Client
         {
             UriTemplate uriTemplate = new UriTemplate(@"");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var markGuid = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
@@ -165,7 +165,7 @@ namespace Replay.Core.Client
             // therefore goes to ".../metadata/summary".
             UriTemplate uriTemplate = new UriTemplate(@"summary");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             if ((this.DoInMemoryCalls == true))
             {
                 WebPerformanceLoggerImplementation loggerImplementationGetCurrentSummary = WebPerformanceLogger.Current as WebPerformanceLoggerImplementation;
@@ -173,7 +173,7 @@ namespace Replay.Core.Client
                 WebPerformanceLogger.Current.StartMark(GetCurrentSummaryMarkGuid, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.GetCurrentSummary()");
                 // The in-process call uses the contract method name "GetCurrentSummary", not the
                 // path "summary". The two must each match their own side of the contract.
-                CoreSummaryMetadata result = this.ExecuteInMemoryServiceCall<CoreSummaryMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCurrentSummary", jsonSerializerParameters);
+                CoreSummaryMetadata result = this.ExecuteInMemoryServiceCall<CoreSummaryMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCurrentSummary", arguments);
                 WebPerformanceLogger.Current.EndMark(GetCurrentSummaryMarkGuid);
                 return result;
             }
@@ -191,7 +191,7 @@ namespace Replay.Core.Client
         {
             UriTemplate uriTemplate = new UriTemplate(@"summary");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             // The choice between in-process and HTTP follows the same rule as GetCurrentSummary.
             if ((this.DoInMemoryCalls == true))
             {
@@ -199,7 +199,7 @@ namespace Replay.Core.Client
                 var markGuid = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(markGuid, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.GetCurrentSummary()");
                 {
-                    Task<CoreSummaryMetadata> result = this.StartExecuteInMemoryServiceCall<CoreSummaryMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCurrentSummary", jsonSerializerParameters);
+                    Task<CoreSummaryMetadata> result = this.StartExecuteInMemoryServiceCall<CoreSummaryMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCurrentSummary", arguments);
                     // The mark ends when the task finishes in any state. Callers receive the
                     // original task.
                     result.ContinueWith(t => { performanceLogger.EndMark(markGuid); });
@@ -226,7 +226,7 @@ namespace Replay.Core.Client
         {
             UriTemplate uriTemplate = new UriTemplate(@"summary");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             WebPerformanceLogger loggerImplementationCachedGetCurrentSummary = WebPerformanceLogger.Current;
             var markGuidCachedGetCurrentSummary = loggerImplementationCachedGetCurrentSummary is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             loggerImplementationCachedGetCurrentSummary.StartMark(markGuidCachedGetCurrentSummary, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.GetCurrentSummary()");
@@ -244,7 +244,7 @@ namespace Replay.Core.Client
         {
             UriTemplate uriTemplate = new UriTemplate(@"summary");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var markGuid = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
@@ -263,13 +263,13 @@ namespace Replay.Core.Client
             // in-process call uses the method name "GetCached" instead.
             UriTemplate uriTemplate = new UriTemplate(@"cached");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             if ((this.DoInMemoryCalls == true))
             {
                 WebPerformanceLoggerImplementation loggerImplementationGetCached = WebPerformanceLogger.Current as WebPerformanceLoggerImplementation;
                 var GetCachedMarkGuid = loggerImplementationGetCached != null ? Guid.NewGuid().ToString() : string.Empty;
                 WebPerformanceLogger.Current.StartMark(GetCachedMarkGuid, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.GetCached()");
-                CoreMetadata result = this.ExecuteInMemoryServiceCall<CoreMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCached", jsonSerializerParameters);
+                CoreMetadata result = this.ExecuteInMemoryServiceCall<CoreMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCached", arguments);
                 WebPerformanceLogger.Current.EndMark(GetCachedMarkGuid);
                 return result;
             }
@@ -287,7 +287,7 @@ namespace Replay.Core.Client
         {
             UriTemplate uriTemplate = new UriTemplate(@"cached");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             // The choice between in-process and HTTP follows the same rule as GetCached.
             if ((this.DoInMemoryCalls == true))
             {
@@ -295,7 +295,7 @@ namespace Replay.Core.Client
                 var markGuid = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(markGuid, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.GetCached()");
                 {
-                    Task<CoreMetadata> result = this.StartExecuteInMemoryServiceCall<CoreMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCached", jsonSerializerParameters);
+                    Task<CoreMetadata> result = this.StartExecuteInMemoryServiceCall<CoreMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCached", arguments);
                     // The mark ends in any completion state, and the original task is returned.
                     result.ContinueWith(t => { performanceLogger.EndMark(markGuid); });
                     return result;
@@ -321,7 +321,7 @@ namespace Replay.Core.Client
         {
             UriTemplate uriTemplate = new UriTemplate(@"cached");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             WebPerformanceLogger loggerImplementationCachedGetCached = WebPerformanceLogger.Current;
             var markGuidCachedGetCached = loggerImplementationCachedGetCached is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             loggerImplementationCachedGetCached.StartMark(markGuidCachedGetCached, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.GetCached()");
@@ -339,7 +339,7 @@ namespace Replay.Core.Client
         {
             UriTemplate uriTemplate = new UriTemplate(@"cached");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var markGuid = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
@@ -358,13 +358,13 @@ namespace Replay.Core.Client
             // to ".../metadata/cachedsummary".
             UriTemplate uriTemplate = new UriTemplate(@"cachedsummary");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             if ((this.DoInMemoryCalls == true))
             {
                 WebPerformanceLoggerImplementation loggerImplementationGetCachedSummary = WebPerformanceLogger.Current as WebPerformanceLoggerImplementation;
                 var GetCachedSummaryMarkGuid = loggerImplementationGetCachedSummary != null ? Guid.NewGuid().ToString() : string.Empty;
                 WebPerformanceLogger.Current.StartMark(GetCachedSummaryMarkGuid, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.GetCachedSummary()");
-                CoreSummaryMetadata result = this.ExecuteInMemoryServiceCall<CoreSummaryMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCachedSummary", jsonSerializerParameters);
+                CoreSummaryMetadata result = this.ExecuteInMemoryServiceCall<CoreSummaryMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCachedSummary", arguments);
                 WebPerformanceLogger.Current.EndMark(GetCachedSummaryMarkGuid);
                 return result;
             }
@@ -382,7 +382,7 @@ namespace Replay.Core.Client
         {
             UriTemplate uriTemplate = new UriTemplate(@"cachedsummary");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             // The choice between in-process and HTTP follows the same rule as GetCachedSummary.
             if ((this.DoInMemoryCalls == true))
             {
@@ -390,7 +390,7 @@ namespace Replay.Core.Client
                 var markGuid = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(markGuid, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.GetCachedSummary()");
                 {
-                    Task<CoreSummaryMetadata> result = this.StartExecuteInMemoryServiceCall<CoreSummaryMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCachedSummary", jsonSerializerParameters);
+                    Task<CoreSummaryMetadata> result = this.StartExecuteInMemoryServiceCall<CoreSummaryMetadata>("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "GetCachedSummary", arguments);
                     // The mark ends in any completion state, and the original task is returned.
                     result.ContinueWith(t => { performanceLogger.EndMark(markGuid); });
                     return result;
@@ -416,7 +416,7 @@ namespace Replay.Core.Client
         {
             UriTemplate uriTemplate = new UriTemplate(@"cachedsummary");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             WebPerformanceLogger loggerImplementationCachedGetCachedSummary = WebPerformanceLogger.Current;
             var markGuidCachedGetCachedSummary = loggerImplementationCachedGetCachedSummary is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             loggerImplementationCachedGetCachedSummary.StartMark(markGuidCachedGetCachedSummary, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.GetCachedSummary()");
@@ -434,7 +434,7 @@ namespace Replay.Core.Client
         {
             UriTemplate uriTemplate = new UriTemplate(@"cachedsummary");
             NameValueCollection nameValueCollection = new NameValueCollection();
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var markGuid = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
@@ -459,17 +459,17 @@ namespace Replay.Core.Client
             // because it becomes a path segment. The template key "finished" must match the
             // placeholder name exactly, or BindByName cannot fill it.
             nameValueCollection.Add("finished", ParameterEncoder.Encode(finished));
-            List<object> jsonSerializerParameters = new List<object>();
+            List<object> arguments = new List<object>();
             // The in-process path receives the raw, unencoded value. This list's order must match
             // the contract method's parameter order.
-            jsonSerializerParameters.Add(finished);
+            arguments.Add(finished);
             if ((this.DoInMemoryCalls == true))
             {
                 WebPerformanceLoggerImplementation loggerImplementationSetStartupGuideFinished = WebPerformanceLogger.Current as WebPerformanceLoggerImplementation;
                 var SetStartupGuideFinishedMarkGuid = loggerImplementationSetStartupGuideFinished != null ? Guid.NewGuid().ToString() : string.Empty;
                 WebPerformanceLogger.Current.StartMark(SetStartupGuideFinishedMarkGuid, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.SetStartupGuideFinished()");
                 // There is no result to return, so the void in-process overload is used.
-                this.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "SetStartupGuideFinished", jsonSerializerParameters);
+                this.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "SetStartupGuideFinished", arguments);
                 WebPerformanceLogger.Current.EndMark(SetStartupGuideFinishedMarkGuid);
                 return;
             }
@@ -491,15 +491,15 @@ namespace Replay.Core.Client
             UriTemplate uriTemplate = new UriTemplate(@"setStartupGuideFinished/{finished}");
             NameValueCollection nameValueCollection = new NameValueCollection();
             nameValueCollection.Add("finished", ParameterEncoder.Encode(finished));
-            List<object> jsonSerializerParameters = new List<object>();
-            jsonSerializerParameters.Add(finished);
+            List<object> arguments = new List<object>();
+            arguments.Add(finished);
             if ((this.DoInMemoryCalls == true))
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var markGuid = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(markGuid, "WCF", "Replay.Core.Contracts.Metadata.ICoreMetadataManagement.SetStartupGuideFinished()");
                 {
-                    Task result = this.StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "SetStartupGuideFinished", jsonSerializerParameters);
+                    Task result = this.StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Metadata.ICoreMetadataManagement", "SetStartupGuideFinished", arguments);
                     // The mark is ended whether the call succeeds or fails. Callers await the
                     // original task, not the continuation.
                     result.ContinueWith(t => { performanceLogger.EndMark(markGuid); });

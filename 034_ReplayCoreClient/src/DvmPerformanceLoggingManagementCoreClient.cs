@@ -63,16 +63,16 @@ namespace Replay.Core.Client {
                 Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
                 var markTag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? System.Guid.NewGuid().ToString() : string.Empty; // For slow http logger avoid the guid generation
                 performanceLogger.StartMark(markTag, "WCF", "Replay.Core.Contracts.DedupeVolumeManager.IDvmPerformanceLoggingManagement.GetSettings()");
-                var t2 = StartExecuteInMemoryServiceCall<Replay.Core.Contracts.DedupeVolumeManager.DvmPerformanceLoggingInfo>("Replay.Core.Contracts.DedupeVolumeManager.IDvmPerformanceLoggingManagement", "GetSettings", parameterList);
-                 t2.ContinueWith(t => performanceLogger.EndMark(markTag));
-                return t2;
+                var task = StartExecuteInMemoryServiceCall<Replay.Core.Contracts.DedupeVolumeManager.DvmPerformanceLoggingInfo>("Replay.Core.Contracts.DedupeVolumeManager.IDvmPerformanceLoggingManagement", "GetSettings", parameterList);
+                 task.ContinueWith(t => performanceLogger.EndMark(markTag));
+                return task;
             } else {
                 Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
                 var markTag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? System.Guid.NewGuid().ToString() : string.Empty; // For slow http logger avoid the guid generation
                 performanceLogger.StartMark(markTag, "WCF", "Replay.Core.Contracts.DedupeVolumeManager.IDvmPerformanceLoggingManagement.GetSettings()");
-                var t2 = StartExecuteServiceCall<Replay.Core.Contracts.DedupeVolumeManager.DvmPerformanceLoggingInfo>(uriTemplate.BindByName(this.Uri, uriParameters), "GET");
-                 t2.ContinueWith(t => performanceLogger.EndMark(markTag));
-                return t2;
+                var task = StartExecuteServiceCall<Replay.Core.Contracts.DedupeVolumeManager.DvmPerformanceLoggingInfo>(uriTemplate.BindByName(this.Uri, uriParameters), "GET");
+                 task.ContinueWith(t => performanceLogger.EndMark(markTag));
+                return task;
             }
         }
 #endif
@@ -99,9 +99,9 @@ namespace Replay.Core.Client {
             Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
             var markTag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? System.Guid.NewGuid().ToString() : string.Empty; // For slow http logger avoid the guid generation
             performanceLogger.StartMark(markTag, "WCF", "Replay.Core.Contracts.DedupeVolumeManager.IDvmPerformanceLoggingManagement.GetSettings()");
-            var t2 = StartExecuteServiceCall<Replay.Core.Contracts.DedupeVolumeManager.DvmPerformanceLoggingInfo>(uriTemplate.BindByName(this.Uri, uriParameters), "GET", knownETag);
-             t2.ContinueWith(t => performanceLogger.EndMark(markTag));
-            return t2;
+            var task = StartExecuteServiceCall<Replay.Core.Contracts.DedupeVolumeManager.DvmPerformanceLoggingInfo>(uriTemplate.BindByName(this.Uri, uriParameters), "GET", knownETag);
+             task.ContinueWith(t => performanceLogger.EndMark(markTag));
+            return task;
         }
 #endif
 
@@ -137,16 +137,16 @@ namespace Replay.Core.Client {
                 Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
                 var markTag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? System.Guid.NewGuid().ToString() : string.Empty; // For slow http logger avoid the guid generation
                 performanceLogger.StartMark(markTag, "WCF", "Replay.Core.Contracts.DedupeVolumeManager.IDvmPerformanceLoggingManagement.UpdateSettings()");
-                var t2 = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.DedupeVolumeManager.IDvmPerformanceLoggingManagement", "UpdateSettings", parameterList);
-                 t2.ContinueWith(t => performanceLogger.EndMark(markTag));
-                return t2;
+                var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.DedupeVolumeManager.IDvmPerformanceLoggingManagement", "UpdateSettings", parameterList);
+                 task.ContinueWith(t => performanceLogger.EndMark(markTag));
+                return task;
             } else {
                 Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
                 var markTag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? System.Guid.NewGuid().ToString() : string.Empty; // For slow http logger avoid the guid generation
                 performanceLogger.StartMark(markTag, "WCF", "Replay.Core.Contracts.DedupeVolumeManager.IDvmPerformanceLoggingManagement.UpdateSettings()");
-                var t2 = StartExecuteServiceCall<Replay.Core.Contracts.DedupeVolumeManager.DvmPerformanceLoggingDescriptor>(uriTemplate.BindByName(this.Uri, uriParameters), settings, "PUT");
-                 t2.ContinueWith(t => performanceLogger.EndMark(markTag));
-                return t2;
+                var task = StartExecuteServiceCall<Replay.Core.Contracts.DedupeVolumeManager.DvmPerformanceLoggingDescriptor>(uriTemplate.BindByName(this.Uri, uriParameters), settings, "PUT");
+                 task.ContinueWith(t => performanceLogger.EndMark(markTag));
+                return task;
             }
         }
 #endif

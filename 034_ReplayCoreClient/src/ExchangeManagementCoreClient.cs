@@ -53,10 +53,10 @@ namespace Replay.Core.Client
 			// This route text and the HTTP verb used below must match the service's template
 			// exactly. The in-memory branch does not use them.
 			var agentIdTemplate = new UriTemplate("agents/{agentId}/exchangeSettings");
-			var agentIdTemplateParmeters = new NameValueCollection();
+			var agentIdTemplateParameters = new NameValueCollection();
 			// The agent id is encoded before binding so that characters such as '/' cannot alter
 			// the path. The in-memory list below carries the raw value instead.
-			agentIdTemplateParmeters.Add("agentId", ParameterEncoder.Encode(agentId));
+			agentIdTemplateParameters.Add("agentId", ParameterEncoder.Encode(agentId));
 
 			// The in-memory call matches these values to the contract method by position, so their
 			// order must follow that method's signature.
@@ -88,7 +88,7 @@ namespace Replay.Core.Client
 
 				// Only HTTP branches build a URL. The bound address is the client Uri plus the
 				// relative template.
-				var returnValue = ExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParmeters), "GET");
+				var returnValue = ExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParameters), "GET");
 
 				performanceLogger.EndMark(tag);
 
@@ -99,8 +99,8 @@ namespace Replay.Core.Client
 		public Task<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings> StartGetAgentExchangeServerSettings(string agentId)
 		{
 			var agentIdTemplate = new UriTemplate("agents/{agentId}/exchangeSettings");
-			var agentIdTemplateParmeters = new NameValueCollection();
-			agentIdTemplateParmeters.Add("agentId", ParameterEncoder.Encode(agentId));
+			var agentIdTemplateParameters = new NameValueCollection();
+			agentIdTemplateParameters.Add("agentId", ParameterEncoder.Encode(agentId));
 
 			var parameterValues = new List<object>() { agentId };
 
@@ -124,7 +124,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetAgentExchangeServerSettings()");
 
-				var task = StartExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParmeters), "GET");
+				var task = StartExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParameters), "GET");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;	
@@ -140,8 +140,8 @@ namespace Replay.Core.Client
 			// Cached variants always go over HTTP, even when DoInMemoryCalls is set, because the
 			// ETag exchange needs a real response.
 			var agentIdTemplate = new UriTemplate("agents/{agentId}/exchangeSettings");
-			var agentIdTemplateParmeters = new NameValueCollection();
-			agentIdTemplateParmeters.Add("agentId", ParameterEncoder.Encode(agentId));
+			var agentIdTemplateParameters = new NameValueCollection();
+			agentIdTemplateParameters.Add("agentId", ParameterEncoder.Encode(agentId));
 
 			var parameterValues = new List<object>() { agentId };
 
@@ -151,7 +151,7 @@ namespace Replay.Core.Client
 
 			// knownETag is passed so the service can report that the cached copy is still current
 			// instead of resending the body.
-			var returnValue = ExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParmeters), "GET", knownETag);
+			var returnValue = ExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParameters), "GET", knownETag);
 
 			performanceLogger.EndMark(tag);
 
@@ -161,8 +161,8 @@ namespace Replay.Core.Client
 		public Task<CachedResponse<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>> StartCachedGetAgentExchangeServerSettings(string agentId, string knownETag)
 		{
 			var agentIdTemplate = new UriTemplate("agents/{agentId}/exchangeSettings");
-			var agentIdTemplateParmeters = new NameValueCollection();
-			agentIdTemplateParmeters.Add("agentId", ParameterEncoder.Encode(agentId));
+			var agentIdTemplateParameters = new NameValueCollection();
+			agentIdTemplateParameters.Add("agentId", ParameterEncoder.Encode(agentId));
 
 			var parameterValues = new List<object>() { agentId };
 
@@ -170,7 +170,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetAgentExchangeServerSettings()");
 
-			var task = StartExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParmeters), "GET", knownETag);
+			var task = StartExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParameters), "GET", knownETag);
 			task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 			return task;
@@ -180,8 +180,8 @@ namespace Replay.Core.Client
 		public void SetAgentExchangeServerSettings(string agentId, Replay.Core.Contracts.Exchange.AgentExchangeServerSettings settings)
 		{
 			var agentIdTemplate = new UriTemplate("agents/{agentId}/exchangeSettings");
-			var agentIdTemplateParmeters = new NameValueCollection();
-			agentIdTemplateParmeters.Add("agentId", ParameterEncoder.Encode(agentId));
+			var agentIdTemplateParameters = new NameValueCollection();
+			agentIdTemplateParameters.Add("agentId", ParameterEncoder.Encode(agentId));
 
 			// The in-memory order is agent id, then settings, matching the contract method's
 			// parameters.
@@ -205,7 +205,7 @@ namespace Replay.Core.Client
 
 				// PUT replaces the agent's whole settings object at this route. The settings are
 				// sent as the request body.
-				ExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParmeters), settings, "PUT");
+				ExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParameters), settings, "PUT");
 
 				performanceLogger.EndMark(tag);
 			}
@@ -214,8 +214,8 @@ namespace Replay.Core.Client
 		public Task StartSetAgentExchangeServerSettings(string agentId, Replay.Core.Contracts.Exchange.AgentExchangeServerSettings settings)
 		{
 			var agentIdTemplate = new UriTemplate("agents/{agentId}/exchangeSettings");
-			var agentIdTemplateParmeters = new NameValueCollection();
-			agentIdTemplateParmeters.Add("agentId", ParameterEncoder.Encode(agentId));
+			var agentIdTemplateParameters = new NameValueCollection();
+			agentIdTemplateParameters.Add("agentId", ParameterEncoder.Encode(agentId));
 
 			var parameterValues = new List<object>() { agentId, settings };
 
@@ -236,7 +236,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.SetAgentExchangeServerSettings()");
 
-				var task = StartExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParmeters), settings, "PUT");
+				var task = StartExecuteServiceCall<Replay.Core.Contracts.Exchange.AgentExchangeServerSettings>(agentIdTemplate.BindByName(Uri, agentIdTemplateParameters), settings, "PUT");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;
@@ -254,7 +254,7 @@ namespace Replay.Core.Client
 			// This template has no variables, so its parameter collection stays empty. The
 			// recovery point id travels in the body, not the path.
 			var recoveryPointIdTemplate = new UriTemplate("recoverypointchecksumcheck/force");
-			var recoveryPointIdTemplateParmeters = new NameValueCollection();
+			var recoveryPointIdTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { recoveryPointId };
 
@@ -278,7 +278,7 @@ namespace Replay.Core.Client
 
 				// The recovery point id is sent as a POST body string, so it is not passed through
 				// ParameterEncoder. The returned Guid identifies the new check job.
-				var returnValue = ExecuteServiceCall<Guid, string>(recoveryPointIdTemplate.BindByName(Uri, recoveryPointIdTemplateParmeters), recoveryPointId, "POST");
+				var returnValue = ExecuteServiceCall<Guid, string>(recoveryPointIdTemplate.BindByName(Uri, recoveryPointIdTemplateParameters), recoveryPointId, "POST");
 
 				performanceLogger.EndMark(tag);
 
@@ -289,7 +289,7 @@ namespace Replay.Core.Client
 		public Task<Guid> StartForceChecksumCheck(string recoveryPointId)
 		{
 			var recoveryPointIdTemplate = new UriTemplate("recoverypointchecksumcheck/force");
-			var recoveryPointIdTemplateParmeters = new NameValueCollection();
+			var recoveryPointIdTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { recoveryPointId };
 
@@ -310,7 +310,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.ForceChecksumCheck()");
 
-				var task = StartExecuteServiceCall<Guid, string>(recoveryPointIdTemplate.BindByName(Uri, recoveryPointIdTemplateParmeters), recoveryPointId, "POST");
+				var task = StartExecuteServiceCall<Guid, string>(recoveryPointIdTemplate.BindByName(Uri, recoveryPointIdTemplateParameters), recoveryPointId, "POST");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;	
@@ -328,7 +328,7 @@ namespace Replay.Core.Client
 			// The whole checksum check queue is returned as one collection. Single entries use the
 			// "{entryid}" route below.
 			var checksumCacheTemplate = new UriTemplate("checksumcheckentries");
-			var checksumCacheTemplateParmeters = new NameValueCollection();
+			var checksumCacheTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -350,7 +350,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueContents()");
 
-				var returnValue = ExecuteServiceCall<ChecksumCheckQueueEntryInfoCollection>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParmeters), "GET");
+				var returnValue = ExecuteServiceCall<ChecksumCheckQueueEntryInfoCollection>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParameters), "GET");
 
 				performanceLogger.EndMark(tag);
 
@@ -361,7 +361,7 @@ namespace Replay.Core.Client
 		public Task<ChecksumCheckQueueEntryInfoCollection> StartGetChecksumCheckQueueContents()
 		{
 			var checksumCacheTemplate = new UriTemplate("checksumcheckentries");
-			var checksumCacheTemplateParmeters = new NameValueCollection();
+			var checksumCacheTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -382,7 +382,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueContents()");
 
-				var task = StartExecuteServiceCall<ChecksumCheckQueueEntryInfoCollection>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParmeters), "GET");
+				var task = StartExecuteServiceCall<ChecksumCheckQueueEntryInfoCollection>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParameters), "GET");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;	
@@ -396,7 +396,7 @@ namespace Replay.Core.Client
 		public CachedResponse<ChecksumCheckQueueEntryInfoCollection> CachedGetChecksumCheckQueueContents(string knownETag)
 		{
 			var checksumCacheTemplate = new UriTemplate("checksumcheckentries");
-			var checksumCacheTemplateParmeters = new NameValueCollection();
+			var checksumCacheTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -404,7 +404,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueContents()");
 
-			var returnValue = ExecuteServiceCall<ChecksumCheckQueueEntryInfoCollection>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParmeters), "GET", knownETag);
+			var returnValue = ExecuteServiceCall<ChecksumCheckQueueEntryInfoCollection>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParameters), "GET", knownETag);
 
 			performanceLogger.EndMark(tag);
 
@@ -414,7 +414,7 @@ namespace Replay.Core.Client
 		public Task<CachedResponse<ChecksumCheckQueueEntryInfoCollection>> StartCachedGetChecksumCheckQueueContents(string knownETag)
 		{
 			var checksumCacheTemplate = new UriTemplate("checksumcheckentries");
-			var checksumCacheTemplateParmeters = new NameValueCollection();
+			var checksumCacheTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -422,7 +422,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueContents()");
 
-			var task = StartExecuteServiceCall<ChecksumCheckQueueEntryInfoCollection>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParmeters), "GET", knownETag);
+			var task = StartExecuteServiceCall<ChecksumCheckQueueEntryInfoCollection>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParameters), "GET", knownETag);
 			task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 			return task;
@@ -437,10 +437,10 @@ namespace Replay.Core.Client
 		public ChecksumCheckQueueEntryInfo GetChecksumCheckQueueEntry(string entryId)
 		{
 			var checksumCacheTemplate = new UriTemplate("checksumcheckentries/{entryid}");
-			var checksumCacheTemplateParmeters = new NameValueCollection();
+			var checksumCacheTemplateParameters = new NameValueCollection();
 			// The key "entryid" must match the template placeholder's spelling. BindByName fails
 			// when a named value is missing.
-			checksumCacheTemplateParmeters.Add("entryid", ParameterEncoder.Encode(entryId));
+			checksumCacheTemplateParameters.Add("entryid", ParameterEncoder.Encode(entryId));
 
 			var parameterValues = new List<object>() { entryId };
 
@@ -462,7 +462,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueEntry()");
 
-				var returnValue = ExecuteServiceCall<ChecksumCheckQueueEntryInfo>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParmeters), "GET");
+				var returnValue = ExecuteServiceCall<ChecksumCheckQueueEntryInfo>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParameters), "GET");
 
 				performanceLogger.EndMark(tag);
 
@@ -473,8 +473,8 @@ namespace Replay.Core.Client
 		public Task<ChecksumCheckQueueEntryInfo> StartGetChecksumCheckQueueEntry(string entryId)
 		{
 			var checksumCacheTemplate = new UriTemplate("checksumcheckentries/{entryid}");
-			var checksumCacheTemplateParmeters = new NameValueCollection();
-			checksumCacheTemplateParmeters.Add("entryid", ParameterEncoder.Encode(entryId));
+			var checksumCacheTemplateParameters = new NameValueCollection();
+			checksumCacheTemplateParameters.Add("entryid", ParameterEncoder.Encode(entryId));
 
 			var parameterValues = new List<object>() { entryId };
 			
@@ -495,7 +495,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueEntry()");
 
-				var task = StartExecuteServiceCall<ChecksumCheckQueueEntryInfo>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParmeters), "GET");
+				var task = StartExecuteServiceCall<ChecksumCheckQueueEntryInfo>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParameters), "GET");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;	
@@ -509,8 +509,8 @@ namespace Replay.Core.Client
 		public CachedResponse<ChecksumCheckQueueEntryInfo> CachedGetChecksumCheckQueueEntry(string entryId, string knownETag)
 		{
 			var checksumCacheTemplate = new UriTemplate("checksumcheckentries/{entryid}");
-			var checksumCacheTemplateParmeters = new NameValueCollection();
-			checksumCacheTemplateParmeters.Add("entryid", ParameterEncoder.Encode(entryId));
+			var checksumCacheTemplateParameters = new NameValueCollection();
+			checksumCacheTemplateParameters.Add("entryid", ParameterEncoder.Encode(entryId));
 
 			var parameterValues = new List<object>() { entryId };
 
@@ -518,7 +518,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueEntry()");
 
-			var returnValue = ExecuteServiceCall<ChecksumCheckQueueEntryInfo>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParmeters), "GET", knownETag);
+			var returnValue = ExecuteServiceCall<ChecksumCheckQueueEntryInfo>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParameters), "GET", knownETag);
 
 			performanceLogger.EndMark(tag);
 
@@ -528,8 +528,8 @@ namespace Replay.Core.Client
 		public Task<CachedResponse<ChecksumCheckQueueEntryInfo>> StartCachedGetChecksumCheckQueueEntry(string entryId, string knownETag)
 		{
 			var checksumCacheTemplate = new UriTemplate("checksumcheckentries/{entryid}");
-			var checksumCacheTemplateParmeters = new NameValueCollection();
-			checksumCacheTemplateParmeters.Add("entryid", ParameterEncoder.Encode(entryId));
+			var checksumCacheTemplateParameters = new NameValueCollection();
+			checksumCacheTemplateParameters.Add("entryid", ParameterEncoder.Encode(entryId));
 
 			var parameterValues = new List<object>() { entryId };
 
@@ -537,7 +537,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueEntry()");
 
-			var task = StartExecuteServiceCall<ChecksumCheckQueueEntryInfo>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParmeters), "GET", knownETag);
+			var task = StartExecuteServiceCall<ChecksumCheckQueueEntryInfo>(checksumCacheTemplate.BindByName(Uri, checksumCacheTemplateParameters), "GET", knownETag);
 			task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 			return task;
@@ -551,7 +551,7 @@ namespace Replay.Core.Client
 			// The same route serves both reads (GET) and updates (POST) of the checksum check
 			// queue settings.
 			var checksumCheckConfigTemplate = new UriTemplate("checksumcheckconfig");
-			var checksumCheckConfigTemplateParmeters = new NameValueCollection();
+			var checksumCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -573,7 +573,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueConfiguration()");
 
-				var returnValue = ExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParmeters), "GET");
+				var returnValue = ExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParameters), "GET");
 
 				performanceLogger.EndMark(tag);
 
@@ -584,7 +584,7 @@ namespace Replay.Core.Client
 		public Task<ChecksumCheckQueueServiceConfiguration> StartGetChecksumCheckQueueConfiguration()
 		{
 			var checksumCheckConfigTemplate = new UriTemplate("checksumcheckconfig");
-			var checksumCheckConfigTemplateParmeters = new NameValueCollection();
+			var checksumCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -605,7 +605,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueConfiguration()");
 
-				var task = StartExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParmeters), "GET");
+				var task = StartExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParameters), "GET");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;	
@@ -616,7 +616,7 @@ namespace Replay.Core.Client
 		public CachedResponse<ChecksumCheckQueueServiceConfiguration> CachedGetChecksumCheckQueueConfiguration(string knownETag)
 		{
 			var checksumCheckConfigTemplate = new UriTemplate("checksumcheckconfig");
-			var checksumCheckConfigTemplateParmeters = new NameValueCollection();
+			var checksumCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -624,7 +624,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueConfiguration()");
 
-			var returnValue = ExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParmeters), "GET", knownETag);
+			var returnValue = ExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParameters), "GET", knownETag);
 
 			performanceLogger.EndMark(tag);
 
@@ -634,7 +634,7 @@ namespace Replay.Core.Client
 		public Task<CachedResponse<ChecksumCheckQueueServiceConfiguration>> StartCachedGetChecksumCheckQueueConfiguration(string knownETag)
 		{
 			var checksumCheckConfigTemplate = new UriTemplate("checksumcheckconfig");
-			var checksumCheckConfigTemplateParmeters = new NameValueCollection();
+			var checksumCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -642,7 +642,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetChecksumCheckQueueConfiguration()");
 
-			var task = StartExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParmeters), "GET", knownETag);
+			var task = StartExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParameters), "GET", knownETag);
 			task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 			return task;
@@ -657,7 +657,7 @@ namespace Replay.Core.Client
 		public void SetChecksumCheckConfiguration(ChecksumCheckQueueServiceConfiguration config)
 		{
 			var checksumCheckConfigTemplate = new UriTemplate("checksumcheckconfig");
-			var checksumCheckConfigTemplateParmeters = new NameValueCollection();
+			var checksumCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { config };
 
@@ -679,7 +679,7 @@ namespace Replay.Core.Client
 
 				// The configuration is saved with POST, whereas agent settings use PUT. Each verb
 				// must match what the service declares for its route.
-				ExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParmeters), config, "POST");
+				ExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParameters), config, "POST");
 
 				performanceLogger.EndMark(tag);
 			}
@@ -688,7 +688,7 @@ namespace Replay.Core.Client
 		public Task StartSetChecksumCheckConfiguration(ChecksumCheckQueueServiceConfiguration config)
 		{
 			var checksumCheckConfigTemplate = new UriTemplate("checksumcheckconfig");
-			var checksumCheckConfigTemplateParmeters = new NameValueCollection();
+			var checksumCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { config };
 
@@ -709,7 +709,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.SetChecksumCheckConfiguration()");
 
-				var task = StartExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParmeters), config, "POST");
+				var task = StartExecuteServiceCall<ChecksumCheckQueueServiceConfiguration>(checksumCheckConfigTemplate.BindByName(Uri, checksumCheckConfigTemplateParameters), config, "POST");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;
@@ -726,7 +726,7 @@ namespace Replay.Core.Client
 			// This mirrors ForceChecksumCheck: the id goes in the POST body and the result is the
 			// new mountability check job's Guid.
 			var recoveryPointIdTemplate = new UriTemplate("recoverypointmountabilitycheck/force");
-			var recoveryPointIdTemplateParmeters = new NameValueCollection();
+			var recoveryPointIdTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { recoveryPointId };
 
@@ -748,7 +748,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.ForceMountabilityCheck()");
 
-				var returnValue = ExecuteServiceCall<Guid, string>(recoveryPointIdTemplate.BindByName(Uri, recoveryPointIdTemplateParmeters), recoveryPointId, "POST");
+				var returnValue = ExecuteServiceCall<Guid, string>(recoveryPointIdTemplate.BindByName(Uri, recoveryPointIdTemplateParameters), recoveryPointId, "POST");
 
 				performanceLogger.EndMark(tag);
 
@@ -759,7 +759,7 @@ namespace Replay.Core.Client
 		public Task<Guid> StartForceMountabilityCheck(string recoveryPointId)
 		{
 			var recoveryPointIdTemplate = new UriTemplate("recoverypointmountabilitycheck/force");
-			var recoveryPointIdTemplateParmeters = new NameValueCollection();
+			var recoveryPointIdTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { recoveryPointId };
 
@@ -780,7 +780,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.ForceMountabilityCheck()");
 
-				var task = StartExecuteServiceCall<Guid, string>(recoveryPointIdTemplate.BindByName(Uri, recoveryPointIdTemplateParmeters), recoveryPointId, "POST");
+				var task = StartExecuteServiceCall<Guid, string>(recoveryPointIdTemplate.BindByName(Uri, recoveryPointIdTemplateParameters), recoveryPointId, "POST");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;	
@@ -798,7 +798,7 @@ namespace Replay.Core.Client
 			// Mountability routes have no "check" in their names, unlike the checksum routes. They
 			// must match the service as written.
 			var mountabilityCacheTemplate = new UriTemplate("mountabilityentries");
-			var mountabilityCacheTemplateParmeters = new NameValueCollection();
+			var mountabilityCacheTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -820,7 +820,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueContents()");
 
-				var returnValue = ExecuteServiceCall<MountabilityCheckQueueEntryInfoCollection>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParmeters), "GET");
+				var returnValue = ExecuteServiceCall<MountabilityCheckQueueEntryInfoCollection>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParameters), "GET");
 
 				performanceLogger.EndMark(tag);
 
@@ -831,7 +831,7 @@ namespace Replay.Core.Client
 		public Task<MountabilityCheckQueueEntryInfoCollection> StartGetMountabilityQueueContents()
 		{
 			var mountabilityCacheTemplate = new UriTemplate("mountabilityentries");
-			var mountabilityCacheTemplateParmeters = new NameValueCollection();
+			var mountabilityCacheTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -852,7 +852,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueContents()");
 
-				var task = StartExecuteServiceCall<MountabilityCheckQueueEntryInfoCollection>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParmeters), "GET");
+				var task = StartExecuteServiceCall<MountabilityCheckQueueEntryInfoCollection>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParameters), "GET");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;	
@@ -866,7 +866,7 @@ namespace Replay.Core.Client
 		public CachedResponse<MountabilityCheckQueueEntryInfoCollection> CachedGetMountabilityQueueContents(string knownETag)
 		{
 			var mountabilityCacheTemplate = new UriTemplate("mountabilityentries");
-			var mountabilityCacheTemplateParmeters = new NameValueCollection();
+			var mountabilityCacheTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -874,7 +874,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueContents()");
 
-			var returnValue = ExecuteServiceCall<MountabilityCheckQueueEntryInfoCollection>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParmeters), "GET", knownETag);
+			var returnValue = ExecuteServiceCall<MountabilityCheckQueueEntryInfoCollection>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParameters), "GET", knownETag);
 
 			performanceLogger.EndMark(tag);
 
@@ -884,7 +884,7 @@ namespace Replay.Core.Client
 		public Task<CachedResponse<MountabilityCheckQueueEntryInfoCollection>> StartCachedGetMountabilityQueueContents(string knownETag)
 		{
 			var mountabilityCacheTemplate = new UriTemplate("mountabilityentries");
-			var mountabilityCacheTemplateParmeters = new NameValueCollection();
+			var mountabilityCacheTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -892,7 +892,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueContents()");
 
-			var task = StartExecuteServiceCall<MountabilityCheckQueueEntryInfoCollection>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParmeters), "GET", knownETag);
+			var task = StartExecuteServiceCall<MountabilityCheckQueueEntryInfoCollection>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParameters), "GET", knownETag);
 			task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 			return task;
@@ -907,8 +907,8 @@ namespace Replay.Core.Client
 		public MountabilityCheckQueueEntryInfo GetMountabilityQueueEntry(string entryId)
 		{
 			var mountabilityCacheTemplate = new UriTemplate("mountabilityentries/{entryid}");
-			var mountabilityCacheTemplateParmeters = new NameValueCollection();
-			mountabilityCacheTemplateParmeters.Add("entryid", ParameterEncoder.Encode(entryId));
+			var mountabilityCacheTemplateParameters = new NameValueCollection();
+			mountabilityCacheTemplateParameters.Add("entryid", ParameterEncoder.Encode(entryId));
 
 			var parameterValues = new List<object>() { entryId };
 
@@ -930,7 +930,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueEntry()");
 
-				var returnValue = ExecuteServiceCall<MountabilityCheckQueueEntryInfo>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParmeters), "GET");
+				var returnValue = ExecuteServiceCall<MountabilityCheckQueueEntryInfo>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParameters), "GET");
 
 				performanceLogger.EndMark(tag);
 
@@ -941,8 +941,8 @@ namespace Replay.Core.Client
 		public Task<MountabilityCheckQueueEntryInfo> StartGetMountabilityQueueEntry(string entryId)
 		{
 			var mountabilityCacheTemplate = new UriTemplate("mountabilityentries/{entryid}");
-			var mountabilityCacheTemplateParmeters = new NameValueCollection();
-			mountabilityCacheTemplateParmeters.Add("entryid", ParameterEncoder.Encode(entryId));
+			var mountabilityCacheTemplateParameters = new NameValueCollection();
+			mountabilityCacheTemplateParameters.Add("entryid", ParameterEncoder.Encode(entryId));
 
 			var parameterValues = new List<object>() { entryId };
 			
@@ -963,7 +963,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueEntry()");
 
-				var task = StartExecuteServiceCall<MountabilityCheckQueueEntryInfo>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParmeters), "GET");
+				var task = StartExecuteServiceCall<MountabilityCheckQueueEntryInfo>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParameters), "GET");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;	
@@ -977,8 +977,8 @@ namespace Replay.Core.Client
 		public CachedResponse<MountabilityCheckQueueEntryInfo> CachedGetMountabilityQueueEntry(string entryId, string knownETag)
 		{
 			var mountabilityCacheTemplate = new UriTemplate("mountabilityentries/{entryid}");
-			var mountabilityCacheTemplateParmeters = new NameValueCollection();
-			mountabilityCacheTemplateParmeters.Add("entryid", ParameterEncoder.Encode(entryId));
+			var mountabilityCacheTemplateParameters = new NameValueCollection();
+			mountabilityCacheTemplateParameters.Add("entryid", ParameterEncoder.Encode(entryId));
 
 			var parameterValues = new List<object>() { entryId };
 
@@ -986,7 +986,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueEntry()");
 
-			var returnValue = ExecuteServiceCall<MountabilityCheckQueueEntryInfo>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParmeters), "GET", knownETag);
+			var returnValue = ExecuteServiceCall<MountabilityCheckQueueEntryInfo>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParameters), "GET", knownETag);
 
 			performanceLogger.EndMark(tag);
 
@@ -996,8 +996,8 @@ namespace Replay.Core.Client
 		public Task<CachedResponse<MountabilityCheckQueueEntryInfo>> StartCachedGetMountabilityQueueEntry(string entryId, string knownETag)
 		{
 			var mountabilityCacheTemplate = new UriTemplate("mountabilityentries/{entryid}");
-			var mountabilityCacheTemplateParmeters = new NameValueCollection();
-			mountabilityCacheTemplateParmeters.Add("entryid", ParameterEncoder.Encode(entryId));
+			var mountabilityCacheTemplateParameters = new NameValueCollection();
+			mountabilityCacheTemplateParameters.Add("entryid", ParameterEncoder.Encode(entryId));
 
 			var parameterValues = new List<object>() { entryId };
 
@@ -1005,7 +1005,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueEntry()");
 
-			var task = StartExecuteServiceCall<MountabilityCheckQueueEntryInfo>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParmeters), "GET", knownETag);
+			var task = StartExecuteServiceCall<MountabilityCheckQueueEntryInfo>(mountabilityCacheTemplate.BindByName(Uri, mountabilityCacheTemplateParameters), "GET", knownETag);
 			task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 			return task;
@@ -1019,7 +1019,7 @@ namespace Replay.Core.Client
 			// "mountabilityConfig" is camel-cased, unlike "checksumcheckconfig". The text must
 			// match the service template.
 			var mountabilityCheckConfigTemplate = new UriTemplate("mountabilityConfig");
-			var mountabilityCheckConfigTemplateParmeters = new NameValueCollection();
+			var mountabilityCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -1041,7 +1041,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueConfiguration()");
 
-				var returnValue = ExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParmeters), "GET");
+				var returnValue = ExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParameters), "GET");
 
 				performanceLogger.EndMark(tag);
 
@@ -1052,7 +1052,7 @@ namespace Replay.Core.Client
 		public Task<MountabilityCheckQueueServiceConfiguration> StartGetMountabilityQueueConfiguration()
 		{
 			var mountabilityCheckConfigTemplate = new UriTemplate("mountabilityConfig");
-			var mountabilityCheckConfigTemplateParmeters = new NameValueCollection();
+			var mountabilityCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -1073,7 +1073,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueConfiguration()");
 
-				var task = StartExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParmeters), "GET");
+				var task = StartExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParameters), "GET");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;	
@@ -1084,7 +1084,7 @@ namespace Replay.Core.Client
 		public CachedResponse<MountabilityCheckQueueServiceConfiguration> CachedGetMountabilityQueueConfiguration(string knownETag)
 		{
 			var mountabilityCheckConfigTemplate = new UriTemplate("mountabilityConfig");
-			var mountabilityCheckConfigTemplateParmeters = new NameValueCollection();
+			var mountabilityCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -1092,7 +1092,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueConfiguration()");
 
-			var returnValue = ExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParmeters), "GET", knownETag);
+			var returnValue = ExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParameters), "GET", knownETag);
 
 			performanceLogger.EndMark(tag);
 
@@ -1102,7 +1102,7 @@ namespace Replay.Core.Client
 		public Task<CachedResponse<MountabilityCheckQueueServiceConfiguration>> StartCachedGetMountabilityQueueConfiguration(string knownETag)
 		{
 			var mountabilityCheckConfigTemplate = new UriTemplate("mountabilityConfig");
-			var mountabilityCheckConfigTemplateParmeters = new NameValueCollection();
+			var mountabilityCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { };
 
@@ -1110,7 +1110,7 @@ namespace Replay.Core.Client
 			var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.GetMountabilityQueueConfiguration()");
 
-			var task = StartExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParmeters), "GET", knownETag);
+			var task = StartExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParameters), "GET", knownETag);
 			task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 			return task;
@@ -1125,7 +1125,7 @@ namespace Replay.Core.Client
 		public void SetMountabilityConfiguration(MountabilityCheckQueueServiceConfiguration config)
 		{
 			var mountabilityCheckConfigTemplate = new UriTemplate("mountabilityConfig");
-			var mountabilityCheckConfigTemplateParmeters = new NameValueCollection();
+			var mountabilityCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { config };
 
@@ -1145,7 +1145,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.SetMountabilityConfiguration()");
 
-				ExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParmeters), config, "POST");
+				ExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParameters), config, "POST");
 
 				performanceLogger.EndMark(tag);
 			}
@@ -1154,7 +1154,7 @@ namespace Replay.Core.Client
 		public Task StartSetMountabilityConfiguration(MountabilityCheckQueueServiceConfiguration config)
 		{
 			var mountabilityCheckConfigTemplate = new UriTemplate("mountabilityConfig");
-			var mountabilityCheckConfigTemplateParmeters = new NameValueCollection();
+			var mountabilityCheckConfigTemplateParameters = new NameValueCollection();
 
 			var parameterValues = new List<object>() { config };
 
@@ -1175,7 +1175,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.SetMountabilityConfiguration()");
 
-				var task = StartExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParmeters), config, "POST");
+				var task = StartExecuteServiceCall<MountabilityCheckQueueServiceConfiguration>(mountabilityCheckConfigTemplate.BindByName(Uri, mountabilityCheckConfigTemplateParameters), config, "POST");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;
@@ -1193,8 +1193,8 @@ namespace Replay.Core.Client
 			// This route starts with "agent/", while the settings routes start with "agents/".
 			// Each must match its own service template.
 			var agentIdTemplate = new UriTemplate("agent/{agentId}/verifyExchangeCredentials");
-			var agentIdTemplateParmeters = new NameValueCollection();
-			agentIdTemplateParmeters.Add("agentId", ParameterEncoder.Encode(agentId));
+			var agentIdTemplateParameters = new NameValueCollection();
+			agentIdTemplateParameters.Add("agentId", ParameterEncoder.Encode(agentId));
 
 			// The credentials go into the in-memory list after the agent id. Over HTTP they are
 			// sent only as the PUT body.
@@ -1218,7 +1218,7 @@ namespace Replay.Core.Client
 
 				// The credentials are sent as a PUT body to the verify route. This call does not
 				// save them as the agent's settings.
-				ExecuteServiceCall<BaseCredentials>(agentIdTemplate.BindByName(Uri, agentIdTemplateParmeters), credentials, "PUT");
+				ExecuteServiceCall<BaseCredentials>(agentIdTemplate.BindByName(Uri, agentIdTemplateParameters), credentials, "PUT");
 
 				performanceLogger.EndMark(tag);
 			}
@@ -1227,8 +1227,8 @@ namespace Replay.Core.Client
 		public Task StartVerifyCredentials(string agentId, BaseCredentials credentials)
 		{
 			var agentIdTemplate = new UriTemplate("agent/{agentId}/verifyExchangeCredentials");
-			var agentIdTemplateParmeters = new NameValueCollection();
-			agentIdTemplateParmeters.Add("agentId", ParameterEncoder.Encode(agentId));
+			var agentIdTemplateParameters = new NameValueCollection();
+			agentIdTemplateParameters.Add("agentId", ParameterEncoder.Encode(agentId));
 
 			var parameterValues = new List<object>() { agentId, credentials };
 
@@ -1251,7 +1251,7 @@ namespace Replay.Core.Client
 				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Exchange.IExchangeManagement.VerifyCredentials()");
 
-				var task = StartExecuteServiceCall<BaseCredentials>(agentIdTemplate.BindByName(Uri, agentIdTemplateParmeters), credentials, "PUT");
+				var task = StartExecuteServiceCall<BaseCredentials>(agentIdTemplate.BindByName(Uri, agentIdTemplateParameters), credentials, "PUT");
 				task.ContinueWith(t => { performanceLogger.EndMark(tag); });
 
 				return task;

@@ -28,7 +28,7 @@ namespace Replay.Core.Client
         {
             // The template has no variables, so the empty parameters collection below is enough
             // for BindByName.
-            var uriTempate = new UriTemplate("virtualstandbys/targets");
+            var uriTemplate = new UriTemplate("virtualstandbys/targets");
             var parameters = new NameValueCollection();
 
             // The wrapped list is read only by the in-memory path. Its entries are positional and
@@ -68,7 +68,7 @@ namespace Replay.Core.Client
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.GetAgentVirtualStandbyTargetStatus()");
 
                 // Over HTTP only the body object is sent, and the wrapped list is ignored.
-                var task = this.StartExecuteServiceCall<VirtualStandbyTargetStatusCollection,Replay.Common.Contracts.CollectionDataContracts.StringCollection>(uriTempate.BindByName(this.Uri, parameters), agentIds, "POST");
+                var task = this.StartExecuteServiceCall<VirtualStandbyTargetStatusCollection,Replay.Common.Contracts.CollectionDataContracts.StringCollection>(uriTemplate.BindByName(this.Uri, parameters), agentIds, "POST");
                 task.ContinueWith(t => logger.EndMark(uniqueTag));
                 return task;
             }
@@ -86,7 +86,7 @@ namespace Replay.Core.Client
         /// </summary>
         public void StartVirtualMachine(VirtualMachineLocation location)
         {
-            var uriTempate = new UriTemplate("virtualstandbys/startvm");
+            var uriTemplate = new UriTemplate("virtualstandbys/startvm");
             var parameters = new NameValueCollection();
 
             var wrappedParameters = new List<object>();
@@ -112,7 +112,7 @@ namespace Replay.Core.Client
 
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.StartVirtualMachine()");
                 // This overload has no result type, so nothing is read back from the response.
-                this.ExecuteServiceCall<VirtualMachineLocation>(uriTempate.BindByName(this.Uri, parameters), location, "POST");
+                this.ExecuteServiceCall<VirtualMachineLocation>(uriTemplate.BindByName(this.Uri, parameters), location, "POST");
                 logger.EndMark(uniqueTag);
             }
         }
@@ -125,7 +125,7 @@ namespace Replay.Core.Client
         /// </summary>
         public Task StartStartVirtualMachine(VirtualMachineLocation location)
         {
-            var uriTempate = new UriTemplate("virtualstandbys/startvm");
+            var uriTemplate = new UriTemplate("virtualstandbys/startvm");
             var parameters = new NameValueCollection();
 
             var wrappedParameters = new List<object>();
@@ -151,7 +151,7 @@ namespace Replay.Core.Client
 
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.StartVirtualMachine()");
 
-                var task = this.StartExecuteServiceCall<VirtualMachineLocation>(uriTempate.BindByName(this.Uri, parameters), location, "POST");
+                var task = this.StartExecuteServiceCall<VirtualMachineLocation>(uriTemplate.BindByName(this.Uri, parameters), location, "POST");
                 task.ContinueWith(t => logger.EndMark(uniqueTag));
                 return task;
             }
@@ -169,7 +169,7 @@ namespace Replay.Core.Client
         /// </summary>
         public void StopVirtualMachine(VirtualMachineLocation location)
         {
-            var uriTempate = new UriTemplate("virtualstandbys/stopvm");
+            var uriTemplate = new UriTemplate("virtualstandbys/stopvm");
             var parameters = new NameValueCollection();
 
             var wrappedParameters = new List<object>();
@@ -192,7 +192,7 @@ namespace Replay.Core.Client
                 string uniqueTag = (logger is Profiling.WebPerformanceLoggerImplementation) ? uniqueTag = Guid.NewGuid().ToString() : String.Empty;
 
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.StopVirtualMachine()");
-                this.ExecuteServiceCall<VirtualMachineLocation>(uriTempate.BindByName(this.Uri, parameters), location, "POST");
+                this.ExecuteServiceCall<VirtualMachineLocation>(uriTemplate.BindByName(this.Uri, parameters), location, "POST");
                 logger.EndMark(uniqueTag);
             }
         }
@@ -205,7 +205,7 @@ namespace Replay.Core.Client
         /// </summary>
         public Task StartStopVirtualMachine(VirtualMachineLocation location)
         {
-            var uriTempate = new UriTemplate("virtualstandbys/stopvm");
+            var uriTemplate = new UriTemplate("virtualstandbys/stopvm");
             var parameters = new NameValueCollection();
 
             var wrappedParameters = new List<object>();
@@ -230,7 +230,7 @@ namespace Replay.Core.Client
 
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.StopVirtualMachine()");
 
-                var task = this.StartExecuteServiceCall<VirtualMachineLocation>(uriTempate.BindByName(this.Uri, parameters), location, "POST");
+                var task = this.StartExecuteServiceCall<VirtualMachineLocation>(uriTemplate.BindByName(this.Uri, parameters), location, "POST");
                 task.ContinueWith(t => logger.EndMark(uniqueTag));
                 return task;
             }
@@ -248,7 +248,7 @@ namespace Replay.Core.Client
         /// </summary>
         public VirtualMachineSwitchCollection GetAgentVirtualStandbyNetworkSwitches(VirtualMachineLocation location)
         {
-            var uriTempate = new UriTemplate("virtualstandbys/networkswitches");
+            var uriTemplate = new UriTemplate("virtualstandbys/networkswitches");
             var parameters = new NameValueCollection();
 
             var wrappedParameters = new List<object>();
@@ -275,7 +275,7 @@ namespace Replay.Core.Client
 
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.GetAgentVirtualStandbyNetworkSwitches()");
                 // The first type argument is the response type and the second is the body type.
-                var result = this.ExecuteServiceCall<VirtualMachineSwitchCollection,VirtualMachineLocation>(uriTempate.BindByName(this.Uri, parameters), location, "POST");
+                var result = this.ExecuteServiceCall<VirtualMachineSwitchCollection,VirtualMachineLocation>(uriTemplate.BindByName(this.Uri, parameters), location, "POST");
                 logger.EndMark(uniqueTag);
                 return result;
             }
@@ -289,7 +289,7 @@ namespace Replay.Core.Client
         /// </summary>
         public Task<VirtualMachineSwitchCollection> StartGetAgentVirtualStandbyNetworkSwitches(VirtualMachineLocation location)
         {
-            var uriTempate = new UriTemplate("virtualstandbys/networkswitches");
+            var uriTemplate = new UriTemplate("virtualstandbys/networkswitches");
             var parameters = new NameValueCollection();
 
             var wrappedParameters = new List<object>();
@@ -314,7 +314,7 @@ namespace Replay.Core.Client
 
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.GetAgentVirtualStandbyNetworkSwitches()");
 
-                var task = this.StartExecuteServiceCall<VirtualMachineSwitchCollection,VirtualMachineLocation>(uriTempate.BindByName(this.Uri, parameters), location, "POST");
+                var task = this.StartExecuteServiceCall<VirtualMachineSwitchCollection,VirtualMachineLocation>(uriTemplate.BindByName(this.Uri, parameters), location, "POST");
                 task.ContinueWith(t => logger.EndMark(uniqueTag));
                 return task;
             }
@@ -332,7 +332,7 @@ namespace Replay.Core.Client
         /// </summary>
         public VirtualMachineNetworkAdapterCollection GetAgentVirtualStandbyNetworkAdapters(VirtualMachineLocation location)
         {
-            var uriTempate = new UriTemplate("virtualstandbys/networkadapters");
+            var uriTemplate = new UriTemplate("virtualstandbys/networkadapters");
             var parameters = new NameValueCollection();
 
             var wrappedParameters = new List<object>();
@@ -356,7 +356,7 @@ namespace Replay.Core.Client
                 string uniqueTag = (logger is Profiling.WebPerformanceLoggerImplementation) ? uniqueTag = Guid.NewGuid().ToString() : String.Empty;
 
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.GetAgentVirtualStandbyNetworkAdapters()");
-                var result = this.ExecuteServiceCall<VirtualMachineNetworkAdapterCollection,VirtualMachineLocation>(uriTempate.BindByName(this.Uri, parameters), location, "POST");
+                var result = this.ExecuteServiceCall<VirtualMachineNetworkAdapterCollection,VirtualMachineLocation>(uriTemplate.BindByName(this.Uri, parameters), location, "POST");
                 logger.EndMark(uniqueTag);
                 return result;
             }
@@ -370,7 +370,7 @@ namespace Replay.Core.Client
         /// </summary>
         public Task<VirtualMachineNetworkAdapterCollection> StartGetAgentVirtualStandbyNetworkAdapters(VirtualMachineLocation location)
         {
-            var uriTempate = new UriTemplate("virtualstandbys/networkadapters");
+            var uriTemplate = new UriTemplate("virtualstandbys/networkadapters");
             var parameters = new NameValueCollection();
 
             var wrappedParameters = new List<object>();
@@ -395,7 +395,7 @@ namespace Replay.Core.Client
 
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.GetAgentVirtualStandbyNetworkAdapters()");
 
-                var task = this.StartExecuteServiceCall<VirtualMachineNetworkAdapterCollection,VirtualMachineLocation>(uriTempate.BindByName(this.Uri, parameters), location, "POST");
+                var task = this.StartExecuteServiceCall<VirtualMachineNetworkAdapterCollection,VirtualMachineLocation>(uriTemplate.BindByName(this.Uri, parameters), location, "POST");
                 task.ContinueWith(t => logger.EndMark(uniqueTag));
                 return task;
             }
@@ -413,7 +413,7 @@ namespace Replay.Core.Client
         /// </summary>
         public void CreateAgentVirtualStandbyNetworkAdapter(VirtualMachineNetworkAdapterRequest request)
         {
-            var uriTempate = new UriTemplate("virtualstandbys/createadapter");
+            var uriTemplate = new UriTemplate("virtualstandbys/createadapter");
             var parameters = new NameValueCollection();
 
             var wrappedParameters = new List<object>();
@@ -436,7 +436,7 @@ namespace Replay.Core.Client
                 string uniqueTag = (logger is Profiling.WebPerformanceLoggerImplementation) ? uniqueTag = Guid.NewGuid().ToString() : String.Empty;
 
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.CreateAgentVirtualStandbyNetworkAdapter()");
-                this.ExecuteServiceCall<VirtualMachineNetworkAdapterRequest>(uriTempate.BindByName(this.Uri, parameters), request, "POST");
+                this.ExecuteServiceCall<VirtualMachineNetworkAdapterRequest>(uriTemplate.BindByName(this.Uri, parameters), request, "POST");
                 logger.EndMark(uniqueTag);
             }
         }
@@ -449,7 +449,7 @@ namespace Replay.Core.Client
         /// </summary>
         public Task StartCreateAgentVirtualStandbyNetworkAdapter(VirtualMachineNetworkAdapterRequest request)
         {
-            var uriTempate = new UriTemplate("virtualstandbys/createadapter");
+            var uriTemplate = new UriTemplate("virtualstandbys/createadapter");
             var parameters = new NameValueCollection();
 
             var wrappedParameters = new List<object>();
@@ -474,7 +474,7 @@ namespace Replay.Core.Client
 
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.CreateAgentVirtualStandbyNetworkAdapter()");
 
-                var task = this.StartExecuteServiceCall<VirtualMachineNetworkAdapterRequest>(uriTempate.BindByName(this.Uri, parameters), request, "POST");
+                var task = this.StartExecuteServiceCall<VirtualMachineNetworkAdapterRequest>(uriTemplate.BindByName(this.Uri, parameters), request, "POST");
                 task.ContinueWith(t => logger.EndMark(uniqueTag));
                 return task;
             }
@@ -494,7 +494,7 @@ namespace Replay.Core.Client
         {
             // The agentId placeholder must match the key added to the parameters collection below,
             // or BindByName cannot fill it.
-            var uriTempate = new UriTemplate("{agentId}/pgs");
+            var uriTemplate = new UriTemplate("{agentId}/pgs");
             var parameters = new NameValueCollection();
             // The id is passed through ParameterEncoder before it is placed into the URI path
             // segment.
@@ -525,7 +525,7 @@ namespace Replay.Core.Client
                 logger.StartMark(uniqueTag, "WCF", "Replay.Core.Contracts.Export.IExportSchedulerManagement.SetAgentExportConfiguration()");
                 // Over HTTP the agent id travels only in the bound address, and the body carries
                 // just the configuration.
-                this.ExecuteServiceCall<AgentExportConfiguration>(uriTempate.BindByName(this.Uri, parameters), exportConfiguration, "PUT");
+                this.ExecuteServiceCall<AgentExportConfiguration>(uriTemplate.BindByName(this.Uri, parameters), exportConfiguration, "PUT");
                 logger.EndMark(uniqueTag);
             }
         }

@@ -97,8 +97,7 @@ namespace Replay.Core.Client
             {
                 // GET with no body. The reply is deserialized as FtbuConfiguration by the base
                 // client.
-                Replay.Core.Contracts.Appliance.Ftbu.FtbuConfiguration item = this.ExecuteServiceCall<Replay.Core.Contracts.Appliance.Ftbu.FtbuConfiguration>(uriTemplate.BindByName(Uri, queryStrings), "GET");
-                return item;
+                return this.ExecuteServiceCall<Replay.Core.Contracts.Appliance.Ftbu.FtbuConfiguration>(uriTemplate.BindByName(Uri, queryStrings), "GET");
             }
             finally
             {
@@ -163,8 +162,7 @@ namespace Replay.Core.Client
                 // The result is the base client's CachedResponse wrapper rather than a bare
                 // FtbuConfiguration. How a not-modified reply is represented is up to that
                 // wrapper.
-                WCFClientBase.CachedResponse<Replay.Core.Contracts.Appliance.Ftbu.FtbuConfiguration> item = base.ExecuteServiceCall<Replay.Core.Contracts.Appliance.Ftbu.FtbuConfiguration>(uriTemplate.BindByName(Uri, queryStrings), "GET", knownETag);
-                return item;
+                return base.ExecuteServiceCall<Replay.Core.Contracts.Appliance.Ftbu.FtbuConfiguration>(uriTemplate.BindByName(Uri, queryStrings), "GET", knownETag);
             }
             finally
             {
@@ -740,8 +738,7 @@ namespace Replay.Core.Client
             try
             {
                 // GET with the reply deserialized as BasicFtbuSetupJobState.
-                Replay.Core.Contracts.Appliance.Ftbu.BasicFtbuSetupJobState item = this.ExecuteServiceCall<Replay.Core.Contracts.Appliance.Ftbu.BasicFtbuSetupJobState>(uriTemplate.BindByName(Uri, queryStrings), "GET");
-                return item;
+                return this.ExecuteServiceCall<Replay.Core.Contracts.Appliance.Ftbu.BasicFtbuSetupJobState>(uriTemplate.BindByName(Uri, queryStrings), "GET");
             }
             finally
             {
@@ -794,8 +791,7 @@ namespace Replay.Core.Client
             logger.StartMark(id, "WCF", "Replay.Core.Contracts.Appliance.IFtbuApplianceManagement.GetBasicFtbuSetupJobState()");
             try
             {
-                WCFClientBase.CachedResponse<Replay.Core.Contracts.Appliance.Ftbu.BasicFtbuSetupJobState> item = base.ExecuteServiceCall<Replay.Core.Contracts.Appliance.Ftbu.BasicFtbuSetupJobState>(uriTemplate.BindByName(Uri, queryStrings), "GET", knownETag);
-                return item;
+                return base.ExecuteServiceCall<Replay.Core.Contracts.Appliance.Ftbu.BasicFtbuSetupJobState>(uriTemplate.BindByName(Uri, queryStrings), "GET", knownETag);
             }
             finally
             {
@@ -929,8 +925,7 @@ namespace Replay.Core.Client
             try
             {
                 // GET with the reply deserialized as bool.
-                bool item = this.ExecuteServiceCall<bool>(uriTemplate.BindByName(Uri, queryStrings), "GET");
-                return item;
+                return this.ExecuteServiceCall<bool>(uriTemplate.BindByName(Uri, queryStrings), "GET");
             }
             finally
             {
@@ -982,8 +977,7 @@ namespace Replay.Core.Client
             logger.StartMark(id, "WCF", "Replay.Core.Contracts.Appliance.IFtbuApplianceManagement.IsHostRebootRequired()");
             try
             {
-                WCFClientBase.CachedResponse<bool> item = base.ExecuteServiceCall<bool>(uriTemplate.BindByName(Uri, queryStrings), "GET", knownETag);
-                return item;
+                return base.ExecuteServiceCall<bool>(uriTemplate.BindByName(Uri, queryStrings), "GET", knownETag);
             }
             finally
             {
@@ -1282,8 +1276,7 @@ namespace Replay.Core.Client
             try
             {
                 // GET with the reply deserialized as FtbuExecutionModeDetails.
-                Replay.Core.Contracts.Appliance.FtbuExecutionModeDetails item = this.ExecuteServiceCall<Replay.Core.Contracts.Appliance.FtbuExecutionModeDetails>(uriTemplate.BindByName(Uri, queryStrings), "GET");
-                return item;
+                return this.ExecuteServiceCall<Replay.Core.Contracts.Appliance.FtbuExecutionModeDetails>(uriTemplate.BindByName(Uri, queryStrings), "GET");
             }
             finally
             {
@@ -1333,8 +1326,7 @@ namespace Replay.Core.Client
             logger.StartMark(id, "WCF", "Replay.Core.Contracts.Appliance.IFtbuApplianceManagement.GetFtbuExecutionModeDetails()");
             try
             {
-                WCFClientBase.CachedResponse<Replay.Core.Contracts.Appliance.FtbuExecutionModeDetails> item = base.ExecuteServiceCall<Replay.Core.Contracts.Appliance.FtbuExecutionModeDetails>(uriTemplate.BindByName(Uri, queryStrings), "GET", knownETag);
-                return item;
+                return base.ExecuteServiceCall<Replay.Core.Contracts.Appliance.FtbuExecutionModeDetails>(uriTemplate.BindByName(Uri, queryStrings), "GET", knownETag);
             }
             finally
             {
@@ -1392,8 +1384,7 @@ namespace Replay.Core.Client
             try
             {
                 // GET with no body, reply deserialized as ProvisioningPlan.
-                Replay.Core.Contracts.Appliance.ProvisioningPlan item = this.ExecuteServiceCall<Replay.Core.Contracts.Appliance.ProvisioningPlan>(uriTemplate.BindByName(Uri, queryStrings), "GET");
-                return item;
+                return this.ExecuteServiceCall<Replay.Core.Contracts.Appliance.ProvisioningPlan>(uriTemplate.BindByName(Uri, queryStrings), "GET");
             }
             finally
             {
@@ -1443,8 +1434,7 @@ namespace Replay.Core.Client
             logger.StartMark(id, "WCF", "Replay.Core.Contracts.Appliance.IFtbuApplianceManagement.GetDefaultProvisioningPlan()");
             try
             {
-                WCFClientBase.CachedResponse<Replay.Core.Contracts.Appliance.ProvisioningPlan> item = base.ExecuteServiceCall<Replay.Core.Contracts.Appliance.ProvisioningPlan>(uriTemplate.BindByName(Uri, queryStrings), "GET", knownETag);
-                return item;
+                return base.ExecuteServiceCall<Replay.Core.Contracts.Appliance.ProvisioningPlan>(uriTemplate.BindByName(Uri, queryStrings), "GET", knownETag);
             }
             finally
             {
@@ -1504,8 +1494,7 @@ namespace Replay.Core.Client
             {
                 // The two type arguments give the reply type first and the body type second.
                 // Swapping them would change what is serialized and what is deserialized.
-                Replay.Core.Contracts.Appliance.ProvisioningPlan item = this.ExecuteServiceCall<Replay.Core.Contracts.Appliance.ProvisioningPlan, Replay.Core.Contracts.Appliance.ProvisioningPlanRequest>(uriTemplate.BindByName(Uri, queryStrings), request, "POST");
-                return item;
+                return this.ExecuteServiceCall<Replay.Core.Contracts.Appliance.ProvisioningPlan, Replay.Core.Contracts.Appliance.ProvisioningPlanRequest>(uriTemplate.BindByName(Uri, queryStrings), request, "POST");
             }
             finally
             {

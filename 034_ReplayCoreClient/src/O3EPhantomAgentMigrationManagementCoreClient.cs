@@ -47,12 +47,12 @@ namespace Replay.Core.Client
         public ConfigureAgentMigrationResponse ConfigureAgentMigration(AgentMigrationParameters migrationParameters)
         {
             // The uri template
-            var uriTemplate7 = new UriTemplate("migration");
+            var uriTemplate = new UriTemplate("migration");
             // Template parameters
-            var templateParameters7 = new NameValueCollection();
+            var templateParameters = new NameValueCollection();
             // These are the arguments for the in-memory dispatch. The network path sends
             // migrationParameters as the POST body instead.
-            var parameters7List = new List<object> {migrationParameters};
+            var arguments = new List<object> {migrationParameters};
 
             if (DoInMemoryCalls)
             {
@@ -67,7 +67,7 @@ namespace Replay.Core.Client
                 logger.StartMark(uniqueId, "WCF", "Replay.Core.Contracts.O3E.Phantom.Migration.IO3EPhantomAgentMigrationManagement.ConfigureAgentMigration()");
                 // The service is addressed by contract interface name and method name, so these
                 // strings must match the contract exactly.
-                var serviceResult = ExecuteInMemoryServiceCall<ConfigureAgentMigrationResponse>("Replay.Core.Contracts.O3E.Phantom.Migration.IO3EPhantomAgentMigrationManagement", "ConfigureAgentMigration", parameters7List);
+                var serviceResult = ExecuteInMemoryServiceCall<ConfigureAgentMigrationResponse>("Replay.Core.Contracts.O3E.Phantom.Migration.IO3EPhantomAgentMigrationManagement", "ConfigureAgentMigration", arguments);
                 logger.EndMark(uniqueId);
                 return serviceResult;
             }
@@ -79,7 +79,7 @@ namespace Replay.Core.Client
                 // The empty parameter collection binds "migration" onto the base Uri. With a base
                 // of .../o3ePhantomAgentMigrationManagement/ this gives
                 // .../o3ePhantomAgentMigrationManagement/migration.
-                var serviceResult = ExecuteServiceCall<ConfigureAgentMigrationResponse, AgentMigrationParameters>(uriTemplate7.BindByName(Uri, templateParameters7), migrationParameters, "POST");
+                var serviceResult = ExecuteServiceCall<ConfigureAgentMigrationResponse, AgentMigrationParameters>(uriTemplate.BindByName(Uri, templateParameters), migrationParameters, "POST");
                 logger.EndMark(uniqueId);
 
 
@@ -94,12 +94,12 @@ namespace Replay.Core.Client
         public Task<ConfigureAgentMigrationResponse> StartConfigureAgentMigration(AgentMigrationParameters migrationParameters)
         {
             // The uri template
-            var uriTemplate10 = new UriTemplate("migration");
+            var uriTemplate = new UriTemplate("migration");
             // Template parameters
-            var templateParameters10 = new NameValueCollection();
+            var templateParameters = new NameValueCollection();
             // These are the arguments for the in-memory dispatch. The network path posts
             // migrationParameters as the body.
-            var parameters10List = new List<object> {migrationParameters};
+            var arguments = new List<object> {migrationParameters};
 
             if (DoInMemoryCalls)
             {
@@ -112,7 +112,7 @@ namespace Replay.Core.Client
                 {
 
                     var task = StartExecuteInMemoryServiceCall<ConfigureAgentMigrationResponse>("Replay.Core.Contracts.O3E.Phantom.Migration.IO3EPhantomAgentMigrationManagement",
-                        "ConfigureAgentMigration", parameters10List);
+                        "ConfigureAgentMigration", arguments);
 
                     // The continuation only ends the mark. The caller gets the service task
                     // itself, so its own continuations may run before EndMark does. A fault in the
@@ -127,7 +127,7 @@ namespace Replay.Core.Client
                 var performanceMarkerTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(performanceMarkerTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.Migration.IO3EPhantomAgentMigrationManagement.ConfigureAgentMigration()");
 
-                var task = StartExecuteServiceCall<ConfigureAgentMigrationResponse, AgentMigrationParameters>(uriTemplate10.BindByName(Uri, templateParameters10), migrationParameters,
+                var task = StartExecuteServiceCall<ConfigureAgentMigrationResponse, AgentMigrationParameters>(uriTemplate.BindByName(Uri, templateParameters), migrationParameters,
                     "POST");
                 // The returned task is the service task, not this continuation, so ending the mark
                 // never delays or changes the caller's result.
@@ -143,12 +143,12 @@ namespace Replay.Core.Client
         public void ContinueAgentMigration(string jobId)
         {
             // The uri template
-            var uriTemplate5 = new UriTemplate("migration/{jobId}");
+            var uriTemplate = new UriTemplate("migration/{jobId}");
             // Template parameters
-            var templateParameters5 = new NameValueCollection {{"jobId", ParameterEncoder.Encode(jobId)}};
+            var templateParameters = new NameValueCollection {{"jobId", ParameterEncoder.Encode(jobId)}};
             // The in-memory call gets the raw jobId. Only the network path below uses the encoded
             // copy bound into the URI.
-            var parameters5List = new List<object> {jobId};
+            var arguments = new List<object> {jobId};
 
             if (DoInMemoryCalls)
             {
@@ -161,7 +161,7 @@ namespace Replay.Core.Client
                 logger.StartMark(uniqueId, "WCF", "Replay.Core.Contracts.O3E.Phantom.Migration.IO3EPhantomAgentMigrationManagement.ContinueAgentMigration()");
                 // The contract and method names must match the service contract exactly for
                 // in-memory dispatch to find the method.
-                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.Migration.IO3EPhantomAgentMigrationManagement", "ContinueAgentMigration", parameters5List);
+                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.Migration.IO3EPhantomAgentMigrationManagement", "ContinueAgentMigration", arguments);
                 logger.EndMark(uniqueId);
                 return;
             }
@@ -171,7 +171,7 @@ namespace Replay.Core.Client
                 logger.StartMark(uniqueId, "WCF", "Replay.Core.Contracts.O3E.Phantom.Migration.IO3EPhantomAgentMigrationManagement.ContinueAgentMigration()");
 
                 // The jobId travels only in the URI path, so this POST sends no body.
-                ExecuteServiceCall(uriTemplate5.BindByName(Uri, templateParameters5), "POST");
+                ExecuteServiceCall(uriTemplate.BindByName(Uri, templateParameters), "POST");
                 logger.EndMark(uniqueId);
                 return; }
         }
@@ -184,12 +184,12 @@ namespace Replay.Core.Client
         public Task StartContinueAgentMigration(string jobId)
         {
             // The uri template
-            var uriTemplate8 = new UriTemplate("migration/{jobId}");
+            var uriTemplate = new UriTemplate("migration/{jobId}");
             // Template parameters
-            var templateParameters8 = new NameValueCollection {{"jobId", ParameterEncoder.Encode(jobId)}};
+            var templateParameters = new NameValueCollection {{"jobId", ParameterEncoder.Encode(jobId)}};
             // The in-memory path passes jobId unencoded. The encoded value is only used to build
             // the network URI.
-            var parameters8List = new List<object> {jobId};
+            var arguments = new List<object> {jobId};
 
             if (DoInMemoryCalls)
             {
@@ -202,7 +202,7 @@ namespace Replay.Core.Client
                 {
 
                     var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.Migration.IO3EPhantomAgentMigrationManagement",
-                        "ContinueAgentMigration", parameters8List);
+                        "ContinueAgentMigration", arguments);
 
                     // The mark ends after the in-memory task finishes, whether it succeeded or
                     // faulted. The caller awaits the original task, not this continuation.
@@ -215,7 +215,7 @@ namespace Replay.Core.Client
                 var performanceMarkerTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(performanceMarkerTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.Migration.IO3EPhantomAgentMigrationManagement.ContinueAgentMigration()");
 
-                var task = StartExecuteServiceCall(uriTemplate8.BindByName(Uri, templateParameters8), "POST");
+                var task = StartExecuteServiceCall(uriTemplate.BindByName(Uri, templateParameters), "POST");
                 // The mark ends when the network call finishes, even if it fails. The returned
                 // task is not the one that ends the mark.
                 task.ContinueWith(t => performanceLogger.EndMark(performanceMarkerTag));

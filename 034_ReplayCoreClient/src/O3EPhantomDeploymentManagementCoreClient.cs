@@ -48,42 +48,42 @@ namespace Replay.Core.Client
             // Values are encoded before binding so that characters with meaning in a path, such as
             // slashes in a host or path, stay inside one template segment.
             uriParams.Add("host", ParameterEncoder.Encode(host));
-            var xmlParams = new List<object>();
+            var arguments = new List<object>();
             // The raw, unencoded value goes to the in-memory call, since no URI is built on that
             // path.
-            xmlParams.Add(host);
+            arguments.Add(host);
 
             if (this.DoInMemoryCalls)
             {
-                WebPerformanceLogger profilingLogger0 = WebPerformanceLogger.Current;
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
                 // A fresh GUID key is drawn only when the current logger is the real
                 // implementation. Any other logger gets an empty key, so no GUID is spent when
                 // marks are not kept. Start and end must use this same key, which is why it is
                 // held in a local and not recomputed.
-                string profilingKey0 = (profilingLogger0 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
                 // The mark name is the full contract interface name plus the operation. The
                 // in-memory and HTTP branches share it, so timings from both modes land under one
                 // entry.
-                profilingLogger0.StartMark(profilingKey0, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.CheckRepositoryServiceState()");
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.CheckRepositoryServiceState()");
                 // In-memory calls skip the URI. The operation is found by contract name and method
-                // name, and its arguments by position in xmlParams. Entries must therefore keep
+                // name, and its arguments by position in arguments. Entries must therefore keep
                 // the parameter order of the contract method.
-                TargetMachineState result0 = ExecuteInMemoryServiceCall<TargetMachineState>("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "CheckRepositoryServiceState", xmlParams);
+                TargetMachineState result = ExecuteInMemoryServiceCall<TargetMachineState>("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "CheckRepositoryServiceState", arguments);
                 // EndMark is reached only if the call returns normally. If the call throws, the
                 // mark started above is left open for this key.
-                profilingLogger0.EndMark(profilingKey0);
-                return result0;
+                profilingLogger.EndMark(profilingKey);
+                return result;
             }
             else
             {
-                WebPerformanceLogger profilingLogger1 = WebPerformanceLogger.Current;
-                string profilingKey1 = (profilingLogger1 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger1.StartMark(profilingKey1, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.CheckRepositoryServiceState()");
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.CheckRepositoryServiceState()");
                 // Over HTTP the host travels only in the bound URI and the POST has no body. The
-                // xmlParams list is built but used only by the in-memory branch.
-                TargetMachineState result1 = ExecuteServiceCall<TargetMachineState>(uriTemplate.BindByName(this.Uri, uriParams), "POST");
-                profilingLogger1.EndMark(profilingKey1);
-                return result1;
+                // arguments list is built but used only by the in-memory branch.
+                TargetMachineState result = ExecuteServiceCall<TargetMachineState>(uriTemplate.BindByName(this.Uri, uriParams), "POST");
+                profilingLogger.EndMark(profilingKey);
+                return result;
             }
         }
 
@@ -96,8 +96,8 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("repostate/{host}");
             var uriParams = new NameValueCollection();
             uriParams.Add("host", ParameterEncoder.Encode(host));
-            var xmlParams = new List<object>();
-            xmlParams.Add(host);
+            var arguments = new List<object>();
+            arguments.Add(host);
 
             if (this.DoInMemoryCalls)
             {
@@ -105,7 +105,7 @@ namespace Replay.Core.Client
                 string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
                 profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.CheckRepositoryServiceState()");
 
-                Task<TargetMachineState> profilingTask = StartExecuteInMemoryServiceCall<TargetMachineState>("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "CheckRepositoryServiceState", xmlParams);
+                Task<TargetMachineState> profilingTask = StartExecuteInMemoryServiceCall<TargetMachineState>("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "CheckRepositoryServiceState", arguments);
                 // The continuation runs EndMark whether the call succeeds, faults or is cancelled.
                 // The method returns the service task, not the continuation. So a caller awaiting
                 // it can resume before EndMark has run, and must not rely on the mark being closed
@@ -135,26 +135,26 @@ namespace Replay.Core.Client
             var uriParams = new NameValueCollection();
             // Encoded for the URI only. The in-memory list below receives the raw id.
             uriParams.Add("sessionId", ParameterEncoder.Encode(sessionId));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
 
             if (this.DoInMemoryCalls)
             {
-                WebPerformanceLogger profilingLogger0 = WebPerformanceLogger.Current;
-                string profilingKey0 = (profilingLogger0 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger0.StartMark(profilingKey0, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.GetServiceState()");
-                TargetMachineInfo result0 = ExecuteInMemoryServiceCall<TargetMachineInfo>("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "GetServiceState", xmlParams);
-                profilingLogger0.EndMark(profilingKey0);
-                return result0;
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.GetServiceState()");
+                TargetMachineInfo result = ExecuteInMemoryServiceCall<TargetMachineInfo>("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "GetServiceState", arguments);
+                profilingLogger.EndMark(profilingKey);
+                return result;
             }
             else
             {
-                WebPerformanceLogger profilingLogger1 = WebPerformanceLogger.Current;
-                string profilingKey1 = (profilingLogger1 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger1.StartMark(profilingKey1, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.GetServiceState()");
-                TargetMachineInfo result1 = ExecuteServiceCall<TargetMachineInfo>(uriTemplate.BindByName(this.Uri, uriParams), "POST");
-                profilingLogger1.EndMark(profilingKey1);
-                return result1;
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.GetServiceState()");
+                TargetMachineInfo result = ExecuteServiceCall<TargetMachineInfo>(uriTemplate.BindByName(this.Uri, uriParams), "POST");
+                profilingLogger.EndMark(profilingKey);
+                return result;
             }
         }
 
@@ -166,8 +166,8 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("serviceState/{sessionId}");
             var uriParams = new NameValueCollection();
             uriParams.Add("sessionId", ParameterEncoder.Encode(sessionId));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
 
             if (this.DoInMemoryCalls)
             {
@@ -175,7 +175,7 @@ namespace Replay.Core.Client
                 string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
                 profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.GetServiceState()");
 
-                Task<TargetMachineInfo> profilingTask = StartExecuteInMemoryServiceCall<TargetMachineInfo>("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "GetServiceState", xmlParams);
+                Task<TargetMachineInfo> profilingTask = StartExecuteInMemoryServiceCall<TargetMachineInfo>("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "GetServiceState", arguments);
                 profilingTask.ContinueWith(t => { profilingLogger.EndMark(profilingKey); });
                 return profilingTask;
             }
@@ -203,30 +203,30 @@ namespace Replay.Core.Client
             // The repository path is encoded so separators in it do not split the template
             // segment.
             uriParams.Add("repositoryPath", ParameterEncoder.Encode(repositoryPath));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(repositoryPath);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(repositoryPath);
             // The optional parameters are added last, matching the contract's argument order. A
             // null value is passed through as is.
-            xmlParams.Add(deploymentOptionalParameters);
+            arguments.Add(deploymentOptionalParameters);
 
             if (this.DoInMemoryCalls)
             {
-                WebPerformanceLogger profilingLogger0 = WebPerformanceLogger.Current;
-                string profilingKey0 = (profilingLogger0 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger0.StartMark(profilingKey0, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.ValidateO3EDeploymentDestinations()");
-                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "ValidateO3EDeploymentDestinations", xmlParams);
-                profilingLogger0.EndMark(profilingKey0);
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.ValidateO3EDeploymentDestinations()");
+                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "ValidateO3EDeploymentDestinations", arguments);
+                profilingLogger.EndMark(profilingKey);
             }
             else
             {
-                WebPerformanceLogger profilingLogger1 = WebPerformanceLogger.Current;
-                string profilingKey1 = (profilingLogger1 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger1.StartMark(profilingKey1, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.ValidateO3EDeploymentDestinations()");
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.ValidateO3EDeploymentDestinations()");
                 // The type argument names the body type, the optional parameters. This call reads
                 // no result from the response.
                 ExecuteServiceCall<DeploymentOptionalParameters>(uriTemplate.BindByName(this.Uri, uriParams), deploymentOptionalParameters, "POST");
-                profilingLogger1.EndMark(profilingKey1);
+                profilingLogger.EndMark(profilingKey);
             }
         }
 
@@ -240,10 +240,10 @@ namespace Replay.Core.Client
             var uriParams = new NameValueCollection();
             uriParams.Add("sessionId", ParameterEncoder.Encode(sessionId));
             uriParams.Add("repositoryPath", ParameterEncoder.Encode(repositoryPath));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(repositoryPath);
-            xmlParams.Add(deploymentOptionalParameters);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(repositoryPath);
+            arguments.Add(deploymentOptionalParameters);
 
             if (this.DoInMemoryCalls)
             {
@@ -251,7 +251,7 @@ namespace Replay.Core.Client
                 string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
                 profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.ValidateO3EDeploymentDestinations()");
 
-                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "ValidateO3EDeploymentDestinations", xmlParams);
+                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "ValidateO3EDeploymentDestinations", arguments);
                 profilingTask.ContinueWith(t => { profilingLogger.EndMark(profilingKey); });
                 return profilingTask;
             }
@@ -277,26 +277,26 @@ namespace Replay.Core.Client
             var uriParams = new NameValueCollection();
             uriParams.Add("sessionId", ParameterEncoder.Encode(sessionId));
             uriParams.Add("repositoryPath", ParameterEncoder.Encode(repositoryPath));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(repositoryPath);
-            xmlParams.Add(deploymentOptionalParameters);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(repositoryPath);
+            arguments.Add(deploymentOptionalParameters);
 
             if (this.DoInMemoryCalls)
             {
-                WebPerformanceLogger profilingLogger0 = WebPerformanceLogger.Current;
-                string profilingKey0 = (profilingLogger0 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger0.StartMark(profilingKey0, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.TestRepositoryDrivesPerformance()");
-                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "TestRepositoryDrivesPerformance", xmlParams);
-                profilingLogger0.EndMark(profilingKey0);
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.TestRepositoryDrivesPerformance()");
+                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "TestRepositoryDrivesPerformance", arguments);
+                profilingLogger.EndMark(profilingKey);
             }
             else
             {
-                WebPerformanceLogger profilingLogger1 = WebPerformanceLogger.Current;
-                string profilingKey1 = (profilingLogger1 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger1.StartMark(profilingKey1, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.TestRepositoryDrivesPerformance()");
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.TestRepositoryDrivesPerformance()");
                 ExecuteServiceCall<DeploymentOptionalParameters>(uriTemplate.BindByName(this.Uri, uriParams), deploymentOptionalParameters, "POST");
-                profilingLogger1.EndMark(profilingKey1);
+                profilingLogger.EndMark(profilingKey);
             }
         }
 
@@ -310,10 +310,10 @@ namespace Replay.Core.Client
             var uriParams = new NameValueCollection();
             uriParams.Add("sessionId", ParameterEncoder.Encode(sessionId));
             uriParams.Add("repositoryPath", ParameterEncoder.Encode(repositoryPath));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(repositoryPath);
-            xmlParams.Add(deploymentOptionalParameters);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(repositoryPath);
+            arguments.Add(deploymentOptionalParameters);
 
             if (this.DoInMemoryCalls)
             {
@@ -321,7 +321,7 @@ namespace Replay.Core.Client
                 string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
                 profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.TestRepositoryDrivesPerformance()");
 
-                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "TestRepositoryDrivesPerformance", xmlParams);
+                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "TestRepositoryDrivesPerformance", arguments);
                 profilingTask.ContinueWith(t => { profilingLogger.EndMark(profilingKey); });
                 return profilingTask;
             }
@@ -347,26 +347,26 @@ namespace Replay.Core.Client
             var uriParams = new NameValueCollection();
             uriParams.Add("sessionId", ParameterEncoder.Encode(sessionId));
             uriParams.Add("repositoryPath", ParameterEncoder.Encode(repositoryPath));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(repositoryPath);
-            xmlParams.Add(deploymentOptionalParameters);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(repositoryPath);
+            arguments.Add(deploymentOptionalParameters);
 
             if (this.DoInMemoryCalls)
             {
-                WebPerformanceLogger profilingLogger0 = WebPerformanceLogger.Current;
-                string profilingKey0 = (profilingLogger0 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger0.StartMark(profilingKey0, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.StartRepositoryDrivesPerformanceTest()");
-                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "StartRepositoryDrivesPerformanceTest", xmlParams);
-                profilingLogger0.EndMark(profilingKey0);
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.StartRepositoryDrivesPerformanceTest()");
+                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "StartRepositoryDrivesPerformanceTest", arguments);
+                profilingLogger.EndMark(profilingKey);
             }
             else
             {
-                WebPerformanceLogger profilingLogger1 = WebPerformanceLogger.Current;
-                string profilingKey1 = (profilingLogger1 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger1.StartMark(profilingKey1, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.StartRepositoryDrivesPerformanceTest()");
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.StartRepositoryDrivesPerformanceTest()");
                 ExecuteServiceCall<DeploymentOptionalParameters>(uriTemplate.BindByName(this.Uri, uriParams), deploymentOptionalParameters, "POST");
-                profilingLogger1.EndMark(profilingKey1);
+                profilingLogger.EndMark(profilingKey);
             }
         }
 
@@ -380,10 +380,10 @@ namespace Replay.Core.Client
             var uriParams = new NameValueCollection();
             uriParams.Add("sessionId", ParameterEncoder.Encode(sessionId));
             uriParams.Add("repositoryPath", ParameterEncoder.Encode(repositoryPath));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(repositoryPath);
-            xmlParams.Add(deploymentOptionalParameters);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(repositoryPath);
+            arguments.Add(deploymentOptionalParameters);
 
             if (this.DoInMemoryCalls)
             {
@@ -391,7 +391,7 @@ namespace Replay.Core.Client
                 string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
                 profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.StartRepositoryDrivesPerformanceTest()");
 
-                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "StartRepositoryDrivesPerformanceTest", xmlParams);
+                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "StartRepositoryDrivesPerformanceTest", arguments);
                 profilingTask.ContinueWith(t => { profilingLogger.EndMark(profilingKey); });
                 return profilingTask;
             }
@@ -420,31 +420,31 @@ namespace Replay.Core.Client
             // reserved characters.
             uriParams.Add("reinstallRequired", ParameterEncoder.Encode(reinstallRequired));
             uriParams.Add("changeLoginCredentialsRequired", ParameterEncoder.Encode(changeLoginCredentialsRequired));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(reinstallRequired);
-            xmlParams.Add(changeLoginCredentialsRequired);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(reinstallRequired);
+            arguments.Add(changeLoginCredentialsRequired);
             // Credentials are added last, after the three path values, matching the contract
             // parameter order used by the in-memory dispatch.
-            xmlParams.Add(credentials);
+            arguments.Add(credentials);
 
             if (this.DoInMemoryCalls)
             {
-                WebPerformanceLogger profilingLogger0 = WebPerformanceLogger.Current;
-                string profilingKey0 = (profilingLogger0 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger0.StartMark(profilingKey0, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.InitializeDeploymentSession()");
-                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "InitializeDeploymentSession", xmlParams);
-                profilingLogger0.EndMark(profilingKey0);
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.InitializeDeploymentSession()");
+                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "InitializeDeploymentSession", arguments);
+                profilingLogger.EndMark(profilingKey);
             }
             else
             {
-                WebPerformanceLogger profilingLogger1 = WebPerformanceLogger.Current;
-                string profilingKey1 = (profilingLogger1 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger1.StartMark(profilingKey1, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.InitializeDeploymentSession()");
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.InitializeDeploymentSession()");
                 // Over HTTP the credentials object is the POST body, not part of the URI. The
                 // other three values travel in the path.
                 ExecuteServiceCall<O3ECredentials>(uriTemplate.BindByName(this.Uri, uriParams), credentials, "POST");
-                profilingLogger1.EndMark(profilingKey1);
+                profilingLogger.EndMark(profilingKey);
             }
         }
 
@@ -459,11 +459,11 @@ namespace Replay.Core.Client
             uriParams.Add("sessionId", ParameterEncoder.Encode(sessionId));
             uriParams.Add("reinstallRequired", ParameterEncoder.Encode(reinstallRequired));
             uriParams.Add("changeLoginCredentialsRequired", ParameterEncoder.Encode(changeLoginCredentialsRequired));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(reinstallRequired);
-            xmlParams.Add(changeLoginCredentialsRequired);
-            xmlParams.Add(credentials);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(reinstallRequired);
+            arguments.Add(changeLoginCredentialsRequired);
+            arguments.Add(credentials);
 
             if (this.DoInMemoryCalls)
             {
@@ -471,7 +471,7 @@ namespace Replay.Core.Client
                 string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
                 profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.InitializeDeploymentSession()");
 
-                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "InitializeDeploymentSession", xmlParams);
+                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "InitializeDeploymentSession", arguments);
                 profilingTask.ContinueWith(t => { profilingLogger.EndMark(profilingKey); });
                 return profilingTask;
             }
@@ -499,26 +499,26 @@ namespace Replay.Core.Client
             // The server id is encoded like the session id, so both stay within their own
             // segments.
             uriParams.Add("serverId", ParameterEncoder.Encode(serverId));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(serverId);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(serverId);
 
             if (this.DoInMemoryCalls)
             {
-                WebPerformanceLogger profilingLogger0 = WebPerformanceLogger.Current;
-                string profilingKey0 = (profilingLogger0 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger0.StartMark(profilingKey0, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.InitializeUpgradeSession()");
-                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "InitializeUpgradeSession", xmlParams);
-                profilingLogger0.EndMark(profilingKey0);
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.InitializeUpgradeSession()");
+                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "InitializeUpgradeSession", arguments);
+                profilingLogger.EndMark(profilingKey);
             }
             else
             {
-                WebPerformanceLogger profilingLogger1 = WebPerformanceLogger.Current;
-                string profilingKey1 = (profilingLogger1 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger1.StartMark(profilingKey1, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.InitializeUpgradeSession()");
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.InitializeUpgradeSession()");
                 // No body and no result type, so the response content is not read here.
                 ExecuteServiceCall(uriTemplate.BindByName(this.Uri, uriParams), "POST");
-                profilingLogger1.EndMark(profilingKey1);
+                profilingLogger.EndMark(profilingKey);
             }
         }
 
@@ -531,9 +531,9 @@ namespace Replay.Core.Client
             var uriParams = new NameValueCollection();
             uriParams.Add("sessionId", ParameterEncoder.Encode(sessionId));
             uriParams.Add("serverId", ParameterEncoder.Encode(serverId));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(serverId);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(serverId);
 
             if (this.DoInMemoryCalls)
             {
@@ -541,7 +541,7 @@ namespace Replay.Core.Client
                 string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
                 profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.InitializeUpgradeSession()");
 
-                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "InitializeUpgradeSession", xmlParams);
+                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "InitializeUpgradeSession", arguments);
                 profilingTask.ContinueWith(t => { profilingLogger.EndMark(profilingKey); });
                 return profilingTask;
             }
@@ -572,27 +572,27 @@ namespace Replay.Core.Client
             var uriParams = new NameValueCollection();
             uriParams.Add("sessionId", ParameterEncoder.Encode(sessionId));
             uriParams.Add("serverId", ParameterEncoder.Encode(serverId));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(serverId);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(serverId);
 
             if (this.DoInMemoryCalls)
             {
-                WebPerformanceLogger profilingLogger0 = WebPerformanceLogger.Current;
-                string profilingKey0 = (profilingLogger0 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger0.StartMark(profilingKey0, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.UpgradeServer()");
-                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "UpgradeServer", xmlParams);
-                profilingLogger0.EndMark(profilingKey0);
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.UpgradeServer()");
+                ExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "UpgradeServer", arguments);
+                profilingLogger.EndMark(profilingKey);
             }
             else
             {
-                WebPerformanceLogger profilingLogger1 = WebPerformanceLogger.Current;
-                string profilingKey1 = (profilingLogger1 is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                profilingLogger1.StartMark(profilingKey1, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.UpgradeServer()");
+                WebPerformanceLogger profilingLogger = WebPerformanceLogger.Current;
+                string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.UpgradeServer()");
                 // The call blocks until the service answers. This client waits on no later
                 // progress of the upgrade.
                 ExecuteServiceCall(uriTemplate.BindByName(this.Uri, uriParams), "POST");
-                profilingLogger1.EndMark(profilingKey1);
+                profilingLogger.EndMark(profilingKey);
             }
         }
 
@@ -606,9 +606,9 @@ namespace Replay.Core.Client
             var uriParams = new NameValueCollection();
             uriParams.Add("sessionId", ParameterEncoder.Encode(sessionId));
             uriParams.Add("serverId", ParameterEncoder.Encode(serverId));
-            var xmlParams = new List<object>();
-            xmlParams.Add(sessionId);
-            xmlParams.Add(serverId);
+            var arguments = new List<object>();
+            arguments.Add(sessionId);
+            arguments.Add(serverId);
 
             if (this.DoInMemoryCalls)
             {
@@ -616,7 +616,7 @@ namespace Replay.Core.Client
                 string profilingKey = (profilingLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
                 profilingLogger.StartMark(profilingKey, "WCF", "Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement.UpgradeServer()");
 
-                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "UpgradeServer", xmlParams);
+                Task profilingTask = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.O3E.Phantom.O3EServiceDeployment.IO3EPhantomDeploymentManagement", "UpgradeServer", arguments);
                 profilingTask.ContinueWith(t => { profilingLogger.EndMark(profilingKey); });
                 return profilingTask;
             }

@@ -66,10 +66,10 @@ namespace Replay.Core.Client {
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.IsO3EEnabled()");
             // This operation is a POST with no body even though it only reads a flag. The verb
             // here must match the one the service route expects.
-            Boolean rr = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "POST"
+            Boolean httpResult = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "POST"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -131,10 +131,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.IsO3EDeploymentEnabled()");
-            Boolean rr = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "POST"
+            Boolean httpResult = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "POST"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -189,10 +189,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.GetConfiguration()");
-            O3EServiceConfiguration rr = ExecuteServiceCall<O3EServiceConfiguration>(template.BindByName(Uri, bindings), "GET"
+            O3EServiceConfiguration httpResult = ExecuteServiceCall<O3EServiceConfiguration>(template.BindByName(Uri, bindings), "GET"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -243,9 +243,9 @@ namespace Replay.Core.Client {
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.GetConfiguration()");
             // knownETag is handed to the base call, which returns a CachedResponse. Whether the
             // body is refetched or reused depends on what the base class does with the tag.
-            CachedResponse<O3EServiceConfiguration> rr = ExecuteServiceCall<O3EServiceConfiguration>(template.BindByName(Uri, bindings), "GET", knownETag);
+            CachedResponse<O3EServiceConfiguration> httpResult = ExecuteServiceCall<O3EServiceConfiguration>(template.BindByName(Uri, bindings), "GET", knownETag);
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -348,10 +348,10 @@ namespace Replay.Core.Client {
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.CreateRepository()");
             // The two generic arguments are the response type first and the body type second.
             // Swapping them changes what is serialized and what is parsed.
-            O3ECreateRepositoryResponse rr = ExecuteServiceCall<O3ECreateRepositoryResponse, O3ERepositoryOverallConfiguration>(template.BindByName(Uri, bindings), overallConfiguration, "PUT"
+            O3ECreateRepositoryResponse httpResult = ExecuteServiceCall<O3ECreateRepositoryResponse, O3ERepositoryOverallConfiguration>(template.BindByName(Uri, bindings), overallConfiguration, "PUT"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -415,10 +415,10 @@ namespace Replay.Core.Client {
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.TestConnection()");
             // The credentials object is sent as the POST body, not in the URL.
-            Boolean rr = ExecuteServiceCall<Boolean, Replay.Common.O3E.Phantom.Contracts.O3ECredentials>(template.BindByName(Uri, bindings), repositoryCredentials, "POST"
+            Boolean httpResult = ExecuteServiceCall<Boolean, Replay.Common.O3E.Phantom.Contracts.O3ECredentials>(template.BindByName(Uri, bindings), repositoryCredentials, "POST"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -476,10 +476,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.GetRepositories()");
-            O3ERepositoryInfoDictionary rr = ExecuteServiceCall<O3ERepositoryInfoDictionary>(template.BindByName(Uri, bindings), "GET"
+            O3ERepositoryInfoDictionary httpResult = ExecuteServiceCall<O3ERepositoryInfoDictionary>(template.BindByName(Uri, bindings), "GET"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -523,9 +523,9 @@ namespace Replay.Core.Client {
             WebPerformanceLogger logger = WebPerformanceLogger.Current;
             String startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.GetRepositories()");
-            CachedResponse<O3ERepositoryInfoDictionary> rr = ExecuteServiceCall<O3ERepositoryInfoDictionary>(template.BindByName(Uri, bindings), "GET", knownETag);
+            CachedResponse<O3ERepositoryInfoDictionary> httpResult = ExecuteServiceCall<O3ERepositoryInfoDictionary>(template.BindByName(Uri, bindings), "GET", knownETag);
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -571,10 +571,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.GetRepositoryById()");
-            O3ERepositoryInfo rr = ExecuteServiceCall<O3ERepositoryInfo>(template.BindByName(Uri, bindings), "GET"
+            O3ERepositoryInfo httpResult = ExecuteServiceCall<O3ERepositoryInfo>(template.BindByName(Uri, bindings), "GET"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -621,9 +621,9 @@ namespace Replay.Core.Client {
             WebPerformanceLogger logger = WebPerformanceLogger.Current;
             String startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.GetRepositoryById()");
-            CachedResponse<O3ERepositoryInfo> rr = ExecuteServiceCall<O3ERepositoryInfo>(template.BindByName(Uri, bindings), "GET", knownETag);
+            CachedResponse<O3ERepositoryInfo> httpResult = ExecuteServiceCall<O3ERepositoryInfo>(template.BindByName(Uri, bindings), "GET", knownETag);
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -670,10 +670,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.RepositoryExists()");
-            Boolean rr = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET"
+            Boolean httpResult = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -720,9 +720,9 @@ namespace Replay.Core.Client {
             WebPerformanceLogger logger = WebPerformanceLogger.Current;
             String startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.RepositoryExists()");
-            CachedResponse<Boolean> rr = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET", knownETag);
+            CachedResponse<Boolean> httpResult = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET", knownETag);
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -776,10 +776,10 @@ namespace Replay.Core.Client {
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.Delete()");
             // A DELETE with no body; the Guid returned is whatever the service sends back for this
             // operation.
-            Guid rr = ExecuteServiceCall<Guid>(template.BindByName(Uri, bindings), "DELETE"
+            Guid httpResult = ExecuteServiceCall<Guid>(template.BindByName(Uri, bindings), "DELETE"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -904,10 +904,10 @@ namespace Replay.Core.Client {
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.CheckRepository()");
             // The request is the whole POST body; there are no path bindings for this route.
-            Guid rr = ExecuteServiceCall<Guid, O3ERepositoryCheckRequest>(template.BindByName(Uri, bindings), request, "POST"
+            Guid httpResult = ExecuteServiceCall<Guid, O3ERepositoryCheckRequest>(template.BindByName(Uri, bindings), request, "POST"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -963,10 +963,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.MaintainRepository()");
-            Guid rr = ExecuteServiceCall<Guid, O3ERepositoryCheckRequest>(template.BindByName(Uri, bindings), request, "POST"
+            Guid httpResult = ExecuteServiceCall<Guid, O3ERepositoryCheckRequest>(template.BindByName(Uri, bindings), request, "POST"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1150,10 +1150,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.IsRepositoryFrozen()");
-            Boolean rr = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET"
+            Boolean httpResult = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1200,9 +1200,9 @@ namespace Replay.Core.Client {
             WebPerformanceLogger logger = WebPerformanceLogger.Current;
             String startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.IsRepositoryFrozen()");
-            CachedResponse<Boolean> rr = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET", knownETag);
+            CachedResponse<Boolean> httpResult = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET", knownETag);
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1250,10 +1250,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.HasRecoveryPointsInRepository()");
-            Boolean rr = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET"
+            Boolean httpResult = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1304,9 +1304,9 @@ namespace Replay.Core.Client {
             WebPerformanceLogger logger = WebPerformanceLogger.Current;
             String startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.HasRecoveryPointsInRepository()");
-            CachedResponse<Boolean> rr = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET", knownETag);
+            CachedResponse<Boolean> httpResult = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET", knownETag);
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1353,10 +1353,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.GetStoredCoresInRepository()");
-            O3ERepositoryStoredCoreInfoCollection rr = ExecuteServiceCall<O3ERepositoryStoredCoreInfoCollection, Replay.Common.O3E.Phantom.Contracts.O3ECredentials>(template.BindByName(Uri, bindings), credentials, "POST"
+            O3ERepositoryStoredCoreInfoCollection httpResult = ExecuteServiceCall<O3ERepositoryStoredCoreInfoCollection, Replay.Common.O3E.Phantom.Contracts.O3ECredentials>(template.BindByName(Uri, bindings), credentials, "POST"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1421,10 +1421,10 @@ namespace Replay.Core.Client {
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.OpenExistingRepository()");
             // Opening an existing repository is a PUT with the request as body and both ids in the
             // path.
-            Guid rr = ExecuteServiceCall<Guid, OpenExistingO3ERepositoryRequest>(template.BindByName(Uri, bindings), request, "PUT"
+            Guid httpResult = ExecuteServiceCall<Guid, OpenExistingO3ERepositoryRequest>(template.BindByName(Uri, bindings), request, "PUT"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1488,10 +1488,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.GetSnapshotVersionInfo()");
-            Replay.Common.O3E.Phantom.Contracts.O3EVersionInfo rr = ExecuteServiceCall<Replay.Common.O3E.Phantom.Contracts.O3EVersionInfo>(template.BindByName(Uri, bindings), "GET"
+            Replay.Common.O3E.Phantom.Contracts.O3EVersionInfo httpResult = ExecuteServiceCall<Replay.Common.O3E.Phantom.Contracts.O3EVersionInfo>(template.BindByName(Uri, bindings), "GET"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1542,9 +1542,9 @@ namespace Replay.Core.Client {
             WebPerformanceLogger logger = WebPerformanceLogger.Current;
             String startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.GetSnapshotVersionInfo()");
-            CachedResponse<Replay.Common.O3E.Phantom.Contracts.O3EVersionInfo> rr = ExecuteServiceCall<Replay.Common.O3E.Phantom.Contracts.O3EVersionInfo>(template.BindByName(Uri, bindings), "GET", knownETag);
+            CachedResponse<Replay.Common.O3E.Phantom.Contracts.O3EVersionInfo> httpResult = ExecuteServiceCall<Replay.Common.O3E.Phantom.Contracts.O3EVersionInfo>(template.BindByName(Uri, bindings), "GET", knownETag);
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1595,10 +1595,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.IsSecurityKeyPassphraseValid()");
-            Boolean rr = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET"
+            Boolean httpResult = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1651,9 +1651,9 @@ namespace Replay.Core.Client {
             WebPerformanceLogger logger = WebPerformanceLogger.Current;
             String startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.IsSecurityKeyPassphraseValid()");
-            CachedResponse<Boolean> rr = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET", knownETag);
+            CachedResponse<Boolean> httpResult = ExecuteServiceCall<Boolean>(template.BindByName(Uri, bindings), "GET", knownETag);
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1701,10 +1701,10 @@ namespace Replay.Core.Client {
             logger = WebPerformanceLogger.Current;
             startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.GetRepositoryStorageGroupsInfo()");
-            O3ERepositoryStorageGroupInfoCollection rr = ExecuteServiceCall<O3ERepositoryStorageGroupInfoCollection>(template.BindByName(Uri, bindings), "GET"
+            O3ERepositoryStorageGroupInfoCollection httpResult = ExecuteServiceCall<O3ERepositoryStorageGroupInfoCollection>(template.BindByName(Uri, bindings), "GET"
                         );
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>
@@ -1751,9 +1751,9 @@ namespace Replay.Core.Client {
             WebPerformanceLogger logger = WebPerformanceLogger.Current;
             String startMarkTag = ((logger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty);
             logger.StartMark(startMarkTag, "WCF", "Replay.Core.Contracts.O3E.Phantom.IO3EPhantomManagement.GetRepositoryStorageGroupsInfo()");
-            CachedResponse<O3ERepositoryStorageGroupInfoCollection> rr = ExecuteServiceCall<O3ERepositoryStorageGroupInfoCollection>(template.BindByName(Uri, bindings), "GET", knownETag);
+            CachedResponse<O3ERepositoryStorageGroupInfoCollection> httpResult = ExecuteServiceCall<O3ERepositoryStorageGroupInfoCollection>(template.BindByName(Uri, bindings), "GET", knownETag);
             logger.EndMark(startMarkTag);
-            return rr;
+            return httpResult;
         }
 
         /// <summary>

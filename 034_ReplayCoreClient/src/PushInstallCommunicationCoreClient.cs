@@ -151,9 +151,9 @@ namespace Replay.Core.Client
         var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
         string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
         performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.PushInstall.IPushInstallCommunication.GetInstallationStatus()");
-        // The in-memory result is cast to int, so the service must return an int here; any other
-        // type throws an invalid cast.
-        int result = (int) this.ExecuteInMemoryServiceCall< int >( typeof(Replay.Core.Contracts.PushInstall.IPushInstallCommunication).FullName, "GetInstallationStatus", methodParameters );
+        // The in-memory result is read as an int, so the service must return an int here; any
+        // other type throws an invalid cast.
+        int result = this.ExecuteInMemoryServiceCall< int >( typeof(Replay.Core.Contracts.PushInstall.IPushInstallCommunication).FullName, "GetInstallationStatus", methodParameters );
         performanceLogger.EndMark(tag);
         return result;
 

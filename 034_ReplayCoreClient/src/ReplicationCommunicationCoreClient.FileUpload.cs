@@ -31,7 +31,7 @@ namespace Replay.Core.Client
             // collection stays empty.
             var uri = new UriTemplate("slave/exchange");
 			var parameters = new NameValueCollection();
-            var pathSegments = new List<object>();
+            var arguments = new List<object>();
             
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
             // A fresh GUID is made only for the real logger implementation, so that overlapping
@@ -74,12 +74,12 @@ namespace Replay.Core.Client
 			// The name is encoded before binding. A name holding '/' or other reserved characters
 			// would otherwise change the shape of the path.
 			parameters.Add("fileName", ParameterEncoder.Encode(fileName));
-            var pathSegments = new List<object>();
+            var arguments = new List<object>();
             // In-memory dispatch passes these values to the service operation by position. They
             // must keep the contract's parameter order: fileName first, then
             // exchangeServerVersion.
-            pathSegments.Add(fileName);
-            pathSegments.Add(exchangeServerVersion);
+            arguments.Add(fileName);
+            arguments.Add(exchangeServerVersion);
 
             // Both branches must report the same operation name to the logger, so that in-memory
             // and HTTP timings can be compared.
@@ -91,7 +91,7 @@ namespace Replay.Core.Client
                 // The in-memory call is resolved by interface name and method name as strings.
                 // Renaming the contract method without updating this literal breaks the call at
                 // run time, not at compile time.
-                var invokeResult = ExecuteInMemoryServiceCall<Replay.Common.Contracts.FileTransferring.FileInformation>("Replay.Core.Contracts.Replication.IReplicationCommunication","GetFileInfoForExchangeDll", pathSegments);
+                var invokeResult = ExecuteInMemoryServiceCall<Replay.Common.Contracts.FileTransferring.FileInformation>("Replay.Core.Contracts.Replication.IReplicationCommunication","GetFileInfoForExchangeDll", arguments);
                 // EndMark must get the same tag that StartMark received, or the mark is never
                 // closed.
                 performanceLogger.EndMark(tag);
@@ -127,9 +127,9 @@ namespace Replay.Core.Client
             var uri = new UriTemplate("slave/exchange/dllinfo/{fileName}");
 			var parameters = new NameValueCollection();
 			parameters.Add("fileName", ParameterEncoder.Encode(fileName));
-            var pathSegments = new List<object>();
-            pathSegments.Add(fileName);
-            pathSegments.Add(exchangeServerVersion);
+            var arguments = new List<object>();
+            arguments.Add(fileName);
+            arguments.Add(exchangeServerVersion);
 
             if (DoInMemoryCalls)
             {
@@ -138,7 +138,7 @@ namespace Replay.Core.Client
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetFileInfoForExchangeDll()");
                 // The in-memory async path still returns a Task, so callers can treat both paths
                 // the same way.
-                var task = StartExecuteInMemoryServiceCall<Replay.Common.Contracts.FileTransferring.FileInformation>("Replay.Core.Contracts.Replication.IReplicationCommunication","GetFileInfoForExchangeDll", pathSegments);
+                var task = StartExecuteInMemoryServiceCall<Replay.Common.Contracts.FileTransferring.FileInformation>("Replay.Core.Contracts.Replication.IReplicationCommunication","GetFileInfoForExchangeDll", arguments);
                 // The mark is closed in a continuation, so the recorded time covers the whole
                 // asynchronous call rather than only its start.
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); });
@@ -173,17 +173,17 @@ namespace Replay.Core.Client
         {
             var uri = new UriTemplate("slave/newsession/");
 			var parameters = new NameValueCollection();
-            var pathSegments = new List<object>();
+            var arguments = new List<object>();
             // The whole request object is the only argument of the operation, so in-memory
             // dispatch gets exactly one segment.
-            pathSegments.Add(fileUploadRequest);
+            arguments.Add(fileUploadRequest);
 
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.StartNewUploadSession()");
-                var invokeResult = ExecuteInMemoryServiceCall<Replay.Common.Contracts.FileTransferring.FileReceiveResponse>("Replay.Core.Contracts.Replication.IReplicationCommunication","StartNewUploadSession", pathSegments);
+                var invokeResult = ExecuteInMemoryServiceCall<Replay.Common.Contracts.FileTransferring.FileReceiveResponse>("Replay.Core.Contracts.Replication.IReplicationCommunication","StartNewUploadSession", arguments);
                 performanceLogger.EndMark(tag);
                 return invokeResult;
             }
@@ -215,15 +215,15 @@ namespace Replay.Core.Client
         {
             var uri = new UriTemplate("slave/newsession/");
 			var parameters = new NameValueCollection();
-            var pathSegments = new List<object>();
-            pathSegments.Add(fileUploadRequest);
+            var arguments = new List<object>();
+            arguments.Add(fileUploadRequest);
 
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.StartNewUploadSession()");
-                var task = StartExecuteInMemoryServiceCall<Replay.Common.Contracts.FileTransferring.FileReceiveResponse>("Replay.Core.Contracts.Replication.IReplicationCommunication","StartNewUploadSession", pathSegments);
+                var task = StartExecuteInMemoryServiceCall<Replay.Common.Contracts.FileTransferring.FileReceiveResponse>("Replay.Core.Contracts.Replication.IReplicationCommunication","StartNewUploadSession", arguments);
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); });
                 return task;
             }
@@ -263,9 +263,9 @@ namespace Replay.Core.Client
 			var parameters = new NameValueCollection();
 			parameters.Add("uploadSessionId", ParameterEncoder.Encode(uploadSessionId));
 			parameters.Add("dataSize", ParameterEncoder.Encode(dataSize));
-            var pathSegments = new List<object>();
-            pathSegments.Add(uploadSessionId);
-            pathSegments.Add(dataSize);
+            var arguments = new List<object>();
+            arguments.Add(uploadSessionId);
+            arguments.Add(dataSize);
 
             // Chunk uploads skip the performance marks and the in-memory branch. The body is
             // streamed from content as is, and this path always goes over HTTP.
@@ -292,9 +292,9 @@ namespace Replay.Core.Client
 			var parameters = new NameValueCollection();
 			parameters.Add("uploadSessionId", ParameterEncoder.Encode(uploadSessionId));
 			parameters.Add("dataSize", ParameterEncoder.Encode(dataSize));
-            var pathSegments = new List<object>();
-            pathSegments.Add(uploadSessionId);
-            pathSegments.Add(dataSize);
+            var arguments = new List<object>();
+            arguments.Add(uploadSessionId);
+            arguments.Add(dataSize);
 
             // The stream task is returned directly, with no timing continuation attached.
             return StartStreamExecuteServiceCall(uri.BindByName(Uri, parameters), "POST", content);
@@ -320,8 +320,8 @@ namespace Replay.Core.Client
             var uri = new UriTemplate("slave/sessions/{uploadSessionId}/");
 			var parameters = new NameValueCollection();
 			parameters.Add("uploadSessionId", ParameterEncoder.Encode(uploadSessionId));
-            var pathSegments = new List<object>();
-            pathSegments.Add(uploadSessionId);
+            var arguments = new List<object>();
+            arguments.Add(uploadSessionId);
 
             if (DoInMemoryCalls)
             {
@@ -329,7 +329,7 @@ namespace Replay.Core.Client
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.EndUploadFile()");
                 // The operation has no return value, so the non-generic in-memory call is used.
-                ExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication","EndUploadFile", pathSegments);
+                ExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication","EndUploadFile", arguments);
                 performanceLogger.EndMark(tag);
             }
             else
@@ -360,15 +360,15 @@ namespace Replay.Core.Client
             var uri = new UriTemplate("slave/sessions/{uploadSessionId}/");
 			var parameters = new NameValueCollection();
 			parameters.Add("uploadSessionId", ParameterEncoder.Encode(uploadSessionId));
-            var pathSegments = new List<object>();
-            pathSegments.Add(uploadSessionId);
+            var arguments = new List<object>();
+            arguments.Add(uploadSessionId);
 
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.EndUploadFile()");
-                var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication","EndUploadFile", pathSegments);
+                var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication","EndUploadFile", arguments);
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); });
                 return task;
             }
@@ -405,15 +405,15 @@ namespace Replay.Core.Client
             var uri = new UriTemplate("slave/sessions/{uploadSessionId}/");
 			var parameters = new NameValueCollection();
 			parameters.Add("uploadSessionId", ParameterEncoder.Encode(uploadSessionId));
-            var pathSegments = new List<object>();
-            pathSegments.Add(uploadSessionId);
+            var arguments = new List<object>();
+            arguments.Add(uploadSessionId);
 
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.CancelUploadFile()");
-                ExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication","CancelUploadFile", pathSegments);
+                ExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication","CancelUploadFile", arguments);
                 performanceLogger.EndMark(tag);
             }
             else
@@ -444,15 +444,15 @@ namespace Replay.Core.Client
             var uri = new UriTemplate("slave/sessions/{uploadSessionId}/");
 			var parameters = new NameValueCollection();
 			parameters.Add("uploadSessionId", ParameterEncoder.Encode(uploadSessionId));
-            var pathSegments = new List<object>();
-            pathSegments.Add(uploadSessionId);
+            var arguments = new List<object>();
+            arguments.Add(uploadSessionId);
 
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.CancelUploadFile()");
-                var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication","CancelUploadFile", pathSegments);
+                var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication","CancelUploadFile", arguments);
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); });
                 return task;
             }
@@ -490,8 +490,8 @@ namespace Replay.Core.Client
             var uri = new UriTemplate("slave/agents/{agentId}");
 			var parameters = new NameValueCollection();
 			parameters.Add("agentId", ParameterEncoder.Encode(agentId));
-            var pathSegments = new List<object>();
-            pathSegments.Add(agentId);
+            var arguments = new List<object>();
+            arguments.Add(agentId);
 
             if (DoInMemoryCalls)
             {
@@ -500,7 +500,7 @@ namespace Replay.Core.Client
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRepositoryFreeSpaceForAgent()");
                 // The result is an unsigned 64-bit count, so large repositories fit without
                 // overflow and the value is never negative.
-                var invokeResult = ExecuteInMemoryServiceCall<System.UInt64>("Replay.Core.Contracts.Replication.IReplicationCommunication","GetRepositoryFreeSpaceForAgent", pathSegments);
+                var invokeResult = ExecuteInMemoryServiceCall<System.UInt64>("Replay.Core.Contracts.Replication.IReplicationCommunication","GetRepositoryFreeSpaceForAgent", arguments);
                 performanceLogger.EndMark(tag);
                 return invokeResult;
             }
@@ -533,15 +533,15 @@ namespace Replay.Core.Client
             var uri = new UriTemplate("slave/agents/{agentId}");
 			var parameters = new NameValueCollection();
 			parameters.Add("agentId", ParameterEncoder.Encode(agentId));
-            var pathSegments = new List<object>();
-            pathSegments.Add(agentId);
+            var arguments = new List<object>();
+            arguments.Add(agentId);
 
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRepositoryFreeSpaceForAgent()");
-                var task = StartExecuteInMemoryServiceCall<System.UInt64>("Replay.Core.Contracts.Replication.IReplicationCommunication","GetRepositoryFreeSpaceForAgent", pathSegments);
+                var task = StartExecuteInMemoryServiceCall<System.UInt64>("Replay.Core.Contracts.Replication.IReplicationCommunication","GetRepositoryFreeSpaceForAgent", arguments);
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); });
                 return task;
             }
@@ -576,8 +576,8 @@ namespace Replay.Core.Client
             var uri = new UriTemplate("slave/agents/{agentId}");
 			var parameters = new NameValueCollection();
 			parameters.Add("agentId", ParameterEncoder.Encode(agentId));
-            var pathSegments = new List<object>();
-            pathSegments.Add(agentId);
+            var arguments = new List<object>();
+            arguments.Add(agentId);
 
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
@@ -606,8 +606,8 @@ namespace Replay.Core.Client
             var uri = new UriTemplate("slave/agents/{agentId}");
 			var parameters = new NameValueCollection();
 			parameters.Add("agentId", ParameterEncoder.Encode(agentId));
-            var pathSegments = new List<object>();
-            pathSegments.Add(agentId);
+            var arguments = new List<object>();
+            arguments.Add(agentId);
 
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
@@ -638,15 +638,15 @@ namespace Replay.Core.Client
             var uri = new UriTemplate("slave/agents/{agentId}/replication/verifyStart");
 			var parameters = new NameValueCollection();
 			parameters.Add("agentId", ParameterEncoder.Encode(agentId));
-            var pathSegments = new List<object>();
-            pathSegments.Add(agentId);
+            var arguments = new List<object>();
+            arguments.Add(agentId);
 
             if (DoInMemoryCalls)
             {
                 WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.VerifyReplicationAbility()");
-                ExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication","VerifyReplicationAbility", pathSegments);
+                ExecuteInMemoryServiceCall("Replay.Core.Contracts.Replication.IReplicationCommunication","VerifyReplicationAbility", arguments);
                 performanceLogger.EndMark(tag);
             }
             else

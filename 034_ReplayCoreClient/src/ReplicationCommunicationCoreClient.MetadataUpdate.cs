@@ -30,8 +30,8 @@ namespace Replay.Core.Client
             // parameters, because the in-process call resolves the contract method by name and
             // passes these values positionally.
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
-            serviceParameters.Add((object)metadataUpdateRequest);
+            serviceParameters.Add(agentId);
+            serviceParameters.Add(metadataUpdateRequest);
            
             // When in-memory calls are on, the request is dispatched by contract interface and
             // method name, so the URL built above goes unused.
@@ -76,8 +76,8 @@ namespace Replay.Core.Client
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
-            serviceParameters.Add((object)metadataUpdateRequest);
+            serviceParameters.Add(agentId);
+            serviceParameters.Add(metadataUpdateRequest);
            
             if (DoInMemoryCalls)
             {
@@ -115,7 +115,7 @@ namespace Replay.Core.Client
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
+            serviceParameters.Add(agentId);
            
             if (DoInMemoryCalls)
             {
@@ -148,7 +148,7 @@ namespace Replay.Core.Client
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
+            serviceParameters.Add(agentId);
            
             if (DoInMemoryCalls)
             {
@@ -180,7 +180,7 @@ namespace Replay.Core.Client
             // Built for symmetry with the other methods but never read here, because there is no
             // in-memory path.
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
+            serviceParameters.Add(agentId);
            
             {
                 var pl = Replay.Profiling.WebPerformanceLogger.Current;
@@ -208,7 +208,7 @@ namespace Replay.Core.Client
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
+            serviceParameters.Add(agentId);
            
             var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
             string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
@@ -230,7 +230,7 @@ namespace Replay.Core.Client
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
+            serviceParameters.Add(agentId);
            
             if (DoInMemoryCalls)
             {
@@ -265,7 +265,7 @@ namespace Replay.Core.Client
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
+            serviceParameters.Add(agentId);
            
             if (DoInMemoryCalls)
             {
@@ -294,7 +294,7 @@ namespace Replay.Core.Client
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
+            serviceParameters.Add(agentId);
            
             if (DoInMemoryCalls)
             {
@@ -327,7 +327,7 @@ namespace Replay.Core.Client
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
+            serviceParameters.Add(agentId);
            
             if (DoInMemoryCalls)
             {
@@ -356,7 +356,7 @@ namespace Replay.Core.Client
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
+            serviceParameters.Add(agentId);
            
             {
                 var pl = Replay.Profiling.WebPerformanceLogger.Current;
@@ -379,7 +379,7 @@ namespace Replay.Core.Client
             NameValueCollection values = new NameValueCollection();
             values.Add("agentId", ParameterEncoder.Encode(agentId));
             List<object> serviceParameters = new List<object>();
-            serviceParameters.Add((object)agentId);
+            serviceParameters.Add(agentId);
            
             var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
             string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;

@@ -37,12 +37,12 @@ namespace Replay.Core.Client
 					// same tag to pair up.
 					string inMemoryPerformanceLogTag = inMemoryPerformenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
 					inMemoryPerformenceLogger.StartMark(inMemoryPerformanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemand()");					Task<AgentRepositoryRelationshipCollection> task = StartExecuteInMemoryServiceCall<AgentRepositoryRelationshipCollection>("Replay.Core.Contracts.Replication.IReplicationCommunication", "GetAgentRepositoryRelationshipsByDemand",
-						parameterValues);					task.ContinueWith(t => inMemoryPerformenceLogger.EndMark(inMemoryPerformanceLogTag));					return task;				}				var performenceLogger = WebPerformanceLogger.Current;
-				string performanceLogTag = performenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-				performenceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemand()");
+						parameterValues);					task.ContinueWith(t => inMemoryPerformenceLogger.EndMark(inMemoryPerformanceLogTag));					return task;				}				var performanceLogger = WebPerformanceLogger.Current;
+				string performanceLogTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				performanceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemand()");
 				// No path or query values are bound, so the request always goes to the fixed
 				// relative path under the client's base Uri.
-				Task<AgentRepositoryRelationshipCollection> executeTask = StartExecuteServiceCall<AgentRepositoryRelationshipCollection>(template.BindByName(Uri, parameters),"GET");				executeTask.ContinueWith(t => performenceLogger.EndMark(performanceLogTag));				return executeTask;
+				Task<AgentRepositoryRelationshipCollection> executeTask = StartExecuteServiceCall<AgentRepositoryRelationshipCollection>(template.BindByName(Uri, parameters),"GET");				executeTask.ContinueWith(t => performanceLogger.EndMark(performanceLogTag));				return executeTask;
 			}
 			/// <summary>
 			/// Caching request for the agent/repository relationship collection.
@@ -60,13 +60,13 @@ namespace Replay.Core.Client
 				// contract, a matching knownETag makes the call throw an HttpException with
 				// NotModified instead of returning a body. The caller has to treat that exception
 				// as "keep the cached copy" and not as an error.
-				UriTemplate template = new UriTemplate("slave/cores/agentRepositoryRelationshipsByDemand");				var parameters = new NameValueCollection();				var parameterValues = new List<object>();				var performenceLogger = WebPerformanceLogger.Current;
-				string performanceLogTag = performenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-				performenceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemand()");
+				UriTemplate template = new UriTemplate("slave/cores/agentRepositoryRelationshipsByDemand");				var parameters = new NameValueCollection();				var parameterValues = new List<object>();				var performanceLogger = WebPerformanceLogger.Current;
+				string performanceLogTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				performanceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemand()");
 				// EndMark sits after the call with no try/finally, so if the server answers
 				// NotModified or fails, the exception skips it and the mark opened above is never
 				// closed.
-				CachedResponse<AgentRepositoryRelationshipCollection> task = ExecuteServiceCall<AgentRepositoryRelationshipCollection>(template.BindByName(Uri, parameters),"GET", knownETag);				performenceLogger.EndMark(performanceLogTag);				return task;
+				CachedResponse<AgentRepositoryRelationshipCollection> task = ExecuteServiceCall<AgentRepositoryRelationshipCollection>(template.BindByName(Uri, parameters),"GET", knownETag);				performanceLogger.EndMark(performanceLogTag);				return task;
 			}
 
 			/// <summary>
@@ -83,14 +83,14 @@ namespace Replay.Core.Client
 				// This is the asynchronous form of the cached request and likewise always goes
 				// over HTTP. A NotModified answer shows up as a faulted task and not as a thrown
 				// exception.
-				UriTemplate template = new UriTemplate("slave/cores/agentRepositoryRelationshipsByDemand");				var parameters = new NameValueCollection();				var parameterValues = new List<object>();				var performenceLogger = WebPerformanceLogger.Current;
-				string performanceLogTag = performenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-				performenceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemand()");
+				UriTemplate template = new UriTemplate("slave/cores/agentRepositoryRelationshipsByDemand");				var parameters = new NameValueCollection();				var parameterValues = new List<object>();				var performanceLogger = WebPerformanceLogger.Current;
+				string performanceLogTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				performanceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemand()");
 				// The continuation runs whether the task succeeds, faults or is cancelled, so the
 				// mark is closed on every outcome. The task that is returned is the request itself
 				// and not the continuation, so callers observe the request's own fault and not the
 				// logging step.
-				Task<CachedResponse<AgentRepositoryRelationshipCollection>> executeTask = StartExecuteServiceCall<AgentRepositoryRelationshipCollection>(template.BindByName(Uri, parameters),"GET", knownETag);				executeTask.ContinueWith(t => performenceLogger.EndMark(performanceLogTag));				return executeTask;
+				Task<CachedResponse<AgentRepositoryRelationshipCollection>> executeTask = StartExecuteServiceCall<AgentRepositoryRelationshipCollection>(template.BindByName(Uri, parameters),"GET", knownETag);				executeTask.ContinueWith(t => performanceLogger.EndMark(performanceLogTag));				return executeTask;
 			}
 
 			/// <summary>
@@ -107,17 +107,17 @@ namespace Replay.Core.Client
 				// The core info is sent as the PUT body over HTTP and as the only entry of
 				// parameterValues in memory. Both paths must carry the same single argument for
 				// the server method to bind.
-				UriTemplate template = new UriTemplate("slave/cores/agentRepositoryRelationshipsByDemandByCoreInfo");				var parameters = new NameValueCollection();				var parameterValues = new List<object>();				parameterValues.Add(coreInfo);				if(DoInMemoryCalls)				{					var performenceLogger2 = WebPerformanceLogger.Current;
-					string performanceLogTag2 = performenceLogger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				UriTemplate template = new UriTemplate("slave/cores/agentRepositoryRelationshipsByDemandByCoreInfo");				var parameters = new NameValueCollection();				var parameterValues = new List<object>();				parameterValues.Add(coreInfo);				if(DoInMemoryCalls)				{					var inMemoryPerformanceLogger = WebPerformanceLogger.Current;
+					string performanceLogTag2 = inMemoryPerformanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
 					// The synchronous in-memory path closes its mark only if the call returns
 					// normally; an exception thrown here leaves the mark open.
-					performenceLogger2.StartMark(performanceLogTag2, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemandByCoreInfo()");					var returnValue = ExecuteInMemoryServiceCall<AgentRepositoryRelationshipCollection>("Replay.Core.Contracts.Replication.IReplicationCommunication", "GetAgentRepositoryRelationshipsByDemandByCoreInfo",
-						parameterValues);					performenceLogger2.EndMark(performanceLogTag2);					return returnValue;				}				var performenceLogger = WebPerformanceLogger.Current;
-				string performanceLogTag = performenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-				performenceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemandByCoreInfo()");
+					inMemoryPerformanceLogger.StartMark(performanceLogTag2, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemandByCoreInfo()");					var returnValue = ExecuteInMemoryServiceCall<AgentRepositoryRelationshipCollection>("Replay.Core.Contracts.Replication.IReplicationCommunication", "GetAgentRepositoryRelationshipsByDemandByCoreInfo",
+						parameterValues);					inMemoryPerformanceLogger.EndMark(performanceLogTag2);					return returnValue;				}				var performanceLogger = WebPerformanceLogger.Current;
+				string performanceLogTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				performanceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemandByCoreInfo()");
 				// PUT is used so the request can carry the core info as a body, even though the
 				// call only reads data.
-				var returnValue2 = ExecuteServiceCall<AgentRepositoryRelationshipCollection, RemoteCoreSummaryInfo>(template.BindByName(Uri, parameters), coreInfo, "PUT");				performenceLogger.EndMark(performanceLogTag);				return returnValue2;
+				var returnValue2 = ExecuteServiceCall<AgentRepositoryRelationshipCollection, RemoteCoreSummaryInfo>(template.BindByName(Uri, parameters), coreInfo, "PUT");				performanceLogger.EndMark(performanceLogTag);				return returnValue2;
 			}
 			/// <summary>
 			/// Gets a promise that a collection of agent/repository relationships for the specified core will be available.
@@ -136,22 +136,22 @@ namespace Replay.Core.Client
 				UriTemplate template = new UriTemplate("slave/cores/agentRepositoryRelationshipsByDemandByCoreInfo");				var parameters = new NameValueCollection();				var parameterValues = new List<object>();				parameterValues.Add(coreInfo);				if(DoInMemoryCalls)				{					var inMemoryPerformenceLogger = WebPerformanceLogger.Current;
 					string inMemoryPerformanceLogTag = inMemoryPerformenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
 					inMemoryPerformenceLogger.StartMark(inMemoryPerformanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemandByCoreInfo()");					Task<AgentRepositoryRelationshipCollection> task = StartExecuteInMemoryServiceCall<AgentRepositoryRelationshipCollection>("Replay.Core.Contracts.Replication.IReplicationCommunication", "GetAgentRepositoryRelationshipsByDemandByCoreInfo",
-						parameterValues);					task.ContinueWith(t => inMemoryPerformenceLogger.EndMark(inMemoryPerformanceLogTag));					return task;				}				var performenceLogger = WebPerformanceLogger.Current;
-				string performanceLogTag = performenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-				performenceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemandByCoreInfo()");
-				Task<AgentRepositoryRelationshipCollection> executeTask = StartExecuteServiceCall<AgentRepositoryRelationshipCollection, RemoteCoreSummaryInfo>(template.BindByName(Uri, parameters),coreInfo,"PUT");				executeTask.ContinueWith(t => performenceLogger.EndMark(performanceLogTag));				return executeTask;
+						parameterValues);					task.ContinueWith(t => inMemoryPerformenceLogger.EndMark(inMemoryPerformanceLogTag));					return task;				}				var performanceLogger = WebPerformanceLogger.Current;
+				string performanceLogTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				performanceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetAgentRepositoryRelationshipsByDemandByCoreInfo()");
+				Task<AgentRepositoryRelationshipCollection> executeTask = StartExecuteServiceCall<AgentRepositoryRelationshipCollection, RemoteCoreSummaryInfo>(template.BindByName(Uri, parameters),coreInfo,"PUT");				executeTask.ContinueWith(t => performanceLogger.EndMark(performanceLogTag));				return executeTask;
 			}
 			public Guid StartNewO3EDirectVolumeImageReplicationSession(StartO3EDirectVolumeImageReplicationSessionRequest request)
 			{
 				// The new session id comes back as a Guid, and callers go on to use it in the path
 				// segments of the direct replication calls below.
-				UriTemplate template = new UriTemplate("slave/directreplicationsessions/new");				var parameters = new NameValueCollection();				var parameterValues = new List<object>();				parameterValues.Add(request);				if(DoInMemoryCalls)				{					var performenceLogger2 = WebPerformanceLogger.Current;
-					string performanceLogTag2 = performenceLogger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-					performenceLogger2.StartMark(performanceLogTag2, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.StartNewO3EDirectVolumeImageReplicationSession()");					var returnValue = ExecuteInMemoryServiceCall<Guid>("Replay.Core.Contracts.Replication.IReplicationCommunication", "StartNewO3EDirectVolumeImageReplicationSession",
-						parameterValues);					performenceLogger2.EndMark(performanceLogTag2);					return returnValue;				}				var performenceLogger = WebPerformanceLogger.Current;
-				string performanceLogTag = performenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-				performenceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.StartNewO3EDirectVolumeImageReplicationSession()");
-				var returnValue2 = ExecuteServiceCall<Guid, StartO3EDirectVolumeImageReplicationSessionRequest>(template.BindByName(Uri, parameters), request, "POST");				performenceLogger.EndMark(performanceLogTag);				return returnValue2;
+				UriTemplate template = new UriTemplate("slave/directreplicationsessions/new");				var parameters = new NameValueCollection();				var parameterValues = new List<object>();				parameterValues.Add(request);				if(DoInMemoryCalls)				{					var inMemoryPerformanceLogger = WebPerformanceLogger.Current;
+					string performanceLogTag2 = inMemoryPerformanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+					inMemoryPerformanceLogger.StartMark(performanceLogTag2, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.StartNewO3EDirectVolumeImageReplicationSession()");					var returnValue = ExecuteInMemoryServiceCall<Guid>("Replay.Core.Contracts.Replication.IReplicationCommunication", "StartNewO3EDirectVolumeImageReplicationSession",
+						parameterValues);					inMemoryPerformanceLogger.EndMark(performanceLogTag2);					return returnValue;				}				var performanceLogger = WebPerformanceLogger.Current;
+				string performanceLogTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				performanceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.StartNewO3EDirectVolumeImageReplicationSession()");
+				var returnValue2 = ExecuteServiceCall<Guid, StartO3EDirectVolumeImageReplicationSessionRequest>(template.BindByName(Uri, parameters), request, "POST");				performanceLogger.EndMark(performanceLogTag);				return returnValue2;
 			}
 			/// <summary>
 			/// The doubled "Start" in the name is this class's asynchronous prefix placed in front
@@ -163,10 +163,10 @@ namespace Replay.Core.Client
 				UriTemplate template = new UriTemplate("slave/directreplicationsessions/new");				var parameters = new NameValueCollection();				var parameterValues = new List<object>();				parameterValues.Add(request);				if(DoInMemoryCalls)				{					var inMemoryPerformenceLogger = WebPerformanceLogger.Current;
 					string inMemoryPerformanceLogTag = inMemoryPerformenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
 					inMemoryPerformenceLogger.StartMark(inMemoryPerformanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.StartNewO3EDirectVolumeImageReplicationSession()");					Task<Guid> task = StartExecuteInMemoryServiceCall<Guid>("Replay.Core.Contracts.Replication.IReplicationCommunication", "StartNewO3EDirectVolumeImageReplicationSession",
-						parameterValues);					task.ContinueWith(t => inMemoryPerformenceLogger.EndMark(inMemoryPerformanceLogTag));					return task;				}				var performenceLogger = WebPerformanceLogger.Current;
-				string performanceLogTag = performenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-				performenceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.StartNewO3EDirectVolumeImageReplicationSession()");
-				Task<Guid> executeTask = StartExecuteServiceCall<Guid, StartO3EDirectVolumeImageReplicationSessionRequest>(template.BindByName(Uri, parameters),request,"POST");				executeTask.ContinueWith(t => performenceLogger.EndMark(performanceLogTag));				return executeTask;
+						parameterValues);					task.ContinueWith(t => inMemoryPerformenceLogger.EndMark(inMemoryPerformanceLogTag));					return task;				}				var performanceLogger = WebPerformanceLogger.Current;
+				string performanceLogTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				performanceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.StartNewO3EDirectVolumeImageReplicationSession()");
+				Task<Guid> executeTask = StartExecuteServiceCall<Guid, StartO3EDirectVolumeImageReplicationSessionRequest>(template.BindByName(Uri, parameters),request,"POST");				executeTask.ContinueWith(t => performanceLogger.EndMark(performanceLogTag));				return executeTask;
 			}
 			public Stream O3EDirectNegotiateData(string agentId, string jobId, string sessionId, HttpContent content)
 			{
@@ -193,23 +193,23 @@ namespace Replay.Core.Client
 			/// </summary>
 			public O3ERemoteConnectionDescription GetRemoteAgentRepositoryConnectionDescription(string agentId, string jobId, string sessionId)
 			{
-				UriTemplate template = new UriTemplate("slave/agents/{agentId}/{jobId}/{sessionId}/repoconnectiondescription");				var parameters = new NameValueCollection();				parameters.Add("agentId", ParameterEncoder.Encode(agentId));				parameters.Add("jobId", ParameterEncoder.Encode(jobId));				parameters.Add("sessionId", ParameterEncoder.Encode(sessionId));				var parameterValues = new List<object>();				parameterValues.Add(agentId);				parameterValues.Add(jobId);				parameterValues.Add(sessionId);				if(DoInMemoryCalls)				{					var performenceLogger2 = WebPerformanceLogger.Current;
-					string performanceLogTag2 = performenceLogger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-					performenceLogger2.StartMark(performanceLogTag2, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteAgentRepositoryConnectionDescription()");					var returnValue = ExecuteInMemoryServiceCall<O3ERemoteConnectionDescription>("Replay.Core.Contracts.Replication.IReplicationCommunication", "GetRemoteAgentRepositoryConnectionDescription",
-						parameterValues);					performenceLogger2.EndMark(performanceLogTag2);					return returnValue;				}				var performenceLogger = WebPerformanceLogger.Current;
-				string performanceLogTag = performenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-				performenceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteAgentRepositoryConnectionDescription()");
-				var returnValue2 = ExecuteServiceCall<O3ERemoteConnectionDescription>(template.BindByName(Uri, parameters),"GET");				performenceLogger.EndMark(performanceLogTag);				return returnValue2;
+				UriTemplate template = new UriTemplate("slave/agents/{agentId}/{jobId}/{sessionId}/repoconnectiondescription");				var parameters = new NameValueCollection();				parameters.Add("agentId", ParameterEncoder.Encode(agentId));				parameters.Add("jobId", ParameterEncoder.Encode(jobId));				parameters.Add("sessionId", ParameterEncoder.Encode(sessionId));				var parameterValues = new List<object>();				parameterValues.Add(agentId);				parameterValues.Add(jobId);				parameterValues.Add(sessionId);				if(DoInMemoryCalls)				{					var inMemoryPerformanceLogger = WebPerformanceLogger.Current;
+					string performanceLogTag2 = inMemoryPerformanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+					inMemoryPerformanceLogger.StartMark(performanceLogTag2, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteAgentRepositoryConnectionDescription()");					var returnValue = ExecuteInMemoryServiceCall<O3ERemoteConnectionDescription>("Replay.Core.Contracts.Replication.IReplicationCommunication", "GetRemoteAgentRepositoryConnectionDescription",
+						parameterValues);					inMemoryPerformanceLogger.EndMark(performanceLogTag2);					return returnValue;				}				var performanceLogger = WebPerformanceLogger.Current;
+				string performanceLogTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				performanceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteAgentRepositoryConnectionDescription()");
+				var returnValue2 = ExecuteServiceCall<O3ERemoteConnectionDescription>(template.BindByName(Uri, parameters),"GET");				performanceLogger.EndMark(performanceLogTag);				return returnValue2;
 			}
 			public Task<O3ERemoteConnectionDescription> StartGetRemoteAgentRepositoryConnectionDescription(string agentId, string jobId, string sessionId)
 			{
 				UriTemplate template = new UriTemplate("slave/agents/{agentId}/{jobId}/{sessionId}/repoconnectiondescription");				var parameters = new NameValueCollection();				parameters.Add("agentId", ParameterEncoder.Encode(agentId));				parameters.Add("jobId", ParameterEncoder.Encode(jobId));				parameters.Add("sessionId", ParameterEncoder.Encode(sessionId));				var parameterValues = new List<object>();				parameterValues.Add(agentId);				parameterValues.Add(jobId);				parameterValues.Add(sessionId);				if(DoInMemoryCalls)				{					var inMemoryPerformenceLogger = WebPerformanceLogger.Current;
 					string inMemoryPerformanceLogTag = inMemoryPerformenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
 					inMemoryPerformenceLogger.StartMark(inMemoryPerformanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteAgentRepositoryConnectionDescription()");					Task<O3ERemoteConnectionDescription> task = StartExecuteInMemoryServiceCall<O3ERemoteConnectionDescription>("Replay.Core.Contracts.Replication.IReplicationCommunication", "GetRemoteAgentRepositoryConnectionDescription",
-						parameterValues);					task.ContinueWith(t => inMemoryPerformenceLogger.EndMark(inMemoryPerformanceLogTag));					return task;				}				var performenceLogger = WebPerformanceLogger.Current;
-				string performanceLogTag = performenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-				performenceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteAgentRepositoryConnectionDescription()");
-				Task<O3ERemoteConnectionDescription> executeTask = StartExecuteServiceCall<O3ERemoteConnectionDescription>(template.BindByName(Uri, parameters),"GET");				executeTask.ContinueWith(t => performenceLogger.EndMark(performanceLogTag));				return executeTask;
+						parameterValues);					task.ContinueWith(t => inMemoryPerformenceLogger.EndMark(inMemoryPerformanceLogTag));					return task;				}				var performanceLogger = WebPerformanceLogger.Current;
+				string performanceLogTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				performanceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteAgentRepositoryConnectionDescription()");
+				Task<O3ERemoteConnectionDescription> executeTask = StartExecuteServiceCall<O3ERemoteConnectionDescription>(template.BindByName(Uri, parameters),"GET");				executeTask.ContinueWith(t => performanceLogger.EndMark(performanceLogTag));				return executeTask;
 			}
 			/// <summary>
 			/// Caching request the remote machine's connection description - i.e. connection hostname, ip address, port, etc.
@@ -220,10 +220,10 @@ namespace Replay.Core.Client
 			{
 				// This always goes over HTTP with the ETag. Under the documented contract, a match
 				// raises NotModified, and then the EndMark below is skipped.
-				UriTemplate template = new UriTemplate("slave/agents/{agentId}/{jobId}/{sessionId}/repoconnectiondescription");				var parameters = new NameValueCollection();				parameters.Add("agentId", ParameterEncoder.Encode(agentId));				parameters.Add("jobId", ParameterEncoder.Encode(jobId));				parameters.Add("sessionId", ParameterEncoder.Encode(sessionId));				var parameterValues = new List<object>();				parameterValues.Add(agentId);				parameterValues.Add(jobId);				parameterValues.Add(sessionId);				var performenceLogger = WebPerformanceLogger.Current;
-				string performanceLogTag = performenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-				performenceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteAgentRepositoryConnectionDescription()");
-				CachedResponse<O3ERemoteConnectionDescription> task = ExecuteServiceCall<O3ERemoteConnectionDescription>(template.BindByName(Uri, parameters),"GET", knownETag);				performenceLogger.EndMark(performanceLogTag);				return task;
+				UriTemplate template = new UriTemplate("slave/agents/{agentId}/{jobId}/{sessionId}/repoconnectiondescription");				var parameters = new NameValueCollection();				parameters.Add("agentId", ParameterEncoder.Encode(agentId));				parameters.Add("jobId", ParameterEncoder.Encode(jobId));				parameters.Add("sessionId", ParameterEncoder.Encode(sessionId));				var parameterValues = new List<object>();				parameterValues.Add(agentId);				parameterValues.Add(jobId);				parameterValues.Add(sessionId);				var performanceLogger = WebPerformanceLogger.Current;
+				string performanceLogTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				performanceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteAgentRepositoryConnectionDescription()");
+				CachedResponse<O3ERemoteConnectionDescription> task = ExecuteServiceCall<O3ERemoteConnectionDescription>(template.BindByName(Uri, parameters),"GET", knownETag);				performanceLogger.EndMark(performanceLogTag);				return task;
 			}
 
 			/// <summary>
@@ -235,10 +235,10 @@ namespace Replay.Core.Client
 			{
 				// A NotModified answer or any other failure faults the returned task, and the
 				// continuation still closes the timing mark.
-				UriTemplate template = new UriTemplate("slave/agents/{agentId}/{jobId}/{sessionId}/repoconnectiondescription");				var parameters = new NameValueCollection();				parameters.Add("agentId", ParameterEncoder.Encode(agentId));				parameters.Add("jobId", ParameterEncoder.Encode(jobId));				parameters.Add("sessionId", ParameterEncoder.Encode(sessionId));				var parameterValues = new List<object>();				parameterValues.Add(agentId);				parameterValues.Add(jobId);				parameterValues.Add(sessionId);				var performenceLogger = WebPerformanceLogger.Current;
-				string performanceLogTag = performenceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
-				performenceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteAgentRepositoryConnectionDescription()");
-				Task<CachedResponse<O3ERemoteConnectionDescription>> executeTask = StartExecuteServiceCall<O3ERemoteConnectionDescription>(template.BindByName(Uri, parameters),"GET", knownETag);				executeTask.ContinueWith(t => performenceLogger.EndMark(performanceLogTag));				return executeTask;
+				UriTemplate template = new UriTemplate("slave/agents/{agentId}/{jobId}/{sessionId}/repoconnectiondescription");				var parameters = new NameValueCollection();				parameters.Add("agentId", ParameterEncoder.Encode(agentId));				parameters.Add("jobId", ParameterEncoder.Encode(jobId));				parameters.Add("sessionId", ParameterEncoder.Encode(sessionId));				var parameterValues = new List<object>();				parameterValues.Add(agentId);				parameterValues.Add(jobId);				parameterValues.Add(sessionId);				var performanceLogger = WebPerformanceLogger.Current;
+				string performanceLogTag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
+				performanceLogger.StartMark(performanceLogTag, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRemoteAgentRepositoryConnectionDescription()");
+				Task<CachedResponse<O3ERemoteConnectionDescription>> executeTask = StartExecuteServiceCall<O3ERemoteConnectionDescription>(template.BindByName(Uri, parameters),"GET", knownETag);				executeTask.ContinueWith(t => performanceLogger.EndMark(performanceLogTag));				return executeTask;
 			}
 			public void SendSnapshotIndividualBitmap(string agentId, string jobId, string sessionId, HttpContent content)
 			{

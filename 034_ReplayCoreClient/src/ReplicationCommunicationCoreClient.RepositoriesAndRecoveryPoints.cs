@@ -51,10 +51,10 @@ namespace Replay.Core.Client
             // The HTTP path binds the relative "slave/agents" template against the client's base
             // Uri. The template has no variables, so the empty templateParameters collection is
             // enough.
-            AgentStorageUsageSummaryCollection xresult = ExecuteServiceCall<AgentStorageUsageSummaryCollection>(template.BindByName(Uri, templateParameters), "GET");            
+            AgentStorageUsageSummaryCollection httpResult = ExecuteServiceCall<AgentStorageUsageSummaryCollection>(template.BindByName(Uri, templateParameters), "GET");            
 
             logger.EndMark(markId);
-            return xresult;
+            return httpResult;
         }
 
 		/// <summary>
@@ -100,11 +100,11 @@ namespace Replay.Core.Client
                 string markId = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 logger.StartMark(markId, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetReplicatedAgentsStorageUsage()");            
 
-                Task<AgentStorageUsageSummaryCollection> xinitialTask = StartExecuteServiceCall<AgentStorageUsageSummaryCollection>(template.BindByName(Uri, templateParameters), "GET");
+                Task<AgentStorageUsageSummaryCollection> httpTask = StartExecuteServiceCall<AgentStorageUsageSummaryCollection>(template.BindByName(Uri, templateParameters), "GET");
                 
                 // The mark is ended on any completion of the HTTP task, as in the in-memory
                 // branch.
-                xinitialTask.ContinueWith(t => 
+                httpTask.ContinueWith(t => 
                 {
                     logger.EndMark(markId);
                     return;
@@ -112,7 +112,7 @@ namespace Replay.Core.Client
 
                 // The HTTP task itself is returned, so its result and faults reach the caller
                 // directly.
-                return xinitialTask;
+                return httpTask;
             }
             
         }
@@ -204,10 +204,10 @@ namespace Replay.Core.Client
 	            return result;
 	        }                        
 
-            RepositoryInfoCollection xresult = ExecuteServiceCall<RepositoryInfoCollection>(template.BindByName(Uri, templateParameters), "GET");            
+            RepositoryInfoCollection httpResult = ExecuteServiceCall<RepositoryInfoCollection>(template.BindByName(Uri, templateParameters), "GET");            
 
             logger.EndMark(markId);
-            return xresult;
+            return httpResult;
         }
 
 		/// <summary>
@@ -246,17 +246,17 @@ namespace Replay.Core.Client
                 string markId = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 logger.StartMark(markId, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetRepositories()");            
 
-                Task<RepositoryInfoCollection> xinitialTask = StartExecuteServiceCall<RepositoryInfoCollection>(template.BindByName(Uri, templateParameters), "GET");
+                Task<RepositoryInfoCollection> httpTask = StartExecuteServiceCall<RepositoryInfoCollection>(template.BindByName(Uri, templateParameters), "GET");
                 
                 // The mark ends on any completion of the HTTP task, and the task itself is
                 // returned.
-                xinitialTask.ContinueWith(t => 
+                httpTask.ContinueWith(t => 
                 {
                     logger.EndMark(markId);
                     return;
                 });
 
-                return xinitialTask;
+                return httpTask;
             }
             
         }
@@ -394,9 +394,9 @@ namespace Replay.Core.Client
 
                 // The DELETE request is started without a result type, so the returned Task
                 // carries only completion or failure.
-                Task xinitialTask = StartExecuteServiceCall(template.BindByName(Uri, templateParameters), "DELETE");
+                Task httpTask = StartExecuteServiceCall(template.BindByName(Uri, templateParameters), "DELETE");
                 
-                xinitialTask.ContinueWith(t => 
+                httpTask.ContinueWith(t => 
                 {
                     logger.EndMark(markId);
                     return;
@@ -404,7 +404,7 @@ namespace Replay.Core.Client
 
                 // The request task is returned instead of the continuation, so a failed delete
                 // surfaces to the caller.
-                return xinitialTask;
+                return httpTask;
             }            
         }
         
@@ -437,10 +437,10 @@ namespace Replay.Core.Client
 	            return result;
 	        }                        
 
-            RemoteAgentRecoveryPointsInfoCollection xresult = ExecuteServiceCall<RemoteAgentRecoveryPointsInfoCollection>(template.BindByName(Uri, templateParameters), "GET");            
+            RemoteAgentRecoveryPointsInfoCollection httpResult = ExecuteServiceCall<RemoteAgentRecoveryPointsInfoCollection>(template.BindByName(Uri, templateParameters), "GET");            
 
             logger.EndMark(markId);
-            return xresult;
+            return httpResult;
         }
 
 		/// <summary>
@@ -479,17 +479,17 @@ namespace Replay.Core.Client
                 string markId = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
                 logger.StartMark(markId, "WCF", "Replay.Core.Contracts.Replication.IReplicationCommunication.GetReplicatedAgentsRecoveryPointsInfo()");            
 
-                Task<RemoteAgentRecoveryPointsInfoCollection> xinitialTask = StartExecuteServiceCall<RemoteAgentRecoveryPointsInfoCollection>(template.BindByName(Uri, templateParameters), "GET");
+                Task<RemoteAgentRecoveryPointsInfoCollection> httpTask = StartExecuteServiceCall<RemoteAgentRecoveryPointsInfoCollection>(template.BindByName(Uri, templateParameters), "GET");
                 
                 // The mark ends on any completion of the HTTP task, and the caller receives that
                 // task unchanged.
-                xinitialTask.ContinueWith(t => 
+                httpTask.ContinueWith(t => 
                 {
                     logger.EndMark(markId);
                     return;
                 });
 
-                return xinitialTask;
+                return httpTask;
             }
             
         }
@@ -580,10 +580,10 @@ namespace Replay.Core.Client
 	        }                        
 
             // A GET on the agent's rps path returns that one machine's recovery point summaries.
-            Replay.Core.Contracts.RecoveryPoints.RecoveryPointSummaryInfoCollection xresult = ExecuteServiceCall<Replay.Core.Contracts.RecoveryPoints.RecoveryPointSummaryInfoCollection>(template.BindByName(Uri, templateParameters), "GET");            
+            Replay.Core.Contracts.RecoveryPoints.RecoveryPointSummaryInfoCollection httpResult = ExecuteServiceCall<Replay.Core.Contracts.RecoveryPoints.RecoveryPointSummaryInfoCollection>(template.BindByName(Uri, templateParameters), "GET");            
 
             logger.EndMark(markId);
-            return xresult;
+            return httpResult;
         }
         
         #endregion		        

@@ -10,7 +10,7 @@ namespace Replay.Core.Client
     /// </summary>
     public partial class ReplicationManagementCoreClient : ClientBase, IReplicationManagementCoreClient
     {
-        #region IReplicationManagementCoreContract Members
+        #region IReplicationManagementCoreClient Members
 
         public void SetRemoteSlaveCoreReplicationPolicy(string slaveCoreId, Contracts.Replication.ReplicationPolicy policy)
         {

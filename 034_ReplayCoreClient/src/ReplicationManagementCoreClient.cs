@@ -42,11 +42,11 @@ namespace Replay.Core.Client
         public global::Replay.Core.Contracts.Replication.Status.RemoteCores GetRemoteCores(string forceRefresh)
         {
             var uriTemplate = new global::System.UriTemplate("cores/?forceRefresh={forceRefresh}");
-            var parameters1 = new NameValueCollection();
+            var parameters = new NameValueCollection();
             // The value is encoded before UriTemplate binds it into the query string, so the
             // service receives the string the caller passed. The raw, unencoded value goes into
             // args for the in-memory path.
-            parameters1.Add("forceRefresh", ParameterEncoder.Encode(forceRefresh));
+            parameters.Add("forceRefresh", ParameterEncoder.Encode(forceRefresh));
             var args = new List<object>();
             args.Add(forceRefresh);
             if (this.DoInMemoryCalls)
@@ -71,7 +71,7 @@ namespace Replay.Core.Client
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.GetRemoteCores()");
                 // A synchronous call ends its mark right after the call returns. If the call
                 // throws, EndMark is skipped and the mark stays open.
-                var result = base.ExecuteServiceCall<global::Replay.Core.Contracts.Replication.Status.RemoteCores>(uriTemplate.BindByName(base.Uri, parameters1), "GET");
+                var result = base.ExecuteServiceCall<global::Replay.Core.Contracts.Replication.Status.RemoteCores>(uriTemplate.BindByName(base.Uri, parameters), "GET");
                 performanceLogger.EndMark(tag);
                 return result;
             }
@@ -84,8 +84,8 @@ namespace Replay.Core.Client
         public Task<global::Replay.Core.Contracts.Replication.Status.RemoteCores> StartGetRemoteCores(string forceRefresh)
         {
             var uriTemplate = new global::System.UriTemplate("cores/?forceRefresh={forceRefresh}");
-            var parameters1 = new NameValueCollection();
-            parameters1.Add("forceRefresh", ParameterEncoder.Encode(forceRefresh));
+            var parameters = new NameValueCollection();
+            parameters.Add("forceRefresh", ParameterEncoder.Encode(forceRefresh));
             var args = new List<object>();
             args.Add(forceRefresh);
             if (this.DoInMemoryCalls)
@@ -105,7 +105,7 @@ namespace Replay.Core.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? global::System.Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.GetRemoteCores()");
-                var result = base.StartExecuteServiceCall<global::Replay.Core.Contracts.Replication.Status.RemoteCores>(uriTemplate.BindByName(base.Uri, parameters1), "GET");
+                var result = base.StartExecuteServiceCall<global::Replay.Core.Contracts.Replication.Status.RemoteCores>(uriTemplate.BindByName(base.Uri, parameters), "GET");
                 result.ContinueWith(t => performanceLogger.EndMark(tag));
                 return result;
             }
@@ -118,8 +118,8 @@ namespace Replay.Core.Client
         public CachedResponse<global::Replay.Core.Contracts.Replication.Status.RemoteCores> CachedGetRemoteCores(string forceRefresh, string knownETag)
         {
             var uriTemplate = new global::System.UriTemplate("cores/?forceRefresh={forceRefresh}");
-            var parameters1 = new NameValueCollection();
-            parameters1.Add("forceRefresh", ParameterEncoder.Encode(forceRefresh));
+            var parameters = new NameValueCollection();
+            parameters.Add("forceRefresh", ParameterEncoder.Encode(forceRefresh));
             var args = new List<object>();
             args.Add(forceRefresh);
             var performanceLogger = WebPerformanceLogger.Current;
@@ -127,7 +127,7 @@ namespace Replay.Core.Client
             performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.GetRemoteCores()");
             // knownETag is passed with the request so the response can be matched against the
             // version the caller already holds.
-            var result = base.ExecuteServiceCall<global::Replay.Core.Contracts.Replication.Status.RemoteCores>(uriTemplate.BindByName(base.Uri, parameters1), "GET", knownETag);
+            var result = base.ExecuteServiceCall<global::Replay.Core.Contracts.Replication.Status.RemoteCores>(uriTemplate.BindByName(base.Uri, parameters), "GET", knownETag);
             performanceLogger.EndMark(tag);
             return result;
         }
@@ -138,26 +138,26 @@ namespace Replay.Core.Client
         public Task<CachedResponse<global::Replay.Core.Contracts.Replication.Status.RemoteCores>> StartCachedGetRemoteCores(string forceRefresh, string knownETag)
         {
             var uriTemplate = new global::System.UriTemplate("cores/?forceRefresh={forceRefresh}");
-            var parameters1 = new NameValueCollection();
-            parameters1.Add("forceRefresh", ParameterEncoder.Encode(forceRefresh));
+            var parameters = new NameValueCollection();
+            parameters.Add("forceRefresh", ParameterEncoder.Encode(forceRefresh));
             var args = new List<object>();
             args.Add(forceRefresh);
             var performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? global::System.Guid.NewGuid().ToString() : string.Empty;
             performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.GetRemoteCores()");
-            var result = base.StartExecuteServiceCall<global::Replay.Core.Contracts.Replication.Status.RemoteCores>(uriTemplate.BindByName(base.Uri, parameters1), "GET", knownETag);
+            var result = base.StartExecuteServiceCall<global::Replay.Core.Contracts.Replication.Status.RemoteCores>(uriTemplate.BindByName(base.Uri, parameters), "GET", knownETag);
             result.ContinueWith(t => performanceLogger.EndMark(tag));
             return result;
         }
 
         /// <summary>
         /// Sends the descriptor as the PUT body and returns the id of the matching server.
-        /// parameters1 stays empty because the template has no variables.
+        /// parameters stays empty because the template has no variables.
         /// </summary>
         public global::System.Guid GetCoreIdByDescriptor(global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor descriptor)
         {
             var uriTemplate = new global::System.UriTemplate("cores/descriptor");
-            var parameters1 = new NameValueCollection();
+            var parameters = new NameValueCollection();
             var args = new List<object>();
             args.Add(descriptor);
             if (this.DoInMemoryCalls)
@@ -176,7 +176,7 @@ namespace Replay.Core.Client
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.GetCoreIdByDescriptor()");
                 // The descriptor is serialized as the request body, so it is never part of the
                 // URI.
-                var result = base.ExecuteServiceCall<global::System.Guid, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters1), descriptor, "PUT");
+                var result = base.ExecuteServiceCall<global::System.Guid, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters), descriptor, "PUT");
                 performanceLogger.EndMark(tag);
                 return result;
             }
@@ -188,7 +188,7 @@ namespace Replay.Core.Client
         public Task<global::System.Guid> StartGetCoreIdByDescriptor(global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor descriptor)
         {
             var uriTemplate = new global::System.UriTemplate("cores/descriptor");
-            var parameters1 = new NameValueCollection();
+            var parameters = new NameValueCollection();
             var args = new List<object>();
             args.Add(descriptor);
             if (this.DoInMemoryCalls)
@@ -205,7 +205,7 @@ namespace Replay.Core.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? global::System.Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.GetCoreIdByDescriptor()");
-                var result = base.StartExecuteServiceCall<global::System.Guid, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters1), descriptor, "PUT");
+                var result = base.StartExecuteServiceCall<global::System.Guid, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters), descriptor, "PUT");
                 result.ContinueWith(t => performanceLogger.EndMark(tag));
                 return result;
             }
@@ -218,7 +218,7 @@ namespace Replay.Core.Client
         public global::System.Guid VerifyCorePairingAbilityByDemand(global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor descriptor)
         {
             var uriTemplate = new global::System.UriTemplate("cores/verify/demand");
-            var parameters1 = new NameValueCollection();
+            var parameters = new NameValueCollection();
             var args = new List<object>();
             args.Add(descriptor);
             if (this.DoInMemoryCalls)
@@ -235,7 +235,7 @@ namespace Replay.Core.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? global::System.Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.VerifyCorePairingAbilityByDemand()");
-                var result = base.ExecuteServiceCall<global::System.Guid, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters1), descriptor, "PUT");
+                var result = base.ExecuteServiceCall<global::System.Guid, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters), descriptor, "PUT");
                 performanceLogger.EndMark(tag);
                 return result;
             }
@@ -247,7 +247,7 @@ namespace Replay.Core.Client
         public Task<global::System.Guid> StartVerifyCorePairingAbilityByDemand(global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor descriptor)
         {
             var uriTemplate = new global::System.UriTemplate("cores/verify/demand");
-            var parameters1 = new NameValueCollection();
+            var parameters = new NameValueCollection();
             var args = new List<object>();
             args.Add(descriptor);
             if (this.DoInMemoryCalls)
@@ -264,7 +264,7 @@ namespace Replay.Core.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? global::System.Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.VerifyCorePairingAbilityByDemand()");
-                var result = base.StartExecuteServiceCall<global::System.Guid, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters1), descriptor, "PUT");
+                var result = base.StartExecuteServiceCall<global::System.Guid, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters), descriptor, "PUT");
                 result.ContinueWith(t => performanceLogger.EndMark(tag));
                 return result;
             }
@@ -278,8 +278,8 @@ namespace Replay.Core.Client
         public global::System.Guid VerifyCorePairingAbilityByRequest(string hostUri)
         {
             var uriTemplate = new global::System.UriTemplate("cores/verify/request/{hostUri}");
-            var parameters1 = new NameValueCollection();
-            parameters1.Add("hostUri", ParameterEncoder.Encode(hostUri));
+            var parameters = new NameValueCollection();
+            parameters.Add("hostUri", ParameterEncoder.Encode(hostUri));
             var args = new List<object>();
             args.Add(hostUri);
             if (this.DoInMemoryCalls)
@@ -297,7 +297,7 @@ namespace Replay.Core.Client
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? global::System.Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.VerifyCorePairingAbilityByRequest()");
                 // PUT with no body; the only input is the address bound into the path.
-                var result = base.ExecuteServiceCall<global::System.Guid>(uriTemplate.BindByName(base.Uri, parameters1), "PUT");
+                var result = base.ExecuteServiceCall<global::System.Guid>(uriTemplate.BindByName(base.Uri, parameters), "PUT");
                 performanceLogger.EndMark(tag);
                 return result;
             }
@@ -309,8 +309,8 @@ namespace Replay.Core.Client
         public Task<global::System.Guid> StartVerifyCorePairingAbilityByRequest(string hostUri)
         {
             var uriTemplate = new global::System.UriTemplate("cores/verify/request/{hostUri}");
-            var parameters1 = new NameValueCollection();
-            parameters1.Add("hostUri", ParameterEncoder.Encode(hostUri));
+            var parameters = new NameValueCollection();
+            parameters.Add("hostUri", ParameterEncoder.Encode(hostUri));
             var args = new List<object>();
             args.Add(hostUri);
             if (this.DoInMemoryCalls)
@@ -327,7 +327,7 @@ namespace Replay.Core.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? global::System.Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.VerifyCorePairingAbilityByRequest()");
-                var result = base.StartExecuteServiceCall<global::System.Guid>(uriTemplate.BindByName(base.Uri, parameters1), "PUT");
+                var result = base.StartExecuteServiceCall<global::System.Guid>(uriTemplate.BindByName(base.Uri, parameters), "PUT");
                 result.ContinueWith(t => performanceLogger.EndMark(tag));
                 return result;
             }
@@ -340,7 +340,7 @@ namespace Replay.Core.Client
         public global::Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection GetRemoteMasterCoresForDemand(global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor descriptor)
         {
             var uriTemplate = new global::System.UriTemplate("cores/slave/masters");
-            var parameters1 = new NameValueCollection();
+            var parameters = new NameValueCollection();
             var args = new List<object>();
             args.Add(descriptor);
             if (this.DoInMemoryCalls)
@@ -357,7 +357,7 @@ namespace Replay.Core.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? global::System.Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.GetRemoteMasterCoresForDemand()");
-                var result = base.ExecuteServiceCall<global::Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters1), descriptor, "PUT");
+                var result = base.ExecuteServiceCall<global::Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters), descriptor, "PUT");
                 performanceLogger.EndMark(tag);
                 return result;
             }
@@ -369,7 +369,7 @@ namespace Replay.Core.Client
         public Task<global::Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection> StartGetRemoteMasterCoresForDemand(global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor descriptor)
         {
             var uriTemplate = new global::System.UriTemplate("cores/slave/masters");
-            var parameters1 = new NameValueCollection();
+            var parameters = new NameValueCollection();
             var args = new List<object>();
             args.Add(descriptor);
             if (this.DoInMemoryCalls)
@@ -386,7 +386,7 @@ namespace Replay.Core.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? global::System.Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.GetRemoteMasterCoresForDemand()");
-                var result = base.StartExecuteServiceCall<global::Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters1), descriptor, "PUT");
+                var result = base.StartExecuteServiceCall<global::Replay.Core.Contracts.Replication.RemoteCoreSummaryInfoCollection, global::Replay.Core.Contracts.Replication.RemoteCoreDescriptor>(uriTemplate.BindByName(base.Uri, parameters), descriptor, "PUT");
                 result.ContinueWith(t => performanceLogger.EndMark(tag));
                 return result;
             }
@@ -400,8 +400,8 @@ namespace Replay.Core.Client
         public global::System.Guid GetCoreIdByUrl(string hostUri)
         {
             var uriTemplate = new global::System.UriTemplate("cores/{hostUri}");
-            var parameters1 = new NameValueCollection();
-            parameters1.Add("hostUri", ParameterEncoder.Encode(hostUri));
+            var parameters = new NameValueCollection();
+            parameters.Add("hostUri", ParameterEncoder.Encode(hostUri));
             var args = new List<object>();
             args.Add(hostUri);
             if (this.DoInMemoryCalls)
@@ -419,7 +419,7 @@ namespace Replay.Core.Client
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? global::System.Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.GetCoreIdByUrl()");
                 // Uses PUT even though it only reads, matching how the service route is declared.
-                var result = base.ExecuteServiceCall<global::System.Guid>(uriTemplate.BindByName(base.Uri, parameters1), "PUT");
+                var result = base.ExecuteServiceCall<global::System.Guid>(uriTemplate.BindByName(base.Uri, parameters), "PUT");
                 performanceLogger.EndMark(tag);
                 return result;
             }
@@ -431,8 +431,8 @@ namespace Replay.Core.Client
         public Task<global::System.Guid> StartGetCoreIdByUrl(string hostUri)
         {
             var uriTemplate = new global::System.UriTemplate("cores/{hostUri}");
-            var parameters1 = new NameValueCollection();
-            parameters1.Add("hostUri", ParameterEncoder.Encode(hostUri));
+            var parameters = new NameValueCollection();
+            parameters.Add("hostUri", ParameterEncoder.Encode(hostUri));
             var args = new List<object>();
             args.Add(hostUri);
             if (this.DoInMemoryCalls)
@@ -449,7 +449,7 @@ namespace Replay.Core.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? global::System.Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Replication.IReplicationManagement.GetCoreIdByUrl()");
-                var result = base.StartExecuteServiceCall<global::System.Guid>(uriTemplate.BindByName(base.Uri, parameters1), "PUT");
+                var result = base.StartExecuteServiceCall<global::System.Guid>(uriTemplate.BindByName(base.Uri, parameters), "PUT");
                 result.ContinueWith(t => performanceLogger.EndMark(tag));
                 return result;
             }

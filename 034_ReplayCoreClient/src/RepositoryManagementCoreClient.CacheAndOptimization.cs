@@ -10,7 +10,7 @@ namespace Replay.Core.Client
 	
 	public partial class RepositoryManagementCoreClient : WCFClientBase.ClientBase, IRepositoryManagementCoreClient
 	{
-		#region IRepositoryManagementCore Members
+		#region IRepositoryManagementCoreClient Members
 
 		/// <summary>
 		/// Each operation has two forms: a blocking one and a Start-prefixed one returning a Task.

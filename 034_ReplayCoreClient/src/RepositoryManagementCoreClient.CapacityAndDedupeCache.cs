@@ -32,14 +32,14 @@ namespace Replay.Core.Client
         public Task<bool> StartIsRepositoryFrozen(String repositoryId)
         {
             // Compose route
-            UriTemplate tp = new UriTemplate("repositories/{repositoryId}/frozen");
+            UriTemplate uriTemplate = new UriTemplate("repositories/{repositoryId}/frozen");
             
             // Compose parameter list
-            NameValueCollection _pl = new NameValueCollection();
+            NameValueCollection templateParameters = new NameValueCollection();
             
             // The route value is passed through ParameterEncoder before binding, so an id
             // containing characters such as '/' or '?' is not read as part of the path.
-            _pl.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
+            templateParameters.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
             
             // Build in memory call
             List<object> arguments = new List<object>();
@@ -74,7 +74,7 @@ namespace Replay.Core.Client
                 var perfLog = WebPerformanceLogger.Current;
                 string tag = perfLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 perfLog.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.IsRepositoryFrozen()"); 
-                var task = StartExecuteServiceCall<bool>(tp.BindByName(Uri, _pl), "GET");
+                var task = StartExecuteServiceCall<bool>(uriTemplate.BindByName(Uri, templateParameters), "GET");
                 task.ContinueWith(t => perfLog.EndMark(tag)); 
                 return task;
             }
@@ -91,12 +91,12 @@ namespace Replay.Core.Client
         public CachedResponse<bool> CachedIsRepositoryFrozen(String repositoryId, string knownETag)
         {
             // Compose route
-            UriTemplate tp = new UriTemplate("repositories/{repositoryId}/frozen");
+            UriTemplate uriTemplate = new UriTemplate("repositories/{repositoryId}/frozen");
             
             // Compose parameter list
-            NameValueCollection _pl = new NameValueCollection();
+            NameValueCollection templateParameters = new NameValueCollection();
             
-            _pl.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
+            templateParameters.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
             
             // Build in memory call
             List<object> arguments = new List<object>();
@@ -111,7 +111,7 @@ namespace Replay.Core.Client
                 // This cached form always goes over HTTP, even when DoInMemoryCalls is set,
                 // because the ETag exchange exists only on the HTTP path. A null knownETag asks
                 // for a full response.
-                var get = ExecuteServiceCall<bool>(tp.BindByName(Uri, _pl), "GET", knownETag);
+                var get = ExecuteServiceCall<bool>(uriTemplate.BindByName(Uri, templateParameters), "GET", knownETag);
                 // EndMark is called only when ExecuteServiceCall returns; if it throws, the mark
                 // started above is never ended.
                 perfLog.EndMark(tag);
@@ -130,12 +130,12 @@ namespace Replay.Core.Client
         public Task<CachedResponse<bool>> StartCachedIsRepositoryFrozen(String repositoryId, string knownETag)
         {
             // Compose route
-            UriTemplate tp = new UriTemplate("repositories/{repositoryId}/frozen");
+            UriTemplate uriTemplate = new UriTemplate("repositories/{repositoryId}/frozen");
             
             // Compose parameter list
-            NameValueCollection _pl = new NameValueCollection();
+            NameValueCollection templateParameters = new NameValueCollection();
             
-            _pl.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
+            templateParameters.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
             
             // Build in memory call
             List<object> arguments = new List<object>();
@@ -148,7 +148,7 @@ namespace Replay.Core.Client
             perfLog.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.IsRepositoryFrozen()");
             // Always HTTP, like the blocking cached form; the ETag lets the service report an
             // unchanged result instead of resending it.
-            var task = StartExecuteServiceCall<bool>(tp.BindByName(Uri, _pl), "GET", knownETag);
+            var task = StartExecuteServiceCall<bool>(uriTemplate.BindByName(Uri, templateParameters), "GET", knownETag);
             task.ContinueWith(t => perfLog.EndMark(tag));
             return task;
         }
@@ -164,15 +164,15 @@ namespace Replay.Core.Client
         public ulong GetTotalSizeOfAllCapacityLimitedRepositories()
         {
             // Compose route
-            UriTemplate tp = new UriTemplate("repositories/totalSizeOfAllCapacityLimitedRepositories");
+            UriTemplate uriTemplate = new UriTemplate("repositories/totalSizeOfAllCapacityLimitedRepositories");
             
             // Compose parameter list
-            NameValueCollection _pl = new NameValueCollection();
+            NameValueCollection templateParameters = new NameValueCollection();
             
             // Build in memory call
             List<object> arguments = new List<object>();
             
-            // The route takes no parameters, so the empty _pl and arguments lists are both still
+            // The route takes no parameters, so the empty templateParameters and arguments lists are both still
             // passed to keep the same call shape as the other methods.
             if (DoInMemoryCalls)
             {
@@ -180,13 +180,13 @@ namespace Replay.Core.Client
             string _tag = _perfLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             
             _perfLog.StartMark(_tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetTotalSizeOfAllCapacityLimitedRepositories()");
-                var _s = ExecuteInMemoryServiceCall<ulong>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetTotalSizeOfAllCapacityLimitedRepositories", arguments);
+                var result = ExecuteInMemoryServiceCall<ulong>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetTotalSizeOfAllCapacityLimitedRepositories", arguments);
                 // Ended only after a normal return; an exception from the in-memory call leaves
                 // the mark open.
                 _perfLog.EndMark(_tag);
                 
                 
-                return _s;
+                return result;
             }
             
             var perfLog = WebPerformanceLogger.Current;
@@ -196,7 +196,7 @@ namespace Replay.Core.Client
             
                 // Synchronous HTTP GET; the returned ulong is the total size reported by the
                 // service, so no sum is computed on this side.
-                var get = ExecuteServiceCall<ulong>(tp.BindByName(Uri, _pl), "GET");
+                var get = ExecuteServiceCall<ulong>(uriTemplate.BindByName(Uri, templateParameters), "GET");
                 // As with the in-memory branch, a thrown exception skips EndMark.
                 perfLog.EndMark(tag);
                 
@@ -212,10 +212,10 @@ namespace Replay.Core.Client
         public Task<ulong> StartGetTotalSizeOfAllCapacityLimitedRepositories()
         {
             // Compose route
-            UriTemplate tp = new UriTemplate("repositories/totalSizeOfAllCapacityLimitedRepositories");
+            UriTemplate uriTemplate = new UriTemplate("repositories/totalSizeOfAllCapacityLimitedRepositories");
             
             // Compose parameter list
-            NameValueCollection _pl = new NameValueCollection();
+            NameValueCollection templateParameters = new NameValueCollection();
             
             // Build in memory call
             List<object> arguments = new List<object>();
@@ -236,7 +236,7 @@ namespace Replay.Core.Client
                 var perfLog = WebPerformanceLogger.Current;
                 string tag = perfLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 perfLog.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetTotalSizeOfAllCapacityLimitedRepositories()"); 
-                var task = StartExecuteServiceCall<ulong>(tp.BindByName(Uri, _pl), "GET");
+                var task = StartExecuteServiceCall<ulong>(uriTemplate.BindByName(Uri, templateParameters), "GET");
                 task.ContinueWith(t => perfLog.EndMark(tag)); 
                 return task;
             }
@@ -252,10 +252,10 @@ namespace Replay.Core.Client
         public CachedResponse<ulong> CachedGetTotalSizeOfAllCapacityLimitedRepositories(string knownETag)
         {
             // Compose route
-            UriTemplate tp = new UriTemplate("repositories/totalSizeOfAllCapacityLimitedRepositories");
+            UriTemplate uriTemplate = new UriTemplate("repositories/totalSizeOfAllCapacityLimitedRepositories");
             
             // Compose parameter list
-            NameValueCollection _pl = new NameValueCollection();
+            NameValueCollection templateParameters = new NameValueCollection();
             
             // Build in memory call
             List<object> arguments = new List<object>();
@@ -267,7 +267,7 @@ namespace Replay.Core.Client
             
                 // HTTP only, whatever DoInMemoryCalls says, because the ETag exchange has no
                 // in-memory counterpart.
-                var get = ExecuteServiceCall<ulong>(tp.BindByName(Uri, _pl), "GET", knownETag);
+                var get = ExecuteServiceCall<ulong>(uriTemplate.BindByName(Uri, templateParameters), "GET", knownETag);
                 perfLog.EndMark(tag);
                 
                 
@@ -283,10 +283,10 @@ namespace Replay.Core.Client
         public Task<CachedResponse<ulong>> StartCachedGetTotalSizeOfAllCapacityLimitedRepositories(string knownETag)
         {
             // Compose route
-            UriTemplate tp = new UriTemplate("repositories/totalSizeOfAllCapacityLimitedRepositories");
+            UriTemplate uriTemplate = new UriTemplate("repositories/totalSizeOfAllCapacityLimitedRepositories");
             
             // Compose parameter list
-            NameValueCollection _pl = new NameValueCollection();
+            NameValueCollection templateParameters = new NameValueCollection();
             
             // Build in memory call
             List<object> arguments = new List<object>();
@@ -297,7 +297,7 @@ namespace Replay.Core.Client
             perfLog.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetTotalSizeOfAllCapacityLimitedRepositories()");
             // The ETag goes with the request so the service may answer that the cached value is
             // still current.
-            var task = StartExecuteServiceCall<ulong>(tp.BindByName(Uri, _pl), "GET", knownETag);
+            var task = StartExecuteServiceCall<ulong>(uriTemplate.BindByName(Uri, templateParameters), "GET", knownETag);
             task.ContinueWith(t => perfLog.EndMark(tag));
             return task;
         }
@@ -314,10 +314,10 @@ namespace Replay.Core.Client
         public Guid StartResizingNasRepositoryDedupeCache(ResizeDedupeCacheJobRequest request)
         {
             // Compose route
-            UriTemplate tp = new UriTemplate("repositories/resizededupecache");
+            UriTemplate uriTemplate = new UriTemplate("repositories/resizededupecache");
             
             // Compose parameter list
-            NameValueCollection _pl = new NameValueCollection();
+            NameValueCollection templateParameters = new NameValueCollection();
             
             // Build in memory call
             List<object> arguments = new List<object>();
@@ -334,11 +334,11 @@ namespace Replay.Core.Client
             string _tag = _perfLog is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             
             _perfLog.StartMark(_tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.StartResizingNasRepositoryDedupeCache()");
-                var _s = ExecuteInMemoryServiceCall<Guid>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "StartResizingNasRepositoryDedupeCache", arguments);
+                var result = ExecuteInMemoryServiceCall<Guid>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "StartResizingNasRepositoryDedupeCache", arguments);
                 _perfLog.EndMark(_tag);
                 
                 
-                return _s;
+                return result;
             }
             
             var perfLog = WebPerformanceLogger.Current;
@@ -347,8 +347,8 @@ namespace Replay.Core.Client
             perfLog.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.StartResizingNasRepositoryDedupeCache()");
             
                 // PUT with the request as the body; the route has no template variables, so
-                // binding with the empty _pl only joins the fixed path to Uri.
-                var put = ExecuteServiceCall<Guid, ResizeDedupeCacheJobRequest>(tp.BindByName(Uri, _pl), request, "PUT");
+                // binding with the empty templateParameters only joins the fixed path to Uri.
+                var put = ExecuteServiceCall<Guid, ResizeDedupeCacheJobRequest>(uriTemplate.BindByName(Uri, templateParameters), request, "PUT");
                 // Skipped if the PUT throws, leaving the mark open.
                 perfLog.EndMark(tag);
                 
@@ -365,10 +365,10 @@ namespace Replay.Core.Client
         public Task<Guid> StartStartResizingNasRepositoryDedupeCache(ResizeDedupeCacheJobRequest request)
         {
             // Compose route
-            UriTemplate tp = new UriTemplate("repositories/resizededupecache");
+            UriTemplate uriTemplate = new UriTemplate("repositories/resizededupecache");
             
             // Compose parameter list
-            NameValueCollection _pl = new NameValueCollection();
+            NameValueCollection templateParameters = new NameValueCollection();
             
             // Build in memory call
             List<object> arguments = new List<object>();
@@ -395,7 +395,7 @@ namespace Replay.Core.Client
                 perfLog.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.StartResizingNasRepositoryDedupeCache()"); 
                 // The request is sent as the PUT body; the task result is the job Guid from the
                 // service.
-                var task = StartExecuteServiceCall<Guid, ResizeDedupeCacheJobRequest>(tp.BindByName(Uri, _pl), request, "PUT");
+                var task = StartExecuteServiceCall<Guid, ResizeDedupeCacheJobRequest>(uriTemplate.BindByName(Uri, templateParameters), request, "PUT");
                 task.ContinueWith(t => perfLog.EndMark(tag)); 
                 return task;
             }

@@ -32,9 +32,9 @@ namespace Replay.Core.Client
             // The id is encoded before it is bound into the path, the same way every other path
             // value in this class is.
             uriParams.Add("id", ParameterEncoder.Encode(id));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
+            var arguments = new System.Collections.Generic.List<object>();
             // This list is used only by the in-memory calls, which this method never makes.
-            serializedRequestData.Add(id);
+            arguments.Add(id);
 
             // Start performance logger
             var logger = Replay.Profiling.WebPerformanceLogger.Current;
@@ -69,10 +69,10 @@ namespace Replay.Core.Client
             // is identified only by the specification sent in the body.
             var uriTemplate = new UriTemplate("repositories/updateRepositorySpecification");
             var uriParams = new NameValueCollection();
-            var serializedRequestData = new System.Collections.Generic.List<object>();
+            var arguments = new System.Collections.Generic.List<object>();
             // For in-memory calls this list is the argument list of the service method. It has to
             // hold exactly the contract's parameters, in the contract's order.
-            serializedRequestData.Add(repositorySpecification);
+            arguments.Add(repositorySpecification);
 
             // DoInMemoryCalls chooses between invoking the contract method by name in this process
             // and sending a REST request. Both branches time the call under the same profiling
@@ -93,7 +93,7 @@ namespace Replay.Core.Client
                 // The interface name and method name are plain strings matched against the
                 // contract at run time. Renaming the contract method without changing them here
                 // breaks only the in-memory path.
-                base.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "UpdateRepositorySpecification", serializedRequestData);
+                base.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "UpdateRepositorySpecification", arguments);
                 // In the synchronous methods the mark is closed right after the call returns.
                 logger.EndMark(key);
             }
@@ -126,8 +126,8 @@ namespace Replay.Core.Client
             // the two versions reach the same service operation.
             var uriTemplate = new UriTemplate("repositories/updateRepositorySpecification");
             var uriParams = new NameValueCollection();
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(repositorySpecification);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(repositorySpecification);
 
             if (DoInMemoryCalls)
             {
@@ -139,7 +139,7 @@ namespace Replay.Core.Client
                     "Replay.Core.Contracts.Repositories.IRepositoryManagement.UpdateRepositorySpecification()");
 
                 // The returned Task completes when the in-process service method finishes.
-                var retVal = base.StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "UpdateRepositorySpecification", serializedRequestData);
+                var retVal = base.StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "UpdateRepositorySpecification", arguments);
                 // EndMark is attached as a continuation so the mark spans the whole asynchronous
                 // call and not just its start.
                 retVal.ContinueWith(t => { logger.EndMark(key); });
@@ -177,9 +177,9 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("repositories/{id}/usage");
             var uriParams = new NameValueCollection();
             uriParams.Add("id", ParameterEncoder.Encode(id));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
+            var arguments = new System.Collections.Generic.List<object>();
             // The in-memory call passes the raw id, while the REST path binds the encoded form.
-            serializedRequestData.Add(id);
+            arguments.Add(id);
 
             if (DoInMemoryCalls)
             {
@@ -192,7 +192,7 @@ namespace Replay.Core.Client
 
                 // The result type given here must match the contract method's return type, because
                 // the in-memory call deserialises into it.
-                var retVal = base.ExecuteInMemoryServiceCall<RepositoryUsageCollection>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetRepositoryUsage", serializedRequestData);
+                var retVal = base.ExecuteInMemoryServiceCall<RepositoryUsageCollection>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetRepositoryUsage", arguments);
                 logger.EndMark(key);
                 return retVal;
             }
@@ -226,8 +226,8 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("repositories/{id}/usage");
             var uriParams = new NameValueCollection();
             uriParams.Add("id", ParameterEncoder.Encode(id));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(id);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(id);
 
             if (DoInMemoryCalls)
             {
@@ -240,7 +240,7 @@ namespace Replay.Core.Client
 
                 // The in-memory task carries a typed result, matching the return type of the REST
                 // branch.
-                var retVal = base.StartExecuteInMemoryServiceCall<RepositoryUsageCollection>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetRepositoryUsage", serializedRequestData);
+                var retVal = base.StartExecuteInMemoryServiceCall<RepositoryUsageCollection>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetRepositoryUsage", arguments);
                 retVal.ContinueWith(t => { logger.EndMark(key); });
                 return retVal;
             }
@@ -276,8 +276,8 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("repositories/{id}/usage");
             var uriParams = new NameValueCollection();
             uriParams.Add("id", ParameterEncoder.Encode(id));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(id);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(id);
 
             // Start performance logger
             var logger = Replay.Profiling.WebPerformanceLogger.Current;
@@ -309,8 +309,8 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("repositories/{id}/usage");
             var uriParams = new NameValueCollection();
             uriParams.Add("id", ParameterEncoder.Encode(id));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(id);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(id);
 
             // Start performance logger
             var logger = Replay.Profiling.WebPerformanceLogger.Current;
@@ -336,8 +336,8 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("repositories/{repositoryId}");
             var uriParams = new NameValueCollection();
             uriParams.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(repositoryId);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(repositoryId);
 
             if (DoInMemoryCalls)
             {
@@ -350,7 +350,7 @@ namespace Replay.Core.Client
 
                 // The returned Guid is the workflow id produced by the delete, so the delete may
                 // still be running when this returns.
-                var retVal = base.ExecuteInMemoryServiceCall<System.Guid>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "DeleteRepository", serializedRequestData);
+                var retVal = base.ExecuteInMemoryServiceCall<System.Guid>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "DeleteRepository", arguments);
                 logger.EndMark(key);
                 return retVal;
             }
@@ -380,8 +380,8 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("repositories/{repositoryId}");
             var uriParams = new NameValueCollection();
             uriParams.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(repositoryId);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(repositoryId);
 
             if (DoInMemoryCalls)
             {
@@ -393,7 +393,7 @@ namespace Replay.Core.Client
                     "Replay.Core.Contracts.Repositories.IRepositoryManagement.DeleteRepository()");
 
                 // The task's result is the workflow id once the in-process call completes.
-                var retVal = base.StartExecuteInMemoryServiceCall<System.Guid>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "DeleteRepository", serializedRequestData);
+                var retVal = base.StartExecuteInMemoryServiceCall<System.Guid>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "DeleteRepository", arguments);
                 retVal.ContinueWith(t => { logger.EndMark(key); });
                 return retVal;
             }
@@ -424,8 +424,8 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("repositories/{repositoryId}/format");
             var uriParams = new NameValueCollection();
             uriParams.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(repositoryId);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(repositoryId);
 
             if (DoInMemoryCalls)
             {
@@ -436,7 +436,7 @@ namespace Replay.Core.Client
                 logger.StartMark(key, "WCF",
                     "Replay.Core.Contracts.Repositories.IRepositoryManagement.ReformatRepository()");
 
-                base.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "ReformatRepository", serializedRequestData);
+                base.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "ReformatRepository", arguments);
                 logger.EndMark(key);
             }
             else
@@ -464,8 +464,8 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("repositories/{repositoryId}/format");
             var uriParams = new NameValueCollection();
             uriParams.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(repositoryId);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(repositoryId);
 
             if (DoInMemoryCalls)
             {
@@ -476,7 +476,7 @@ namespace Replay.Core.Client
                 logger.StartMark(key, "WCF",
                     "Replay.Core.Contracts.Repositories.IRepositoryManagement.ReformatRepository()");
 
-                var retVal = base.StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "ReformatRepository", serializedRequestData);
+                var retVal = base.StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "ReformatRepository", arguments);
                 retVal.ContinueWith(t => { logger.EndMark(key); });
                 return retVal;
             }
@@ -511,11 +511,11 @@ namespace Replay.Core.Client
             // Both values are encoded separately, and each key must match its placeholder name in
             // the template.
             uriParams.Add("newReposName", ParameterEncoder.Encode(newReposName));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(repositoryId);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(repositoryId);
             // The order here must be id first, then name, to match the contract's parameter order
             // for in-memory calls.
-            serializedRequestData.Add(newReposName);
+            arguments.Add(newReposName);
 
             if (DoInMemoryCalls)
             {
@@ -526,7 +526,7 @@ namespace Replay.Core.Client
                 logger.StartMark(key, "WCF",
                     "Replay.Core.Contracts.Repositories.IRepositoryManagement.RenameRepository()");
 
-                base.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "RenameRepository", serializedRequestData);
+                base.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "RenameRepository", arguments);
                 logger.EndMark(key);
             }
             else
@@ -556,9 +556,9 @@ namespace Replay.Core.Client
             var uriParams = new NameValueCollection();
             uriParams.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
             uriParams.Add("newReposName", ParameterEncoder.Encode(newReposName));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(repositoryId);
-            serializedRequestData.Add(newReposName);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(repositoryId);
+            arguments.Add(newReposName);
 
             if (DoInMemoryCalls)
             {
@@ -569,7 +569,7 @@ namespace Replay.Core.Client
                 logger.StartMark(key, "WCF",
                     "Replay.Core.Contracts.Repositories.IRepositoryManagement.RenameRepository()");
 
-                var retVal = base.StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "RenameRepository", serializedRequestData);
+                var retVal = base.StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "RenameRepository", arguments);
                 retVal.ContinueWith(t => { logger.EndMark(key); });
                 return retVal;
             }
@@ -598,11 +598,11 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("repositories/{repositoryId}/append");
             var uriParams = new NameValueCollection();
             uriParams.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(repositoryId);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(repositoryId);
             // For the in-memory call the id and the files are passed in that order, matching the
             // contract's parameters.
-            serializedRequestData.Add(files);
+            arguments.Add(files);
 
             if (DoInMemoryCalls)
             {
@@ -613,7 +613,7 @@ namespace Replay.Core.Client
                 logger.StartMark(key, "WCF",
                     "Replay.Core.Contracts.Repositories.IRepositoryManagement.AppendRepositoryFiles()");
 
-                base.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "AppendRepositoryFiles", serializedRequestData);
+                base.ExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "AppendRepositoryFiles", arguments);
                 logger.EndMark(key);
             }
             else
@@ -641,9 +641,9 @@ namespace Replay.Core.Client
             var uriTemplate = new UriTemplate("repositories/{repositoryId}/append");
             var uriParams = new NameValueCollection();
             uriParams.Add("repositoryId", ParameterEncoder.Encode(repositoryId));
-            var serializedRequestData = new System.Collections.Generic.List<object>();
-            serializedRequestData.Add(repositoryId);
-            serializedRequestData.Add(files);
+            var arguments = new System.Collections.Generic.List<object>();
+            arguments.Add(repositoryId);
+            arguments.Add(files);
 
             if (DoInMemoryCalls)
             {
@@ -654,7 +654,7 @@ namespace Replay.Core.Client
                 logger.StartMark(key, "WCF",
                     "Replay.Core.Contracts.Repositories.IRepositoryManagement.AppendRepositoryFiles()");
 
-                var retVal = base.StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "AppendRepositoryFiles", serializedRequestData);
+                var retVal = base.StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "AppendRepositoryFiles", arguments);
                 retVal.ContinueWith(t => { logger.EndMark(key); });
                 return retVal;
             }

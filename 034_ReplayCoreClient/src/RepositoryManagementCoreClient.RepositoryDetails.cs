@@ -52,9 +52,9 @@ namespace Replay.Core.Client
 			// This method and its in-memory branch use the Wrapped variants, which return a
 			// ManagementMethodCallResult. The other operations return the bare contract type, so
 			// the same change may not apply to both kinds.
-			var retu = ExecuteServiceCallWrapped<Replay.Core.Contracts.Repositories.RepositorySummaryInfoCollection>(template.BindByName (Uri, nameValueCollection), "GET");
+			var httpResult = ExecuteServiceCallWrapped<Replay.Core.Contracts.Repositories.RepositorySummaryInfoCollection>(template.BindByName (Uri, nameValueCollection), "GET");
 			profiler.EndMark(mark);
-			return retu;
+			return httpResult;
 		}
 		public System.Threading.Tasks.Task<Replay.Core.Contracts.Repositories.RepositorySummaryInfoCollection> StartGetO3EAndPhantomRepositorySummaries()
 		{
@@ -159,9 +159,9 @@ namespace Replay.Core.Client
 			    "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositoryById()");
 			// HTTP path: the id travels only in the bound URI path, and the parameter list is not
 			// sent.
-			var retu = ExecuteServiceCall<Replay.Core.Contracts.Repositories.RepositoryInfo>(template.BindByName (Uri, nameValueCollection), "GET");
+			var httpResult = ExecuteServiceCall<Replay.Core.Contracts.Repositories.RepositoryInfo>(template.BindByName (Uri, nameValueCollection), "GET");
 			profiler.EndMark(mark);
-			return retu;
+			return httpResult;
 		}
 		public System.Threading.Tasks.Task<Replay.Core.Contracts.Repositories.RepositoryInfo> StartGetRepositoryById(string id)
 		{
@@ -258,9 +258,9 @@ namespace Replay.Core.Client
 				? System.Guid.NewGuid().ToString() : string.Empty;
 			profiler.StartMark(mark, "WCF",
 			    "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositoriesExtendedInfo()");
-			var retu = ExecuteServiceCall<Replay.Core.Contracts.Repositories.RepositoryExtendedSummaryCollection>(template.BindByName (Uri, nameValueCollection), "GET");
+			var httpResult = ExecuteServiceCall<Replay.Core.Contracts.Repositories.RepositoryExtendedSummaryCollection>(template.BindByName (Uri, nameValueCollection), "GET");
 			profiler.EndMark(mark);
-			return retu;
+			return httpResult;
 		}
 		public System.Threading.Tasks.Task<Replay.Core.Contracts.Repositories.RepositoryExtendedSummaryCollection> StartGetRepositoriesExtendedInfo()
 		{
@@ -348,9 +348,9 @@ namespace Replay.Core.Client
 				? System.Guid.NewGuid().ToString() : string.Empty;
 			profiler.StartMark(mark, "WCF",
 			    "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositoryDeferredDeleteStatisticsById()");
-			var retu = ExecuteServiceCall<Replay.Core.Contracts.DeferredDelete.DeferredDeleteStatistics>(template.BindByName (Uri, nameValueCollection), "GET");
+			var httpResult = ExecuteServiceCall<Replay.Core.Contracts.DeferredDelete.DeferredDeleteStatistics>(template.BindByName (Uri, nameValueCollection), "GET");
 			profiler.EndMark(mark);
-			return retu;
+			return httpResult;
 		}
 		public System.Threading.Tasks.Task<Replay.Core.Contracts.DeferredDelete.DeferredDeleteStatistics> StartGetRepositoryDeferredDeleteStatisticsById(string id)
 		{

@@ -24,34 +24,34 @@ namespace Replay.Core.Client
 		public Task StartAddExistentWithIds(AddRepositoriesDirectory directory)
 		{
 			var uri = new UriTemplate("repositories/addexistentwithids");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			@params.Add( directory );
 			if (base.DoInMemoryCalls)
 			{
-				var logger1 = WebPerformanceLogger.Current;
+				var performanceLogger = WebPerformanceLogger.Current;
 				// A fresh tag is made only when the current logger is
 				// WebPerformanceLoggerImplementation; any other logger gets the empty string, so
 				// StartMark and EndMark must accept an empty tag.
-				var tag = logger1 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.AddExistentWithIds()");
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.AddExistentWithIds()");
 				var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Repositories.IRepositoryManagement", "AddExistentWithIds", @params);
 				// EndMark runs as a continuation, so the timing covers the whole call rather than
 				// the moment the task was handed back. The continuation runs whether the task
 				// succeeds, faults or is cancelled, but the task returned to the caller is the
 				// original one, not this continuation.
-				task.ContinueWith(t => logger1.EndMark(tag));
+				task.ContinueWith(t => performanceLogger.EndMark(tag));
 				return task;	
 			}
 			else
 			{
-				var logger2 = WebPerformanceLogger.Current;
-				var tag = logger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.AddExistentWithIds()");
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.AddExistentWithIds()");
 				// The empty NameValueCollection binds no template variables, so the address is
 				// just this.Uri joined with the fixed path.
-				var task = StartExecuteServiceCall<AddRepositoriesDirectory>(uri.BindByName(this.Uri, dic), directory, "POST");
-				task.ContinueWith(t => logger2.EndMark(tag));
+				var task = StartExecuteServiceCall<AddRepositoriesDirectory>(uri.BindByName(this.Uri, templateParameters), directory, "POST");
+				task.ContinueWith(t => performanceLogger.EndMark(tag));
 				return task;	
 			}
 		}
@@ -64,29 +64,29 @@ namespace Replay.Core.Client
 		public RepositoryConfigurations GetExistent(RepositoryDirectory directory)
 		{
 			var uri = new UriTemplate("repositories/getexistent");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			@params.Add( directory );
 			if (base.DoInMemoryCalls)
 			{
-				var logger1 = WebPerformanceLogger.Current;
-				var tag = logger1 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetExistent()");
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetExistent()");
 				// EndMark is only reached when the call returns normally; if it throws, the mark
 				// started above is left open.
 				var result = ExecuteInMemoryServiceCall<RepositoryConfigurations>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetExistent", @params);
-				logger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return result;
 			}
 			else
 			{
-				var logger2 = WebPerformanceLogger.Current;
-				var tag = logger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetExistent()");
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetExistent()");
 				// POST is used although this only reads, because the directory travels in the
 				// request body.
-				var result = ExecuteServiceCall<RepositoryConfigurations, RepositoryDirectory>(uri.BindByName(this.Uri, dic), directory, "POST");
-				logger2.EndMark(tag);
+				var result = ExecuteServiceCall<RepositoryConfigurations, RepositoryDirectory>(uri.BindByName(this.Uri, templateParameters), directory, "POST");
+				performanceLogger.EndMark(tag);
 				return result;	
 			}
 		}
@@ -97,25 +97,25 @@ namespace Replay.Core.Client
 		public Task<RepositoryConfigurations> StartGetExistent(RepositoryDirectory directory)
 		{
 			var uri = new UriTemplate("repositories/getexistent");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			@params.Add( directory );
 			if (base.DoInMemoryCalls)
 			{
-				var logger1 = WebPerformanceLogger.Current;
-				var tag = logger1 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetExistent()");
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetExistent()");
 				var task = StartExecuteInMemoryServiceCall<RepositoryConfigurations>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetExistent", @params);
-				task.ContinueWith(t => logger1.EndMark(tag));
+				task.ContinueWith(t => performanceLogger.EndMark(tag));
 				return task;	
 			}
 			else
 			{
-				var logger2 = WebPerformanceLogger.Current;
-				var tag = logger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetExistent()");
-				var task = StartExecuteServiceCall<RepositoryConfigurations, RepositoryDirectory>(uri.BindByName(this.Uri, dic), directory, "POST");
-				task.ContinueWith(t => logger2.EndMark(tag));
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetExistent()");
+				var task = StartExecuteServiceCall<RepositoryConfigurations, RepositoryDirectory>(uri.BindByName(this.Uri, templateParameters), directory, "POST");
+				task.ContinueWith(t => performanceLogger.EndMark(tag));
 				return task;	
 			}
 		}
@@ -127,24 +127,24 @@ namespace Replay.Core.Client
 		public RepositoryInfoCollection GetRepositories()
 		{
 			var uri = new UriTemplate("repositories");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			if (base.DoInMemoryCalls)
 			{
-				var logger1 = WebPerformanceLogger.Current;
-				var tag = logger1 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositories()");
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositories()");
 				var result = ExecuteInMemoryServiceCall<RepositoryInfoCollection>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetRepositories", @params);
-				logger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return result;
 			}
 			else
 			{
-				var logger2 = WebPerformanceLogger.Current;
-				var tag = logger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositories()");
-				var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET");
-				logger2.EndMark(tag);
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositories()");
+				var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET");
+				performanceLogger.EndMark(tag);
 				return result;	
 			}
 		}
@@ -155,24 +155,24 @@ namespace Replay.Core.Client
 		public Task<RepositoryInfoCollection> StartGetRepositories()
 		{
 			var uri = new UriTemplate("repositories");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			if (base.DoInMemoryCalls)
 			{
-				var logger1 = WebPerformanceLogger.Current;
-				var tag = logger1 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositories()");
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositories()");
 				var task = StartExecuteInMemoryServiceCall<RepositoryInfoCollection>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetRepositories", @params);
-				task.ContinueWith(t => logger1.EndMark(tag));
+				task.ContinueWith(t => performanceLogger.EndMark(tag));
 				return task;	
 			}
 			else
 			{
-				var logger2 = WebPerformanceLogger.Current;
-				var tag = logger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositories()");
-				var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET");
-				task.ContinueWith(t => logger2.EndMark(tag));
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositories()");
+				var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET");
+				task.ContinueWith(t => performanceLogger.EndMark(tag));
 				return task;	
 			}
 		}
@@ -186,14 +186,14 @@ namespace Replay.Core.Client
 		public WCFClientBase.CachedResponse<RepositoryInfoCollection> CachedGetRepositories(String knownETag)
 		{
 			var uri = new UriTemplate("repositories");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			var logger = WebPerformanceLogger.Current;
 			var tag = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			// Logged under the same operation name as the uncached call, so cached and uncached
 			// requests show up together in timing data.
 			logger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositories()");
-			var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET", knownETag);
+			var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET", knownETag);
 			logger.EndMark(tag);
 			return result;	
 		}
@@ -205,12 +205,12 @@ namespace Replay.Core.Client
 		public Task<WCFClientBase.CachedResponse<RepositoryInfoCollection>> StartCachedGetRepositories(String knownETag)
 		{
 			var uri = new UriTemplate("repositories");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			var logger = WebPerformanceLogger.Current;
 			var tag = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			logger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetRepositories()");
-			var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET", knownETag);
+			var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET", knownETag);
 			task.ContinueWith(t => logger.EndMark(tag));
 			return task;	
 		}
@@ -222,24 +222,24 @@ namespace Replay.Core.Client
 		public RepositoryInfoCollection GetAllRepositories()
 		{
 			var uri = new UriTemplate("repositoriesAll");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			if (base.DoInMemoryCalls)
 			{
-				var logger1 = WebPerformanceLogger.Current;
-				var tag = logger1 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetAllRepositories()");
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetAllRepositories()");
 				var result = ExecuteInMemoryServiceCall<RepositoryInfoCollection>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetAllRepositories", @params);
-				logger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return result;
 			}
 			else
 			{
-				var logger2 = WebPerformanceLogger.Current;
-				var tag = logger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetAllRepositories()");
-				var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET");
-				logger2.EndMark(tag);
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetAllRepositories()");
+				var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET");
+				performanceLogger.EndMark(tag);
 				return result;	
 			}
 		}
@@ -251,24 +251,24 @@ namespace Replay.Core.Client
 		public Task<RepositoryInfoCollection> StartGetAllRepositories()
 		{
 			var uri = new UriTemplate("repositoriesAll");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			if (base.DoInMemoryCalls)
 			{
-				var logger1 = WebPerformanceLogger.Current;
-				var tag = logger1 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetAllRepositories()");
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetAllRepositories()");
 				var task = StartExecuteInMemoryServiceCall<RepositoryInfoCollection>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetAllRepositories", @params);
-				task.ContinueWith(t => logger1.EndMark(tag));
+				task.ContinueWith(t => performanceLogger.EndMark(tag));
 				return task;	
 			}
 			else
 			{
-				var logger2 = WebPerformanceLogger.Current;
-				var tag = logger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetAllRepositories()");
-				var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET");
-				task.ContinueWith(t => logger2.EndMark(tag));
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetAllRepositories()");
+				var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET");
+				task.ContinueWith(t => performanceLogger.EndMark(tag));
 				return task;	
 			}
 		}
@@ -280,12 +280,12 @@ namespace Replay.Core.Client
 		public WCFClientBase.CachedResponse<RepositoryInfoCollection> CachedGetAllRepositories(String knownETag)
 		{
 			var uri = new UriTemplate("repositoriesAll");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			var logger = WebPerformanceLogger.Current;
 			var tag = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			logger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetAllRepositories()");
-			var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET", knownETag);
+			var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET", knownETag);
 			logger.EndMark(tag);
 			return result;	
 		}
@@ -297,12 +297,12 @@ namespace Replay.Core.Client
 		public Task<WCFClientBase.CachedResponse<RepositoryInfoCollection>> StartCachedGetAllRepositories(String knownETag)
 		{
 			var uri = new UriTemplate("repositoriesAll");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			var logger = WebPerformanceLogger.Current;
 			var tag = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			logger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetAllRepositories()");
-			var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET", knownETag);
+			var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET", knownETag);
 			task.ContinueWith(t => logger.EndMark(tag));
 			return task;	
 		}
@@ -314,24 +314,24 @@ namespace Replay.Core.Client
 		public RepositoryInfoCollection GetDvmRepositories()
 		{
 			var uri = new UriTemplate("repositories/DvmRepositories");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			if (base.DoInMemoryCalls)
 			{
-				var logger1 = WebPerformanceLogger.Current;
-				var tag = logger1 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetDvmRepositories()");
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetDvmRepositories()");
 				var result = ExecuteInMemoryServiceCall<RepositoryInfoCollection>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetDvmRepositories", @params);
-				logger1.EndMark(tag);
+				performanceLogger.EndMark(tag);
 				return result;
 			}
 			else
 			{
-				var logger2 = WebPerformanceLogger.Current;
-				var tag = logger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetDvmRepositories()");
-				var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET");
-				logger2.EndMark(tag);
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetDvmRepositories()");
+				var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET");
+				performanceLogger.EndMark(tag);
 				return result;	
 			}
 		}
@@ -342,24 +342,24 @@ namespace Replay.Core.Client
 		public Task<RepositoryInfoCollection> StartGetDvmRepositories()
 		{
 			var uri = new UriTemplate("repositories/DvmRepositories");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			if (base.DoInMemoryCalls)
 			{
-				var logger1 = WebPerformanceLogger.Current;
-				var tag = logger1 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger1.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetDvmRepositories()");
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetDvmRepositories()");
 				var task = StartExecuteInMemoryServiceCall<RepositoryInfoCollection>("Replay.Core.Contracts.Repositories.IRepositoryManagement", "GetDvmRepositories", @params);
-				task.ContinueWith(t => logger1.EndMark(tag));
+				task.ContinueWith(t => performanceLogger.EndMark(tag));
 				return task;	
 			}
 			else
 			{
-				var logger2 = WebPerformanceLogger.Current;
-				var tag = logger2 is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
-				logger2.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetDvmRepositories()");
-				var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET");
-				task.ContinueWith(t => logger2.EndMark(tag));
+				var performanceLogger = WebPerformanceLogger.Current;
+				var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
+				performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetDvmRepositories()");
+				var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET");
+				task.ContinueWith(t => performanceLogger.EndMark(tag));
 				return task;	
 			}
 		}
@@ -371,12 +371,12 @@ namespace Replay.Core.Client
 		public WCFClientBase.CachedResponse<RepositoryInfoCollection> CachedGetDvmRepositories(String knownETag)
 		{
 			var uri = new UriTemplate("repositories/DvmRepositories");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			var logger = WebPerformanceLogger.Current;
 			var tag = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			logger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetDvmRepositories()");
-			var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET", knownETag);
+			var result = ExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET", knownETag);
 			logger.EndMark(tag);
 			return result;	
 		}
@@ -388,12 +388,12 @@ namespace Replay.Core.Client
 		public Task<WCFClientBase.CachedResponse<RepositoryInfoCollection>> StartCachedGetDvmRepositories(String knownETag)
 		{
 			var uri = new UriTemplate("repositories/DvmRepositories");
-			var dic = new NameValueCollection();
+			var templateParameters = new NameValueCollection();
 			var @params = new List<object>();
 			var logger = WebPerformanceLogger.Current;
 			var tag = logger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : String.Empty;
 			logger.StartMark(tag, "WCF", "Replay.Core.Contracts.Repositories.IRepositoryManagement.GetDvmRepositories()");
-			var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, dic), "GET", knownETag);
+			var task = StartExecuteServiceCall<RepositoryInfoCollection>(uri.BindByName(this.Uri, templateParameters), "GET", knownETag);
 			task.ContinueWith(t => logger.EndMark(tag));
 			return task;	
 		}

@@ -62,26 +62,26 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
                 // A fresh Guid is used only when the current logger is the real implementation, so
                 // overlapping calls get distinct marks. Any other logger receives an empty id.
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
                 // The label is the same in the sync, task and cached forms, so their timings group
                 // under one name.
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");    
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");    
                 var result = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Rollup.AgentRetentionPolicy>("Replay.Core.Contracts.Rollup.IRollupManagement", "GetAgentRetentionPolicy", methodParameters);
                 // EndMark must get the same profilerId that StartMark received, or the mark is not
                 // matched.
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
                 return result;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");
                 var result = ExecuteServiceCall<Replay.Core.Contracts.Rollup.AgentRetentionPolicy>(requestUriTemplate.BindByName(Uri, urlParameters), "GET");
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
                 return result;
             }
         }
@@ -102,22 +102,22 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");
                 var task = StartExecuteInMemoryServiceCall<Replay.Core.Contracts.Rollup.AgentRetentionPolicy>("Replay.Core.Contracts.Rollup.IRollupManagement", "GetAgentRetentionPolicy", methodParameters);
                 // ContinueWith without options runs whether the call succeeds, faults or is
                 // cancelled, so the mark is always closed once the task finishes.
-                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.AgentRetentionPolicy> t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.AgentRetentionPolicy> t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");
                 var task = StartExecuteServiceCall<Replay.Core.Contracts.Rollup.AgentRetentionPolicy>(requestUriTemplate.BindByName(Uri, urlParameters), "GET");
-                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.AgentRetentionPolicy> t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.AgentRetentionPolicy> t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
         }
@@ -138,11 +138,11 @@ namespace Replay.Core.Client
             
             // The method argument list above is not passed anywhere on this path, because only the
             // URL carries agentId.
-            var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-            var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-            skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+            performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");
             var result = ExecuteServiceCall<Replay.Core.Contracts.Rollup.AgentRetentionPolicy>(requestUriTemplate.BindByName(Uri, urlParameters), "GET", knownETag);
-            skyProfiler.EndMark(profilerId);
+            performanceLogger.EndMark(profilerId);
             return result;
         }
         
@@ -159,11 +159,11 @@ namespace Replay.Core.Client
             List<object> methodParameters = new List<object>();
             methodParameters.Add(agentId);
             
-            var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-            var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-            skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+            performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetAgentRetentionPolicy()");
             var task = StartExecuteServiceCall<Replay.Core.Contracts.Rollup.AgentRetentionPolicy>(requestUriTemplate.BindByName(Uri, urlParameters), "GET", knownETag);
-            task.ContinueWith(delegate (Task<CachedResponse<Replay.Core.Contracts.Rollup.AgentRetentionPolicy>> t) { skyProfiler.EndMark(profilerId); });
+            task.ContinueWith(delegate (Task<CachedResponse<Replay.Core.Contracts.Rollup.AgentRetentionPolicy>> t) { performanceLogger.EndMark(profilerId); });
             return task;
         }
             
@@ -186,21 +186,21 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetAgentRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetAgentRetentionPolicy()");
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.Rollup.IRollupManagement", "SetAgentRetentionPolicy", methodParameters);
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetAgentRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetAgentRetentionPolicy()");
                 // The type argument names the request body type, so it must change if the
                 // contract's body type changes.
                 ExecuteServiceCall<Replay.Core.Contracts.Rollup.AgentRetentionPolicy>(requestUriTemplate.BindByName(Uri, urlParameters), retentionPolicy, "PUT");
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
             }
         }
         
@@ -221,20 +221,20 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetAgentRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetAgentRetentionPolicy()");
                 var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Rollup.IRollupManagement", "SetAgentRetentionPolicy", methodParameters);
-                task.ContinueWith(delegate (Task t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetAgentRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetAgentRetentionPolicy()");
                 var task = StartExecuteServiceCall<Replay.Core.Contracts.Rollup.AgentRetentionPolicy>(requestUriTemplate.BindByName(Uri, urlParameters), retentionPolicy, "PUT");
-                task.ContinueWith(delegate (Task t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
         }
@@ -256,21 +256,21 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ClearAgentRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ClearAgentRetentionPolicy()");
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.Rollup.IRollupManagement", "ClearAgentRetentionPolicy", methodParameters);
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ClearAgentRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ClearAgentRetentionPolicy()");
                 // Non-generic overload, because DELETE carries neither a request body nor a
                 // response value here.
                 ExecuteServiceCall(requestUriTemplate.BindByName(Uri, urlParameters), "DELETE");
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
             }
         }
         
@@ -290,20 +290,20 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ClearAgentRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ClearAgentRetentionPolicy()");
                 var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Rollup.IRollupManagement", "ClearAgentRetentionPolicy", methodParameters);
-                task.ContinueWith(delegate (Task t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ClearAgentRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ClearAgentRetentionPolicy()");
                 var task = StartExecuteServiceCall(requestUriTemplate.BindByName(Uri, urlParameters), "DELETE");
-                task.ContinueWith(delegate (Task t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
         }
@@ -326,20 +326,20 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");    
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");    
                 var result = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Rollup.RollupServiceConfiguration>("Replay.Core.Contracts.Rollup.IRollupManagement", "GetCoreRollupConfiguration", methodParameters);
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
                 return result;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");
                 var result = ExecuteServiceCall<Replay.Core.Contracts.Rollup.RollupServiceConfiguration>(requestUriTemplate.BindByName(Uri, urlParameters), "GET");
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
                 return result;
             }
         }
@@ -358,20 +358,20 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");
                 var task = StartExecuteInMemoryServiceCall<Replay.Core.Contracts.Rollup.RollupServiceConfiguration>("Replay.Core.Contracts.Rollup.IRollupManagement", "GetCoreRollupConfiguration", methodParameters);
-                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.RollupServiceConfiguration> t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.RollupServiceConfiguration> t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");
                 var task = StartExecuteServiceCall<Replay.Core.Contracts.Rollup.RollupServiceConfiguration>(requestUriTemplate.BindByName(Uri, urlParameters), "GET");
-                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.RollupServiceConfiguration> t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.RollupServiceConfiguration> t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
         }
@@ -389,11 +389,11 @@ namespace Replay.Core.Client
             
             List<object> methodParameters = new List<object>();
             
-            var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-            var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-            skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+            performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");
             var result = ExecuteServiceCall<Replay.Core.Contracts.Rollup.RollupServiceConfiguration>(requestUriTemplate.BindByName(Uri, urlParameters), "GET", knownETag);
-            skyProfiler.EndMark(profilerId);
+            performanceLogger.EndMark(profilerId);
             return result;
         }
         
@@ -409,11 +409,11 @@ namespace Replay.Core.Client
             
             List<object> methodParameters = new List<object>();
             
-            var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-            var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-            skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");
+            var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+            var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+            performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetCoreRollupConfiguration()");
             var task = StartExecuteServiceCall<Replay.Core.Contracts.Rollup.RollupServiceConfiguration>(requestUriTemplate.BindByName(Uri, urlParameters), "GET", knownETag);
-            task.ContinueWith(delegate (Task<CachedResponse<Replay.Core.Contracts.Rollup.RollupServiceConfiguration>> t) { skyProfiler.EndMark(profilerId); });
+            task.ContinueWith(delegate (Task<CachedResponse<Replay.Core.Contracts.Rollup.RollupServiceConfiguration>> t) { performanceLogger.EndMark(profilerId); });
             return task;
         }
             
@@ -434,19 +434,19 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetCoreRollupConfiguration()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetCoreRollupConfiguration()");
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.Rollup.IRollupManagement", "SetCoreRollupConfiguration", methodParameters);
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetCoreRollupConfiguration()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetCoreRollupConfiguration()");
                 ExecuteServiceCall<Replay.Core.Contracts.Rollup.RollupServiceConfiguration>(requestUriTemplate.BindByName(Uri, urlParameters), rollupConfiguration, "PUT");
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
             }
         }
         
@@ -465,20 +465,20 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetCoreRollupConfiguration()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetCoreRollupConfiguration()");
                 var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Rollup.IRollupManagement", "SetCoreRollupConfiguration", methodParameters);
-                task.ContinueWith(delegate (Task t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetCoreRollupConfiguration()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.SetCoreRollupConfiguration()");
                 var task = StartExecuteServiceCall<Replay.Core.Contracts.Rollup.RollupServiceConfiguration>(requestUriTemplate.BindByName(Uri, urlParameters), rollupConfiguration, "PUT");
-                task.ContinueWith(delegate (Task t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
         }
@@ -501,21 +501,21 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicy()");
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.Rollup.IRollupManagement", "ValidateRetentionPolicy", methodParameters);
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicy()");
                 // PUT with the policy as body. The type argument is RetentionPolicy, not the
                 // configuration type, and must match the parameter.
                 ExecuteServiceCall<Replay.Core.Contracts.Rollup.RetentionPolicy>(requestUriTemplate.BindByName(Uri, urlParameters), rollupConfiguration, "PUT");
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
             }
         }
         
@@ -535,20 +535,20 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicy()");
                 var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Rollup.IRollupManagement", "ValidateRetentionPolicy", methodParameters);
-                task.ContinueWith(delegate (Task t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicy()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicy()");
                 var task = StartExecuteServiceCall<Replay.Core.Contracts.Rollup.RetentionPolicy>(requestUriTemplate.BindByName(Uri, urlParameters), rollupConfiguration, "PUT");
-                task.ContinueWith(delegate (Task t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
         }
@@ -572,19 +572,19 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicyByAgent()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicyByAgent()");
                 ExecuteInMemoryServiceCall("Replay.Core.Contracts.Rollup.IRollupManagement", "ValidateRetentionPolicyByAgent", methodParameters);
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicyByAgent()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicyByAgent()");
                 ExecuteServiceCall<Replay.Core.Contracts.Rollup.RetentionPolicy>(requestUriTemplate.BindByName(Uri, urlParameters), rollupConfiguration, "PUT");
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
             }
         }
         
@@ -604,20 +604,20 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicyByAgent()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicyByAgent()");
                 var task = StartExecuteInMemoryServiceCall("Replay.Core.Contracts.Rollup.IRollupManagement", "ValidateRetentionPolicyByAgent", methodParameters);
-                task.ContinueWith(delegate (Task t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicyByAgent()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ValidateRetentionPolicyByAgent()");
                 var task = StartExecuteServiceCall<Replay.Core.Contracts.Rollup.RetentionPolicy>(requestUriTemplate.BindByName(Uri, urlParameters), rollupConfiguration, "PUT");
-                task.ContinueWith(delegate (Task t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
         }
@@ -639,21 +639,21 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ForceRollup()");    
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ForceRollup()");    
                 var result = ExecuteInMemoryServiceCall<System.Guid>("Replay.Core.Contracts.Rollup.IRollupManagement", "ForceRollup", methodParameters);
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
                 return result;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ForceRollup()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ForceRollup()");
                 // POST with no body uses the overload that takes only the URI and method.
                 var result = ExecuteServiceCall<System.Guid>(requestUriTemplate.BindByName(Uri, urlParameters), "POST");
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
                 return result;
             }
         }
@@ -673,20 +673,20 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ForceRollup()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ForceRollup()");
                 var task = StartExecuteInMemoryServiceCall<System.Guid>("Replay.Core.Contracts.Rollup.IRollupManagement", "ForceRollup", methodParameters);
-                task.ContinueWith(delegate (Task<System.Guid> t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task<System.Guid> t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ForceRollup()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.ForceRollup()");
                 var task = StartExecuteServiceCall<System.Guid>(requestUriTemplate.BindByName(Uri, urlParameters), "POST");
-                task.ContinueWith(delegate (Task<System.Guid> t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task<System.Guid> t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
         }
@@ -709,22 +709,22 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetGranularityIntervals()");    
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetGranularityIntervals()");    
                 var result = ExecuteInMemoryServiceCall<Replay.Core.Contracts.Rollup.GranularityIntervalsCollection>("Replay.Core.Contracts.Rollup.IRollupManagement", "GetGranularityIntervals", methodParameters);
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
                 return result;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetGranularityIntervals()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetGranularityIntervals()");
                 // The first type argument is the response type and the second is the body type.
                 // Swapping them changes which overload is called.
                 var result = ExecuteServiceCall<Replay.Core.Contracts.Rollup.GranularityIntervalsCollection, Replay.Core.Contracts.Rollup.GetGranularityIntervalsRequest>(requestUriTemplate.BindByName(Uri, urlParameters), getGranularityIntervalsRequest, "PUT");
-                skyProfiler.EndMark(profilerId);
+                performanceLogger.EndMark(profilerId);
                 return result;
             }
         }
@@ -745,20 +745,20 @@ namespace Replay.Core.Client
             
             if (DoInMemoryCalls)
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetGranularityIntervals()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetGranularityIntervals()");
                 var task = StartExecuteInMemoryServiceCall<Replay.Core.Contracts.Rollup.GranularityIntervalsCollection>("Replay.Core.Contracts.Rollup.IRollupManagement", "GetGranularityIntervals", methodParameters);
-                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.GranularityIntervalsCollection> t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.GranularityIntervalsCollection> t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
             else
             {
-                var skyProfiler = Replay.Profiling.WebPerformanceLogger.Current;
-                var profilerId = (skyProfiler is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-                skyProfiler.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetGranularityIntervals()");
+                var performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
+                var profilerId = (performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+                performanceLogger.StartMark(profilerId, "WCF", "Replay.Core.Contracts.Rollup.IRollupManagement.GetGranularityIntervals()");
                 var task = StartExecuteServiceCall<Replay.Core.Contracts.Rollup.GranularityIntervalsCollection, Replay.Core.Contracts.Rollup.GetGranularityIntervalsRequest>(requestUriTemplate.BindByName(Uri, urlParameters), getGranularityIntervalsRequest, "PUT");
-                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.GranularityIntervalsCollection> t) { skyProfiler.EndMark(profilerId); });
+                task.ContinueWith(delegate (Task<Replay.Core.Contracts.Rollup.GranularityIntervalsCollection> t) { performanceLogger.EndMark(profilerId); });
                 return task;
             }
         }

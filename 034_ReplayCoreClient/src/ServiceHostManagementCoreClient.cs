@@ -42,8 +42,8 @@ namespace Replay.Core.Client
         /// <returns>The configuration for the service host.</returns>
         public Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration GetConfiguration()
         {
-            System.UriTemplate template1 = new System.UriTemplate("config");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("config");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             // The parameters list is used only by the in-memory branch, where its items are passed
             // positionally to the named operation. The HTTP branch ignores it.
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
@@ -61,10 +61,10 @@ namespace Replay.Core.Client
                 // The interface and method names are plain strings and must match the contract
                 // members exactly, since the in-memory call finds the operation by these names.
                 // Renaming a contract member without updating them breaks only the in-memory path.
-                Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration operationResult255 = ExecuteInMemoryServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>("Replay.ServiceHost.Contracts.Hosting.IServiceHostManagement", "GetConfiguration", parameters);
+                Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration result = ExecuteInMemoryServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>("Replay.ServiceHost.Contracts.Hosting.IServiceHostManagement", "GetConfiguration", parameters);
 
                 performanceLogger.EndMark(tag);
-                return operationResult255;
+                return result;
             }
             else
             {
@@ -72,10 +72,10 @@ namespace Replay.Core.Client
                 string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.ServiceHost.Contracts.Hosting.IServiceHostManagement.GetConfiguration()");
 
-                Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration operationResult255 = ExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template1.BindByName(this.Uri, query1), "GET");
+                Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration result = ExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template.BindByName(this.Uri, query), "GET");
                 
                 performanceLogger.EndMark(tag);
-                return operationResult255;
+                return result;
             }
         }
 
@@ -85,8 +85,8 @@ namespace Replay.Core.Client
         /// <returns>The configuration for the service host.</returns>
         public System.Threading.Tasks.Task<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration> StartGetConfiguration()
         {
-            System.UriTemplate template1 = new System.UriTemplate("config");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("config");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
 
             if (this.DoInMemoryCalls)
@@ -117,7 +117,7 @@ namespace Replay.Core.Client
                 // BindByName builds the absolute request URI from this.Uri at call time. A
                 // ResetConnection between calls does not change the route segment, only the
                 // connection used.
-                var task = StartExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template1.BindByName(this.Uri, query1), "GET");
+                var task = StartExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template.BindByName(this.Uri, query), "GET");
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); } );
                 return task;
             }
@@ -130,8 +130,8 @@ namespace Replay.Core.Client
         /// <returns>A <see cref="WCFClientBase.CachedResponse{T}"/> object containing the http status code and description of the response. Result is only non-null if the server response is not a 304 Not Modified response.</returns>
         public WCFClientBase.CachedResponse<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration> CachedGetConfiguration(string knownETag)
         {
-            System.UriTemplate template1 = new System.UriTemplate("config");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("config");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
 
             // The cached variants have no DoInMemoryCalls branch. They always go over HTTP, even
@@ -143,10 +143,10 @@ namespace Replay.Core.Client
             // When the server answers 304 Not Modified for knownETag, the response carries a null
             // result, but the call still counts as a success. Callers must keep their cached copy
             // in that case and not treat null as an empty configuration.
-            WCFClientBase.CachedResponse<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration> operationResult256 = ExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template1.BindByName(this.Uri, query1), "GET" ,  knownETag);
+            WCFClientBase.CachedResponse<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration> result = ExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template.BindByName(this.Uri, query), "GET" ,  knownETag);
 
             performanceLogger.EndMark(tag);
-            return operationResult256;
+            return result;
         }
 
         /// <summary>
@@ -156,8 +156,8 @@ namespace Replay.Core.Client
         /// <returns>An asynchronous result that will contain a <see cref="WCFClientBase.CachedResponse{T}"/> object containing the http status code and description of the response. Result is only non-null if the server response is not a 304 Not Modified response.</returns>
         public System.Threading.Tasks.Task<WCFClientBase.CachedResponse<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>> StartCachedGetConfiguration(string knownETag)
         {
-            System.UriTemplate template1 = new System.UriTemplate("config");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("config");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
 
             Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
@@ -166,7 +166,7 @@ namespace Replay.Core.Client
 
             // The returned task is the one from StartExecuteServiceCall, so a 304 gives a
             // completed task whose CachedResponse has a null result, not a faulted task.
-            var task = StartExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template1.BindByName(this.Uri, query1), "GET" , knownETag);
+            var task = StartExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template.BindByName(this.Uri, query), "GET" , knownETag);
             task.ContinueWith(t => { performanceLogger.EndMark(tag); } );
             return task;
         }
@@ -177,8 +177,8 @@ namespace Replay.Core.Client
         /// <param name="config">The new configuration.</param>
         public void SetConfiguration(Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration config)
         {
-            System.UriTemplate template2 = new System.UriTemplate("config");
-            System.Collections.Specialized.NameValueCollection query2 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("config");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
             // config is the only positional argument of the in-memory SetConfiguration call. If
             // the contract gains parameters, they must be added here in declaration order.
@@ -205,7 +205,7 @@ namespace Replay.Core.Client
                 // Over HTTP, config is sent as the POST body to the same "config" route that
                 // GetConfiguration reads with GET. The verb alone separates read from write. Any
                 // value returned by the call is discarded.
-                ExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template2.BindByName(this.Uri, query2), config, "POST");
+                ExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template.BindByName(this.Uri, query), config, "POST");
                 
                 performanceLogger.EndMark(tag);
             }
@@ -217,8 +217,8 @@ namespace Replay.Core.Client
         /// <param name="config">The new configuration.</param>
         public System.Threading.Tasks.Task StartSetConfiguration(Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration config)
         {
-            System.UriTemplate template2 = new System.UriTemplate("config");
-            System.Collections.Specialized.NameValueCollection query2 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("config");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
             parameters.Add(config);
 
@@ -243,7 +243,7 @@ namespace Replay.Core.Client
 
                 // The typed overload takes config as the request body. The parameters list built
                 // above is not used on this path.
-                var task = StartExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template2.BindByName(this.Uri, query2), config, "POST");
+                var task = StartExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ServiceHostConfiguration>(template.BindByName(this.Uri, query), config, "POST");
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); } );
                 return task;
             }
@@ -254,8 +254,8 @@ namespace Replay.Core.Client
         /// </summary>
         public void VerifyConnection()
         {
-            System.UriTemplate template1 = new System.UriTemplate("verify");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("verify");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
 
             if (this.DoInMemoryCalls)
@@ -278,7 +278,7 @@ namespace Replay.Core.Client
 
                 // A plain GET on "verify" with no result type. Any failure surfaces as an
                 // exception from ExecuteServiceCall.
-                ExecuteServiceCall(template1.BindByName(this.Uri, query1), "GET");
+                ExecuteServiceCall(template.BindByName(this.Uri, query), "GET");
                 
                 performanceLogger.EndMark(tag);
             }
@@ -289,8 +289,8 @@ namespace Replay.Core.Client
         /// </summary>
         public System.Threading.Tasks.Task StartVerifyConnection()
         {
-            System.UriTemplate template1 = new System.UriTemplate("verify");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("verify");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
 
             if (this.DoInMemoryCalls)
@@ -313,7 +313,7 @@ namespace Replay.Core.Client
 
                 // A failed verification faults this task rather than throwing from
                 // StartVerifyConnection itself, unless the call fails before the task is created.
-                var task = StartExecuteServiceCall(template1.BindByName(this.Uri, query1), "GET");
+                var task = StartExecuteServiceCall(template.BindByName(this.Uri, query), "GET");
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); } );
                 return task;
             }
@@ -324,8 +324,8 @@ namespace Replay.Core.Client
         /// </summary>
         public void Restart()
         {
-            System.UriTemplate template1 = new System.UriTemplate("restart");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("restart");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
 
             if (this.DoInMemoryCalls)
@@ -346,7 +346,7 @@ namespace Replay.Core.Client
 
                 // Restart uses PUT on "restart" and waits for the reply. The mark therefore spans
                 // the whole request until the host answers.
-                ExecuteServiceCall(template1.BindByName(this.Uri, query1), "PUT");
+                ExecuteServiceCall(template.BindByName(this.Uri, query), "PUT");
                 
                 performanceLogger.EndMark(tag);
             }
@@ -359,8 +359,8 @@ namespace Replay.Core.Client
         {
             // RestartOneWay hits the same "restart" route with the same verb as Restart. Only the
             // one-way execute call differs, so the two must be kept in step if the route changes.
-            System.UriTemplate template1 = new System.UriTemplate("restart");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("restart");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
 
             if (this.DoInMemoryCalls)
@@ -385,7 +385,7 @@ namespace Replay.Core.Client
                 // Over HTTP, the one-way call also returns without reading a service result. A
                 // host that drops the connection while restarting does not turn into a result
                 // here.
-                ExecuteOneWayServiceCall(template1.BindByName(this.Uri, query1), "PUT");
+                ExecuteOneWayServiceCall(template.BindByName(this.Uri, query), "PUT");
                 
                 performanceLogger.EndMark(tag);
             }
@@ -399,8 +399,8 @@ namespace Replay.Core.Client
         {
             // "apiVersion" is case-sensitive as written in the route, and it is bound the same way
             // as "config", relative to the servicehost/ root.
-            System.UriTemplate template1 = new System.UriTemplate("apiVersion");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("apiVersion");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
 
             if (this.DoInMemoryCalls)
@@ -411,10 +411,10 @@ namespace Replay.Core.Client
 
                 // The same name-matching rule as for GetConfiguration applies. "GetApiVersionInfo"
                 // must equal the contract member name for the in-memory dispatch.
-                Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo operationResult357 = ExecuteInMemoryServiceCall<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo>("Replay.ServiceHost.Contracts.Hosting.IServiceHostManagement", "GetApiVersionInfo", parameters);
+                Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo result = ExecuteInMemoryServiceCall<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo>("Replay.ServiceHost.Contracts.Hosting.IServiceHostManagement", "GetApiVersionInfo", parameters);
 
                 performanceLogger.EndMark(tag);
-                return operationResult357;
+                return result;
             }
             else
             {
@@ -422,10 +422,10 @@ namespace Replay.Core.Client
                 string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.ServiceHost.Contracts.Hosting.IServiceHostManagement.GetApiVersionInfo()");
 
-                Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo operationResult357 = ExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo>(template1.BindByName(this.Uri, query1), "GET");
+                Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo result = ExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo>(template.BindByName(this.Uri, query), "GET");
                 
                 performanceLogger.EndMark(tag);
-                return operationResult357;
+                return result;
             }
         }
 
@@ -435,8 +435,8 @@ namespace Replay.Core.Client
         /// <returns>The API version info.</returns>
         public System.Threading.Tasks.Task<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo> StartGetApiVersionInfo()
         {
-            System.UriTemplate template1 = new System.UriTemplate("apiVersion");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("apiVersion");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
 
             if (this.DoInMemoryCalls)
@@ -457,7 +457,7 @@ namespace Replay.Core.Client
                 string tag = performanceLogger is Replay.Profiling.WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.ServiceHost.Contracts.Hosting.IServiceHostManagement.GetApiVersionInfo()");
 
-                var task = StartExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo>(template1.BindByName(this.Uri, query1), "GET");
+                var task = StartExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo>(template.BindByName(this.Uri, query), "GET");
                 task.ContinueWith(t => { performanceLogger.EndMark(tag); } );
                 return task;
             }
@@ -470,8 +470,8 @@ namespace Replay.Core.Client
         /// <returns>A <see cref="WCFClientBase.CachedResponse{T}"/> object containing the http status code and description of the response. Result is only non-null if the server response is not a 304 Not Modified response.</returns>
         public WCFClientBase.CachedResponse<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo> CachedGetApiVersionInfo(string knownETag)
         {
-            System.UriTemplate template1 = new System.UriTemplate("apiVersion");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("apiVersion");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
 
             Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
@@ -480,10 +480,10 @@ namespace Replay.Core.Client
 
             // HTTP only, like the other cached variant. A 304 for knownETag gives a null result
             // that means "unchanged", not "no version".
-            WCFClientBase.CachedResponse<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo> operationResult358 = ExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo>(template1.BindByName(this.Uri, query1), "GET" ,  knownETag);
+            WCFClientBase.CachedResponse<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo> result = ExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo>(template.BindByName(this.Uri, query), "GET" ,  knownETag);
 
             performanceLogger.EndMark(tag);
-            return operationResult358;
+            return result;
         }
 
         /// <summary>
@@ -493,8 +493,8 @@ namespace Replay.Core.Client
         /// <returns>An asynchronous result that will contain a <see cref="WCFClientBase.CachedResponse{T}"/> object containing the http status code and description of the response. Result is only non-null if the server response is not a 304 Not Modified response.</returns>
         public System.Threading.Tasks.Task<WCFClientBase.CachedResponse<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo>> StartCachedGetApiVersionInfo(string knownETag)
         {
-            System.UriTemplate template1 = new System.UriTemplate("apiVersion");
-            System.Collections.Specialized.NameValueCollection query1 = new System.Collections.Specialized.NameValueCollection();
+            System.UriTemplate template = new System.UriTemplate("apiVersion");
+            System.Collections.Specialized.NameValueCollection query = new System.Collections.Specialized.NameValueCollection();
             System.Collections.Generic.List<object> parameters = new System.Collections.Generic.List<object>();
 
             Replay.Profiling.WebPerformanceLogger performanceLogger = Replay.Profiling.WebPerformanceLogger.Current;
@@ -503,7 +503,7 @@ namespace Replay.Core.Client
 
             // The tag and logger are captured before the request starts, so the mark is closed
             // even if the continuation runs on another thread.
-            var task = StartExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo>(template1.BindByName(this.Uri, query1), "GET" , knownETag);
+            var task = StartExecuteServiceCall<Replay.ServiceHost.Contracts.Hosting.ApiVersionInfo>(template.BindByName(this.Uri, query), "GET" , knownETag);
             task.ContinueWith(t => { performanceLogger.EndMark(tag); } );
             return task;
         }

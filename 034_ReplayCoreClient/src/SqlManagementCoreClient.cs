@@ -48,7 +48,7 @@ namespace Replay.Core.Client
         public void TestSqlConnection(SqlCredentials credentials)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("connection");
+            UriTemplate uriTemplate = new UriTemplate("connection");
             
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -93,7 +93,7 @@ namespace Replay.Core.Client
                 {
                     // The path template has no variables, so the empty query collection binds
                     // nothing and the URL is just base plus "connection".
-                    this.ExecuteServiceCall(pathTest.BindByName(this.Uri, queryString),
+                    this.ExecuteServiceCall(uriTemplate.BindByName(this.Uri, queryString),
                                             credentials,
                                             WebRequestMethods.Http.Put);
                 }
@@ -108,7 +108,7 @@ namespace Replay.Core.Client
         public Task StartTestSqlConnection(SqlCredentials credentials)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("connection");
+            UriTemplate uriTemplate = new UriTemplate("connection");
 
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -142,7 +142,7 @@ namespace Replay.Core.Client
                 {
                     // Unlike the in-memory branch, only credentials go over the wire; the body
                     // list is not sent.
-                    Task task = this.StartExecuteServiceCall(pathTest.BindByName(this.Uri, queryString),
+                    Task task = this.StartExecuteServiceCall(uriTemplate.BindByName(this.Uri, queryString),
                                                               credentials,
                                                               WebRequestMethods.Http.Put);
                     task.ContinueWith(t => performanceLogger.EndMark(tag));
@@ -158,7 +158,7 @@ namespace Replay.Core.Client
         public void SetAttachabilitySettings(AttachabilitySettings settings)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("attachabilitySettings");
+            UriTemplate uriTemplate = new UriTemplate("attachabilitySettings");
             
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -196,7 +196,7 @@ namespace Replay.Core.Client
                 {
                     // PUT replaces the whole settings object, so callers should send a complete
                     // AttachabilitySettings.
-                    this.ExecuteServiceCall(pathTest.BindByName(this.Uri, queryString),
+                    this.ExecuteServiceCall(uriTemplate.BindByName(this.Uri, queryString),
                                             settings,
                                             WebRequestMethods.Http.Put);
                 }
@@ -211,7 +211,7 @@ namespace Replay.Core.Client
         public Task StartSetAttachabilitySettings(AttachabilitySettings settings)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("attachabilitySettings");
+            UriTemplate uriTemplate = new UriTemplate("attachabilitySettings");
 
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -241,7 +241,7 @@ namespace Replay.Core.Client
 
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Sql.ISqlManagement.SetAttachabilitySettings()");
                 {
-                    Task task = this.StartExecuteServiceCall(pathTest.BindByName(this.Uri, queryString),
+                    Task task = this.StartExecuteServiceCall(uriTemplate.BindByName(this.Uri, queryString),
                                                               settings,
                                                               WebRequestMethods.Http.Put);
                     task.ContinueWith(t => performanceLogger.EndMark(tag));
@@ -257,7 +257,7 @@ namespace Replay.Core.Client
         public AttachabilitySettings GetAttachabilitySettings()
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("attachabilitySettings");
+            UriTemplate uriTemplate = new UriTemplate("attachabilitySettings");
             
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -294,7 +294,7 @@ namespace Replay.Core.Client
                                             "WCF",
                                             "Replay.Core.Contracts.Sql.ISqlManagement.GetAttachabilitySettings()");
                 // GET carries no body, so this overload takes only the URL and the method.
-                AttachabilitySettings toReturn = this.ExecuteServiceCall<AttachabilitySettings>(pathTest.BindByName(this.Uri, queryString),
+                AttachabilitySettings toReturn = this.ExecuteServiceCall<AttachabilitySettings>(uriTemplate.BindByName(this.Uri, queryString),
                                                                                                 WebRequestMethods.Http.Get);
                 performanceLogger.EndMark(tag);
                 return toReturn;
@@ -308,7 +308,7 @@ namespace Replay.Core.Client
         public Task<AttachabilitySettings> StartGetAttachabilitySettings()
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("attachabilitySettings");
+            UriTemplate uriTemplate = new UriTemplate("attachabilitySettings");
 
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -338,7 +338,7 @@ namespace Replay.Core.Client
 
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Sql.ISqlManagement.GetAttachabilitySettings()");
                 {
-                    Task<AttachabilitySettings> task = this.StartExecuteServiceCall<AttachabilitySettings>(pathTest.BindByName(this.Uri, queryString),
+                    Task<AttachabilitySettings> task = this.StartExecuteServiceCall<AttachabilitySettings>(uriTemplate.BindByName(this.Uri, queryString),
                                                                                                            WebRequestMethods.Http.Get);
                     task.ContinueWith(t => performanceLogger.EndMark(tag));
                     return task;
@@ -353,7 +353,7 @@ namespace Replay.Core.Client
         public CachedResponse<AttachabilitySettings> CachedGetAttachabilitySettings(string knownETag)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("attachabilitySettings");
+            UriTemplate uriTemplate = new UriTemplate("attachabilitySettings");
             
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -370,7 +370,7 @@ namespace Replay.Core.Client
             {
                 // The known ETag is passed to the service call, so the CachedResponse can reflect
                 // whether the server copy changed since that tag.
-                CachedResponse<AttachabilitySettings> toReturn = this.ExecuteServiceCall<AttachabilitySettings>(pathTest.BindByName(this.Uri, queryString),
+                CachedResponse<AttachabilitySettings> toReturn = this.ExecuteServiceCall<AttachabilitySettings>(uriTemplate.BindByName(this.Uri, queryString),
                                                                                                                 WebRequestMethods.Http.Get,
                                                                                                                 knownETag);
                 performanceLogger.EndMark(tag);
@@ -386,7 +386,7 @@ namespace Replay.Core.Client
         public Task<CachedResponse<AttachabilitySettings>> StartCachedGetAttachabilitySettings(string knownETag)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("attachabilitySettings");
+            UriTemplate uriTemplate = new UriTemplate("attachabilitySettings");
 
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -399,7 +399,7 @@ namespace Replay.Core.Client
 
             performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Sql.ISqlManagement.GetAttachabilitySettings()");
             {
-                Task<CachedResponse<AttachabilitySettings>> task = this.StartExecuteServiceCall<AttachabilitySettings>(pathTest.BindByName(this.Uri, queryString),
+                Task<CachedResponse<AttachabilitySettings>> task = this.StartExecuteServiceCall<AttachabilitySettings>(uriTemplate.BindByName(this.Uri, queryString),
                                                                                                                        WebRequestMethods.Http.Get,
                                                                                                                        knownETag);
                 // The mark ends when the conditional request finishes, whatever its outcome.
@@ -416,7 +416,7 @@ namespace Replay.Core.Client
         public CoreSqlInstances GetCoreSqlInstances()
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("coreSqlInstances");
+            UriTemplate uriTemplate = new UriTemplate("coreSqlInstances");
             
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -452,7 +452,7 @@ namespace Replay.Core.Client
                                             "WCF",
                                             "Replay.Core.Contracts.Sql.ISqlManagement.GetCoreSqlInstances()");
                 // This is a plain GET with no body and no query.
-                CoreSqlInstances toReturn = this.ExecuteServiceCall<CoreSqlInstances>(pathTest.BindByName(this.Uri, queryString),
+                CoreSqlInstances toReturn = this.ExecuteServiceCall<CoreSqlInstances>(uriTemplate.BindByName(this.Uri, queryString),
                                                                                       WebRequestMethods.Http.Get);
                 performanceLogger.EndMark(tag);
                 return toReturn;
@@ -465,7 +465,7 @@ namespace Replay.Core.Client
         public Task<CoreSqlInstances> StartGetCoreSqlInstances()
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("coreSqlInstances");
+            UriTemplate uriTemplate = new UriTemplate("coreSqlInstances");
 
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -493,7 +493,7 @@ namespace Replay.Core.Client
 
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Sql.ISqlManagement.GetCoreSqlInstances()");
                 {
-                    Task<CoreSqlInstances> task = this.StartExecuteServiceCall<CoreSqlInstances>(pathTest.BindByName(this.Uri, queryString),
+                    Task<CoreSqlInstances> task = this.StartExecuteServiceCall<CoreSqlInstances>(uriTemplate.BindByName(this.Uri, queryString),
                                                                                                WebRequestMethods.Http.Get);
                     task.ContinueWith(t => performanceLogger.EndMark(tag));
                     return task;
@@ -507,7 +507,7 @@ namespace Replay.Core.Client
         public CachedResponse<CoreSqlInstances> CachedGetCoreSqlInstances(string knownETag)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("coreSqlInstances");
+            UriTemplate uriTemplate = new UriTemplate("coreSqlInstances");
             
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -520,7 +520,7 @@ namespace Replay.Core.Client
 
             performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Sql.ISqlManagement.GetCoreSqlInstances()");
             {
-                CachedResponse<CoreSqlInstances> toReturn = this.ExecuteServiceCall<CoreSqlInstances>(pathTest.BindByName(this.Uri, queryString),
+                CachedResponse<CoreSqlInstances> toReturn = this.ExecuteServiceCall<CoreSqlInstances>(uriTemplate.BindByName(this.Uri, queryString),
                                                                                                       WebRequestMethods.Http.Get,
                                                                                                       knownETag);
                 performanceLogger.EndMark(tag);
@@ -535,7 +535,7 @@ namespace Replay.Core.Client
         public Task<CachedResponse<CoreSqlInstances>> StartCachedGetCoreSqlInstances(string knownETag)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("coreSqlInstances");
+            UriTemplate uriTemplate = new UriTemplate("coreSqlInstances");
 
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -548,7 +548,7 @@ namespace Replay.Core.Client
 
             performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Sql.ISqlManagement.GetCoreSqlInstances()");
             {
-                Task<CachedResponse<CoreSqlInstances>> task = this.StartExecuteServiceCall<CoreSqlInstances>(pathTest.BindByName(this.Uri, queryString),
+                Task<CachedResponse<CoreSqlInstances>> task = this.StartExecuteServiceCall<CoreSqlInstances>(uriTemplate.BindByName(this.Uri, queryString),
                                                                                                            WebRequestMethods.Http.Get,
                                                                                                            knownETag);
                 task.ContinueWith(t => performanceLogger.EndMark(tag));
@@ -564,7 +564,7 @@ namespace Replay.Core.Client
         public Guid ForceAttachability(string recoveryPointId)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("recoveryPoints/forceAttachability");
+            UriTemplate uriTemplate = new UriTemplate("recoveryPoints/forceAttachability");
             
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -602,7 +602,7 @@ namespace Replay.Core.Client
                                             "Replay.Core.Contracts.Sql.ISqlManagement.ForceAttachability()");
                 // Over REST the id is the POST body, not part of the path. The generic arguments
                 // are the response type (Guid) and then the body type (string).
-                Guid toReturn = this.ExecuteServiceCall<Guid, string>(pathTest.BindByName(this.Uri, queryString),
+                Guid toReturn = this.ExecuteServiceCall<Guid, string>(uriTemplate.BindByName(this.Uri, queryString),
                                                               recoveryPointId,
                                                               WebRequestMethods.Http.Post);
                 performanceLogger.EndMark(tag);
@@ -616,7 +616,7 @@ namespace Replay.Core.Client
         public Task<Guid> StartForceAttachability(string recoveryPointId)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("recoveryPoints/forceAttachability");
+            UriTemplate uriTemplate = new UriTemplate("recoveryPoints/forceAttachability");
 
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -647,7 +647,7 @@ namespace Replay.Core.Client
                 {
                     // Same POST of the id as the blocking form. Only the mark is ended in the
                     // continuation.
-                    Task<Guid> task = this.StartExecuteServiceCall<Guid, string>(pathTest.BindByName(this.Uri, queryString),
+                    Task<Guid> task = this.StartExecuteServiceCall<Guid, string>(uriTemplate.BindByName(this.Uri, queryString),
                                                                           recoveryPointId,
                                                                           WebRequestMethods.Http.Post);
                     task.ContinueWith(t => performanceLogger.EndMark(tag));
@@ -663,7 +663,7 @@ namespace Replay.Core.Client
         public void VerifySqlServerCredentials(string agentId, InstanceCredentials credentials)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("verifySqlServerCredentials/{agentId}");
+            UriTemplate uriTemplate = new UriTemplate("verifySqlServerCredentials/{agentId}");
             
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -705,7 +705,7 @@ namespace Replay.Core.Client
                 {
                     // Only the credentials are the body, because agentId is already bound into the
                     // URL.
-                    this.ExecuteServiceCall(pathTest.BindByName(this.Uri, queryString),
+                    this.ExecuteServiceCall(uriTemplate.BindByName(this.Uri, queryString),
                                             credentials,
                                             WebRequestMethods.Http.Post);
                 }
@@ -720,7 +720,7 @@ namespace Replay.Core.Client
         public Task StartVerifySqlServerCredentials(string agentId, InstanceCredentials credentials)
         {
             //BuildPathFrom
-            UriTemplate pathTest = new UriTemplate("verifySqlServerCredentials/{agentId}");
+            UriTemplate uriTemplate = new UriTemplate("verifySqlServerCredentials/{agentId}");
 
             //AddQueryFrom
             NameValueCollection queryString = new NameValueCollection();
@@ -755,7 +755,7 @@ namespace Replay.Core.Client
 
                 performanceLogger.StartMark(tag, "WCF", "Replay.Core.Contracts.Sql.ISqlManagement.VerifySqlServerCredentials()");
                 {
-                    Task task = this.StartExecuteServiceCall(pathTest.BindByName(this.Uri, queryString),
+                    Task task = this.StartExecuteServiceCall(uriTemplate.BindByName(this.Uri, queryString),
                                                               credentials,
                                                               WebRequestMethods.Http.Post);
                     task.ContinueWith(t => performanceLogger.EndMark(tag));

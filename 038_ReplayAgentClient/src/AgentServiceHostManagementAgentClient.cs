@@ -35,8 +35,8 @@ namespace Replay.Agent.Client
 		/// </summary>
 		public void ChangePort (Replay.Common.Contracts.ServiceHost.AgentPortChangeRequest portChangeRequest)
 		{
-			System.UriTemplate __UriTemplate = new System.UriTemplate(@"port");
-			NameValueCollection __NameValueCollection = new NameValueCollection();
+			System.UriTemplate uriTemplate = new System.UriTemplate(@"port");
+			NameValueCollection uriParameters = new NameValueCollection();
 			List<object> __parameters = new List<object>();
 			__parameters.Add(portChangeRequest);
 			if (this.DoInMemoryCalls)
@@ -62,15 +62,15 @@ namespace Replay.Agent.Client
 
 				logger.StartMark (tag, "WCF", "Replay.Agent.Contracts.ServiceHost.IAgentServiceHostManagement.ChangePort()");
 				// POST to ".../agentServiceHost/port"; the returned value is ignored.
-				base.ExecuteServiceCall<Replay.Common.Contracts.ServiceHost.AgentPortChangeRequest>(__UriTemplate.BindByName(Uri, __NameValueCollection), portChangeRequest, "POST");
+				base.ExecuteServiceCall<Replay.Common.Contracts.ServiceHost.AgentPortChangeRequest>(uriTemplate.BindByName(Uri, uriParameters), portChangeRequest, "POST");
 				logger.EndMark (tag);
 			}
 		}
 		
 		public Task StartChangePort(Replay.Common.Contracts.ServiceHost.AgentPortChangeRequest portChangeRequest)
 		{
-			System.UriTemplate __UriTemplate = new System.UriTemplate(@"port");
-			NameValueCollection __NameValueCollection = new NameValueCollection();
+			System.UriTemplate uriTemplate = new System.UriTemplate(@"port");
+			NameValueCollection uriParameters = new NameValueCollection();
 			List<object> __parameters = new List<object>();
 			__parameters.Add(portChangeRequest);
 			if (this.DoInMemoryCalls)
@@ -98,7 +98,7 @@ namespace Replay.Agent.Client
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.ServiceHost.IAgentServiceHostManagement.ChangePort()");
 
                 {
-					var resultTask = base.StartExecuteServiceCall<Replay.Common.Contracts.ServiceHost.AgentPortChangeRequest>(__UriTemplate.BindByName(Uri, __NameValueCollection), portChangeRequest, "POST");
+					var resultTask = base.StartExecuteServiceCall<Replay.Common.Contracts.ServiceHost.AgentPortChangeRequest>(uriTemplate.BindByName(Uri, uriParameters), portChangeRequest, "POST");
 					resultTask.ContinueWith(t => performanceLogger.EndMark(tag));
 					return resultTask;
 				}

@@ -29,8 +29,8 @@ namespace Replay.Agent.Client
 		
 		public Replay.Agent.Contracts.Settings.AgentSettings GetAgentSettings ()
 		{
-			System.UriTemplate __UriTemplate = new System.UriTemplate(@"agent");
-			NameValueCollection __NameValueCollection = new NameValueCollection();
+			System.UriTemplate uriTemplate = new System.UriTemplate(@"agent");
+			NameValueCollection uriParameters = new NameValueCollection();
 			List<object> __parameters = new List<object>();
 
 			if (this.DoInMemoryCalls)
@@ -54,7 +54,7 @@ namespace Replay.Agent.Client
 					logger.EndMark (tag);
 
 					
-					return (Replay.Agent.Contracts.Settings.AgentSettings)result;
+					return result;
 				}
 			}
 			else
@@ -68,19 +68,19 @@ namespace Replay.Agent.Client
 				{
 					// The relative template "agent" is bound against the "settings/" base, giving
 					// ".../settings/agent".
-					var result = base.ExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(__UriTemplate.BindByName(Uri, __NameValueCollection), "GET");
+					var result = base.ExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(uriTemplate.BindByName(Uri, uriParameters), "GET");
 					logger.EndMark (tag);
 
 					
-					return (Replay.Agent.Contracts.Settings.AgentSettings)result;
+					return result;
 				}
 			}
 		}
 		
 		public Task<Replay.Agent.Contracts.Settings.AgentSettings> StartGetAgentSettings()
 		{
-			System.UriTemplate __UriTemplate = new System.UriTemplate(@"agent");
-			NameValueCollection __NameValueCollection = new NameValueCollection();
+			System.UriTemplate uriTemplate = new System.UriTemplate(@"agent");
+			NameValueCollection uriParameters = new NameValueCollection();
 			List<object> __parameters = new List<object>();
 			if (this.DoInMemoryCalls)
 			{
@@ -108,7 +108,7 @@ namespace Replay.Agent.Client
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.Settings.IAgentSettingsManagement.GetAgentSettings()");
 
                 {
-					var resultTask = base.StartExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(__UriTemplate.BindByName(Uri, __NameValueCollection), "GET");
+					var resultTask = base.StartExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(uriTemplate.BindByName(Uri, uriParameters), "GET");
 					resultTask.ContinueWith(t => performanceLogger.EndMark(tag));
 					return resultTask;
 				}
@@ -122,8 +122,8 @@ namespace Replay.Agent.Client
 		/// </summary>
 		public CachedResponse<Replay.Agent.Contracts.Settings.AgentSettings> CachedGetAgentSettings (string knownETag)
 		{
-			System.UriTemplate __UriTemplate = new System.UriTemplate(@"agent");
-			NameValueCollection __NameValueCollection = new NameValueCollection();
+			System.UriTemplate uriTemplate = new System.UriTemplate(@"agent");
+			NameValueCollection uriParameters = new NameValueCollection();
 			List<object> __parameters = new List<object>();
 			
 			WebPerformanceLogger logger = WebPerformanceLogger.Current;
@@ -135,7 +135,7 @@ namespace Replay.Agent.Client
 			{
 				// Unlike the other branches, the result is returned without a cast because the
 				// base call already yields CachedResponse.
-				var result = base.ExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(__UriTemplate.BindByName(Uri, __NameValueCollection), "GET", knownETag);
+				var result = base.ExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(uriTemplate.BindByName(Uri, uriParameters), "GET", knownETag);
 				logger.EndMark (tag);
 				return result;
 			}
@@ -143,8 +143,8 @@ namespace Replay.Agent.Client
 		
 		public Task<CachedResponse<Replay.Agent.Contracts.Settings.AgentSettings>> StartCachedGetAgentSettings(string knownETag)
 		{
-			System.UriTemplate __UriTemplate = new System.UriTemplate(@"agent");
-			NameValueCollection __NameValueCollection = new NameValueCollection();
+			System.UriTemplate uriTemplate = new System.UriTemplate(@"agent");
+			NameValueCollection uriParameters = new NameValueCollection();
 			List<object> __parameters = new List<object>();
             WebPerformanceLogger performanceLogger = WebPerformanceLogger.Current;
             string tag = performanceLogger is WebPerformanceLoggerImplementation
@@ -153,7 +153,7 @@ namespace Replay.Agent.Client
             performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.Settings.IAgentSettingsManagement.GetAgentSettings()");
 
             {
-				var task = base.StartExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(__UriTemplate.BindByName(Uri, __NameValueCollection), "GET", knownETag);
+				var task = base.StartExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(uriTemplate.BindByName(Uri, uriParameters), "GET", knownETag);
 				task.ContinueWith (t => performanceLogger.EndMark (tag));
 
 				return task;
@@ -166,8 +166,8 @@ namespace Replay.Agent.Client
 		/// </summary>
 		public void SetAgentSettings (Replay.Agent.Contracts.Settings.AgentSettings agentSettings)
 		{
-			System.UriTemplate __UriTemplate = new System.UriTemplate(@"agent");
-			NameValueCollection __NameValueCollection = new NameValueCollection();
+			System.UriTemplate uriTemplate = new System.UriTemplate(@"agent");
+			NameValueCollection uriParameters = new NameValueCollection();
 			List<object> __parameters = new List<object>();
 			// In-process parameters are positional and must match the contract method's parameter
 			// order.
@@ -192,15 +192,15 @@ namespace Replay.Agent.Client
 
 				logger.StartMark (tag, "WCF", "Replay.Agent.Contracts.Settings.IAgentSettingsManagement.SetAgentSettings()");
 				// The response of the PUT is discarded; only an exception signals failure.
-				base.ExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(__UriTemplate.BindByName(Uri, __NameValueCollection), agentSettings, "PUT");
+				base.ExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(uriTemplate.BindByName(Uri, uriParameters), agentSettings, "PUT");
 				logger.EndMark (tag);
 			}
 		}
 		
 		public Task StartSetAgentSettings(Replay.Agent.Contracts.Settings.AgentSettings agentSettings)
 		{
-			System.UriTemplate __UriTemplate = new System.UriTemplate(@"agent");
-			NameValueCollection __NameValueCollection = new NameValueCollection();
+			System.UriTemplate uriTemplate = new System.UriTemplate(@"agent");
+			NameValueCollection uriParameters = new NameValueCollection();
 			List<object> __parameters = new List<object>();
 			__parameters.Add(agentSettings);
 			if (this.DoInMemoryCalls)
@@ -226,7 +226,7 @@ namespace Replay.Agent.Client
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.Settings.IAgentSettingsManagement.SetAgentSettings()");
 
                 {
-					var resultTask = base.StartExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(__UriTemplate.BindByName(Uri, __NameValueCollection), agentSettings, "PUT");
+					var resultTask = base.StartExecuteServiceCall<Replay.Agent.Contracts.Settings.AgentSettings>(uriTemplate.BindByName(Uri, uriParameters), agentSettings, "PUT");
 					resultTask.ContinueWith(t => performanceLogger.EndMark(tag));
 					return resultTask;
 				}

@@ -41,7 +41,7 @@ namespace Replay.Agent.Client
         {
             // Relative templates bind against this.Uri. The trailing slash must match the route
             // the agent exposes.
-            var builder = new System.UriTemplate("{machineId}/metadata/");
+            var uriTemplate = new System.UriTemplate("{machineId}/metadata/");
             var templateParameters = new NameValueCollection();
             // Only the HTTP path uses the encoded value, so an id holding reserved URI characters
             // cannot break or redirect the bound path.
@@ -65,9 +65,9 @@ namespace Replay.Agent.Client
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineMetadata()");
                 // The interface name and operation name must match the agent's contract exactly,
                 // because the in-memory dispatcher finds the method by these strings.
-                var __response__ = this.ExecuteInMemoryServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "GetVirtualMachineMetadata", _nonEncodedParameters);
+                var result = this.ExecuteInMemoryServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "GetVirtualMachineMetadata", _nonEncodedParameters);
                 performanceLogger.EndMark(tag);
-                return __response__;
+                return result;
             }
             else
             {
@@ -76,9 +76,9 @@ namespace Replay.Agent.Client
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineMetadata()");
                 // BindByName substitutes the encoded parameters into the template relative to
                 // this.Uri. For example, id "vm1" gives ".../hypervMachine/vm1/metadata/".
-                var __response__ = this.ExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>(builder.BindByName(this.Uri, templateParameters), "GET");
+                var result = this.ExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>(uriTemplate.BindByName(this.Uri, templateParameters), "GET");
                 performanceLogger.EndMark(tag);
-                return __response__;
+                return result;
             }
         }
         
@@ -88,7 +88,7 @@ namespace Replay.Agent.Client
         /// </summary>
         public System.Threading.Tasks.Task<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata> StartGetVirtualMachineMetadata(string machineId)
         {
-            var builder = new System.UriTemplate("{machineId}/metadata/");
+            var uriTemplate = new System.UriTemplate("{machineId}/metadata/");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
 
@@ -100,21 +100,21 @@ namespace Replay.Agent.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineMetadata()");
-				var __response__ = this.StartExecuteInMemoryServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "GetVirtualMachineMetadata", _nonEncodedParameters);
+				var result = this.StartExecuteInMemoryServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "GetVirtualMachineMetadata", _nonEncodedParameters);
 				// The continuation runs when the task completes, faults or is cancelled, so the
 				// mark is closed in every case. The caller receives the original task rather than
 				// the continuation, so it sees the call's own result or exception.
-				__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-				return __response__;
+				result.ContinueWith(t => performanceLogger.EndMark(tag));
+				return result;
         	}	
         	else
         	{
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineMetadata()");
-				var __response__ = this.StartExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>(builder.BindByName(this.Uri, templateParameters), "GET");
-				__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-				return __response__;
+				var result = this.StartExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>(uriTemplate.BindByName(this.Uri, templateParameters), "GET");
+				result.ContinueWith(t => performanceLogger.EndMark(tag));
+				return result;
         	}
 	    }
 	    
@@ -125,7 +125,7 @@ namespace Replay.Agent.Client
 	    /// </summary>
 	    public WCFClientBase.CachedResponse<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata> CachedGetVirtualMachineMetadata(string machineId, string knownETag)
         {
-            var builder = new System.UriTemplate("{machineId}/metadata/");
+            var uriTemplate = new System.UriTemplate("{machineId}/metadata/");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
 
@@ -137,9 +137,9 @@ namespace Replay.Agent.Client
             performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineMetadata()");
 			// The three-argument overload carries the ETag. Calling the two-argument overload
 			// would drop the conditional request.
-			var __response__ = this.ExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>(builder.BindByName(this.Uri, templateParameters), "GET", knownETag);
+			var result = this.ExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>(uriTemplate.BindByName(this.Uri, templateParameters), "GET", knownETag);
 			performanceLogger.EndMark(tag);
-			return __response__;
+			return result;
         }
 	    
 	    /// <summary>
@@ -148,7 +148,7 @@ namespace Replay.Agent.Client
 	    /// </summary>
 	    public System.Threading.Tasks.Task<WCFClientBase.CachedResponse<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>> StartCachedGetVirtualMachineMetadata(string machineId, string knownETag)
         {
-            var builder = new System.UriTemplate("{machineId}/metadata/");
+            var uriTemplate = new System.UriTemplate("{machineId}/metadata/");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
 
@@ -158,9 +158,9 @@ namespace Replay.Agent.Client
             var performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineMetadata()");
-			var __response__ = this.StartExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>(builder.BindByName(this.Uri, templateParameters), "GET", knownETag);
-			__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-			return __response__;
+			var result = this.StartExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineMetadata>(uriTemplate.BindByName(this.Uri, templateParameters), "GET", knownETag);
+			result.ContinueWith(t => performanceLogger.EndMark(tag));
+			return result;
 	    }
 	    
         /// <summary>
@@ -169,7 +169,7 @@ namespace Replay.Agent.Client
         /// </summary>
         public Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata GetVirtualMachineStateMetadata(string machineId)
         {
-            var builder = new System.UriTemplate("{machineId}/stateMetadata/");
+            var uriTemplate = new System.UriTemplate("{machineId}/stateMetadata/");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
 
@@ -183,18 +183,18 @@ namespace Replay.Agent.Client
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineStateMetadata()");
                 // The operation name differs from the metadata call. Copying the block without
                 // changing it would invoke the wrong contract method in memory.
-                var __response__ = this.ExecuteInMemoryServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "GetVirtualMachineStateMetadata", _nonEncodedParameters);
+                var result = this.ExecuteInMemoryServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "GetVirtualMachineStateMetadata", _nonEncodedParameters);
                 performanceLogger.EndMark(tag);
-                return __response__;
+                return result;
             }
             else
             {
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineStateMetadata()");
-                var __response__ = this.ExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>(builder.BindByName(this.Uri, templateParameters), "GET");
+                var result = this.ExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>(uriTemplate.BindByName(this.Uri, templateParameters), "GET");
                 performanceLogger.EndMark(tag);
-                return __response__;
+                return result;
             }
         }
         
@@ -204,7 +204,7 @@ namespace Replay.Agent.Client
         /// </summary>
         public System.Threading.Tasks.Task<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata> StartGetVirtualMachineStateMetadata(string machineId)
         {
-            var builder = new System.UriTemplate("{machineId}/stateMetadata/");
+            var uriTemplate = new System.UriTemplate("{machineId}/stateMetadata/");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
 
@@ -216,18 +216,18 @@ namespace Replay.Agent.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineStateMetadata()");
-				var __response__ = this.StartExecuteInMemoryServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "GetVirtualMachineStateMetadata", _nonEncodedParameters);
-				__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-				return __response__;
+				var result = this.StartExecuteInMemoryServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "GetVirtualMachineStateMetadata", _nonEncodedParameters);
+				result.ContinueWith(t => performanceLogger.EndMark(tag));
+				return result;
         	}	
         	else
         	{
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineStateMetadata()");
-				var __response__ = this.StartExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>(builder.BindByName(this.Uri, templateParameters), "GET");
-				__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-				return __response__;
+				var result = this.StartExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>(uriTemplate.BindByName(this.Uri, templateParameters), "GET");
+				result.ContinueWith(t => performanceLogger.EndMark(tag));
+				return result;
         	}
 	    }
 	    
@@ -236,7 +236,7 @@ namespace Replay.Agent.Client
 	    /// </summary>
 	    public WCFClientBase.CachedResponse<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata> CachedGetVirtualMachineStateMetadata(string machineId, string knownETag)
         {
-            var builder = new System.UriTemplate("{machineId}/stateMetadata/");
+            var uriTemplate = new System.UriTemplate("{machineId}/stateMetadata/");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
 
@@ -246,9 +246,9 @@ namespace Replay.Agent.Client
             var performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineStateMetadata()");
-			var __response__ = this.ExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>(builder.BindByName(this.Uri, templateParameters), "GET", knownETag);
+			var result = this.ExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>(uriTemplate.BindByName(this.Uri, templateParameters), "GET", knownETag);
 			performanceLogger.EndMark(tag);
-			return __response__;
+			return result;
         }
 	    
 	    /// <summary>
@@ -256,7 +256,7 @@ namespace Replay.Agent.Client
 	    /// </summary>
 	    public System.Threading.Tasks.Task<WCFClientBase.CachedResponse<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>> StartCachedGetVirtualMachineStateMetadata(string machineId, string knownETag)
         {
-            var builder = new System.UriTemplate("{machineId}/stateMetadata/");
+            var uriTemplate = new System.UriTemplate("{machineId}/stateMetadata/");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
 
@@ -266,9 +266,9 @@ namespace Replay.Agent.Client
             var performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.GetVirtualMachineStateMetadata()");
-			var __response__ = this.StartExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>(builder.BindByName(this.Uri, templateParameters), "GET", knownETag);
-			__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-			return __response__;
+			var result = this.StartExecuteServiceCall<Replay.Common.Contracts.Virtualization.HyperV.Protection.HyperVVirtualMachineStateMetadata>(uriTemplate.BindByName(this.Uri, templateParameters), "GET", knownETag);
+			result.ContinueWith(t => performanceLogger.EndMark(tag));
+			return result;
 	    }
 	    
         /// <summary>
@@ -279,7 +279,7 @@ namespace Replay.Agent.Client
         {
             // Unlike the metadata routes, this template has no trailing slash. It must stay
             // aligned with the route the agent exposes.
-            var builder = new System.UriTemplate("{machineId}/connect");
+            var uriTemplate = new System.UriTemplate("{machineId}/connect");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
 
@@ -291,18 +291,18 @@ namespace Replay.Agent.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnect()");
-                var __response__ = this.ExecuteInMemoryServiceCall<System.Guid>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "VerifyConnect", _nonEncodedParameters);
+                var result = this.ExecuteInMemoryServiceCall<System.Guid>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "VerifyConnect", _nonEncodedParameters);
                 performanceLogger.EndMark(tag);
-                return __response__;
+                return result;
             }
             else
             {
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnect()");
-                var __response__ = this.ExecuteServiceCall<System.Guid>(builder.BindByName(this.Uri, templateParameters), "GET");
+                var result = this.ExecuteServiceCall<System.Guid>(uriTemplate.BindByName(this.Uri, templateParameters), "GET");
                 performanceLogger.EndMark(tag);
-                return __response__;
+                return result;
             }
         }
         
@@ -312,7 +312,7 @@ namespace Replay.Agent.Client
         /// </summary>
         public System.Threading.Tasks.Task<System.Guid> StartVerifyConnect(string machineId)
         {
-            var builder = new System.UriTemplate("{machineId}/connect");
+            var uriTemplate = new System.UriTemplate("{machineId}/connect");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
 
@@ -324,18 +324,18 @@ namespace Replay.Agent.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnect()");
-				var __response__ = this.StartExecuteInMemoryServiceCall<System.Guid>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "VerifyConnect", _nonEncodedParameters);
-				__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-				return __response__;
+				var result = this.StartExecuteInMemoryServiceCall<System.Guid>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "VerifyConnect", _nonEncodedParameters);
+				result.ContinueWith(t => performanceLogger.EndMark(tag));
+				return result;
         	}	
         	else
         	{
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnect()");
-				var __response__ = this.StartExecuteServiceCall<System.Guid>(builder.BindByName(this.Uri, templateParameters), "GET");
-				__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-				return __response__;
+				var result = this.StartExecuteServiceCall<System.Guid>(uriTemplate.BindByName(this.Uri, templateParameters), "GET");
+				result.ContinueWith(t => performanceLogger.EndMark(tag));
+				return result;
         	}
 	    }
 	    
@@ -345,7 +345,7 @@ namespace Replay.Agent.Client
 	    /// </summary>
 	    public WCFClientBase.CachedResponse<System.Guid> CachedVerifyConnect(string machineId, string knownETag)
         {
-            var builder = new System.UriTemplate("{machineId}/connect");
+            var uriTemplate = new System.UriTemplate("{machineId}/connect");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
 
@@ -355,9 +355,9 @@ namespace Replay.Agent.Client
             var performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnect()");
-			var __response__ = this.ExecuteServiceCall<System.Guid>(builder.BindByName(this.Uri, templateParameters), "GET", knownETag);
+			var result = this.ExecuteServiceCall<System.Guid>(uriTemplate.BindByName(this.Uri, templateParameters), "GET", knownETag);
 			performanceLogger.EndMark(tag);
-			return __response__;
+			return result;
         }
 	    
 	    /// <summary>
@@ -365,7 +365,7 @@ namespace Replay.Agent.Client
 	    /// </summary>
 	    public System.Threading.Tasks.Task<WCFClientBase.CachedResponse<System.Guid>> StartCachedVerifyConnect(string machineId, string knownETag)
         {
-            var builder = new System.UriTemplate("{machineId}/connect");
+            var uriTemplate = new System.UriTemplate("{machineId}/connect");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
 
@@ -375,9 +375,9 @@ namespace Replay.Agent.Client
             var performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnect()");
-			var __response__ = this.StartExecuteServiceCall<System.Guid>(builder.BindByName(this.Uri, templateParameters), "GET", knownETag);
-			__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-			return __response__;
+			var result = this.StartExecuteServiceCall<System.Guid>(uriTemplate.BindByName(this.Uri, templateParameters), "GET", knownETag);
+			result.ContinueWith(t => performanceLogger.EndMark(tag));
+			return result;
 	    }
 	    
         /// <summary>
@@ -389,7 +389,7 @@ namespace Replay.Agent.Client
         {
             // This template adds a slash after "connect" before the query, while VerifyConnect has
             // none. The two routes are kept distinct on purpose.
-            var builder = new System.UriTemplate("{machineId}/connect/?useNtlmOnly={useNtlmOnly}");
+            var uriTemplate = new System.UriTemplate("{machineId}/connect/?useNtlmOnly={useNtlmOnly}");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
             // The flag is encoded like the id, so any text the caller passes stays a single query
@@ -406,18 +406,18 @@ namespace Replay.Agent.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnectWithOptionalAuthentication()");
-                var __response__ = this.ExecuteInMemoryServiceCall<System.Guid>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "VerifyConnectWithOptionalAuthentication", _nonEncodedParameters);
+                var result = this.ExecuteInMemoryServiceCall<System.Guid>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "VerifyConnectWithOptionalAuthentication", _nonEncodedParameters);
                 performanceLogger.EndMark(tag);
-                return __response__;
+                return result;
             }
             else
             {
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnectWithOptionalAuthentication()");
-                var __response__ = this.ExecuteServiceCall<System.Guid>(builder.BindByName(this.Uri, templateParameters), "GET");
+                var result = this.ExecuteServiceCall<System.Guid>(uriTemplate.BindByName(this.Uri, templateParameters), "GET");
                 performanceLogger.EndMark(tag);
-                return __response__;
+                return result;
             }
         }
         
@@ -427,7 +427,7 @@ namespace Replay.Agent.Client
         /// </summary>
         public System.Threading.Tasks.Task<System.Guid> StartVerifyConnectWithOptionalAuthentication(string machineId, string useNtlmOnly)
         {
-            var builder = new System.UriTemplate("{machineId}/connect/?useNtlmOnly={useNtlmOnly}");
+            var uriTemplate = new System.UriTemplate("{machineId}/connect/?useNtlmOnly={useNtlmOnly}");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
             templateParameters.Add("useNtlmOnly", WCFClientBase.ParameterEncoder.Encode(useNtlmOnly));
@@ -441,18 +441,18 @@ namespace Replay.Agent.Client
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnectWithOptionalAuthentication()");
-				var __response__ = this.StartExecuteInMemoryServiceCall<System.Guid>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "VerifyConnectWithOptionalAuthentication", _nonEncodedParameters);
-				__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-				return __response__;
+				var result = this.StartExecuteInMemoryServiceCall<System.Guid>("Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement", "VerifyConnectWithOptionalAuthentication", _nonEncodedParameters);
+				result.ContinueWith(t => performanceLogger.EndMark(tag));
+				return result;
         	}	
         	else
         	{
                 var performanceLogger = WebPerformanceLogger.Current;
                 var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
                 performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnectWithOptionalAuthentication()");
-				var __response__ = this.StartExecuteServiceCall<System.Guid>(builder.BindByName(this.Uri, templateParameters), "GET");
-				__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-				return __response__;
+				var result = this.StartExecuteServiceCall<System.Guid>(uriTemplate.BindByName(this.Uri, templateParameters), "GET");
+				result.ContinueWith(t => performanceLogger.EndMark(tag));
+				return result;
         	}
 	    }
 	    
@@ -462,7 +462,7 @@ namespace Replay.Agent.Client
 	    /// </summary>
 	    public WCFClientBase.CachedResponse<System.Guid> CachedVerifyConnectWithOptionalAuthentication(string machineId, string useNtlmOnly, string knownETag)
         {
-            var builder = new System.UriTemplate("{machineId}/connect/?useNtlmOnly={useNtlmOnly}");
+            var uriTemplate = new System.UriTemplate("{machineId}/connect/?useNtlmOnly={useNtlmOnly}");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
             templateParameters.Add("useNtlmOnly", WCFClientBase.ParameterEncoder.Encode(useNtlmOnly));
@@ -474,9 +474,9 @@ namespace Replay.Agent.Client
             var performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnectWithOptionalAuthentication()");
-			var __response__ = this.ExecuteServiceCall<System.Guid>(builder.BindByName(this.Uri, templateParameters), "GET", knownETag);
+			var result = this.ExecuteServiceCall<System.Guid>(uriTemplate.BindByName(this.Uri, templateParameters), "GET", knownETag);
 			performanceLogger.EndMark(tag);
-			return __response__;
+			return result;
         }
 	    
 	    /// <summary>
@@ -485,7 +485,7 @@ namespace Replay.Agent.Client
 	    /// </summary>
 	    public System.Threading.Tasks.Task<WCFClientBase.CachedResponse<System.Guid>> StartCachedVerifyConnectWithOptionalAuthentication(string machineId, string useNtlmOnly, string knownETag)
         {
-            var builder = new System.UriTemplate("{machineId}/connect/?useNtlmOnly={useNtlmOnly}");
+            var uriTemplate = new System.UriTemplate("{machineId}/connect/?useNtlmOnly={useNtlmOnly}");
             var templateParameters = new NameValueCollection();
             templateParameters.Add("machineId", WCFClientBase.ParameterEncoder.Encode(machineId));
             templateParameters.Add("useNtlmOnly", WCFClientBase.ParameterEncoder.Encode(useNtlmOnly));
@@ -497,9 +497,9 @@ namespace Replay.Agent.Client
             var performanceLogger = WebPerformanceLogger.Current;
             var tag = performanceLogger is WebPerformanceLoggerImplementation ? Guid.NewGuid().ToString() : string.Empty;
             performanceLogger.StartMark(tag, "WCF", "Replay.Agent.Contracts.HyperV.Metadata.IHyperVMachineMetadataManagement.VerifyConnectWithOptionalAuthentication()");
-			var __response__ = this.StartExecuteServiceCall<System.Guid>(builder.BindByName(this.Uri, templateParameters), "GET", knownETag);
-			__response__.ContinueWith(t => performanceLogger.EndMark(tag));
-			return __response__;
+			var result = this.StartExecuteServiceCall<System.Guid>(uriTemplate.BindByName(this.Uri, templateParameters), "GET", knownETag);
+			result.ContinueWith(t => performanceLogger.EndMark(tag));
+			return result;
 	    }
 	    
     }

@@ -47,8 +47,7 @@ namespace Replay.Agent.Client
                 // Ending the mark in finally keeps the logger balanced when the agent call throws.
                 try
                 {
-                   var _result = ExecuteInMemoryServiceCall<Replay.Common.Contracts.Transfer.GetVssWritersResponse>("Replay.Agent.Contracts.Transfer.IShadowCopyManagement", "GetWriters", _parameterValues);
-                       return _result;
+                   return ExecuteInMemoryServiceCall<Replay.Common.Contracts.Transfer.GetVssWritersResponse>("Replay.Agent.Contracts.Transfer.IShadowCopyManagement", "GetWriters", _parameterValues);
                 }
                 finally
                 {

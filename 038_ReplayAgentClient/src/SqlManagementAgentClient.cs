@@ -57,8 +57,7 @@ namespace Replay.Agent.Client
                    // The in-memory path does not use the URI template. The agent contract is
                    // resolved by interface and operation name, and _parameterValues must match the
                    // operation's parameter order.
-                   var _result = ExecuteInMemoryServiceCall<Replay.Common.Contracts.Sql.AttachabilityCheckStatus>("Replay.Agent.Contracts.Sql.ISqlManagement", "GetAttachabilityCheckStatus", _parameterValues);
-                       return _result;
+                   return ExecuteInMemoryServiceCall<Replay.Common.Contracts.Sql.AttachabilityCheckStatus>("Replay.Agent.Contracts.Sql.ISqlManagement", "GetAttachabilityCheckStatus", _parameterValues);
                 }
                 finally
                 {

@@ -101,18 +101,18 @@ namespace Replay.Agent.Client
 
             // This path runs only when DoInMemoryCalls is false. The tag rule is the same as
             // above, written as a conditional expression.
-            var performanceLoggerreal = WebPerformanceLogger.Current;
-            var taggreen = (performanceLoggerreal is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-            performanceLoggerreal.StartMark(taggreen, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.TakeSnapshot()");
+            var httpPerformanceLogger = WebPerformanceLogger.Current;
+            var httpTag = (httpPerformanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+            httpPerformanceLogger.StartMark(httpTag, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.TakeSnapshot()");
 
             // The type arguments are in the order response, request: the body is serialized from
             // request and the reply is read as TakeSnapshotResponse. The verb is POST to the
             // collection route.
-            var secondResponse = ExecuteServiceCall<TakeSnapshotResponse, TakeSnapshotRequest>(uriTemplate.BindByName(Uri, parameters), request, "POST");
+            var httpResponse = ExecuteServiceCall<TakeSnapshotResponse, TakeSnapshotRequest>(uriTemplate.BindByName(Uri, parameters), request, "POST");
 
-            performanceLoggerreal.EndMark(taggreen);
+            httpPerformanceLogger.EndMark(httpTag);
 
-            return secondResponse;
+            return httpResponse;
         }
 
         /// <summary>
@@ -432,16 +432,16 @@ namespace Replay.Agent.Client
                 return response;
             }
 
-            var performanceLoggerreal = WebPerformanceLogger.Current;
-            var taggreen = (performanceLoggerreal is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-            performanceLoggerreal.StartMark(taggreen, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.GetVolumePhysicalDisks()");
+            var httpPerformanceLogger = WebPerformanceLogger.Current;
+            var httpTag = (httpPerformanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+            httpPerformanceLogger.StartMark(httpTag, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.GetVolumePhysicalDisks()");
 
             // GET with no body. The single type argument here is the response type.
-            var secondResponse = ExecuteServiceCall<VolumePhysicalDisksCollection>(uriTemplate.BindByName(Uri, parameters), "GET");
+            var httpResponse = ExecuteServiceCall<VolumePhysicalDisksCollection>(uriTemplate.BindByName(Uri, parameters), "GET");
 
-            performanceLoggerreal.EndMark(taggreen);
+            httpPerformanceLogger.EndMark(httpTag);
 
-            return secondResponse;
+            return httpResponse;
         }
 
         /// <summary>
@@ -614,16 +614,16 @@ namespace Replay.Agent.Client
                 return response;
             }
 
-            var performanceLoggerreal = WebPerformanceLogger.Current;
-            var taggreen = (performanceLoggerreal is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-            performanceLoggerreal.StartMark(taggreen, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.GetDriverMetadata()");
+            var httpPerformanceLogger = WebPerformanceLogger.Current;
+            var httpTag = (httpPerformanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+            httpPerformanceLogger.StartMark(httpTag, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.GetDriverMetadata()");
 
             // GET with no body; the type argument is the response type.
-            var secondResponse = ExecuteServiceCall<DriverMetadata>(uriTemplate.BindByName(Uri, parameters), "GET");
+            var httpResponse = ExecuteServiceCall<DriverMetadata>(uriTemplate.BindByName(Uri, parameters), "GET");
 
-            performanceLoggerreal.EndMark(taggreen);
+            httpPerformanceLogger.EndMark(httpTag);
 
-            return secondResponse;
+            return httpResponse;
         }
 
         /// <summary>
@@ -769,9 +769,7 @@ namespace Replay.Agent.Client
             // Stream calls always use HTTP and are not timed: there is no in-memory branch and no
             // performance mark. The stream is returned unread and undisposed, so the caller owns
             // it and must close it.
-            var response = StreamExecuteServiceCall(uriTemplate.BindByName(Uri, parameters), "GET");
-
-            return response;
+            return StreamExecuteServiceCall(uriTemplate.BindByName(Uri, parameters), "GET");
         }
 
         /// <summary>
@@ -815,9 +813,7 @@ namespace Replay.Agent.Client
             args.Add(volumeName);
             // HTTP only and not timed, whatever DoInMemoryCalls says. The returned stream is not
             // disposed here, so the caller closes it.
-            var response = StreamExecuteServiceCall(uriTemplate.BindByName(Uri, parameters), "GET");
-
-            return response;
+            return StreamExecuteServiceCall(uriTemplate.BindByName(Uri, parameters), "GET");
         }
 
         /// <summary>
@@ -1346,17 +1342,17 @@ namespace Replay.Agent.Client
                 return response;
             }
 
-            var performanceLoggerreal = WebPerformanceLogger.Current;
-            var taggreen = (performanceLoggerreal is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-            performanceLoggerreal.StartMark(taggreen, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.FindIncompatibleProducts()");
+            var httpPerformanceLogger = WebPerformanceLogger.Current;
+            var httpTag = (httpPerformanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+            httpPerformanceLogger.StartMark(httpTag, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.FindIncompatibleProducts()");
 
             // Request and response are both IncompatibleProductCollection. POST carries the known
             // list as the body, and the found list comes back as the reply.
-            var secondResponse = ExecuteServiceCall<IncompatibleProductCollection, IncompatibleProductCollection>(uriTemplate.BindByName(Uri, parameters), knownIncompatibleProducts, "POST");
+            var httpResponse = ExecuteServiceCall<IncompatibleProductCollection, IncompatibleProductCollection>(uriTemplate.BindByName(Uri, parameters), knownIncompatibleProducts, "POST");
 
-            performanceLoggerreal.EndMark(taggreen);
+            httpPerformanceLogger.EndMark(httpTag);
 
-            return secondResponse;
+            return httpResponse;
         }
 
         /// <summary>
@@ -1677,16 +1673,16 @@ namespace Replay.Agent.Client
                 return response;
             }
 
-            var performanceLoggerreal = WebPerformanceLogger.Current;
-            var taggreen = (performanceLoggerreal is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-            performanceLoggerreal.StartMark(taggreen, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.GetDataTransferProgress()");
+            var httpPerformanceLogger = WebPerformanceLogger.Current;
+            var httpTag = (httpPerformanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+            httpPerformanceLogger.StartMark(httpTag, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.GetDataTransferProgress()");
 
             // GET with no body; the type argument is the response type.
-            var secondResponse = ExecuteServiceCall<TransferProgressInfo>(uriTemplate.BindByName(Uri, parameters), "GET");
+            var httpResponse = ExecuteServiceCall<TransferProgressInfo>(uriTemplate.BindByName(Uri, parameters), "GET");
 
-            performanceLoggerreal.EndMark(taggreen);
+            httpPerformanceLogger.EndMark(httpTag);
 
-            return secondResponse;
+            return httpResponse;
         }
 
         /// <summary>
@@ -1929,9 +1925,7 @@ namespace Replay.Agent.Client
             args.Add(volumeName);
             // Sent as POST without a body, unlike the block streams, which use GET. It is HTTP
             // only and not timed, and the caller owns and must close the returned stream.
-            var response = StreamExecuteServiceCall(uriTemplate.BindByName(Uri, parameters), "POST");
-
-            return response;
+            return StreamExecuteServiceCall(uriTemplate.BindByName(Uri, parameters), "POST");
         }
 
         /// <summary>
@@ -1994,16 +1988,16 @@ namespace Replay.Agent.Client
                 return response;
             }
 
-            var performanceLoggerreal = WebPerformanceLogger.Current;
-            var taggreen = (performanceLoggerreal is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
-            performanceLoggerreal.StartMark(taggreen, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.GetShadowCopyFile()");
+            var httpPerformanceLogger = WebPerformanceLogger.Current;
+            var httpTag = (httpPerformanceLogger is WebPerformanceLoggerImplementation) ? Guid.NewGuid().ToString() : String.Empty;
+            httpPerformanceLogger.StartMark(httpTag, "WCF", "Replay.Agent.Contracts.Transfer.ITransferManagementDirectToTarget.GetShadowCopyFile()");
 
             // GET with no body; the type argument is the response type.
-            var secondResponse = ExecuteServiceCall<ShadowCopyFilesCollection>(uriTemplate.BindByName(Uri, parameters), "GET");
+            var httpResponse = ExecuteServiceCall<ShadowCopyFilesCollection>(uriTemplate.BindByName(Uri, parameters), "GET");
 
-            performanceLoggerreal.EndMark(taggreen);
+            httpPerformanceLogger.EndMark(httpTag);
 
-            return secondResponse;
+            return httpResponse;
         }
 
         /// <summary>
