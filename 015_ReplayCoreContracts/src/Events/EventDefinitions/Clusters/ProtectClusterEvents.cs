@@ -52,8 +52,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Clusters
         {
             this.ClusterName = clusterName;
             this.ClusterNodeName = clusterNodeName;
-            var ids = new AgentIdsCollection { agentId };
-            this.AgentIds = ids;
+            this.AgentIds = new AgentIdsCollection { agentId };
         }
 
         [DataMember(Name = "clusterNodeName")]

@@ -26,8 +26,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.LocalMount
 
         public LocalDismountEventDetailsInfo(Guid agentId)
         {
-            var ids = new AgentIdsCollection { agentId };
-            this.AgentIds = ids;
+            this.AgentIds = new AgentIdsCollection { agentId };
         }
 
         /// <summary>
@@ -36,8 +35,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.LocalMount
         /// </summary>
         public LocalDismountEventDetailsInfo(Guid agentId, MountType mountType, string mountedValueName, string agentHomeName)
         {
-            var ids = new AgentIdsCollection { agentId };
-            this.AgentIds = ids;
+            this.AgentIds = new AgentIdsCollection { agentId };
             this.MountedValueName = mountedValueName;
             this.MountType = mountType;
             this.AgentHomeName = agentHomeName;
@@ -78,8 +76,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.LocalMount
         /// </summary>
         public LocalMountEventDetailsInfo(Guid agentId, Guid jobId, string volumeNames)
         {
-            var ids = new AgentIdsCollection { agentId };
-            this.AgentIds = ids;
+            this.AgentIds = new AgentIdsCollection { agentId };
             this.JobId = jobId;
             this.VolumeNames = volumeNames;
         }

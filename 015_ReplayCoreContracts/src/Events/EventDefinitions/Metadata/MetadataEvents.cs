@@ -19,8 +19,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Metadata
         /// </summary>
         public MetadataEventDetailsInfo(Guid agentId)
         {
-            AgentIdsCollection ids = new AgentIdsCollection { agentId };
-            this.AgentIds = ids;
+            this.AgentIds = new AgentIdsCollection { agentId };
         }
     }
 

@@ -19,8 +19,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.PowerShellScripting
         /// </summary>
         public PowerShellScriptingEventDetailsInfo(Guid agentId)
         {
-            AgentIdsCollection ids = new AgentIdsCollection { agentId };
-            this.AgentIds = ids;
+            this.AgentIds = new AgentIdsCollection { agentId };
         }
     }
 

@@ -51,11 +51,10 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Rollup
         /// </summary>
         public RollupJobSkippedEventDetailsInfo(Guid agentId, string agentName)
         {
-            var agentIds = new AgentIdsCollection
+            AgentIds = new AgentIdsCollection
             {
                 agentId
             };
-            AgentIds = agentIds;
 
             AgentName = agentName;
 

@@ -20,8 +20,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Attachability.Nightly
         /// </summary>
         public AgentAttachabilitySkippedEventDetailsInfo(Guid agentId, string skipReason)
         {
-            var ids = new AgentIdsCollection { agentId };
-            this.AgentIds = ids;
+            this.AgentIds = new AgentIdsCollection { agentId };
 
             this.SkipReason = skipReason;
         }

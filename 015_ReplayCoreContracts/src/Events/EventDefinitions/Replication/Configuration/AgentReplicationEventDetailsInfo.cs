@@ -19,8 +19,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Replication.Configuratio
         {
             // A single agent is wrapped in a one-item collection, so readers can always treat
             // AgentIds as a list.
-            AgentIdsCollection agents = new AgentIdsCollection { agentId };
-            AgentIds = agents;
+            AgentIds = new AgentIdsCollection { agentId };
         }
 
          /// <summary>
@@ -31,8 +30,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Replication.Configuratio
         public AgentReplicationEventDetailsInfo(Guid agentId, Guid coreId)
         {
             // As above, with the slave core id also set; the display name stays null.
-            AgentIdsCollection agents = new AgentIdsCollection { agentId };
-            AgentIds = agents;
+            AgentIds = new AgentIdsCollection { agentId };
             RemoteSlaveCoreId = coreId;
         }
 

@@ -17,11 +17,10 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Rollback.Remount
         /// </summary>
         public UnspecifiedRemountErrorEventDetailsInfo(Guid agentId, Guid jobId)
         {
-            var agentIds = new AgentIdsCollection
+            AgentIds = new AgentIdsCollection
             {
                 agentId
             };
-            AgentIds = agentIds;
 
             JobId = jobId;
         }

@@ -18,11 +18,10 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Rollback.Remount.Exchang
         /// </summary>
         public ExchangeRemountEventDetailsInfo(Guid agentId, Guid jobId)
         {
-            var agentIds = new AgentIdsCollection
+            AgentIds = new AgentIdsCollection
             {
                 agentId
             };
-            AgentIds = agentIds;
 
             JobId = jobId;
         }

@@ -19,13 +19,12 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Rollback.Remount.Oracle
         /// </summary>
         public OracleEventDetailsInfo(Guid agentId, Guid jobId, string instanceName)
         {
-            var agentIds = new AgentIdsCollection
+            // Exactly one agent per Oracle event; JobId links it to the rollback job that raised
+            // it.
+            AgentIds = new AgentIdsCollection
             {
                 agentId
             };
-            // Exactly one agent per Oracle event; JobId links it to the rollback job that raised
-            // it.
-            AgentIds = agentIds;
 
             JobId = jobId;
 

@@ -19,11 +19,10 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Rollback.Remount.Sql
         /// </summary>
         public SqlServerEventDetailsInfo(Guid agentId, Guid jobId, string serverName)
         {
-            var agentIds = new AgentIdsCollection
+            AgentIds = new AgentIdsCollection
             {
                 agentId
             };
-            AgentIds = agentIds;
 
             JobId = jobId;
 
