@@ -15,7 +15,7 @@ namespace Replay.Core.Contracts.RecoveryPoints
         public static AgentRecoveryPointsDetails ToAgentRecoveryPointsDetails(
             this AgentRecoveryPointsInfo agentRecoveryPointsInfo)
         {
-            var agentRecoveryPointsDetails = new AgentRecoveryPointsDetails
+            return new AgentRecoveryPointsDetails
                                                  {
                                                      AgentId = agentRecoveryPointsInfo.AgentId,
                                                      AgentDisplayName = agentRecoveryPointsInfo.AgentDisplayName,
@@ -32,8 +32,6 @@ namespace Replay.Core.Contracts.RecoveryPoints
                                                      HasRecoveryPointsWithExchange =
                                                          agentRecoveryPointsInfo.HasRecoveryPointsWithExchange
                                                  };
-
-            return agentRecoveryPointsDetails;
         }
     }
 }

@@ -31,9 +31,9 @@ namespace Replay.Core.Contracts.RecoveryPoints
 		public RecoveryPointIdsCollection(IEnumerable<string> recoveryPointIds)
 			: base()
 		{
-			foreach (var recoveryPointIdToDelete in recoveryPointIds)
+			foreach (var recoveryPointId in recoveryPointIds)
 			{
-				this.Add(recoveryPointIdToDelete);
+				this.Add(recoveryPointId);
 			}
 		}
 	}

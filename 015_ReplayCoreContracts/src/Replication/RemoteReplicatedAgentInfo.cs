@@ -86,7 +86,7 @@ namespace Replay.Core.Contracts.Replication
         /// The agent alert settings.
         /// </summary>
         [DataMember(Name = "agentAlertSettings")]
-        [Obsolete("Synchronizing agent alert settings between different target and source versions may lead to the serious problems (D-33763)")]
+        [Obsolete("Synchronizing agent alert settings between different target and source versions may lead to the serious problems")]
         public AgentAlertSettings AgentAlertSettings { get; set; }
 
         /// <summary>

@@ -31,15 +31,15 @@ namespace Replay.Core.Contracts.Repositories
 		    FileSystemDeviceId = _repositoryFileConfiguration.FileSystemDeviceId;
 
 		    // A null Specification throws NullReferenceException on the next line.
-		    RepositoryFileSpecification repositorySpecification = _repositoryFileConfiguration.Specification;
+		    RepositoryFileSpecification repositoryFileSpecification = _repositoryFileConfiguration.Specification;
 
-			DataPath = repositorySpecification.DataPath;
-			MetadataPath = repositorySpecification.MetadataPath;
-			Size = repositorySpecification.Size;
-		    BytesPerSector = repositorySpecification.BytesPerSector;
-		    AverageBytesPerRecord = repositorySpecification.AverageBytesPerRecord;
-		    WriteCachingPolicy = repositorySpecification.WriteCachingPolicy;
-            CreateOnCifs = repositorySpecification.CreateOnCifs;
+			DataPath = repositoryFileSpecification.DataPath;
+			MetadataPath = repositoryFileSpecification.MetadataPath;
+			Size = repositoryFileSpecification.Size;
+		    BytesPerSector = repositoryFileSpecification.BytesPerSector;
+		    AverageBytesPerRecord = repositoryFileSpecification.AverageBytesPerRecord;
+		    WriteCachingPolicy = repositoryFileSpecification.WriteCachingPolicy;
+            CreateOnCifs = repositoryFileSpecification.CreateOnCifs;
 		} 
 
 		/// <summary>

@@ -22,9 +22,9 @@ namespace Replay.Core.Contracts.Tapes
 		/// </summary>
 		public ExistingVirtualDeviceCollection(IEnumerable<string> list)
 		{
-			foreach (string t in list)
+			foreach (string deviceId in list)
 			{
-				this.Add(t);
+				this.Add(deviceId);
 			}
 		}
 	}

@@ -25,11 +25,11 @@ namespace Replay.Core.Contracts.Tapes
 		{
 			// Items are copied one by one, keeping order and duplicates; a null list throws before
 			// anything is added.
-			foreach (TapeDevice t in list)
+			foreach (TapeDevice tapeDevice in list)
 			{
 				// Calls the base Add directly, so any Add override in a subclass is bypassed while
 				// copying.
-				base.Add(t);
+				base.Add(tapeDevice);
 			}
 		}
 	}

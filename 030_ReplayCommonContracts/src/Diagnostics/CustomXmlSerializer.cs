@@ -306,8 +306,7 @@ namespace Replay.Common.Contracts.Diagnostics
                     return true;
                 }
 
-                var result = reader.Read();
-                if (result == false)
+                if (reader.Read() == false)
                 {
                     return false;
                 }
@@ -354,7 +353,7 @@ namespace Replay.Common.Contracts.Diagnostics
             throw new NotSupportedException();
         }
 
-        private void UpdateCache(Type type, bool recursievly = false)
+        private void UpdateCache(Type type, bool recursively = false)
         {
             if (this._typesCache.ContainsKey(type) == false)
             {
@@ -371,18 +370,18 @@ namespace Replay.Common.Contracts.Diagnostics
 
             if (type.IsGenericType)
             {
-                foreach (var genericType in type.GenericTypeArguments)
+                foreach (var typeArgument in type.GenericTypeArguments)
                 {
                     // UpdateCache is not thread-safe: the caches are plain dictionaries and a
                     // list, so one instance must not be shared across threads without outside
                     // locking.
-                    this.UpdateCache(genericType, recursievly);
+                    this.UpdateCache(typeArgument, recursively);
                 }
             }
 
             // Base types are only walked when asked for; this fills the cache with types
             // FindSuitableSubType may need when reading.
-            if (recursievly)
+            if (recursively)
             {
                 for (var baseType = type.BaseType; baseType != null; baseType = baseType.BaseType)
                 {
@@ -409,14 +408,14 @@ namespace Replay.Common.Contracts.Diagnostics
                     
                     // Only a public static method is looked up by the given name; if it is missing
                     // or does not return IEnumerable<Type>, it is skipped without error.
-                    var getknownTypesMethod = type.GetMethod(knownType.MethodName, BindingFlags.Static | BindingFlags.Public);
+                    var getKnownTypesMethod = type.GetMethod(knownType.MethodName, BindingFlags.Static | BindingFlags.Public);
 
-                    if (getknownTypesMethod == null)
+                    if (getKnownTypesMethod == null)
                     {
                         continue;
                     }
 
-                    var result = getknownTypesMethod.Invoke(null, null) as IEnumerable<Type>;
+                    var result = getKnownTypesMethod.Invoke(null, null) as IEnumerable<Type>;
 
                     if (result == null)
                     {
@@ -447,7 +446,7 @@ namespace Replay.Common.Contracts.Diagnostics
                     if (property.IsDataContractMember)
                     {
                         members.Add(property);
-                        this.UpdateCache(property.PropertyType, recursievly);
+                        this.UpdateCache(property.PropertyType, recursively);
                     }
                 }
 
@@ -458,7 +457,7 @@ namespace Replay.Common.Contracts.Diagnostics
                     if (field.IsDataContractMember)
                     {
                         members.Add(field);
-                        this.UpdateCache(field.PropertyType, recursievly);
+                        this.UpdateCache(field.PropertyType, recursively);
                     }
                 }
             }
@@ -528,12 +527,12 @@ namespace Replay.Common.Contracts.Diagnostics
                 return;
             }
 
-            var arrayValue = value as IEnumerable;
-            if (arrayValue != null)
+            var enumerableValue = value as IEnumerable;
+            if (enumerableValue != null)
             {
                 xmlWriter.WriteStartElement(name);
 
-                var enumerator = arrayValue.GetEnumerator();
+                var enumerator = enumerableValue.GetEnumerator();
                 while (enumerator.MoveNext())
                 {
                     this.SerializeDataContract(xmlWriter, enumerator.Current, typeof(object), null, currentDepth);
@@ -556,7 +555,7 @@ namespace Replay.Common.Contracts.Diagnostics
                 }
 
                 // Null characters are removed because XmlWriter rejects them in text content.
-                xmlWriter.WriteElementString(name, CorrectXmlStringRepresantation(value.ToString()));
+                xmlWriter.WriteElementString(name, CorrectXmlStringRepresentation(value.ToString()));
                 return;
             }
 
@@ -569,7 +568,7 @@ namespace Replay.Common.Contracts.Diagnostics
             xmlWriter.WriteStartElement(name);
             xmlWriter.WriteAttributeString(TypeAttributeName, type.FullName);
             xmlWriter.WriteAttributeString("error", "Failed to serialize. Write string representation.");
-            xmlWriter.WriteString(CorrectXmlStringRepresantation(value.ToString()));
+            xmlWriter.WriteString(CorrectXmlStringRepresentation(value.ToString()));
             xmlWriter.WriteEndElement();
         }
 
@@ -593,7 +592,7 @@ namespace Replay.Common.Contracts.Diagnostics
                 || instanceType == typeof(Version);
         }
 
-        private static string CorrectXmlStringRepresantation(string literal)
+        private static string CorrectXmlStringRepresentation(string literal)
         {
             return (literal ?? string.Empty).Replace("\0", string.Empty);
         }

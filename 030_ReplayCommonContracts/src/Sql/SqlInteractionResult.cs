@@ -23,14 +23,12 @@ namespace Replay.Common.Contracts.Sql
         /// </summary>
         public MountDismountResult ToMountDismountResult()
         {
-            var result = new MountDismountResult
+            return new MountDismountResult
             {
                 MountDismountAction = ConvertAction(InteractionAction),
                 Error = this.Error,
                 ServerName = this.ServerName
             };
-
-            return result;
         }
 
         /// <summary>

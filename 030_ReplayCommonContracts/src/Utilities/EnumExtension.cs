@@ -37,11 +37,11 @@ namespace Replay.Common.Contracts.Utilities
         /// <summary>
         /// Return the <see cref="Enum"/> value based on the given description.
         /// </summary>
-        public static T GetEnumName<T>(Type value, string description)
+        public static T GetEnumName<T>(Type enumType, string description)
         {
             // Scans the fields of the given type, not of T. The match is parsed as T by name, so
             // both types must share the member name.
-            foreach (FieldInfo fi in value.GetFields())
+            foreach (FieldInfo fi in enumType.GetFields())
             {
                 var attributes = (DescriptionAttribute[])fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
 

@@ -91,8 +91,8 @@ namespace Replay.Common.Contracts.Utilities
 			    {
 				    // argv is an array of pointers, so element i sits at offset i times the
 				    // pointer size.
-				    var p = Marshal.ReadIntPtr(argv, i * IntPtr.Size);
-				    args[i] = Marshal.PtrToStringUni(p);
+				    var argPointer = Marshal.ReadIntPtr(argv, i * IntPtr.Size);
+				    args[i] = Marshal.PtrToStringUni(argPointer);
 			    }
 
 			    return args;

@@ -54,9 +54,7 @@ namespace Replay.Core.Contracts.O3E.Phantom
         {
             // A null or non-matching argument becomes null here, so Equals returns false for it,
             // since this instance is never null.
-            var target = obj as O3ERepositoryStatistics;
-
-            return this == target;
+            return this == obj as O3ERepositoryStatistics;
         }
 
         /// <summary>

@@ -19,9 +19,9 @@ namespace Replay.Core.Contracts.RecoveryPoints.MetadataStorage
         /// </summary>
         public RecoveryPointMetadataEntryCollection(IEnumerable<RecoveryPointMetadataEntry> items)
         {
-            foreach (var i in items)
+            foreach (var item in items)
             {
-                Add(i);
+                Add(item);
             }
         }
     }

@@ -22,15 +22,15 @@ namespace Replay.Core.Contracts.Replication.Status
 		}
 		public override bool Equals(object obj)
 		{
-			var rc = obj as RemoteCoreAgentInfoStatusCollection;
+			var other = obj as RemoteCoreAgentInfoStatusCollection;
 
-			if (rc == null)
+			if (other == null)
 			{
 				return false;
 			}
 			
-			// Dispatches to the protected overload because rc has the collection type.
-			return this.Equals(rc);
+			// Dispatches to the protected overload because other has the collection type.
+			return this.Equals(other);
 		}
 		
 		protected bool Equals(RemoteCoreAgentInfoStatusCollection other)

@@ -32,24 +32,24 @@ namespace Replay.Core.Contracts.Reporting.Extensions
             var currentLineLength = -1;
 
             var collectedLine = enumerable.Select(x => x.ToString()).Aggregate(
-                (acc, i) =>
+                (acc, item) =>
                 {
                     // At the second item the count starts from that item's length, not the first
                     // item's, so the first item's width is left out.
                     if (currentLineLength == -1)
-                        currentLineLength = i.Length;
+                        currentLineLength = item.Length;
 
                     // The 80-character limit counts item text only and ignores the ", " separators
                     // and the tabs.
-                    if (currentLineLength + i.Length <= LineLength)
+                    if (currentLineLength + item.Length <= LineLength)
                     {
-                        currentLineLength += i.Length;
-                        return String.Join(", ", acc, i);
+                        currentLineLength += item.Length;
+                        return String.Join(", ", acc, item);
                     }
                     // Wrapping ends the line with a comma, starts a new one with two tabs, and
                     // restarts the count with this item.
-                    currentLineLength = i.Length;
-                    return string.Join(NewLineDoubleTabbedAfterComma, acc, i);
+                    currentLineLength = item.Length;
+                    return string.Join(NewLineDoubleTabbedAfterComma, acc, item);
                 });
 
             return builder.AppendLine(collectedLine);

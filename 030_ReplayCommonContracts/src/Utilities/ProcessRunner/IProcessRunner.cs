@@ -75,7 +75,7 @@ namespace Replay.Common.Contracts.Utilities.ProcessRunner
         /// The child process writes enough output to the redirected StandardError stream to fill its buffer.
         /// This causes the child process to block. The parent process is still waiting to read from the StandardOutput stream."
         /// </param>
-        void Execute(int waitTimeout = -1, bool asyncReadOutput = false);
+        void Execute(int waitTimeout = Timeout.Infinite, bool asyncReadOutput = false);
 
         /// <summary>
         /// Kills the underlying process.

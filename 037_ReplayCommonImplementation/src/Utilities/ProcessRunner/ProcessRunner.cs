@@ -200,7 +200,7 @@ namespace Replay.Common.Implementation.Utilities.ProcessRunner
         /// Negative values represent infinite interval (default).
         /// </param>
         /// <param name="asyncReadOutput">Read a whole process output at once at its exit or by chunk when it's generated </param>
-        public void Execute(int waitTimeout = -1, bool asyncReadOutput = false)
+        public void Execute(int waitTimeout = Timeout.Infinite, bool asyncReadOutput = false)
         {
             if (asyncReadOutput)
             {
@@ -276,7 +276,7 @@ namespace Replay.Common.Implementation.Utilities.ProcessRunner
         /// Timeout in milliseconds to wait for child process. 
         /// Negative values represent infinite interval (default).
         /// </param>
-        public void ExecuteEx(int waitTimeout = -1)
+        public void ExecuteEx(int waitTimeout = Timeout.Infinite)
         {
             _process = new Process();
             _process.StartInfo = _processStartInfo;

@@ -5,7 +5,7 @@ using Replay.Core.Contracts.O3E.Phantom.Migration;
 namespace Replay.Core.Contracts.Repositories.O3E.Phantom
 {
     /// <summary>
-    /// The class name differs from the file name and from the wire name. The contract name
+    /// The class name differs from the wire name. The contract name
     /// "agentMigrationJobRequestPhantom" is what clients see.
     /// </summary>
     [DataContract(Name = "agentMigrationJobRequestPhantom", Namespace = "http://ralridor.com/management/api/2010/05")]

@@ -33,15 +33,13 @@ namespace Replay.Core.Contracts.Repositories.O3E.Phantom
         /// </summary>
         public O3ERepositoryConfiguration ToConfiguration()
         {
-            var repoConfig = new O3ERepositoryConfiguration
+            return new O3ERepositoryConfiguration
             {
                 Id = Id,
                 DisplayName = DisplayName,
                 PathOnServer = PathOnServer,
                 Comment = Comment,
             };
-
-            return repoConfig;
         }
     }
 }

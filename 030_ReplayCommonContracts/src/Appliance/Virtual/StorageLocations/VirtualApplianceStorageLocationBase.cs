@@ -89,8 +89,8 @@ namespace Replay.Common.Contracts.Appliance.Virtual.StorageLocations
         {
             // Any subclass compares with any other subclass, so a Hyper-V location and an ESXi
             // location can be found equal.
-            var result = obj as VirtualApplianceStorageLocationBase;
-            if (result == null)
+            var other = obj as VirtualApplianceStorageLocationBase;
+            if (other == null)
             {
                 // Null and unrelated types are never equal.
                 return false;
@@ -98,9 +98,9 @@ namespace Replay.Common.Contracts.Appliance.Virtual.StorageLocations
             // Any one match is enough: the same Id, the same FriendlyName ignoring case, or the
             // same ToString ignoring case. Two locations whose FriendlyName is null in both
             // therefore compare equal.
-            return result.Id.Equals(Id) ||
-                   string.Equals(result.FriendlyName, FriendlyName, StringComparison.OrdinalIgnoreCase) ||
-                   string.Equals(result.ToString(), ToString(), StringComparison.OrdinalIgnoreCase);
+            return other.Id.Equals(Id) ||
+                   string.Equals(other.FriendlyName, FriendlyName, StringComparison.OrdinalIgnoreCase) ||
+                   string.Equals(other.ToString(), ToString(), StringComparison.OrdinalIgnoreCase);
         }
     }
 }

@@ -11,16 +11,16 @@ namespace Replay.Common.Contracts.HyperV.Protection.V2012
     {
         const string IdeControllerSubType = "Microsoft:Hyper-V:Emulated IDE Controller";
         const string ScsiControllerSubType = "Microsoft:Hyper-V:Synthetic SCSI Controller";
-        private ManagementBaseObject curObj;
+        private ManagementBaseObject _managementObject;
         private IEnumerable<string> _paths;
 
 
-        public StorageAllocationSettingData(ManagementObject theObject)
+        public StorageAllocationSettingData(ManagementObject managementObject)
         {
-            curObj = theObject;
+            _managementObject = managementObject;
             // HostResource is cast to string[]; this throws if it is not a string array and yields
             // null if it is missing.
-            _paths = (string[])curObj["HostResource"];
+            _paths = (string[])_managementObject["HostResource"];
         }
 
         public IEnumerable<string> Paths
@@ -38,17 +38,17 @@ namespace Replay.Common.Contracts.HyperV.Protection.V2012
         {
             get
             {
-                using (var controller = new ManagementObject(curObj["Parent"].ToString()))
+                using (var controller = new ManagementObject(_managementObject["Parent"].ToString()))
                 {
-                    using (var ide = new ManagementObject(controller["Parent"].ToString()))
+                    using (var busController = new ManagementObject(controller["Parent"].ToString()))
                     {
                         // Only these exact subtype strings map to a bus type; every other value
                         // gives Unknown.
-                        if (ide["ResourceSubType"].ToString() == IdeControllerSubType)
+                        if (busController["ResourceSubType"].ToString() == IdeControllerSubType)
                         {
                             return StorageBusType.Ata;
                         }
-                        else if (ide["ResourceSubType"].ToString() == ScsiControllerSubType)
+                        else if (busController["ResourceSubType"].ToString() == ScsiControllerSubType)
                         {
                             return StorageBusType.Sas;
                         }
@@ -69,7 +69,7 @@ namespace Replay.Common.Contracts.HyperV.Protection.V2012
         {
             get
             {
-                try { return (bool)curObj["PersistentReservationsSupported"]; }
+                try { return (bool)_managementObject["PersistentReservationsSupported"]; }
                 catch (ManagementException) { return false; }
             }
         }

@@ -160,13 +160,13 @@ namespace Replay.Common.Contracts.Virtualization.HyperV.Protection
                     _parentPath.StartsWith("\\Device\\CSVVolume", StringComparison.OrdinalIgnoreCase) &&
                     Path.StartsWith("\\\\?\\GLOBALROOT\\Device\\CSV", StringComparison.OrdinalIgnoreCase))
                 {
-                    int startIndex = Path.IndexOf("}", StringComparison.OrdinalIgnoreCase);
-                    string firstSubstring = Path.Substring(0, startIndex + 1);
+                    int csvPrefixEnd = Path.IndexOf("}", StringComparison.OrdinalIgnoreCase);
+                    string csvPrefix = Path.Substring(0, csvPrefixEnd + 1);
 
-                    int substringIndex = NthIndexOf(_parentPath, "\\", 3);
-                    string secondSubstring = _parentPath.Substring(substringIndex, _parentPath.Length - substringIndex);
+                    int parentTailStart = NthIndexOf(_parentPath, "\\", 3);
+                    string parentTail = _parentPath.Substring(parentTailStart, _parentPath.Length - parentTailStart);
 
-                    return firstSubstring + secondSubstring;
+                    return csvPrefix + parentTail;
                 }
                 return _parentPath;
 
