@@ -1029,17 +1029,17 @@ namespace WCFClientBase
                 {
                     switch (innerSocketException.ErrorCode)
                     {
-                        case 10060:
+                        case (int)SocketError.TimedOut:
                             throw new ServiceMethodCallTimedOutException(uri, method, elapsedTime, e);
 
-                        case 10061:
+                        case (int)SocketError.ConnectionRefused:
                             throw new ServiceMethodCallFailedException(uri, method, WCFClientBaseLocalization.TheConnectionWasRefusedByTheRemoteMachineExceptionString, e);
 
-                        case 10064:
-                        case 10065:
+                        case (int)SocketError.HostDown:
+                        case (int)SocketError.HostUnreachable:
                             throw new ServiceMethodCallFailedException(uri, method, WCFClientBaseLocalization.TheRemoteMachineIsDownOrUnreachableExceptionString, e);
 
-                        case 11001:
+                        case (int)SocketError.HostNotFound:
                             throw new ServiceMethodCallFailedException(uri, method, WCFClientBaseLocalization.TheSpecifiedHostNameCouldNotBeFoundExceptionString, e);
 
                         default:
@@ -1160,7 +1160,7 @@ namespace WCFClientBase
                                   {
                                       sw.Stop();
                                       ((TaskCompletionSource<HttpResponseMessage>) state).TrySetException(new ServiceMethodCallTimedOutException(uri, method, sw.Elapsed, null));
-                                  }, result, timeout.Value, TimeSpan.FromMilliseconds(-1));
+                                  }, result, timeout.Value, Timeout.InfiniteTimeSpan);
 
 
                 beginSendTask.ContinueWith(t =>

@@ -339,17 +339,17 @@ namespace Replay.Profiling
             foreach (var m in _marks)
             {
                 // AdditionalInfo is assumed non-null, which holds for marks built in this class.
-                var lenght = m.AdditionalInfo.ToString(CultureInfo.InvariantCulture).Length;
-                if (lenght > additionalInfoWidth)
+                var length = m.AdditionalInfo.ToString(CultureInfo.InvariantCulture).Length;
+                if (length > additionalInfoWidth)
                 {
-                    additionalInfoWidth = lenght;
+                    additionalInfoWidth = length;
                 }
 
                 // This width is worked out but the lines built here do not use it.
-                lenght = m.ElapsedWithChildren.ToString().Length;
-                if (lenght > elapsedWithChildrenWidth)
+                length = m.ElapsedWithChildren.ToString().Length;
+                if (length > elapsedWithChildrenWidth)
                 {
-                    elapsedWithChildrenWidth = lenght;
+                    elapsedWithChildrenWidth = length;
                 }
             }
         }
@@ -367,7 +367,7 @@ namespace Replay.Profiling
         /// </summary>
         private static Dictionary<string, string> DefaultMakeShortNamesCache()
         {
-            var groups = new Dictionary<string, string>
+            return new Dictionary<string, string>
             {
                 { "WebHost", "H" },
                 { "WebRequest", "WR" },
@@ -378,8 +378,6 @@ namespace Replay.Profiling
                 { "ViewEngineRendering", "VR" },
                 { "MVCPipeline", "MVCP" },
             };
-
-            return groups;
         }
 
         private List<string> DefaultFormatSummary(List<Mark> marks)
@@ -413,14 +411,14 @@ namespace Replay.Profiling
                 var unclosedMarks =
                     _marks.Where(m => _marks.Count(x => x.Tag == m.Tag) % 2 != 0).ToList();
 
-                var lastMark = _mainStopwatch.Elapsed;
+                var closingElapsed = _mainStopwatch.Elapsed;
                 foreach (var mark in unclosedMarks)
                 {
                     _marks.Add(new Mark
                     {
                         Tag = mark.Tag,
                         Group = mark.Group,
-                        ElapsedFromLoggingStart = lastMark,
+                        ElapsedFromLoggingStart = closingElapsed,
                         AdditionalInfo = mark.AdditionalInfo,
                         IsAutoClosed = true,
                     });

@@ -221,7 +221,7 @@ namespace ServiceHost.InMemoryHosting
 
         public override void Write(byte[] buffer, int offset, int count)
         {
-            int bytesWrote = 0;
+            int bytesWritten = 0;
 
             // A new stream gets its first chunk only on the first write.
             if (_currentChunk == null)
@@ -241,11 +241,11 @@ namespace ServiceHost.InMemoryHosting
                     if (bytesToCopy > 0)
                     {
                         var address = _currentChunk.Address;
-                        Marshal.Copy(buffer, offset + bytesWrote, IntPtr.Add(address, (int)_offsetInChunk), (int)bytesToCopy);
+                        Marshal.Copy(buffer, offset + bytesWritten, IntPtr.Add(address, (int)_offsetInChunk), (int)bytesToCopy);
                         _offsetInChunk += (uint) bytesToCopy;
                         _position += bytesToCopy;
                         count -= (int) bytesToCopy;
-                        bytesWrote += (int) bytesToCopy;
+                        bytesWritten += (int) bytesToCopy;
                         // Overwriting data before the end does not shrink the length.
                         _length = Math.Max(_length, _position);
                     }

@@ -276,16 +276,15 @@ namespace Replay.Common.Ioc
             foreach (IHandler handler in naming.GetAllHandlers())
             {
                 // A forwarded registration shares its component's one handler.
-                IHandler foundHandler = handler;
                 // IsDependableType also lets an open generic definition match, e.g. typeof(IRepo<>)
                 // against a registered closed implementation.
-                if (IsDependableType(serviceType, foundHandler.ComponentModel.Implementation))
+                if (IsDependableType(serviceType, handler.ComponentModel.Implementation))
                 {
                     // Several handlers can point at the same component, so names are added only
                     // once.
-                    if (!result.Contains(foundHandler.ComponentModel.Name))
+                    if (!result.Contains(handler.ComponentModel.Name))
                     {
-                        result.Add(foundHandler.ComponentModel.Name);
+                        result.Add(handler.ComponentModel.Name);
                     }
                 }
             }
@@ -305,14 +304,13 @@ namespace Replay.Common.Ioc
             //Recuperando Todos
             foreach (IHandler handler in naming.GetAllHandlers())
             {
-                IHandler foundHandler = handler;
 
                 // Same dedupe by name as FindAllImplementationsOf, so forwarded handlers do not
                 // add a component twice.
-                if (IsDependableType(serviceType, foundHandler.ComponentModel.Implementation)
-                    && !implementations.Contains(foundHandler.ComponentModel.Name))
+                if (IsDependableType(serviceType, handler.ComponentModel.Implementation)
+                    && !implementations.Contains(handler.ComponentModel.Name))
                 {
-                    implementations.Add(foundHandler.ComponentModel.Name);
+                    implementations.Add(handler.ComponentModel.Name);
                 }
             }
 
@@ -457,9 +455,9 @@ namespace Replay.Common.Ioc
         {
             // Dependents are cast straight to ComponentModel; any other GraphNode type would
             // throw here.
-            foreach (var to in component.Dependents)
+            foreach (var dependent in component.Dependents)
             {
-                var model = (ComponentModel) to;
+                var model = (ComponentModel) dependent;
                 // A matching dependency ends the walk on that branch, so only the nearest matching
                 // components are recorded.
                 if (IsDependableType(serviceType, model.Implementation))

@@ -8,7 +8,7 @@ namespace Replay.Common.Containers.Contracts
 	/// </summary>
 	public class NonClosingBinaryWriter : BinaryWriter
 	{
-		public NonClosingBinaryWriter(Stream input) : base(input) { }
+		public NonClosingBinaryWriter(Stream output) : base(output) { }
 
 		/// <summary>
 		/// Empty on purpose: BinaryWriter would otherwise close the underlying stream.

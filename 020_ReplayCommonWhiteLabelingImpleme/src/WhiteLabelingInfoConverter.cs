@@ -176,12 +176,12 @@ namespace Replay.Common.WhiteLabeling.Implementation
         {
             // bool.TryParse ignores case and surrounding whitespace, so "true" and " TRUE " both
             // parse. Values such as "1" or "yes" do not parse.
-            if (bool.TryParse(value, out var anyBool))
+            if (bool.TryParse(value, out var parsedValue))
             {
-                return anyBool;
+                return parsedValue;
             }
 
-            return bool.TryParse(defaultValue, out anyBool) && anyBool;
+            return bool.TryParse(defaultValue, out parsedValue) && parsedValue;
         }
     }
 }

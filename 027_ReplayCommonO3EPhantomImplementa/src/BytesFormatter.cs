@@ -18,15 +18,15 @@ namespace Replay.Common.O3E.Phantom.Implementation
         public static string Format(long bytes)
         {
             string[] sizeNames = { "TB", "GB", "MB", "KB", "Bytes" };
-            long sizeGigabytes = (long)Math.Pow(1024, sizeNames.Length - 1);
-            foreach (var t in sizeNames)
+            long unitSize = (long)Math.Pow(1024, sizeNames.Length - 1);
+            foreach (var sizeName in sizeNames)
             {
                 // Strict comparison: exactly 1024 bytes prints as "1024 Bytes", not "1 KB".
                 // Example: 1536 bytes prints as "1.5 KB".
-                if (bytes > sizeGigabytes)
+                if (bytes > unitSize)
                     return string.Format(CultureInfo.InvariantCulture, "{0:##.##} {1}", decimal.Divide(bytes,
-                        sizeGigabytes), t);
-                sizeGigabytes /= 1024;
+                        unitSize), sizeName);
+                unitSize /= 1024;
             }
             // Reached only for zero or negative counts, since any positive value exceeds the final
             // divisor of 1.

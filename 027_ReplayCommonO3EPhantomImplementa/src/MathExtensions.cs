@@ -8,7 +8,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
         /// </summary>
         public static ulong CeilToMultiplierOf(ulong number, uint multiplier)
         {
-            return number + (((ulong)multiplier - (number % multiplier)) % (ulong)multiplier);
+            return number + ((multiplier - (number % multiplier)) % multiplier);
         }
 
         /// <summary>

@@ -158,9 +158,9 @@ namespace Replay.Common.O3E.Phantom.Implementation
 
         public ulong Read(IBuffer<byte> buffer, ulong offset, ulong length)
         {
-            using (IBuffer b = buffer.Pin())
+            using (IBuffer pinned = buffer.Pin())
             {
-                return Read(b, offset, length);
+                return Read(pinned, offset, length);
             }
         }
 
@@ -281,9 +281,9 @@ namespace Replay.Common.O3E.Phantom.Implementation
 
         public void Write(IBuffer<byte> buffer, ulong offset, ulong length)
         {
-            using (IBuffer b = buffer.Pin())
+            using (IBuffer pinned = buffer.Pin())
             {
-                Write(b, offset, length);
+                Write(pinned, offset, length);
             }
         }
 
@@ -333,9 +333,9 @@ namespace Replay.Common.O3E.Phantom.Implementation
 
         public ulong Read(IBuffer<byte> buffer, ulong offset, ulong length)
         {
-            using (IBuffer b = buffer.Pin())
+            using (IBuffer pinned = buffer.Pin())
             {
-                return Read(b, offset, length);
+                return Read(pinned, offset, length);
             }
         }
 

@@ -98,21 +98,17 @@ namespace Replay.Common.O3E.Phantom.Implementation
 			}
 			catch (O3EException ex)
 			{
-				var status = new ServerStatus {
+				return new ServerStatus {
 					ServerState = ex.ErrorCode == ErrorCode.SecondaryNotAvailable ? ServerState.NoRespondingServers : ServerState.Unavailable,
 					Status = ex.Message
 				};
-
-				return status;
 			}
 			catch (Exception ex)
 			{
-				var status = new ServerStatus {
+				return new ServerStatus {
 					ServerState = ServerState.Unavailable,
 					Status = ex.Message
 				};
-
-				return status;
 			}
 		}
 

@@ -24,7 +24,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
 
         private readonly ReaderWriterLockSlim _lockSlim;
         private bool _disposed;
-        private IntPtr _nativeImplemenation;
+        private IntPtr _nativeImplementation;
 
         public O3ERecordProcessingPipeline(O3ERecordProcessingPipelineParameters parameters)
         {
@@ -44,7 +44,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
                         parameters.Encrypt,
                         encryptionKeyHandle.AddrOfPinnedObject(), parameters.UseOldSchoolOpenMp,
                         parameters.WorkWithDvmInsteadOfO3E, parameters.SequentialReadWrite, parameters.MaxThreads,
-                        out _nativeImplemenation);
+                        out _nativeImplementation);
                 }
                 finally
                 {
@@ -56,7 +56,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
                 errorCode = NativeMethods.O3EAPI_CreateRecordProcessingPipeline(parameters.Compress,
                     parameters.Encrypt,
                     IntPtr.Zero, parameters.UseOldSchoolOpenMp, parameters.WorkWithDvmInsteadOfO3E,
-                    parameters.SequentialReadWrite, parameters.MaxThreads, out _nativeImplemenation);
+                    parameters.SequentialReadWrite, parameters.MaxThreads, out _nativeImplementation);
             }
 
             // A nonzero code means no usable handle was produced, so the constructor throws and
@@ -88,7 +88,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
         {
             SafeDo(() =>
             {
-                var errorCode = NativeMethods.O3EAPI_ProcessRecordsForWrite(recordsBuffer, processedRecordsBuffer, recordsMetadataBuffer, recordsCount, _nativeImplemenation);
+                var errorCode = NativeMethods.O3EAPI_ProcessRecordsForWrite(recordsBuffer, processedRecordsBuffer, recordsMetadataBuffer, recordsCount, _nativeImplementation);
                 if (errorCode != 0)
                 {
                     throw new InvalidOperationException(
@@ -101,7 +101,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
         {
             SafeDo(() =>
             {
-                var errorCode = NativeMethods.O3EAPI_ProcessRecordsForRead(recordsBuffer, processedRecordsBuffer, recordsMetadataBuffer, recordsCount, _nativeImplemenation);
+                var errorCode = NativeMethods.O3EAPI_ProcessRecordsForRead(recordsBuffer, processedRecordsBuffer, recordsMetadataBuffer, recordsCount, _nativeImplementation);
                 if (errorCode != 0)
                 {
                     throw new InvalidOperationException(
@@ -124,7 +124,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
                 // reading below work on the managed copy, so they need no lock.
                 SafeDo(() =>
                 {
-                    errorCode = NativeMethods.O3EAPI_CheckRecordIntegrity(recordsBuffer, recordsMetadataBuffer, recordsCount, checkResultPin.Ptr, maxCheckResultCount, out checkErrorsCount, _nativeImplemenation);
+                    errorCode = NativeMethods.O3EAPI_CheckRecordIntegrity(recordsBuffer, recordsMetadataBuffer, recordsCount, checkResultPin.Ptr, maxCheckResultCount, out checkErrorsCount, _nativeImplementation);
                 });
 
                 if (errorCode != 0)
@@ -153,7 +153,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
                 // Swapping the handle to zero first means a second Dispose, or the finalizer, sees
                 // zero and only logs a warning. It also makes calls that arrive later fail with
                 // ObjectDisposedException.
-                var previous = Interlocked.CompareExchange(ref _nativeImplemenation, IntPtr.Zero, _nativeImplemenation);
+                var previous = Interlocked.CompareExchange(ref _nativeImplementation, IntPtr.Zero, _nativeImplementation);
                 if (previous != IntPtr.Zero)
                 {
                     // The write lock waits for every running read-locked call to finish before the
@@ -201,7 +201,7 @@ namespace Replay.Common.O3E.Phantom.Implementation
             _lockSlim.EnterReadLock();
             try
             {
-                if (Thread.VolatileRead(ref _nativeImplemenation) == IntPtr.Zero)
+                if (Thread.VolatileRead(ref _nativeImplementation) == IntPtr.Zero)
                 {
                     throw new ObjectDisposedException(
                         string.Format(CultureInfo.InvariantCulture, O3EImplementationLocalization.ObjectDisposed, nameof(O3ERecordProcessingPipeline)));

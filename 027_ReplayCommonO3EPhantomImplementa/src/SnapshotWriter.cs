@@ -48,9 +48,9 @@ namespace Replay.Common.O3E.Phantom.Implementation
         {
             // The generic buffer is pinned, presumably so its address stays fixed for the native
             // processing, and is released when the write returns.
-            using (var unpinnedData = data.Pin(false))
+            using (var pinnedData = data.Pin(false))
             {
-                WriteInternal(unpinnedData, offset, length);
+                WriteInternal(pinnedData, offset, length);
             }
         }
 
@@ -66,9 +66,9 @@ namespace Replay.Common.O3E.Phantom.Implementation
 
         public void WriteRaw(IBuffer<byte> data, ulong blockOffset, uint blockLength)
         {
-            using (var unpinnedData = data.Pin(false))
+            using (var pinnedData = data.Pin(false))
             {
-                WriteRawInternal(unpinnedData, blockOffset, blockLength);
+                WriteRawInternal(pinnedData, blockOffset, blockLength);
             }
         }
 

@@ -268,12 +268,11 @@ namespace Replay.Logging
       
       if (fileTarget != null)
       {
-        var defaultSetting = new TargetSettings
+        return new TargetSettings
                    {
                      MaxArchiveFiles = fileTarget.MaxArchiveFiles,
                      ArchiveAboveSize = fileTarget.ArchiveAboveSize
                    };
-        return defaultSetting;
       }
 
       return null;

@@ -96,7 +96,7 @@ namespace Replay.Logging
         if (_counterFlags.HasFlag(CounterFlags.Average))
         {
           // Only meaningful when Total is also set; otherwise _total is 0 and the average is 0.
-          var average = (double)_total / (double)_sampleCount;
+          var average = (double)_total / _sampleCount;
           sb.AppendFormat(CultureInfo.InvariantCulture, "average: {0:N0} {1}", average, _units);
         }
 
@@ -105,7 +105,7 @@ namespace Replay.Logging
         {
           // Example: a tick difference of 3,000,000 at a frequency of 1,000,000 gives 3 seconds. A
           // single sample gives 0 seconds, and the rate then divides by zero.
-          var elapsedSeconds = (double)(_timerLastSample - _timerFirstSample) / (double)frequency;
+          var elapsedSeconds = (double)(_timerLastSample - _timerFirstSample) / frequency;
           var elapsed = TimeSpan.FromSeconds(elapsedSeconds);
           sb.AppendFormat(CultureInfo.InvariantCulture, "elapsed: {0}", elapsed);
 

@@ -101,17 +101,17 @@ namespace Replay.Common.Containers.Implementation.Buffers
             try
             {
                 // Allocate enough buffers to ensure at least one bucket is allocated.
-                ulong bucketCount = (bufferCount + numberOfBuckets - 1) / numberOfBuckets;
-                // bucketCount is bufferCount divided by numberOfBuckets, rounded up. For example,
+                ulong buffersPerBucket = (bufferCount + numberOfBuckets - 1) / numberOfBuckets;
+                // buffersPerBucket is bufferCount divided by numberOfBuckets, rounded up. For example,
                 // 10 buffers over 4 buckets gives (10 + 4 - 1) / 4 = 3.
-                if (bucketCount < 1)
+                if (buffersPerBucket < 1)
                 {
-                    bucketCount = 1;
+                    buffersPerBucket = 1;
                 }
 
                 // This is in elements, not bytes: 3 buffers of 256 elements make each bucket 768
                 // elements long.
-                ulong bucketSize = bucketCount * bufferSize;
+                ulong bucketSize = buffersPerBucket * bufferSize;
 
                 // Create the buckets.
                 this.CreateBuckets(numberOfBuckets, bucketSize);
@@ -300,7 +300,7 @@ namespace Replay.Common.Containers.Implementation.Buffers
             // This is the marshaled size of T. It is used only for the reservation and the log;
             // the bucket arrays are sized in elements.
             ulong entrySize = (ulong)Marshal.SizeOf(typeof(T));
-            ulong contiguousBytes = (ulong)(entrySize * bucketSize * numberOfBuckets);
+            ulong contiguousBytes = entrySize * bucketSize * numberOfBuckets;
 
             _logger.Debug(
                 "Creating bucket buffers which will reserve {0} of memory ({1} buckets, each with {2} elements of type {3}, the size of which is {4})",
@@ -368,8 +368,8 @@ namespace Replay.Common.Containers.Implementation.Buffers
             // bucketSize / bufferSize is the number of buffers carved from each bucket, for
             // example 768 / 256 = 3. A bufferSize of zero makes this division throw, and the
             // constructor then disposes the buckets.
-            ulong bucketsPerBuffer = bucketSize / bufferSize;
-            _bufferList = new LookasideList<IBuffer<T>>(0, (uint)(numberOfBuckets * bucketsPerBuffer), 0, CreateAdHocBuffer);
+            ulong buffersPerBucket = bucketSize / bufferSize;
+            _bufferList = new LookasideList<IBuffer<T>>(0, (uint)(numberOfBuckets * buffersPerBucket), 0, CreateAdHocBuffer);
 
             // This yields numberOfBuckets times that count in buffers. In the example that is 4 *
             // 3 = 12 for 10 requested, because rounding up adds spares.
@@ -377,9 +377,9 @@ namespace Replay.Common.Containers.Implementation.Buffers
             {
                 // Buffers are adjacent, non-overlapping slices: with bufferSize 256, the offsets
                 // within each bucket's block are 0, 256 and 512.
-                for (uint offset = 0; offset < bucketsPerBuffer; offset++)
+                for (uint bufferIndex = 0; bufferIndex < buffersPerBucket; bufferIndex++)
                 {
-                    _bufferList.Add(new Buffer<T>(this, bucket.Block, offset * bufferSize, bufferSize));
+                    _bufferList.Add(new Buffer<T>(this, bucket.Block, bufferIndex * bufferSize, bufferSize));
                 }
             }
         }

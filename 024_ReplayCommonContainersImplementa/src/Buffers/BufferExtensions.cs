@@ -601,10 +601,10 @@ namespace Replay.Common.Containers.Implementation.Buffers
 
             // The IBuffer overload writes through a raw pointer, so the buffer must stay pinned
             // for the call. The using disposes the pin even if the call throws.
-            using (IBuffer boundedBuffer = buffer.Pin())
+            using (IBuffer pinnedBuffer = buffer.Pin())
             {
                 // This overload checks the range again against the pin's Size.
-                boundedBuffer.ZeroMemory(offset, count);
+                pinnedBuffer.ZeroMemory(offset, count);
             }
         }
 
@@ -891,11 +891,11 @@ namespace Replay.Common.Containers.Implementation.Buffers
             {
                 // Both blocks stay pinned while the raw copy works on their addresses. The inner
                 // using disposes the destination pin before the source pin.
-                using (IBuffer boundedSrc = src.Pin())
+                using (IBuffer pinnedSource = src.Pin())
                 {
-                    using (IBuffer boundedDst = dst.Pin())
+                    using (IBuffer pinnedDestination = dst.Pin())
                     {
-                        boundedSrc.BitwiseCopyTo(count, srcOffset, boundedDst, dstOffset);
+                        pinnedSource.BitwiseCopyTo(count, srcOffset, pinnedDestination, dstOffset);
                     }
                 }
             }
@@ -941,9 +941,9 @@ namespace Replay.Common.Containers.Implementation.Buffers
             where TSource : struct
         {
             // Only the source needs pinning, because dst already exposes a pointer and a size.
-            using (IBuffer boundedSrc = src.Pin())
+            using (IBuffer pinnedSource = src.Pin())
             {
-                boundedSrc.BitwiseCopyTo(count, srcOffset, dst, dstOffset);
+                pinnedSource.BitwiseCopyTo(count, srcOffset, dst, dstOffset);
             }
         }
 
@@ -1047,9 +1047,9 @@ namespace Replay.Common.Containers.Implementation.Buffers
             where TDestination : struct
         {
             // Only the destination needs pinning, because src is already pointer-based.
-            using (IBuffer boundedDst = dst.Pin())
+            using (IBuffer pinnedDestination = dst.Pin())
             {
-                src.BitwiseCopyTo(count, srcOffset, boundedDst, dstOffset);
+                src.BitwiseCopyTo(count, srcOffset, pinnedDestination, dstOffset);
             }
         }
 

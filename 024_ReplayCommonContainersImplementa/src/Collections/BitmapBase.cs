@@ -66,22 +66,22 @@ namespace Replay.Common.Containers.Implementation.Collections
             }
             // One pair instance is reused for every yield, so callers that keep results must copy
             // the values, as GetExtents does.
-            var extendPair = new IndexLengthPair();
+            var extentPair = new IndexLengthPair();
             foreach (var extent in EnumerateExtents())
             {
                 var extentStart = extent.Index;
                 var extentLength = extent.Length;
                 while (extentLength > 0)
                 {
-                    extendPair.Index = extentStart;
+                    extentPair.Index = extentStart;
                     // Splits long extents into chunks of at most maxExtentLength; for example, an
                     // extent at 10 of length 25 with a maximum of 10 yields (10,10), (20,10),
                     // (30,5).
-                    extendPair.Length = extentLength > maxExtentLength ? maxExtentLength : extentLength;
-                    yield return extendPair;
+                    extentPair.Length = extentLength > maxExtentLength ? maxExtentLength : extentLength;
+                    yield return extentPair;
 
-                    extentStart += extendPair.Length;
-                    extentLength -= extendPair.Length;
+                    extentStart += extentPair.Length;
+                    extentLength -= extentPair.Length;
                 }
             }
         }

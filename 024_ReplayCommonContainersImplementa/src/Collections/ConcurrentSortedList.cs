@@ -243,14 +243,14 @@ namespace Replay.Common.Containers.Implementation.Collections
                 }
                 else
                 {
-                    int ret = _list.BinarySearch(item, Comparer);
-                    if (ret < 0)
+                    int insertionIndex = _list.BinarySearch(item, Comparer);
+                    if (insertionIndex < 0)
                     {
                         // A negative result is the bitwise complement of the insertion point,
                         // which keeps the order.
-                        ret = ~ret;
+                        insertionIndex = ~insertionIndex;
                     }
-                    _list.Insert(ret, item);
+                    _list.Insert(insertionIndex, item);
                 }
             }
         }

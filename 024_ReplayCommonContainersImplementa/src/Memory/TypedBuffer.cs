@@ -124,9 +124,9 @@ namespace Replay.Common.Containers.Implementation.Memory
       }
 
       // ReSharper disable once SuspiciousTypeConversion.Global, walk around for untestable code
-      var instance = (IBufferInternal)other;
+      var source = (IBufferInternal)other;
 
-      _memoryAllocator = instance.Allocator;
+      _memoryAllocator = source.Allocator;
       _size = elementCount * elementSize;
       _elementSize = elementSize;
 
@@ -138,18 +138,18 @@ namespace Replay.Common.Containers.Implementation.Memory
       // The slice keeps the source origin and adds its byte offset. For example, a source offset
       // of 16 plus element offset 2 times 8 bytes gives 32. The length is copied from the source
       // unchanged, while _size holds the slice's own byte count.
-      _memory = new Memory(instance.Memory.Origin, (int)(instance.Memory.Offset + offset), instance.Memory.Length);
+      _memory = new Memory(source.Memory.Origin, (int)(source.Memory.Offset + offset), source.Memory.Length);
 
       // The slice shares the source counter, so the underlying memory is released only when the
       // last buffer sharing it is disposed.
-      _referenceCount = instance.ReferenceCount;
+      _referenceCount = source.ReferenceCount;
       _referenceCount.Increment();
 
-      if (instance.PinnedArray.IsAllocated)
+      if (source.PinnedArray.IsAllocated)
       {
         // The handle is copied, not re-pinned. Whichever sharer drops the count to zero frees the
         // one shared pin.
-        _pinnedArray = instance.PinnedArray;
+        _pinnedArray = source.PinnedArray;
       }
 
       _instanceCreated = true;

@@ -38,7 +38,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Diagnostics
         /// concurrent because the timer callback reads it on a thread-pool thread while callers add
         /// and remove entries.
         /// </summary>
-        private readonly ConcurrentDictionary<Guid, OverallOperation> _oustandingOperations;
+        private readonly ConcurrentDictionary<Guid, OverallOperation> _outstandingOperations;
 
         private BlockingCollection<OverallOperation> _messages;
         private Logging.IPerformanceLogger _performanceLogger;
@@ -51,7 +51,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Diagnostics
         public O3EDiagnosticsMessageProcessor()
         {
             _messages = new BlockingCollection<OverallOperation>();
-            _oustandingOperations = new ConcurrentDictionary<Guid, OverallOperation>();
+            _outstandingOperations = new ConcurrentDictionary<Guid, OverallOperation>();
             _performanceLogger = LoggerForPerformance.CreatePerformanceLogger("OperationsLogger");
             // Timer starts here, so the first check runs 20 s after construction, whether or not
             // anything was sent.
@@ -413,7 +413,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Diagnostics
             var operationId = Guid.NewGuid();
             // A newly generated Guid is the key, so this add does not collide with an existing
             // entry.
-            _oustandingOperations.TryAdd(operationId, overallOperation);
+            _outstandingOperations.TryAdd(operationId, overallOperation);
 
             return new DisposableAction(() =>
             {
@@ -423,9 +423,9 @@ namespace Replay.Common.O3E.Phantom.Implementation.Diagnostics
                 }
                 finally
                 {
-                    OverallOperation removedAction;
+                    OverallOperation removedOperation;
                     // TryRemove on a key that is already gone returns false without throwing.
-                    _oustandingOperations.TryRemove(operationId, out removedAction);
+                    _outstandingOperations.TryRemove(operationId, out removedOperation);
                 }
             });
         }
@@ -437,7 +437,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Diagnostics
             // ToList snapshots the values while other threads change the map. The query is lazy
             // and enumerated twice, by Any and foreach. Both passes see the same list and the same
             // now, so they agree. Shortest-running entries come first.
-            var startedForTooLong = _oustandingOperations.Values.ToList().Where(x => (now - x.StartTime) > tooLong).OrderBy(x => now - x.StartTime);
+            var startedForTooLong = _outstandingOperations.Values.ToList().Where(x => (now - x.StartTime) > tooLong).OrderBy(x => now - x.StartTime);
             if (startedForTooLong.Any())
             {
                 var sb = new StringBuilder();

@@ -82,7 +82,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public O3EDeviceInfo GetDeviceInfo()
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			DeviceAttributes deviceAttributes;
 			using (_diagnosticsMessageProcessor.SendCustomMessage("Getting device attributes for device '{0}'", Name))
@@ -221,7 +221,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public IO3EChangeSet GetChangesBetweenSnapshots(INativeO3ESnapshotFileWrapper start, INativeO3ESnapshotFileWrapper end, bool includeWritableChanges)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			if (start.SnapshotFileOpenInfo.VolumeId != end.SnapshotFileOpenInfo.VolumeId)
 			{
@@ -236,7 +236,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public IO3EChangeSet GetChangesBetweenSnapshots(Guid volumeId, ulong startScid, ulong endScid, ulong size, bool includeWritableChanges)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			var changeSet = _underlyingDevice.OpenChangeSet(volumeId, startScid, endScid, includeWritableChanges ? StorageChangeSetFlags.IncludingWritable : StorageChangeSetFlags.None);
 
@@ -256,7 +256,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public void SetSnapshotLinkage(O3ESnapshotFileOpenInfo openFileInfo, ulong parentScid, ulong childScid, ulong baseScid)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			using (_diagnosticsMessageProcessor.SendCustomMessage("Setting linkage for scid '{0}'", openFileInfo.Scid))
 			{
@@ -266,7 +266,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public O3ELinkageInfo GetSnapshotLinkage(Guid volumeId, ulong scid)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			using (_diagnosticsMessageProcessor.SendCustomMessage("Getting linkage for scid '{0}'", scid))
 			{
@@ -280,7 +280,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 			// returned even when the device has been dropped or the path does not exist.
 			if (checkExistence)
 			{
-				ThrowIfUnderLyingDeviceIsNull();
+				ThrowIfUnderlyingDeviceIsNull();
 
 				if (forceCreateIfDoesNotExist)
 				{
@@ -299,7 +299,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public void CreateDirectory(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			var paths = O3EPath.Split(fullPath).ToArray();
 			var stringBuilder = new StringBuilder();
@@ -326,7 +326,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public void RenameFile(string existingFullPath, string newFullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 			_underlyingDevice.Rename(existingFullPath, newFullPath);
 		}
 
@@ -334,7 +334,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 		{
 			var fileMode = OpenModes.Create | OpenModes.Read;
 
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			try
 			{
@@ -360,7 +360,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public ulong GetFileSizeByFullPath(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			using (_diagnosticsMessageProcessor.SendMessage<GetSizeOperation>(OperationTypes.GetSize, ParentStorageGroup.ParentSession.SessionHostName, fullPath))
 			{
@@ -370,28 +370,28 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public bool DirectoryExists(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			return GetFileSystemItemType(fullPath) == FileSystemItemType.Directory;
 		}
 
 		public bool FileExists(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			return GetFileSystemItemType(fullPath) == FileSystemItemType.File;
 		}
 
 		public bool IsDirectoryEmpty(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			return !_underlyingDevice.DirectoryEntriesV2(fullPath).Any();
 		}
 
 		public IFile OpenFileAsReplicationSource(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			const OpenModes openMode = OpenModes.Sharing;
 
@@ -409,7 +409,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public IFile OpenFileAsReplicationTarget(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			var fileMode = OpenModes.Fragment;
 
@@ -433,7 +433,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		IFile IO3EFileOpener.OpenFile(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			// A missing file is only logged here. The open below is still attempted and is
 			// expected to throw, so that the caller sees the storage layer's own error.
@@ -456,7 +456,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public IFile OpenFileWritable(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			IFile result;
 			using (_diagnosticsMessageProcessor.SendMessage<OpenOperation>(OperationTypes.OpenWritable, ParentStorageGroup.ParentSession.SessionHostName, fullPath))
@@ -472,7 +472,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		ISnapshotFile IO3EFileOpener.CreateSnapshotFile(string fullPath, O3ESnapshotFileOpenInfo openFileInfo)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			// Partial takes precedence over OpenWritableSnapshot; plain Write is used only when
 			// neither is set. CreateAfterRollback ignores this mode entirely and goes down its own
@@ -578,7 +578,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		ISnapshotFile IO3EFileOpener.OpenSnapshotFileAsReplicationSource(string fullPath, O3ESnapshotFileOpenInfo openFileInfo)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			const StorageOpenModes openMode = StorageOpenModes.Read;
 
@@ -595,7 +595,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		ISnapshotFile IO3EFileOpener.OpenSnapshotFileAsReplicationSource(ulong scid, O3ESnapshotFileOpenInfo openFileInfo)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			const StorageOpenModes openMode = StorageOpenModes.Read;
 
@@ -612,7 +612,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		ISnapshotFile IO3EFileOpener.OpenSnapshotFileAsReplicationTarget(string fullPath, O3ESnapshotFileOpenInfo openFileInfo)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			const StorageOpenModes openMode = StorageOpenModes.Write;
 
@@ -629,7 +629,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		ISnapshotFile IO3EFileOpener.OpenSnapshotFileAsReplicationTarget(ulong scid, O3ESnapshotFileOpenInfo openFileInfo)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			const StorageOpenModes openMode = StorageOpenModes.RawWrite;
 
@@ -659,14 +659,14 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public void DeleteDirectory(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			DeleteFileSystemEntrySafe(() => { _underlyingDevice.EraseDirectory(fullPath); });
 		}
 
 		public void DeleteFile(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			using (_diagnosticsMessageProcessor.SendMessage<OpenOperation>(OperationTypes.Delete, ParentStorageGroup.ParentSession.SessionHostName, fullPath))
 			{
@@ -677,7 +677,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 		public void DeleteSnapshotFiles(Guid volumeId, ulong startScid, ulong endScid)
 		{
 			_logger.Info("Expire method was called on snapshot for volume {0} with start scid {1} and end scid {2}", volumeId, startScid, endScid);
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			// Explicitly create object to represent the context to avoid calling GCHandle.Alloc(null) on each call
 			var context = new object();
@@ -696,7 +696,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 		public void DeleteSnapshotFiles(Guid volumeId, ulong startScid, ulong endScid, Action<StorageLayerApiTypes.RofsStorageExpireStatus> callback)
 		{
 			_logger.Info("Expire method was called on snapshot for volume {0} with start scid {1} and end scid {2}", volumeId, startScid, endScid);
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			// Explicitly create object to represent the context to avoid calling GCHandle.Alloc(null) on each call
 			var context = new object();
@@ -722,24 +722,24 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public IEnumerable<string> GetSubdirectoriesInDirectory(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			// Entry names that differ only in case are collapsed into one, and the first one met
 			// is kept.
 			return GetDirectoryEntriesSafe(() => _underlyingDevice.DirectoryEntriesV2(fullPath)
 				.Where(d => d.EntryType == DirectoryEntryType.Directory)
 				.Select(x => x.Name)
-				.Distinct(new CaseInsensativeStringEqualityComparer()));
+				.Distinct(new CaseInsensitiveStringEqualityComparer()));
 		}
 
 		public IEnumerable<string> GetFilesInDirectory(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			return GetDirectoryEntriesSafe(() => _underlyingDevice.DirectoryEntriesV2(fullPath)
 				.Where(d => d.EntryType == DirectoryEntryType.File)
 				.Select(x => x.Name)
-				.Distinct(new CaseInsensativeStringEqualityComparer()));
+				.Distinct(new CaseInsensitiveStringEqualityComparer()));
 		}
 
 		public IEnumerable<DirectoryEntry> GetDirectoryEntries(string fullPath)
@@ -884,7 +884,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		public void MergeToFile(INativeO3EFileWrapper source, INativeO3EFileWrapper target, ulong sourceOffset, ulong targetOffset, ulong length, Action<ulong> progressCallback, CancellationToken cancellationToken)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			IFile sourceHandle;
 			IFile targetHandle;
@@ -1097,14 +1097,14 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 			// is about to be dropped, so the drop is refused before anything is disposed.
 			if (_openHandles > 0)
 			{
-				var leftedTraces = _underlyingDevice != null
+				var leftoverTraces = _underlyingDevice != null
 					? string.Join(Environment.NewLine + Environment.NewLine, _underlyingDevice.DependentTraces)
 					: string.Empty;
 
 				var template = "Not all O3E file handles have been close before closing parent device. " +
 								"Still open handles: '{0}'. This should never happen! Dependent traces: {1}{2}";
 
-				throw new O3EException(ErrorCode.Stopped, string.Format(CultureInfo.InvariantCulture, template, _openHandles, leftedTraces, Environment.NewLine));
+				throw new O3EException(ErrorCode.Stopped, string.Format(CultureInfo.InvariantCulture, template, _openHandles, leftoverTraces, Environment.NewLine));
 			}
 		}
 
@@ -1139,7 +1139,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 
 		private FileSystemItemType GetFileSystemItemType(string fullPath)
 		{
-			ThrowIfUnderLyingDeviceIsNull();
+			ThrowIfUnderlyingDeviceIsNull();
 
 			// The path is trimmed, so " / " also counts as the root. Root is reported as a
 			// directory without asking the device.
@@ -1286,7 +1286,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 			}
 		}
 
-		private void ThrowIfUnderLyingDeviceIsNull()
+		private void ThrowIfUnderlyingDeviceIsNull()
 		{
 			if (_underlyingDevice == null)
 			{
@@ -1341,7 +1341,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 			}
 		}
 
-		private class CaseInsensativeStringEqualityComparer : IEqualityComparer<string>
+		private class CaseInsensitiveStringEqualityComparer : IEqualityComparer<string>
 		{
 			public bool Equals(string x, string y)
 			{

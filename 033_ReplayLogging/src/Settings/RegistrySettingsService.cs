@@ -122,8 +122,8 @@ namespace Replay.Logging.Settings
           {
             if (propertyInfo.PropertyType == typeof(bool))
             {
-              var registerValue = Convert.ToInt32(propertyInfo.GetValue(settings, null), CultureInfo.InvariantCulture);
-              key.SetValue(attribute.Name, registerValue);
+              var registryValue = Convert.ToInt32(propertyInfo.GetValue(settings, null), CultureInfo.InvariantCulture);
+              key.SetValue(attribute.Name, registryValue);
             }
             else if (propertyInfo.PropertyType == typeof(string))
             {

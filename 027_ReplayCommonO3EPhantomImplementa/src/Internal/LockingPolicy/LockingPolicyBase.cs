@@ -19,7 +19,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal.LockingPolicy
 
         public virtual IDisposable Lock(ILockable lockable)
         {
-            InitializeLocableIfNeeded(lockable);
+            InitializeLockableIfNeeded(lockable);
 
             return DoLock(lockable);
         }
@@ -28,7 +28,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal.LockingPolicy
         /// Double-checked creation, so concurrent first callers share a single semaphore. The
         /// semaphore's size is fixed by the first policy that creates it.
         /// </summary>
-        protected void InitializeLocableIfNeeded(ILockable lockable)
+        protected void InitializeLockableIfNeeded(ILockable lockable)
         {
             if (lockable.Lock == null)
             {

@@ -18,7 +18,7 @@ namespace Replay.Common.O3E.Phantom.Implementation.Internal.LockingPolicy
         /// </summary>
         public override IDisposable Lock(ILockable lockable)
         {
-            InitializeLocableIfNeeded(_lockableSession);
+            InitializeLockableIfNeeded(_lockableSession);
 
             return DoLock(_lockableSession);
         }

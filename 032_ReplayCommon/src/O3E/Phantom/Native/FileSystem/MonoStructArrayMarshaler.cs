@@ -15,22 +15,22 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem
             if (pNativeData == IntPtr.Zero) return new T[0];
 
             var length = GetLength(pNativeData);
-            var outputStrArray = new T[length];
+            var outputArray = new T[length];
 
             var counter = 0;
             ApplyForEachElement(pNativeData, length,
-                element => outputStrArray[counter++] = (T) Marshal.PtrToStructure(element, typeof(T)));
+                element => outputArray[counter++] = (T) Marshal.PtrToStructure(element, typeof(T)));
 
-            return outputStrArray;
+            return outputArray;
         }
 
         public IntPtr MarshalManagedToNative(object managedObj)
         {
-            var inputStrArray = managedObj as T[];
+            var inputArray = managedObj as T[];
             // Null or empty input goes out as a null pointer, not a terminator-only array.
-            if (inputStrArray == null || inputStrArray.Length == 0) return IntPtr.Zero;
+            if (inputArray == null || inputArray.Length == 0) return IntPtr.Zero;
 
-            var nElements = inputStrArray.Length;
+            var nElements = inputArray.Length;
             // nElements plus one pointer slots; the last holds the null terminator that GetLength
             // relies on.
             var output = Marshal.AllocCoTaskMem(IntPtr.Size * (nElements + 1));
@@ -42,7 +42,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem
                 var ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(T)));
                 // fDeleteOld is false because the block is freshly allocated and holds no prior
                 // structure to release.
-                Marshal.StructureToPtr(inputStrArray[i], ptr, false);
+                Marshal.StructureToPtr(inputArray[i], ptr, false);
 
                 Marshal.WriteIntPtr(output, i * IntPtr.Size, ptr);
             }

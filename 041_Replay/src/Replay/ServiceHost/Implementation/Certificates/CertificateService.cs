@@ -509,10 +509,8 @@ namespace Replay.ServiceHost.Implementation.Certificates
             // Exportable lets the certificate be serialized again later. PersistKeySet keeps the
             // private key after this object is released. MachineKeySet stores the key in the
             // machine key store rather than the user profile.
-            var certificate = new X509Certificate2(pfxCertificate, (string)null,
+            return new X509Certificate2(pfxCertificate, (string)null,
                 X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet);
-
-            return certificate;
         }
 
         /// <summary>

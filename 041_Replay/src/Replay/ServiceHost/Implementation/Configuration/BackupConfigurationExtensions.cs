@@ -12,10 +12,10 @@ namespace Replay.ServiceHost.Implementation.Configuration
         /// </summary>
         public static string GetBackupConfigName(this Type type)
         {
-            var nameAtrr = type.GetCustomAttributes(typeof (BackupConfigurationNameAttribute), false).SingleOrDefault() as BackupConfigurationNameAttribute;
-            if (nameAtrr != null)
+            var nameAttribute = type.GetCustomAttributes(typeof (BackupConfigurationNameAttribute), false).SingleOrDefault() as BackupConfigurationNameAttribute;
+            if (nameAttribute != null)
             {
-                return nameAtrr.ConfigurationName;
+                return nameAttribute.ConfigurationName;
             }
 
             return type.FullName;

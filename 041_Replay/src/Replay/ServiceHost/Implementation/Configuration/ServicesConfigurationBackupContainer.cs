@@ -16,7 +16,7 @@ namespace Replay.ServiceHost.Implementation.Configuration
         public ServicesConfigurationBackupContainer(IServicesConfigurationBackupReaderWriter servicesConfigurationBackupReaderWriter, ConfigurationBackupLocation configurationBackupLocation)
         {
             _servicesConfigurationBackupReaderWriter = servicesConfigurationBackupReaderWriter;
-            _configurationBackupSettings = configurationBackupLocation;
+            _configurationBackupLocation = configurationBackupLocation;
 
             // Starts empty. Read replaces this whole object with the file contents.
             _configurationStorage = new ParentServicesConfigurationStorage();
@@ -106,7 +106,7 @@ namespace Replay.ServiceHost.Implementation.Configuration
         {
             // The file is written before the flag is set, so a failed write leaves the container
             // uncommitted and Dispose discards the services.
-            WriteTo(_configurationBackupSettings);
+            WriteTo(_configurationBackupLocation);
             _committed = true;
         }
 
@@ -119,7 +119,7 @@ namespace Replay.ServiceHost.Implementation.Configuration
         {
             // This replaces the storage wholesale. Children obtained before Read keep pointing at
             // the old, detached storage.
-            _configurationStorage = _servicesConfigurationBackupReaderWriter.ReadDataContract<ParentServicesConfigurationStorage>(_configurationBackupSettings);
+            _configurationStorage = _servicesConfigurationBackupReaderWriter.ReadDataContract<ParentServicesConfigurationStorage>(_configurationBackupLocation);
         }
 
         public void ClearServiceConfiguration(Type serviceType)
@@ -146,7 +146,7 @@ namespace Replay.ServiceHost.Implementation.Configuration
         }
 
         private readonly IServicesConfigurationBackupReaderWriter _servicesConfigurationBackupReaderWriter;
-        private readonly ConfigurationBackupLocation _configurationBackupSettings;
+        private readonly ConfigurationBackupLocation _configurationBackupLocation;
         private bool _committed;
         private ParentServicesConfigurationStorage _configurationStorage;
     }

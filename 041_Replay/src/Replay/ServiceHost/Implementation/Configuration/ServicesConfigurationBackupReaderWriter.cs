@@ -20,7 +20,7 @@ namespace Replay.ServiceHost.Implementation.Configuration
         /// </summary>
         public void WriteDataContract<T>(T dataContract, ConfigurationBackupLocation configurationBackupLocation)
         {
-            DataContractSerializer jsonSerializer = new DataContractSerializer(typeof(T));
+            DataContractSerializer serializer = new DataContractSerializer(typeof(T));
 
             // CreateDirectory also creates any missing parent directories.
             if (!Directory.Exists(configurationBackupLocation.Path))
@@ -38,13 +38,13 @@ namespace Replay.ServiceHost.Implementation.Configuration
 
             using (var stream = File.Create(filePath))
             {
-                jsonSerializer.WriteObject(stream, dataContract);
+                serializer.WriteObject(stream, dataContract);
             }
         }
 
         public T ReadDataContract<T>(ConfigurationBackupLocation configurationBackupLocation)
         {
-            DataContractSerializer jsonSerializer = new DataContractSerializer(typeof(T));
+            DataContractSerializer serializer = new DataContractSerializer(typeof(T));
 
             // Only the directory is checked. A missing file surfaces as FileNotFoundException from
             // OpenRead.
@@ -55,7 +55,7 @@ namespace Replay.ServiceHost.Implementation.Configuration
 
             using (var stream = File.OpenRead(Path.Combine(configurationBackupLocation.Path, BackupXmlFileName)))
             {
-                return (T)jsonSerializer.ReadObject(stream);
+                return (T)serializer.ReadObject(stream);
             }
         }
 

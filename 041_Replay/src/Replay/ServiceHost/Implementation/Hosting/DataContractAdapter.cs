@@ -113,7 +113,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
                     //it's a mechanism to control caching behavior (and in turn performance)
                     if (hash == eTag)
                     {
-                        e.Response.StatusCode = 304;
+                        e.Response.StatusCode = (int)HttpStatusCode.NotModified;
                         e.Response.ContentLength64 = 0;
                     }
                     else

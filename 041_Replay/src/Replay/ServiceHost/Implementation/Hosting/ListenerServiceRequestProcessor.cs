@@ -145,7 +145,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
             try
             {
                 _logger.Trace("Handling incoming request {0} {1}", httpRequestEventArgs.HttpMethod, httpRequestEventArgs.Uri);
-                httpRequestEventArgs.DequedDate = DateTime.UtcNow;
+                httpRequestEventArgs.DequeuedDate = DateTime.UtcNow;
                 if (oneWayRequestWrapper != null)
                 {
                     _oneWayRequestHandler(oneWayRequestWrapper.HttpOneWayRequestEventArg);
@@ -176,7 +176,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
             }
             finally
             {
-                httpRequestEventArgs.TimeTookForProcessing = DateTime.UtcNow - httpRequestEventArgs.DequedDate;
+                httpRequestEventArgs.TimeTookForProcessing = DateTime.UtcNow - httpRequestEventArgs.DequeuedDate;
                 lock (_requestsBeingProcessed)
                 {
                     _requestsBeingProcessed.Remove(httpRequestEventArgs);
@@ -190,20 +190,20 @@ namespace Replay.ServiceHost.Implementation.Hosting
             _logger.Trace("Handled incoming request {0} {1}", httpRequestEventArgs.HttpMethod, httpRequestEventArgs.Uri);
         }
 
-        private static void CloseRequest(HttpListenerContextWrapper requestWrapper)
+        private static void CloseRequest(HttpListenerContextWrapper listenerContext)
         {
             // close the request stream as we don't need to write any response
-            if (requestWrapper.Response.OutputStream != null)
+            if (listenerContext.Response.OutputStream != null)
             {
-                requestWrapper.Response.OutputStream.Close();
+                listenerContext.Response.OutputStream.Close();
             }
 
-            if (requestWrapper.Request.InputStream != null)
+            if (listenerContext.Request.InputStream != null)
             {
-                requestWrapper.Request.InputStream.Close();
+                listenerContext.Request.InputStream.Close();
             }
 
-            requestWrapper.Response.Close();
+            listenerContext.Response.Close();
         }
 
         private void ProcessRequestsTask(BlockingCollection<HttpRequestEventArgsWrapperBase> requestQueue)
@@ -270,9 +270,9 @@ namespace Replay.ServiceHost.Implementation.Hosting
             }
         }
 
-        private static bool IsOneWayRequest(HttpListenerContextWrapper httpRequestEventArgs)
+        private static bool IsOneWayRequest(HttpListenerContextWrapper listenerContext)
         {
-            return httpRequestEventArgs.Request.Headers.AllKeys.Any(key => key == "OneWay");
+            return listenerContext.Request.Headers.AllKeys.Any(key => key == "OneWay");
         }
 
         #endregion
@@ -292,16 +292,16 @@ namespace Replay.ServiceHost.Implementation.Hosting
 
             public DateTime EnqueuedDate { get; private set; }
 
-            public DateTime DequedDate { get; set; }
+            public DateTime DequeuedDate { get; set; }
 
             public TimeSpan TimeTookForProcessing { get; set; }
         }
 
         private class HttpRequestEventArgsWrapper : HttpRequestEventArgsWrapperBase
         {
-            public HttpRequestEventArgsWrapper(IHttpListenerContext requestWrapper)
+            public HttpRequestEventArgsWrapper(IHttpListenerContext listenerContext)
             {
-                HttpRequestEventArgs = new HttpRequestEventArgs(requestWrapper);
+                HttpRequestEventArgs = new HttpRequestEventArgs(listenerContext);
 
                 Uri = HttpRequestEventArgs.Request.Url;
                 HttpMethod = HttpRequestEventArgs.Request.HttpMethod;
@@ -312,12 +312,12 @@ namespace Replay.ServiceHost.Implementation.Hosting
 
         private class HttpOneWayRequestEventArgsWrapper : HttpRequestEventArgsWrapperBase
         {
-            public HttpOneWayRequestEventArgsWrapper(IHttpListenerContext requestWrapper)
+            public HttpOneWayRequestEventArgsWrapper(IHttpListenerContext listenerContext)
             {
-                HttpOneWayRequestEventArg = new HttpOneWayRequestEventArgs(requestWrapper);
+                HttpOneWayRequestEventArg = new HttpOneWayRequestEventArgs(listenerContext);
 
-                Uri = requestWrapper.Request.Url;
-                HttpMethod = requestWrapper.Request.HttpMethod;
+                Uri = listenerContext.Request.Url;
+                HttpMethod = listenerContext.Request.HttpMethod;
             }
 
             public HttpOneWayRequestEventArgs HttpOneWayRequestEventArg { get; private set; }

@@ -406,15 +406,15 @@ namespace Replay.ServiceHost.Implementation.Hosting
                         }
                         else
                         {
-                            var scheme = executingService as IAuthenticationSchemeSelector;
-                            if (scheme != null)
+                            var schemeSelector = executingService as IAuthenticationSchemeSelector;
+                            if (schemeSelector != null)
                             {
                                 MemoryStream memoryStream;
                                 MemoryStream responseStream;
 
                                 var args = new AuthenticationSchemeArgs(eventArgs);
                                 var parameters = GetFunctionParameters(executingMethod, null, templateMatch, out memoryStream, out responseStream);
-                                var authenticationScheme = scheme.SelectAuthenticationScheme(args, serviceContract, executingMethod, parameters);
+                                var authenticationScheme = schemeSelector.SelectAuthenticationScheme(args, serviceContract, executingMethod, parameters);
                                 if (authenticationScheme != AuthenticationSchemes.Anonymous)
                                     throw new SecurityException(ServiceHostImplementationLocalization.AccessDeniedIdentityIsNullExceptionString);
                             }
@@ -511,14 +511,14 @@ namespace Replay.ServiceHost.Implementation.Hosting
                                 }
                                 else
                                 {
-                                    var scheme = executingService as IAuthenticationSchemeSelector;
-                                    if (scheme != null)
+                                    var schemeSelector = executingService as IAuthenticationSchemeSelector;
+                                    if (schemeSelector != null)
                                     {
                                         MemoryStream memoryStream;
                                         MemoryStream responseStream;
 
                                         var parameters = GetFunctionParameters(executingMethod, null, templateMatch, out memoryStream, out responseStream);
-                                        var authenticationScheme = scheme.SelectAuthenticationScheme(new AuthenticationSchemeArgs(request), serviceContract, executingMethod, parameters);
+                                        var authenticationScheme = schemeSelector.SelectAuthenticationScheme(new AuthenticationSchemeArgs(request), serviceContract, executingMethod, parameters);
                                         if (authenticationScheme != AuthenticationSchemes.Anonymous)
                                             throw new SecurityException(ServiceHostImplementationLocalization.AccessDeniedIdentityIsNullExceptionString);
                                     }
@@ -1035,14 +1035,14 @@ namespace Replay.ServiceHost.Implementation.Hosting
                 GetExecutingMethod(request.Url, request.HttpMethod, out method, out service, out templateMatch, out serviceContract);
                 if (method == null) throw new MissingMethodException(ServiceHostImplementationLocalization.MethodNotFoundForThisRequestExceptionString);
 
-                var scheme = service as IAuthenticationSchemeSelector;
-                if (scheme != null)
+                var schemeSelector = service as IAuthenticationSchemeSelector;
+                if (schemeSelector != null)
                 {
                     MemoryStream memoryStream;
                     MemoryStream responseStream;
 
                     var parameters = GetFunctionParameters(method, null, templateMatch, out memoryStream, out responseStream);
-                    return scheme.SelectAuthenticationScheme(new AuthenticationSchemeArgs(requestWrapper), serviceContract, method, parameters);
+                    return schemeSelector.SelectAuthenticationScheme(new AuthenticationSchemeArgs(requestWrapper), serviceContract, method, parameters);
                 }
 
                 // Service does not implement per-method authentication scheme selection.  Return the

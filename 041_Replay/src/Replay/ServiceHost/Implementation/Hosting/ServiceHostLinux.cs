@@ -123,7 +123,7 @@ namespace Replay.ServiceHost.Implementation.Hosting
                     }
                     else
                     {
-                        statusCode = 500;
+                        statusCode = (int)HttpStatusCode.InternalServerError;
                     }
                 }
                 else if (exception is AuthenticationException)
@@ -143,24 +143,24 @@ namespace Replay.ServiceHost.Implementation.Hosting
                             // Clients tell a recovery or live boot apart by 403 versus 401. The
                             // message is also replaced so the body names the boot state instead of
                             // a login failure.
-                            statusCode = 403;
+                            statusCode = (int)HttpStatusCode.Forbidden;
                             actualException = new InvalidOperationException(ServiceHostImplementationLocalization.BootedFromLiveDVD);
                         }
                         else
                         {
-                            statusCode = 401;
+                            statusCode = (int)HttpStatusCode.Unauthorized;
                         }
                         
                     }
                     else
                     {
                         // Failed authentication on any other method gives 403, not 401.
-                        statusCode = 403;
+                        statusCode = (int)HttpStatusCode.Forbidden;
                     }
                 }
                 else
                 {
-                    statusCode = 500;
+                    statusCode = (int)HttpStatusCode.InternalServerError;
                 }
 
                 // Write out the appropriate error

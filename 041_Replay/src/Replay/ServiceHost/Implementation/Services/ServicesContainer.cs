@@ -282,15 +282,15 @@ namespace Replay.ServiceHost.Implementation.Services
                     continue;
                 }
 
-                ISelfAuthenticatingManagementService selfManagementService = managementService as ISelfAuthenticatingManagementService;
+                ISelfAuthenticatingManagementService selfAuthenticatingService = managementService as ISelfAuthenticatingManagementService;
 
-                if (selfManagementService == null)
+                if (selfAuthenticatingService == null)
                 {
                     _serviceHost.RegisterService(managementService);
                 }
                 else
                 {
-                    _customAuthenticationServiceHost.RegisterService(selfManagementService);
+                    _customAuthenticationServiceHost.RegisterService(selfAuthenticatingService);
                     _customAuthenticationServiceHostHasServices = true;
                 }
             }
@@ -488,9 +488,9 @@ namespace Replay.ServiceHost.Implementation.Services
 
             while (reversedDependencies.Any())
             {
-                var servie = reversedDependencies.OrderBy(s => s.Value.Count).First();
+                var serviceEntry = reversedDependencies.OrderBy(s => s.Value.Count).First();
 
-                var serviceName = servie.Key;
+                var serviceName = serviceEntry.Key;
                 if (serviceDependence.ContainsKey(serviceName))
                 {
                     foreach (var dependant in serviceDependence[serviceName])

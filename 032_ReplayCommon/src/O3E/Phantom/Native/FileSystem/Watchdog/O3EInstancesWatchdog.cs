@@ -12,7 +12,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog
     /// </summary>
     public class O3EInstancesWatchdog : IO3EInstancesWatchdog
     {
-        private readonly ConcurrentDictionary<IInstanceCountable, IInstanceCountableNode> _concurrent
+        private readonly ConcurrentDictionary<IInstanceCountable, IInstanceCountableNode> _parentByInstance
             = new ConcurrentDictionary<IInstanceCountable, IInstanceCountableNode>();
 
         private object _registrationLock = new object();
@@ -22,7 +22,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog
         /// <summary>
         /// Creation stacks of live instances other than Session, StorageGroup and Device objects.
         /// </summary>
-        public IEnumerable<string> InstancesStackTrace => _concurrent.Keys
+        public IEnumerable<string> InstancesStackTrace => _parentByInstance.Keys
             .Where(x => x is Session == false 
                         && x is StorageGroup == false
                         && x is Device == false)
@@ -37,7 +37,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog
             {
                 var parentNode = parentInstance as IInstanceCountableNode;
                 parentNode?.RegisterChild(instance);
-                _concurrent[instance] = parentNode;
+                _parentByInstance[instance] = parentNode;
             }
         }
 
@@ -49,7 +49,7 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.Watchdog
             IInstanceCountableNode parentNode;
             lock (_registrationLock)
             {
-                if (!_concurrent.TryRemove(instance, out parentNode))
+                if (!_parentByInstance.TryRemove(instance, out parentNode))
                 {
                     _logger.Warn("Trying to remove non-existng instance. This is should never happen!");
                 }

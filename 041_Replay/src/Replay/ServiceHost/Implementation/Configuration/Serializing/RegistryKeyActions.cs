@@ -84,16 +84,16 @@ namespace Replay.ServiceHost.Implementation.Configuration.Serializing
 		/// Removes all the items from the key. Saves key with specified name.
 		/// </summary>
 		/// <param name="regKey">The reg key.</param>
-		/// <param name="savedMemeberNames">Names of the members to saved.</param>
-		internal static void ResetKey([NotNull] RegistryKey regKey, [NotNull]params string[] savedMemeberNames)
+		/// <param name="savedMemberNames">Names of the members to saved.</param>
+		internal static void ResetKey([NotNull] RegistryKey regKey, [NotNull]params string[] savedMemberNames)
 		{
 			// Kept names are matched exactly through Except.
-			foreach (var subKeyName in regKey.GetSubKeyNames().Except(savedMemeberNames))
+			foreach (var subKeyName in regKey.GetSubKeyNames().Except(savedMemberNames))
 			{
 				regKey.DeleteSubKeyTree(subKeyName, false);
 			}
 
-			foreach (var valueName in regKey.GetValueNames().Except(savedMemeberNames))
+			foreach (var valueName in regKey.GetValueNames().Except(savedMemberNames))
 			{
 				// This overload throws if a value disappears between enumeration and deletion.
 				regKey.DeleteValue(valueName);

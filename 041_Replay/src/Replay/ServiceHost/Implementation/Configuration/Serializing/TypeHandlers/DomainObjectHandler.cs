@@ -34,7 +34,7 @@ namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandle
 			return IsNotEnumerableType(type) &&
 				CheckPropertyTypes(
 					type,
-					context.Select(p => ((SerializedMemberWrapper)p).PropertyType));
+					context.Select(p => p.PropertyType));
 		}
 
 		protected override void SerializeMembers(
@@ -118,7 +118,7 @@ namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandle
 		protected override bool ShouldDeserializeIfSubkeyDoesNotExist(Type type)
 		{
 			var properties = GetSerializingContext(type);
-			return properties.Any(p => ((SerializedMemberWrapper)p).RegistrySerializerCustomLocation != null);
+			return properties.Any(p => p.RegistrySerializerCustomLocation != null);
 		}
 
 		/// <summary>
