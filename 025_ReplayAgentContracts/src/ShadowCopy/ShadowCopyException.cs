@@ -89,21 +89,21 @@ namespace Replay.Agent.Contracts.ShadowCopy
         /// Returns an empty string for null; otherwise message, a separator line, then the stack
         /// trace.
         /// </summary>
-        private static string BuildExceptionMessage(Exception e)
+        private static string BuildExceptionMessage(Exception exception)
         {
-            if (e == null)
+            if (exception == null)
             {
                 return string.Empty;
             }
 
-            var err = new StringBuilder();
+            var message = new StringBuilder();
 
-            err.Append(e.Message);
+            message.Append(exception.Message);
 
-            err.Append("-----------------------------\r\n");
-            err.Append(e.StackTrace);
+            message.Append("-----------------------------\r\n");
+            message.Append(exception.StackTrace);
 
-            return err.ToString();
+            return message.ToString();
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Replay.Agent.Contracts.Transfer
             // For an AggregateException only the first inner message is shown, with a count of the
             // rest.
             var aggregatedException = innerException as AggregateException;
-            var innerMostExceptionMessage = aggregatedException == null
+            var firstExceptionMessage = aggregatedException == null
                 ? innerException.Message
                 : aggregatedException.InnerException.Message;
 
@@ -49,7 +49,7 @@ namespace Replay.Agent.Contracts.Transfer
 
             // Invariant culture keeps this message identical regardless of the machine locale.
             return SafeFormatter.Format(
-                CultureInfo.InvariantCulture, "The transfer failed: '{0}'{1}", innerMostExceptionMessage, additionalMessage);
+                CultureInfo.InvariantCulture, "The transfer failed: '{0}'{1}", firstExceptionMessage, additionalMessage);
         }
     }
 }

@@ -85,15 +85,15 @@ namespace Replay.Common.Contracts.Encryption
         public static byte[] Decrypt(string data, string pass)
         {
             // Text that is not valid Base64 throws FormatException here.
-            byte[] masterArray = System.Convert.FromBase64String(data);
+            byte[] encryptedDataWithSalt = System.Convert.FromBase64String(data);
 
             var salt = new byte[32];
             // Input shorter than 32 bytes makes this length negative and throws.
-            var actualData = new byte[masterArray.Length - salt.Length];
+            var encryptedData = new byte[encryptedDataWithSalt.Length - salt.Length];
 
             // The salt is the last 32 bytes. Everything before it is ciphertext.
-            System.Array.Copy(masterArray, actualData.Length, salt, 0, salt.Length);
-            System.Array.Copy(masterArray, 0, actualData, 0, actualData.Length);
+            System.Array.Copy(encryptedDataWithSalt, encryptedData.Length, salt, 0, salt.Length);
+            System.Array.Copy(encryptedDataWithSalt, 0, encryptedData, 0, encryptedData.Length);
             
             using (var cryptography = new RijndaelManaged())
             {
@@ -105,7 +105,7 @@ namespace Replay.Common.Contracts.Encryption
 
                     using (var memoryStream = new MemoryStream())
                     {
-                        using (var stream = new MemoryStream(actualData))
+                        using (var stream = new MemoryStream(encryptedData))
                         {
                             ICryptoTransform transform = cryptography.CreateDecryptor();
                             using (var cryptoStream = new CryptoStream(stream, transform, CryptoStreamMode.Read))

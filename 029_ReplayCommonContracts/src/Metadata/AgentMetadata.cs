@@ -166,9 +166,7 @@ namespace Replay.Common.Contracts.Metadata
         {
             // Non-AgentMetadata objects become null here and compare unequal to this non-null
             // instance.
-            var metadata = obj as AgentMetadata;
-
-            return this == metadata;
+            return this == obj as AgentMetadata;
         }
 
         public override int GetHashCode()

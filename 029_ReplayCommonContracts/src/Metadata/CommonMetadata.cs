@@ -116,17 +116,16 @@ namespace Replay.Common.Contracts.Metadata
                    && (commonMetadataLeft.CloudType == commonMetadataRight.CloudType);
         }
 
-        public static bool operator !=(CommonMetadata commonMetadataLeft, CommonMetadata commonMetadataLeftRight)
+        public static bool operator !=(CommonMetadata commonMetadataLeft, CommonMetadata commonMetadataRight)
         {
-            return !(commonMetadataLeft == commonMetadataLeftRight);
+            return !(commonMetadataLeft == commonMetadataRight);
         }
 
         public override bool Equals(object obj)
         {
-            var that = obj as CommonMetadata;
             // Anything that is not CommonMetadata becomes null, so it compares unequal to this
             // instance.
-            return this == that;
+            return this == obj as CommonMetadata;
         }
 
         public override int GetHashCode()

@@ -159,8 +159,7 @@ namespace Replay.Common.Contracts.Metadata
 
         public override bool Equals(object obj)
         {
-            var that = obj as CommonSummaryMetadata;
-            return this == that;
+            return this == obj as CommonSummaryMetadata;
         }
 
         public override int GetHashCode()

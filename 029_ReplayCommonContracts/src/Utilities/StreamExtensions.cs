@@ -17,21 +17,21 @@ namespace Replay.Common.Contracts.Utilities
         /// <param name="cancellationToken"></param>
         public static void ReadToBuffer(this System.IO.Stream stream, byte[] buffer, int offset, int count, CancellationToken cancellationToken)
         {
-            int oneReadResult;
+            int bytesRead;
 
             do
             {
                 // Cancellation is checked before and after each read, but a Read call that is
                 // already blocked is not interrupted.
                 cancellationToken.ThrowIfCancellationRequested();
-                oneReadResult = stream.Read(buffer, offset, count);
+                bytesRead = stream.Read(buffer, offset, count);
                 cancellationToken.ThrowIfCancellationRequested();
                 // Moving the offset forward and shrinking the count lets each later read fill only
                 // the part still empty; for example, asking for 100 bytes and getting 40 leaves 60
                 // to read, starting at offset+40.
-                offset += oneReadResult;
-                count -= oneReadResult;
-            } while (count > 0 && oneReadResult > 0);
+                offset += bytesRead;
+                count -= bytesRead;
+            } while (count > 0 && bytesRead > 0);
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace Replay.Common.Contracts.Utilities
         /// </summary>
         public static void ReadToBufferAsync(this System.IO.Stream stream, byte[] buffer, int offset, int count, TimeSpan timeout)
         {
-            int oneReadResult;
+            int bytesRead;
 
             do
             {
@@ -64,11 +64,11 @@ namespace Replay.Common.Contracts.Utilities
                 // the stream.
                 if (!result.AsyncWaitHandle.WaitOne(timeout))
                     throw new TimeoutException();
-                oneReadResult = stream.EndRead(result);
-                offset += oneReadResult;
-                count -= oneReadResult;
+                bytesRead = stream.EndRead(result);
+                offset += bytesRead;
+                count -= bytesRead;
 
-            } while (count > 0 && oneReadResult > 0);
+            } while (count > 0 && bytesRead > 0);
         }
 
         /// <summary>

@@ -191,8 +191,7 @@ namespace Replay.Common.Contracts.Metadata.Exchange
         /// </summary>
         public override bool Equals(object obj)
         {
-            ExchangeMetadata other = obj as ExchangeMetadata;
-            return this == other;
+            return this == obj as ExchangeMetadata;
         }
 
         public override int GetHashCode()

@@ -130,9 +130,8 @@ namespace Replay.Common.Contracts.Metadata.Exchange
 
         public override bool Equals(object obj)
         {
-            ExchangeServer other = obj as ExchangeServer;
             // An obj that is not an ExchangeServer becomes null and compares unequal.
-            return this == other;
+            return this == obj as ExchangeServer;
         }
 
         /// <summary>

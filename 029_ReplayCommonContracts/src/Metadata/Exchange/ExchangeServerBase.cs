@@ -65,8 +65,7 @@ namespace Replay.Common.Contracts.Metadata.Exchange
     /// </summary>
     public override bool Equals(global::System.Object obj)
     {
-      ExchangeServerBase exchangeServerBase = obj as ExchangeServerBase;
-      return this == exchangeServerBase;
+      return this == obj as ExchangeServerBase;
     }
 
     /// <summary>

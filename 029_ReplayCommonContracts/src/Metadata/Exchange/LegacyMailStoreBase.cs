@@ -98,8 +98,7 @@ namespace Replay.Common.Contracts.Metadata.Exchange
 
     public override bool Equals(global::System.Object obj)
     {
-      LegacyMailStoreBase legacyMailStoreBase = obj as LegacyMailStoreBase;
-      return this == legacyMailStoreBase;
+      return this == obj as LegacyMailStoreBase;
     }
 
     /// <summary>

@@ -144,8 +144,7 @@ namespace Replay.Common.Contracts.Metadata.Exchange
     /// </summary>
     public override bool Equals(global::System.Object obj)
     {
-      MailStoreBase mailStoreBase = obj as MailStoreBase;
-      return this == mailStoreBase;
+      return this == obj as MailStoreBase;
     }
 
     /// <summary>

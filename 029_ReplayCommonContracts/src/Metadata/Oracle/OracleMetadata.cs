@@ -76,8 +76,7 @@ namespace Replay.Common.Contracts.Metadata.Oracle
 
         public override bool Equals(object obj)
         {
-            OracleMetadata other = obj as OracleMetadata;
-            return this == other;
+            return this == obj as OracleMetadata;
         }
 
         public override int GetHashCode()

@@ -123,9 +123,7 @@ namespace Replay.Common.Contracts.Metadata.Sql
     /// </summary>
     public override bool Equals(object obj)
     {
-      var instance = obj as Instance;
-
-      return this == instance;
+      return this == obj as Instance;
     }
 
     /// <summary>

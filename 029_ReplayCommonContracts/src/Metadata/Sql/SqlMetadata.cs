@@ -143,9 +143,7 @@ namespace Replay.Common.Contracts.Metadata.Sql
     /// </summary>
     public override bool Equals(object obj)
     {
-      var instance = obj as SqlMetadata;
-
-      return this == instance;
+      return this == obj as SqlMetadata;
     }
 
     public override int GetHashCode()
@@ -159,7 +157,7 @@ namespace Replay.Common.Contracts.Metadata.Sql
         hash ^= instance.GetHashCode();
       }
 
-      if ((object)this.MetadataError != null)
+      if (this.MetadataError != null)
       {
         hash ^= this.MetadataError.GetHashCode();
       }

@@ -166,7 +166,7 @@ namespace Replay.Common.Contracts.Virtualization.HyperV
         {
             // XOR ignores order, which is consistent with set equality. Each distinct item counts
             // once, so [a, a] hashes like [a].
-            return this.Distinct().Aggregate(0, (current, protectedFile) => current ^ protectedFile.GetHashCode());
+            return this.Distinct().Aggregate(0, (current, serverFileIdInfo) => current ^ serverFileIdInfo.GetHashCode());
         }
     }
 }

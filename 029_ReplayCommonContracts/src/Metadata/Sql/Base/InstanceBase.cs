@@ -53,9 +53,7 @@ namespace Replay.Common.Contracts.Metadata.Sql.Base
         /// </summary>
         public override bool Equals(object obj)
         {
-            InstanceBase instance = obj as InstanceBase;
-
-            return this == instance;
+            return this == obj as InstanceBase;
         }
 
         /// <summary>

@@ -309,14 +309,14 @@ namespace Replay.Common.Contracts.Virtualization
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            const int Magic = 397;
+            const int HashMultiplier = 397;
             unchecked
             {
                 int hashCode = Name != null ? Name.ToUpperInvariant().GetHashCode() : 0;
-                hashCode = (hashCode * Magic) ^ (Uuid != null ? Uuid.GetHashCode() : 0);
-                hashCode = (hashCode * Magic) ^ (DatastoreId != null ? DatastoreId.GetHashCode() : 0);
-                hashCode = (hashCode * Magic) ^ (DatacenterId != null ? DatacenterId.GetHashCode() : 0);
-                hashCode = (hashCode * Magic) ^ (VcenterHost != null ? VcenterHost.ToUpperInvariant().GetHashCode() : 0);
+                hashCode = (hashCode * HashMultiplier) ^ (Uuid != null ? Uuid.GetHashCode() : 0);
+                hashCode = (hashCode * HashMultiplier) ^ (DatastoreId != null ? DatastoreId.GetHashCode() : 0);
+                hashCode = (hashCode * HashMultiplier) ^ (DatacenterId != null ? DatacenterId.GetHashCode() : 0);
+                hashCode = (hashCode * HashMultiplier) ^ (VcenterHost != null ? VcenterHost.ToUpperInvariant().GetHashCode() : 0);
                 return hashCode;
             }
         }
