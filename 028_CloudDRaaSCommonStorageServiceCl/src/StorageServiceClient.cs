@@ -450,7 +450,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                 OpenFilesResponseAsync response =
                     WithRetry(
                         "GetAsyncOpenFilesForDeletionResult",
-                        isretry => StorageServiceCommunicationClient.GetAsyncOpenFilesForDeletionResult(operationId, fileHandleIds, isretry | isForcedRetry));
+                        isRetry => StorageServiceCommunicationClient.GetAsyncOpenFilesForDeletionResult(operationId, fileHandleIds, isRetry | isForcedRetry));
 
                 // Until Completed is set, Response is not read.
                 if (response.Completed)
@@ -498,7 +498,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
             {
                 OpenFilesResponseAsync response =
                     WithRetry(
-                        isretry => StorageServiceCommunicationClient.GetAsyncOpenFilesForCheckResult(operationId, fileHandleIds, isretry | isForcedRetry),
+                        isRetry => StorageServiceCommunicationClient.GetAsyncOpenFilesForCheckResult(operationId, fileHandleIds, isRetry | isForcedRetry),
                         "TryOpenFilesForCheck");
 
                 if (response.Completed)
@@ -666,11 +666,11 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         public FileDataIntegrityCheckResult DataIntegrityCheck(FileHandleId fileHandleId, CancellationToken cancellationToken)
         {
             WithRetry(isRetry => StorageServiceCommunicationClient.StartDataIntegrityCheck(fileHandleId, isRetry), "DataIntegrityCheck");
-            FileDataIntegrityCheckResult res = WithRetry(isRetry => StorageServiceCommunicationClient.GetDataIntegrityCheckStatus(fileHandleId, isRetry), "DataIntegrityCheck");
+            FileDataIntegrityCheckResult checkResult = WithRetry(isRetry => StorageServiceCommunicationClient.GetDataIntegrityCheckStatus(fileHandleId, isRetry), "DataIntegrityCheck");
             // Cancellation is checked only after a sleep, so a cancel is noticed within about one
             // poll interval. After a stop, the last status read before cancelling is returned,
             // which may have Finished set to false.
-            while (!res.Finished)
+            while (!checkResult.Finished)
             {
                 Thread.Sleep(TimeSpan.FromMilliseconds(DelayBetweenGetStatusCallsMilliseconds));
                 if (cancellationToken.IsCancellationRequested)
@@ -678,9 +678,9 @@ namespace Cloud.DRaaS.Common.StorageService.Client
                     WithRetry(isRetry => StorageServiceCommunicationClient.StopFileDataIntegrityCheck(fileHandleId, isRetry), "DataIntegrityCheck");
                     break;
                 }
-                res = WithRetry(isRetry => StorageServiceCommunicationClient.GetDataIntegrityCheckStatus(fileHandleId, isRetry), "DataIntegrityCheck");
+                checkResult = WithRetry(isRetry => StorageServiceCommunicationClient.GetDataIntegrityCheckStatus(fileHandleId, isRetry), "DataIntegrityCheck");
             }
-            return res;
+            return checkResult;
         }
 
         #endregion

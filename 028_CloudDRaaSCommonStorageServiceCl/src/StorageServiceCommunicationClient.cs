@@ -163,20 +163,20 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         {
             // Only CommitChanges and ResetCorruptionBitmap are copied from the caller's request.
             // The handle and the retry flag come from the explicit arguments.
-            var theRequest = new CloseWritableFileRequest
+            var closeWritableFileRequest = new CloseWritableFileRequest
                 {FileHandleId = fileHandleId, CommitChanges = request.CommitChanges, ResetCorruptionBitmap = request.ResetCorruptionBitmap, IsRetry = isRetry};
 
-            Execute(x => x.CloseWritableFile(theRequest));
+            Execute(x => x.CloseWritableFile(closeWritableFileRequest));
         }
 
         public void StartClosingFile(FileHandleId fileHandleId, CloseFileRequest request, bool isRetry)
         {
             // Builds the same request as CloseWritableFile but starts the close asynchronously;
             // GetCloseFileStatus polls it.
-            var theRequest = new CloseWritableFileRequest
+            var closeWritableFileRequest = new CloseWritableFileRequest
                 {FileHandleId = fileHandleId, CommitChanges = request.CommitChanges, ResetCorruptionBitmap = request.ResetCorruptionBitmap, IsRetry = isRetry};
 
-            Execute(x => x.StartClosingFile(theRequest));
+            Execute(x => x.StartClosingFile(closeWritableFileRequest));
         }
 
         public bool GetCloseFileStatus(FileHandleId fileHandleId, bool isRetry)
@@ -218,13 +218,13 @@ namespace Cloud.DRaaS.Common.StorageService.Client
             // and handles are paired by position: the loop is driven by the name count, so a
             // handle list shorter than the name list throws IndexOutOfRangeException, and extra
             // handles are ignored.
-            var theFileNames = fileNames.ToArray();
+            var fileNameArray = fileNames.ToArray();
             var fileHandleIds = fileHandles.ToArray();
 
             var openFileRequests = new List<OpenFileRequest>(fileHandleIds.Length);
-            for (var index = 0; index < theFileNames.Length; index++)
+            for (var index = 0; index < fileNameArray.Length; index++)
             {
-                var fileName = theFileNames[index];
+                var fileName = fileNameArray[index];
                 openFileRequests.Add(new OpenFileRequest {FileName = fileName, ClientId = _clientId, FileHandleId = fileHandleIds[index], IsRetry = isRetry});
             }
             var request = new OpenFilesRequest {OpenFileRequests = openFileRequests, ClientId = _clientId, IsRetry = isRetry, OperationId = operationId};
@@ -236,13 +236,13 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         {
             // Same position-based pairing as StartOpenFilesForDeletion: handles must be at least
             // as many as names.
-            var theFileNames = fileNames.ToArray();
+            var fileNameArray = fileNames.ToArray();
             var fileHandleIds = fileHandles.ToArray();
 
             var openFileRequests = new List<OpenFileRequest>(fileHandleIds.Length);
-            for (var index = 0; index < theFileNames.Length; index++)
+            for (var index = 0; index < fileNameArray.Length; index++)
             {
-                var fileName = theFileNames[index];
+                var fileName = fileNameArray[index];
                 openFileRequests.Add(new OpenFileRequest {FileName = fileName, ClientId = _clientId, FileHandleId = fileHandleIds[index], IsRetry = isRetry});
             }
             var request = new OpenFilesRequest {OpenFileRequests = openFileRequests, ClientId = _clientId, IsRetry = isRetry, OperationId = operationId};
@@ -259,9 +259,9 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
         public OpenFilesResponseAsync GetAsyncOpenFilesForCheckResult(Guid operationId, IEnumerable<Guid> fileHandles, bool isRetry)
         {
-            var theRequest = new AsyncOperationRequest {IsRetry = isRetry, OperationId = operationId, FileHandleIds = fileHandles};
+            var request = new AsyncOperationRequest {IsRetry = isRetry, OperationId = operationId, FileHandleIds = fileHandles};
 
-            return Execute(x => x.GetAsyncOpenFilesForCheckResponse(theRequest));
+            return Execute(x => x.GetAsyncOpenFilesForCheckResponse(request));
         }
 
         public void StartDeletingFile(FileHandleId fileHandleId)
@@ -510,10 +510,10 @@ namespace Cloud.DRaaS.Common.StorageService.Client
         {
             // The lookup goes through the reverse proxy in front of the info service. The
             // registration is always described as Http, even when this client talks HTTPS.
-            var reverseProxy = new ReverseProxyCloudChannelFactory<IInfoService>(_infoServiceAddress.GetReverseProxyAddress<IInfoService>(), null)
+            var infoService = new ReverseProxyCloudChannelFactory<IInfoService>(_infoServiceAddress.GetReverseProxyAddress<IInfoService>(), null)
                 .CreateChannel();
             var clientId = new ServiceClientId {ServiceFullName = NamingHelper.GetFullCloudServiceName<IStorageService>(), ClientId = _clientId, CommunicationType = ListenerOptions.Http};
-            var currentServiceAddress = reverseProxy.GetStorageServiceExternalAddress(clientId);
+            var currentServiceAddress = infoService.GetStorageServiceExternalAddress(clientId);
             // The comparison ignores case, so an address that differs only in letter case is not
             // logged as a change. The first lookup always logs, because _lastServiceAddress starts
             // empty.
@@ -562,8 +562,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
 
             // HTTP and HTTPS share one cached proxy, created lazily on first use and reused for
             // every later call until EstablishConnection is forced to rebuild it.
-            var httpProxy = GetHttpServiceProxy();
-            return func(httpProxy);
+            return func(GetHttpServiceProxy());
         }
 
         private void Execute(Action<IStorageService> action)
@@ -588,8 +587,7 @@ namespace Cloud.DRaaS.Common.StorageService.Client
             }
             else
             {
-                var httpProxy = GetHttpServiceProxy();
-                action(httpProxy);
+                action(GetHttpServiceProxy());
             }
         }
     }

@@ -401,7 +401,7 @@ namespace Replay.Core.Contracts.Agents
         {
             // SshPort is copied, so the clone keeps this instance's port rather than the
             // constructor default.
-            var result = new AgentDescriptor
+            return new AgentDescriptor
             {
                 Id = this.Id,
                 HostUri = this.HostUri,
@@ -413,8 +413,6 @@ namespace Replay.Core.Contracts.Agents
                 MachineFlags = this.MachineFlags,
                 SshPort = this.SshPort
             };
-
-            return result;
         }
 
         /// <summary>
@@ -425,15 +423,15 @@ namespace Replay.Core.Contracts.Agents
         {
             // UriBuilder keeps the scheme, port and path and replaces only the host. It throws if
             // HostUri is null.
-            var ub = new UriBuilder(this.HostUri);
-            ub.Host = newHostName;
+            var uriBuilder = new UriBuilder(this.HostUri);
+            uriBuilder.Host = newHostName;
 
             // HostName takes the new host name, and MachineFlags and SshPort are carried over.
             // The credential objects are shared with this instance, not copied.
-            AgentDescriptor result = new AgentDescriptor
+            return new AgentDescriptor
             {
                 Id = this.Id,
-                HostUri = ub.Uri,
+                HostUri = uriBuilder.Uri,
                 HostName = newHostName,
                 DisplayName = this.DisplayName,
                 Credentials = this.Credentials,
@@ -442,8 +440,6 @@ namespace Replay.Core.Contracts.Agents
                 MachineFlags = this.MachineFlags,
                 SshPort = this.SshPort,
             };
-
-            return result;
         }
 
         /// <summary>

@@ -92,8 +92,8 @@ namespace Replay.Core.Contracts.Replication
 
         public override bool Equals(object obj)
         {
-            var i = obj as ReplicationSchedule;
-            return i != null && this == i;
+            var other = obj as ReplicationSchedule;
+            return other != null && this == other;
         }
 
         /// <summary>

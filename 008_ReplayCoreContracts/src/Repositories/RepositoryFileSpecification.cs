@@ -106,12 +106,12 @@ namespace Replay.Core.Contracts.Repositories
                 {
                     // Relative paths make the Uri constructor throw UriFormatException, caught
                     // below, so only absolute paths can be detected.
-                    var uri = new Uri(this.MetadataPath);
-                    var uri2 = new Uri(this.DataPath);
+                    var metadataUri = new Uri(this.MetadataPath);
+                    var dataUri = new Uri(this.DataPath);
 
                     // Either path on a share is enough: a local data path with \\server\meta
                     // counts as network.
-                    return uri.IsUnc || uri2.IsUnc;
+                    return metadataUri.IsUnc || dataUri.IsUnc;
                 }
                 catch (UriFormatException)
                 {

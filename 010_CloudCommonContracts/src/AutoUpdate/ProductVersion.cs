@@ -56,14 +56,14 @@ namespace Cloud.Common.Contracts.AutoUpdate
 
             set
             {
-                Version outVersion;
-                if (!System.Version.TryParse(value, out outVersion))
+                Version parsedVersion;
+                if (!System.Version.TryParse(value, out parsedVersion))
                 {
                     _version = new Version();
                 }
                 else
                 {
-                    _version = outVersion;
+                    _version = parsedVersion;
                 }
             }
         }

@@ -48,13 +48,13 @@ namespace Replay.Core.Contracts.AutomaticUpdate
 			// reads back as "0.0".
 			set
 			{
-                Version outVersion;
-                if (!System.Version.TryParse(value, out outVersion))
+                Version parsedVersion;
+                if (!System.Version.TryParse(value, out parsedVersion))
 				{
                     _version = new Version();
 					return;
 				}
-                _version = outVersion;
+                _version = parsedVersion;
 			}
 		}
 

@@ -37,14 +37,14 @@ namespace Cloud.DRaaS.Common.Contracts.ClientIdentification
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			ClientId cidObj = obj as ClientId;
+			ClientId other = obj as ClientId;
 
-			if (cidObj == null)
+			if (other == null)
 			{
 				return false;
 			}
 
-			return Id.Equals(cidObj.Id);
+			return Id.Equals(other.Id);
 		}
 
 		/// <summary>

@@ -32,13 +32,13 @@ namespace Cloud.DRaaS.Common.Contracts.Common
 			// The last occurence of ServiceSuffix will be removed.
 			int serviceSuffixIndex = serviceTypeName.LastIndexOf(ServiceSuffix, StringComparison.Ordinal);
 			// If we have interface name, first character 'I' will be removed. If we have service implementation,
-			// we'll have serviceImplIndex = 0.
-			int serviceImplIndex = serviceType.IsInterface && serviceType.Name.StartsWith(InterfacePrefix, StringComparison.Ordinal) ? 1 : 0;
+			// we'll have nameStartIndex = 0.
+			int nameStartIndex = serviceType.IsInterface && serviceType.Name.StartsWith(InterfacePrefix, StringComparison.Ordinal) ? 1 : 0;
 
 			// For "IFooService": 11 characters, suffix at index 4, prefix length 1, length 3,
 			// "Foo".
-			int serviceNameLength = serviceSuffixIndex - serviceImplIndex;
-			return serviceTypeName.Substring(serviceImplIndex, serviceNameLength);
+			int serviceNameLength = serviceSuffixIndex - nameStartIndex;
+			return serviceTypeName.Substring(nameStartIndex, serviceNameLength);
 		}
 
 		public static string GetCloudApplicationName<TCloudService>() where TCloudService : ICloudService

@@ -16,8 +16,8 @@ namespace Cloud.DRaaS.Common.Contracts.VFS
         public override bool Equals(object obj)
         {
             // Any object that is not a VfsHandle, including null, is never equal.
-            if (obj is VfsHandle id)
-                return Id.Equals(id.Id);
+            if (obj is VfsHandle other)
+                return Id.Equals(other.Id);
             return false;
         }
 

@@ -88,11 +88,10 @@ namespace Cloud.Common.Communication.Wcf
             var serviceContractAttribute = GetCloudServiceContractAttribute<T>();
             var wcfBinding = CreateNetTcpBinding(serviceContractAttribute);
             var endpointAddress = new EndpointAddress(baseAddress);
-            var serviceEndpoint = new ServiceEndpoint(serviceContractDescription, wcfBinding, endpointAddress)
+            return new ServiceEndpoint(serviceContractDescription, wcfBinding, endpointAddress)
                                   {
                                       Behaviors = { new CloudWcfTcpBehavior(new TransparentWcfExceptionWrappingStrategy(), null) }
                                   };
-            return serviceEndpoint;
         }
 
         public static ServiceEndpoint ReverseProxyWebHttpEndpointDescriptionFor<T>(Uri baseAddress,

@@ -35,8 +35,7 @@ namespace Replay.Core.Contracts.HyperV.RelatedServers
 
             // The compound assignment below also sets the RelatedServer flag on the intermediate
             // descriptor, not only on the copy.
-            var relatedServerAgentDescriptor =
-                new RelatedServerAgentDescriptor
+            return new RelatedServerAgentDescriptor
                 {
                     HostUri = protectedAgentDescriptor.HostUri,
                     HostName = protectedAgentDescriptor.HostName,
@@ -48,8 +47,6 @@ namespace Replay.Core.Contracts.HyperV.RelatedServers
                     Credentials = protectedAgentDescriptor.Credentials,
                     MetadataCredentials = protectedAgentDescriptor.MetadataCredentials
                 };
-
-            return relatedServerAgentDescriptor;
         }
     }
 }

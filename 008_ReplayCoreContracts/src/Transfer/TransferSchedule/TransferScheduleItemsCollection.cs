@@ -43,7 +43,7 @@ namespace Replay.Core.Contracts.Transfer.TransferSchedule
         {
             // XOR of item hashes ignores order, so collections equal as sets by Equals hash alike.
             // Each distinct item counts once, matching the set comparison.
-            return this.Distinct().Aggregate(17, (current, volumeName) => current ^ volumeName.GetHashCode());
+            return this.Distinct().Aggregate(17, (current, item) => current ^ item.GetHashCode());
         }
 
         #endregion

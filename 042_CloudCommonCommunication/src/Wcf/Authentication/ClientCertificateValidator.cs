@@ -28,11 +28,11 @@ namespace Cloud.Common.Communication.Wcf.Authentication
         {
             // The setting is required and is read as a comma-separated list of thumbprints. An
             // empty entry makes the first validation throw.
-            var clientCertificatesThumbprint = settings[ClientCertificateThumbprintName].Split(',').ToList();
+            var clientCertificateThumbprints = settings[ClientCertificateThumbprintName].Split(',').ToList();
             settings.TryGetValue(DRaaSCertificationAuthorityName, out var draasCertificationAuthority);
             // The certificate stores are read on first validation and cached for the lifetime of
             // this validator.
-            TrustedCertificates = new Lazy<ConcurrentBag<X509Certificate2>>(() => GetTrustedCertificates(clientCertificatesThumbprint, draasCertificationAuthority));
+            TrustedCertificates = new Lazy<ConcurrentBag<X509Certificate2>>(() => GetTrustedCertificates(clientCertificateThumbprints, draasCertificationAuthority));
         }
 
         public ClientCertificateValidator(Lazy<ConcurrentBag<X509Certificate2>> trustedCertificates)
@@ -82,7 +82,7 @@ namespace Cloud.Common.Communication.Wcf.Authentication
             throw new UnauthorizedAccessException(Localization.NoMatchingClientCertificateWasFound);
         }
 
-        protected static ConcurrentBag<X509Certificate2> GetCertificatesByThumbprint(IEnumerable<string> certificatesThumbprint)
+        protected static ConcurrentBag<X509Certificate2> GetCertificatesByThumbprint(IEnumerable<string> certificateThumbprints)
         {
             var result    = new ConcurrentBag<X509Certificate2>();
             var certStore = new X509Store(CertificateStoreName, StoreLocation.LocalMachine);
@@ -90,7 +90,7 @@ namespace Cloud.Common.Communication.Wcf.Authentication
                 try
                 {
                     certStore.Open(OpenFlags.ReadOnly);
-                    foreach (var thumbprint in certificatesThumbprint)
+                    foreach (var thumbprint in certificateThumbprints)
                     {
                         result.Add(FindCertificateByThumbprint(certStore, thumbprint));
                     }
@@ -124,9 +124,9 @@ namespace Cloud.Common.Communication.Wcf.Authentication
             return store.Certificates.Find(X509FindType.FindByThumbprint, thumbprint, false).Cast<X509Certificate2>().First();
         }
 
-        private static ConcurrentBag<X509Certificate2> GetTrustedCertificates(IEnumerable<string>  certificatesThumbprint, string draasCertificationAuthority)
+        private static ConcurrentBag<X509Certificate2> GetTrustedCertificates(IEnumerable<string>  certificateThumbprints, string draasCertificationAuthority)
         {
-            var result = GetCertificatesByThumbprint(certificatesThumbprint);
+            var result = GetCertificatesByThumbprint(certificateThumbprints);
 
             if (!string.IsNullOrEmpty(draasCertificationAuthority))
             {
