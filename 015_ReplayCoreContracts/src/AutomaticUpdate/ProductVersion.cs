@@ -102,9 +102,9 @@ namespace Replay.Core.Contracts.AutomaticUpdate
 			{
 				return false;
 			}
-			var pv = (ProductVersion)obj;
+			var other = (ProductVersion)obj;
 
-			return _version.Equals(pv.InternalVersion);
+			return _version.Equals(other.InternalVersion);
 		}
 
 		public override int GetHashCode()

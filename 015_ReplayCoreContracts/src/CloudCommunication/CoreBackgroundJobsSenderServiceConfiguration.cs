@@ -20,16 +20,13 @@ namespace Replay.Core.Contracts.CloudCommunication
 
 		public CoreBackgroundJobsSenderServiceConfiguration()
 		{
-			// New and old end times both take that same moment, so the two ranges share a boundary
-			// at first.
-			var newEventsEndTime = _defaultSendingNewBackgroundJobsEndTime;
-			var oldEventsEndTime = _defaultSendingNewBackgroundJobsEndTime;
-
 			SendingNewBackgroundJobsStartTime = _defaultSendingNewBackgroundJobsStartTime;
 			// The pointer starts at MaxValue, the same as the start time.
 			SendingNewBackgroundJobsPointer = _defaultSendingNewBackgroundJobsStartTime;
-			SendingNewBackgroundJobsEndTime = newEventsEndTime;
-			SendingOldBackgroundJobsEndTime = oldEventsEndTime;
+			// New and old end times both take that same moment, so the two ranges share a boundary
+			// at first.
+			SendingNewBackgroundJobsEndTime = _defaultSendingNewBackgroundJobsEndTime;
+			SendingOldBackgroundJobsEndTime = _defaultSendingNewBackgroundJobsEndTime;
 		}
 
 		[DataMember(Name = "sendingNewBackgroundJobsStartTime")]

@@ -23,12 +23,10 @@ namespace Replay.Core.Contracts.CloudCommunication
 
 		public CoreEventsSenderServiceConfiguration()
 		{
-			DateTime oldEventsEndTime = _defaultSendingNewEventsEndTime;
-
 			SendingNewEventsStartTime = _defaultSendingNewEventsStartTime;
 			SendingNewEventsPointer = _defaultSendingNewEventsPointer;
 			SendingNewEventsEndTime = _defaultSendingNewEventsEndTime;
-			SendingOldEventsEndTime = oldEventsEndTime;
+			SendingOldEventsEndTime = _defaultSendingNewEventsEndTime;
 		}
 
 		[DataMember(Name = "sendingNewEventsStartTime")]

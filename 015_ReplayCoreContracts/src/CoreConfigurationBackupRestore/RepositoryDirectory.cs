@@ -63,8 +63,7 @@ namespace Replay.Core.Contracts.CoreConfigurationBackupRestore
 			{
 				try
 				{
-					var uri = new Uri(Path);
-					return uri.IsUnc;
+					return new Uri(Path).IsUnc;
 				}
 				catch (Exception)
 				{

@@ -225,8 +225,7 @@ namespace Replay.Core.Contracts.Diagnostics
         /// </summary>
         private static StackFrame GetFirstInterestingStackFrame(Exception exception)
         {
-            var stackTrace = new StackTrace(exception);
-            var stackFrames = stackTrace.GetFrames();
+            var stackFrames = new StackTrace(exception).GetFrames();
             if (stackFrames != null)
             {
                 foreach (var stackFrame in stackFrames)

@@ -7,9 +7,9 @@ namespace Replay.Core.Contracts.Exchange
 	/// </summary>
 	public class RecoveryPointMountCheckedEventArgs : RecoveryPointEventArgs
 	{
-		public RecoveryPointMountCheckedEventArgs(IRecoveryPoint rp, bool isForced = false, bool isRetry = false)
+		public RecoveryPointMountCheckedEventArgs(IRecoveryPoint recoveryPoint, bool isForced = false, bool isRetry = false)
 		{
-			RecoveryPoint = rp;
+			RecoveryPoint = recoveryPoint;
 			IsForced = isForced;
 			IsRetry = isRetry;
 		}

@@ -11,7 +11,7 @@ namespace Replay.Core.Contracts.Appliance.Virtual
         /// Off by default, so an expired disk info cache is not refreshed automatically unless
         /// configured.
         /// </summary>
-        private const bool DefaultPermanentlyRefreshDiskInfoCache = false;
+        private const bool DefaultAutoRefreshCacheOnExpire = false;
 
         private readonly TimeSpan _defaultDiskInfoCacheTimeout = TimeSpan.FromMinutes(10);        
         
@@ -20,7 +20,7 @@ namespace Replay.Core.Contracts.Appliance.Virtual
             // Set in the constructor, so only instances built through it get these defaults, e.g.
             // a 10 minute cache timeout.
             DiskInfoCacheTimeout = _defaultDiskInfoCacheTimeout;
-            AutoRefreshCacheOnExpire = DefaultPermanentlyRefreshDiskInfoCache;
+            AutoRefreshCacheOnExpire = DefaultAutoRefreshCacheOnExpire;
         }
 
         [DataMember(Name = "diskInfoCacheTimeout")]

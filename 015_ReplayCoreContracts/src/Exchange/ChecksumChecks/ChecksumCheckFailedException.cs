@@ -43,10 +43,9 @@ namespace Replay.Core.Contracts.Exchange.ChecksumChecks
             : base(info, context)
         {
             // Key must match the one written in GetObjectData, or deserialization throws.
-            PageVerificationFailedResultCollection collection =
+            PageVerificationFailedResultCollection =
                 (PageVerificationFailedResultCollection)
                 info.GetValue("PageVerificationFailedResultCollection", typeof(PageVerificationFailedResultCollection));
-            PageVerificationFailedResultCollection = collection;
         }
 
         /// <summary>

@@ -17,9 +17,7 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Exchange
 		public ExchangeEventDetailsInfo(Guid agentId)
 		{
 			// A fresh collection per instance, so two events never share one agent list.
-			var agentIds = new AgentIdsCollection();
-			agentIds.Add(agentId);
-			this.AgentIds = agentIds;
+			this.AgentIds = new AgentIdsCollection { agentId };
 		}
 	}
 }

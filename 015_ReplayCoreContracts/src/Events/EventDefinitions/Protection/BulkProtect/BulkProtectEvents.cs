@@ -12,13 +12,13 @@ namespace Replay.Core.Contracts.Events.EventDefinitions.Protection.BulkProtect
         /// <summary>
         /// The error itself is stored as ErrorDetails even when no inner messages can be extracted.
         /// </summary>
-        public BulkProtectEventDetailsInfo(ServerError exception)
+        public BulkProtectEventDetailsInfo(ServerError serverError)
         {
-            ErrorDetails = exception;
+            ErrorDetails = serverError;
 
             // The null-conditional chain handles a null error or a null ServerException;
             // Exceptions stays null unless the cause is an AggregateException.
-            var aggregateException = exception?.ServerException?.Exception as AggregateException;
+            var aggregateException = serverError?.ServerException?.Exception as AggregateException;
             if (aggregateException != null)
             {
                 // Inner messages are joined with "; ", for example two failures give "A; B". An
