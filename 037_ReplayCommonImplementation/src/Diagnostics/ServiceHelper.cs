@@ -21,14 +21,14 @@ namespace Replay.Common.Implementation.Diagnostics
         /// </summary>
         public static void StaticRestartService(string serviceName)
         {
-            var name = new ServiceHelper(new ServiceControl());
-            name.RestartService(serviceName);
+            var serviceHelper = new ServiceHelper(new ServiceControl());
+            serviceHelper.RestartService(serviceName);
         }
 
         public static void StaticStopService(string serviceName)
         {
-            var name = new ServiceHelper(new ServiceControl());
-            name.StopService(serviceName);
+            var serviceHelper = new ServiceHelper(new ServiceControl());
+            serviceHelper.StopService(serviceName);
         }
 
         public void RestartService(string serviceName)

@@ -113,7 +113,7 @@ namespace Replay.Common.Implementation.Drivers
         private struct BsctlChlogExtent
         {
             public ulong Start;
-            public uint Lenght;
+            public uint Length;
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
@@ -131,7 +131,7 @@ namespace Replay.Common.Implementation.Drivers
         private struct BsctlFMapExtent
         {
             public ulong Start;
-            public ulong Lenght;
+            public ulong Length;
         }
 
         [DllImport("libbsctl", EntryPoint = "bsctl_version")]
@@ -642,7 +642,7 @@ namespace Replay.Common.Implementation.Drivers
                 {
                     // Extents follow the 8-byte Count at a 12-byte stride.
                     BsctlChlogExtent extent = (BsctlChlogExtent)Marshal.PtrToStructure(IntPtr.Add(ptr, 0x8 + sizeof(BsctlChlogExtent) * i), typeof(BsctlChlogExtent));
-                    var extentLength = extent.Lenght * sectorsInPage;
+                    var extentLength = extent.Length * sectorsInPage;
                     _logger.Trace("Got changelog extent {0} from libbsctl: start '{1}', lenght '{2}'.", i, extent.Start, extentLength);
                     // A start beyond the device is fatal, rather than being skipped.
                     if (extent.Start >= totalSectorsInPart)
@@ -704,7 +704,7 @@ namespace Replay.Common.Implementation.Drivers
                     var extPtr = (BsctlChlogExtent*)(dataGch.AddrOfPinnedObject() + 8 + sizeof(BsctlChlogExtent) * extId++);
                     extPtr->Start = ext.Index;
                     // Cast to 32 bits, the width of the native length field.
-                    extPtr->Lenght = (uint)ext.Length;
+                    extPtr->Length = (uint)ext.Length;
                 }
 
                 // The native result code is returned without logging the error record.
@@ -801,12 +801,12 @@ namespace Replay.Common.Implementation.Drivers
                 {
                     // Extents follow the 8-byte Count at a 16-byte stride.
                     BsctlFMapExtent extent = (BsctlFMapExtent)Marshal.PtrToStructure(IntPtr.Add(ptr, 0x8 + sizeof(BsctlFMapExtent) * i), typeof(BsctlFMapExtent));
-                    _logger.Trace("Got file map extent {0} from libbsctl: start '{1}', lenght '{2}'.", i, extent.Start, extent.Lenght);
+                    _logger.Trace("Got file map extent {0} from libbsctl: start '{1}', lenght '{2}'.", i, extent.Start, extent.Length);
                     // Start and length are passed through unchanged as cluster units.
                     var ext = new ClusterExtent()
                         {
                             ClusterOffset = extent.Start,
-                            ClusterLength = extent.Lenght
+                            ClusterLength = extent.Length
                         };
                     extents.Add(ext);
                 }

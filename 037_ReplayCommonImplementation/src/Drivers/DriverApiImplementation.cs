@@ -433,14 +433,14 @@ namespace Replay.Common.Implementation.Drivers
         /// <returns>Returns true if there is an active snapshot</returns>
         public bool HasSnapshotActive(string devicePath)
         {
-            var ss = GetSnapshotForDevice(devicePath);
+            var device = GetSnapshotForDevice(devicePath);
 
-            if(ss == null)
+            if(device == null)
             {
                 return false;
             }
 
-            return !string.IsNullOrEmpty(ss.SnapshotDevice);
+            return !string.IsNullOrEmpty(device.SnapshotDevice);
         }
 
         /// <summary>

@@ -364,13 +364,13 @@ namespace Replay.Common.Implementation.Drivers
             if (attachedDevices == null) return false;
 
             // SingleOrDefault throws if the driver lists the same volume device more than once.
-            var retval = attachedDevices.SingleOrDefault(d => d.VolumeDevice == p.DevicePath);
+            var attachedDevice = attachedDevices.SingleOrDefault(d => d.VolumeDevice == p.DevicePath);
 
-            if (retval != null)
+            if (attachedDevice != null)
             {
                 if (!Replay.Common.Contracts.Utilities.Converters.FileSystemTypeConverter.ToFileSystemType(p.FileSystem).IsLinux())
                     return true;
-                return !retval.IsDirty;
+                return !attachedDevice.IsDirty;
             }
 
             return false;

@@ -83,9 +83,6 @@ namespace Replay.Common.Implementation.Drivers
 
         LinuxFileExtents GetBitmapFileExtents(string devicePath, string mountPath, string fsType, ulong clusterSize);
 
-        /// <summary>
-        /// The misspelled name is part of the public contract and is kept as it stands.
-        /// </summary>
         LinuxFileExtents GetCopyOnWriteStorageFileExtents(VolumeName volumeName);
 
         LinuxFileExtents GetCopyOnWriteStorageFileExtents(string devicePath, string mountPath, string fsType,

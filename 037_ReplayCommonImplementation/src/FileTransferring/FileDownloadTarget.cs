@@ -51,14 +51,12 @@ namespace Replay.Common.Implementation.FileTransferring
 			// Add will throw an exception if the collection is being disposed
 			_fileTransmitSessions.Add(fileTransmitSession);
 
-			var response = new FileTransmitResponse
+			return new FileTransmitResponse
 			{
 				FileSize = fileTransmitSession.FileSize,
 				FileTransmitSessionId = fileTransmitSession.Id.ToString(),
 				MD5Hash = fileTransmitSession.MD5Hash
 			};
-
-			return response;
 		}
 
 		/// <summary>

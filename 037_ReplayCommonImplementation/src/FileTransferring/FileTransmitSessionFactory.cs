@@ -16,16 +16,16 @@ namespace Replay.Common.Implementation.FileTransferring
 		{
 			var fileName = _fileNameResolver.ResolveFileName(fileTransmitRequest.FileName);
 			var sessionId = Guid.NewGuid();
-			var retval = CreateFileTransmitSessionInternal(fileTransmitRequest, sessionId, fileName);
+			var session = CreateFileTransmitSessionInternal(fileTransmitRequest, sessionId, fileName);
 
 			try
 			{
-				retval.Initialize();
-				return retval;
+				session.Initialize();
+				return session;
 			}
 			catch (Exception)
 			{
-				retval.Dispose();
+				session.Dispose();
 				throw;
 			}
 		}

@@ -51,12 +51,10 @@ namespace Replay.Common.Implementation.FileTransferring
 			var fileUploadSession = _fileUploadSessionFactory.Create(fileUploadRequest);
 			_fileUploadSessions.Add(fileUploadSession);
 
-			var response = new FileReceiveResponse
+			return new FileReceiveResponse
 			{
 				FileReceiveSessionId = fileUploadSession.Id.ToString()
 			};
-
-			return response;
 		}
 
 		/// <summary>

@@ -10,7 +10,7 @@ namespace Replay.Common.Implementation.NetworkAccess
         {
             NativeMethods.NetResource netResource = new NativeMethods.NetResource
             {
-                dwType = 0x00000001, lpRemoteName = shareName
+                dwType = NativeMethods.RESOURCETYPE_DISK, lpRemoteName = shareName
             };
 
             // Connects without a local drive and with CONNECT_TEMPORARY, so the connection is not

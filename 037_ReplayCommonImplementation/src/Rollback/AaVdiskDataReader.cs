@@ -142,14 +142,14 @@ namespace Replay.Common.Implementation.Rollback
             {
                 Marshal.StructureToPtr(request, requestGCHandle.AddrOfPinnedObject(), false);
 
-                var length2send = requestBuffer.Length;
+                var bytesToSend = requestBuffer.Length;
                 var startIndex = 0;
                 // Send may accept fewer bytes than asked, so the loop repeats until the whole
                 // request header is sent.
-                while (length2send > 0)
+                while (bytesToSend > 0)
                 {
-                    var sent = this._socket.Value.Send(requestBuffer, startIndex, length2send, SocketFlags.None);
-                    length2send -= sent;
+                    var sent = this._socket.Value.Send(requestBuffer, startIndex, bytesToSend, SocketFlags.None);
+                    bytesToSend -= sent;
                     startIndex += sent;
                 }
             }
@@ -160,19 +160,19 @@ namespace Replay.Common.Implementation.Rollback
 
             //receiving response
             byte[] responseBuffer = new byte[Marshal.SizeOf(typeof(NbdResponse))];
-            var length2receive = responseBuffer.Length;
+            var bytesToReceive = responseBuffer.Length;
             var receiveStartIndex = 0;
             // The response header must be read in full. A zero-byte receive means the peer closed
             // the connection.
-            while (length2receive > 0)
+            while (bytesToReceive > 0)
             {
-                var received = this._socket.Value.Receive(responseBuffer, receiveStartIndex, length2receive, SocketFlags.None);
+                var received = this._socket.Value.Receive(responseBuffer, receiveStartIndex, bytesToReceive, SocketFlags.None);
                 if (received == 0)
                 {
                     throw new IOException("Aavdisk socket has been closed by the remote side");
                 }
 
-                length2receive -= received;
+                bytesToReceive -= received;
                 receiveStartIndex += received;
             }
 
@@ -199,17 +199,17 @@ namespace Replay.Common.Implementation.Rollback
                 }
 
                 //reading data
-                length2receive = (int)length;
+                bytesToReceive = (int)length;
                 receiveStartIndex = 0;
-                while (length2receive > 0)
+                while (bytesToReceive > 0)
                 {
-                    var received = this._socket.Value.Receive(buffer, receiveStartIndex, length2receive, SocketFlags.None);
+                    var received = this._socket.Value.Receive(buffer, receiveStartIndex, bytesToReceive, SocketFlags.None);
                     if (received == 0)
                     {
                         throw new IOException("Aavdisk socket has been closed by the remote side");
                     }
 
-                    length2receive -= received;
+                    bytesToReceive -= received;
                     receiveStartIndex += received;
                 }
             }

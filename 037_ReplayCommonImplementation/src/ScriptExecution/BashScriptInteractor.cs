@@ -145,11 +145,11 @@ namespace Replay.Common.Implementation.ScriptExecution
                     return null;
                 }
                 StringBuilder script = new StringBuilder();
-                foreach (PropertyInfo field in param.GetType().GetProperties())
+                foreach (PropertyInfo property in param.GetType().GetProperties())
                 {
-                    object value = field.GetValue(param, null);
+                    object value = property.GetValue(param, null);
                     // A null property value makes TryParse throw, aborting script generation.
-                    string parsed = parser.TryParse($"{name}_{field.Name}", value);
+                    string parsed = parser.TryParse($"{name}_{property.Name}", value);
                     if (!string.IsNullOrEmpty(parsed))
                     {
                         script.AppendLine(parsed);

@@ -251,36 +251,36 @@ namespace Replay.Common.Implementation.Storage
         /// </summary>
         protected virtual void AddMetadataSectorsForGpt(IBitmap bitmap)
         {
-            var partitionStyle = _diskInfo.DiskLayoutInfo as DiskLayoutInfoGpt;
+            var gptLayout = _diskInfo.DiskLayoutInfo as DiskLayoutInfoGpt;
 
             ulong sectorsOffset = 0;
-            ulong sectorsOccupied = partitionStyle.StartingUsableOffset / _diskInfo.BytesPerSector;
+            ulong sectorsOccupied = gptLayout.StartingUsableOffset / _diskInfo.BytesPerSector;
             if ((sectorsOffset + sectorsOccupied) <= bitmap.Count)
                 bitmap.SetRange(sectorsOffset, sectorsOccupied, true);
 
             // Trailing area = capacity − (usable start + usable length). It is counted back from
             // the last sector, so the range ends exactly at the disk end.
-            sectorsOccupied = (_diskInfo.Capacity - (partitionStyle.StartingUsableOffset + partitionStyle.UsableLength)) /
+            sectorsOccupied = (_diskInfo.Capacity - (gptLayout.StartingUsableOffset + gptLayout.UsableLength)) /
                               _diskInfo.BytesPerSector;
             sectorsOffset = _diskInfo.Capacity / _diskInfo.BytesPerSector - sectorsOccupied;
             if ((sectorsOffset + sectorsOccupied) <= bitmap.Count)
                 bitmap.SetRange(sectorsOffset, sectorsOccupied, true);
 
-            var uniquePartititons = new Collection<PartitionInfoGpt>();
+            var metadataPartitions = new Collection<PartitionInfoGpt>();
             bool containsDataPartition = false;
-            foreach (var partition in partitionStyle.Partitions.OfType<PartitionInfoGpt>())
+            foreach (var partition in gptLayout.Partitions.OfType<PartitionInfoGpt>())
             {
                 if ( partition.PartitionType == GptPartitionType.PartitionLdmMetadata ||
                     partition.PartitionType == GptPartitionType.PartitionMsftReserved ||
                     partition.PartitionType == GptPartitionType.PartitionSystem)
-                    uniquePartititons.Add(partition);
+                    metadataPartitions.Add(partition);
 
                 if (partition.PartitionType == GptPartitionType.PartitionBasicData ||
                     partition.PartitionType == GptPartitionType.PartitionLinuxFileSystemData)
                     containsDataPartition = true;
             }
 
-            foreach (var partition in uniquePartititons)
+            foreach (var partition in metadataPartitions)
             {
                 sectorsOffset = partition.StartingOffset / _diskInfo.BytesPerSector;
                 sectorsOccupied = partition.PartitionLength / _diskInfo.BytesPerSector;

@@ -49,11 +49,11 @@ namespace Replay.Common.Implementation.Storage
         /// </summary>
         /// <param name="windowsGuidName">Volume Windows GUID name</param>
         /// <param name="clusterSize">Cluster size in bytes</param>
-        /// <param name="getMeatadaExtents">If meteadata extents should be added to the list.</param>
+        /// <param name="getMetadataExtents">If meteadata extents should be added to the list.</param>
         IList<LogicalToPhysicalMapping> GetLvmVolumePhysicalDiskExtents(
             string windowsGuidName,
             uint clusterSize,
-            bool getMeatadaExtents,
+            bool getMetadataExtents,
             int lvmDiskNumber = -1);
     }
 }

@@ -51,11 +51,11 @@ namespace Replay.Common.Implementation.Storage
         /// </summary>
         /// <param name="windowsGuidName">Volume Windows GUID name</param>
         /// <param name="clusterSize">Cluster size in bytes</param>
-        /// <param name="getMeatadaExtents">If meteadata extents should be added to the list.</param>
+        /// <param name="getMetadataExtents">If meteadata extents should be added to the list.</param>
         IList<LogicalToPhysicalMapping> GetRaidVolumePhysicalDiskExtents(
             string windowsGuidName,
             uint clusterSize,
-            bool getMeatadaExtents,
+            bool getMetadataExtents,
             int raidDiskNumber = -1);
     }
 }

@@ -449,15 +449,15 @@ namespace Replay.Common.Implementation.Storage
             {
                 try
                 {
-                    IVolumeDiskExtents conditionalExtents = Win32.GetVolumeDiskExtents(hardDiskVolume);
+                    IVolumeDiskExtents volumeExtents = Win32.GetVolumeDiskExtents(hardDiskVolume);
 
                     // Only volumes that lie on exactly one extent are considered. For a volume
                     // spread over several extents, the partitions stay pending and are reported as
                     // not found. A null result or a null extent list throws here and is handled by
                     // the catch below.
-                    if (conditionalExtents.DiskExtents.Count == 1)
+                    if (volumeExtents.DiskExtents.Count == 1)
                     {
-                        var diskExtent = conditionalExtents.DiskExtents.Single();
+                        var diskExtent = volumeExtents.DiskExtents.Single();
 
                         // A volume is matched to a partition by its starting offset together with
                         // its disk number. If two pending partitions share both values,

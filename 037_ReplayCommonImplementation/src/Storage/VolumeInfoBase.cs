@@ -229,9 +229,9 @@ namespace Replay.Common.Implementation.Storage
                     // A GPT system partition counts when attribute bits 0, 60 and 62 are all
                     // clear. A BIOS boot partition always counts, since && binds tighter than ||.
                     return gptAuditedPart.PartitionType == GptPartitionType.PartitionSystem &&
-                           (gptAuditedPart.Attributes & 0x0000000000000001UL) == 0UL &&
-                           (gptAuditedPart.Attributes & 0x4000000000000000UL) == 0UL &&
-                           (gptAuditedPart.Attributes & 0x1000000000000000UL) == 0UL ||
+                           (gptAuditedPart.Attributes & GptPartitionType.GptAttributePlatformRequired) == 0UL &&
+                           (gptAuditedPart.Attributes & GptPartitionType.GptBasicDataAttributeHidden) == 0UL &&
+                           (gptAuditedPart.Attributes & GptPartitionType.GptBasicDataAttributeReadOnly) == 0UL ||
                            gptAuditedPart.PartitionType == GptPartitionType.PartitionBiosBoot;
                 }
             }

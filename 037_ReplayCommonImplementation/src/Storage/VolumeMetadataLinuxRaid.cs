@@ -43,13 +43,13 @@ namespace Replay.Common.Implementation.Storage
                 // Matches the hardware disk whose full device path equals the volume label; when
                 // none matches, -1 is passed as the drive number map.
                 var disk = this._linuxHardware.Disks.FirstOrDefault(d => String.CompareOrdinal(d.DeviceFullPath, this.Label) == 0);
-                var pmPhysicalDiskExtents = this._raidHelper.GetRaidVolumePhysicalDiskExtents(
+                var physicalDiskExtents = this._raidHelper.GetRaidVolumePhysicalDiskExtents(
                     this.Name.GuidName,
                     (uint)AllocationUnitSize,
                     false,
                     raidDiskNumber: (disk != null) ? disk.DriveNumber : -1);
 
-                foreach (var map in pmPhysicalDiskExtents)
+                foreach (var map in physicalDiskExtents)
                 {
                     // Single throws if the extent names a disk number absent from StorageMetadata,
                     // or present more than once.

@@ -164,7 +164,7 @@ namespace Replay.Common.Implementation.Utilities
         /// <param name="owner">file (and group) owner name</param>
         public static void SetDiskGroupAndPermissions(string path, string owner)
         {
-            // bug 650751 - Owner cannot be applied to existing efi partition. (from Canonical)
+            // Owner cannot be applied to an existing EFI partition.
             if (path.Contains("/boot/efi"))
                 return;
 
@@ -597,7 +597,7 @@ namespace Replay.Common.Implementation.Utilities
         public static bool ClearBtrfsJournal(string devicePath)
         {
             // btrfs-zero-log is deprecated by default.
-            // see issue Bug 548109 - [btrfs] Clearing journal with sudo btrfs-zero-log failed.
+            // Clearing the journal with sudo btrfs-zero-log can fail.
             _logger.Debug("Clearing btrfs journal on device '{0}'", devicePath);
 
             var fileName = "btrfs-zero-log";

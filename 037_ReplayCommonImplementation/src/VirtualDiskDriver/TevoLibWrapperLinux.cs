@@ -470,7 +470,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                     throw new TevoLibraryErrorException(TevolibWrapperLinuxLocalization.ErrorNotValidResponse, (int)BelriNoDiskCommand.AAVDAgentCommands.QUERY_VOLUME_INFO_RESPONSE, "QueryVolumeInfo response");
                 }
                 AAVDAgentQueryVolumeInfoResponse queryVolInfoResp = response as AAVDAgentQueryVolumeInfoResponse;
-                QueryVolumeOutput output = new QueryVolumeOutput()
+                return new QueryVolumeOutput()
                 {
                     Epoch = queryVolInfoResp.Epoch,
                     StartEpoch = queryVolInfoResp.StartEpoch,
@@ -482,8 +482,6 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                     VolumeName = new VolumeName(queryVolInfoResp.VolumeGuidName),
                     ImageFile = queryVolInfoResp.FileName
                 };
-
-                return output;
             }
         }
 
@@ -640,8 +638,8 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                         // The GUID is taken from the second-to-last token after splitting on '#'
                         // and ':'. For example, a value of the form "...#<guid>:<n>" yields
                         // <guid>.
-                        string[] splited = volumeImage.Split(new[] { '#', ':' }, StringSplitOptions.RemoveEmptyEntries);
-                        volumeInformation.Guid = Guid.Parse(splited[splited.Length - 2]);
+                        string[] tokens = volumeImage.Split(new[] { '#', ':' }, StringSplitOptions.RemoveEmptyEntries);
+                        volumeInformation.Guid = Guid.Parse(tokens[tokens.Length - 2]);
                     }
                     volumeInformation.Epoch = newNextEpoch;
                     volumeInformation.PreviousEpoch = epoch;
@@ -1271,9 +1269,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
 
             // The bitmap is in ClusterSize (8192-byte) units until this point. Afterwards it is in
             // DefaultBlockSize units.
-            bitmap = NormalizeBitmap(bitmap, sourceDevice);
-
-            return bitmap;
+            return NormalizeBitmap(bitmap, sourceDevice);
         }
 
         private void ExcludeCopyOnWriteStorageFileExtentsFromBitmap(string devicePath, string mountPath, string fsType, ulong clusterSize, IBitmap bitmap)

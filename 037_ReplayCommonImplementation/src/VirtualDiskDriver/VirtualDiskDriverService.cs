@@ -280,7 +280,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
             string mountPoint;
             // The four address bytes are packed as they come, so the driver receives the address
             // in network byte order; this assumes an IPv4 address with at least four bytes.
-            var adress = BitConverter.ToUInt32(replayServerAddress.GetAddressBytes(), 0);
+            var address = BitConverter.ToUInt32(replayServerAddress.GetAddressBytes(), 0);
             var domain = credential != null ? credential.Domain : null;
             var username = credential != null ? credential.UserName : null;
             var password = credential != null ? credential.Password : null;
@@ -298,7 +298,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                 "- security provider:        '{7}'\n" + 
                 "- domain:                   '{8}'\n" + 
                 "- username:                 '{9}'\n",
-                adress,
+                address,
                 replayServerPortNumber, 
                 volumeImageId, 
                 epochNumber, 
@@ -309,7 +309,7 @@ namespace Replay.Common.Implementation.VirtualDiskDriver
                 domain,
                 username);
             this._tevoLibWrapper.MountReplay(
-                adress,
+                address,
                 replayServerPortNumber,
                 volumeImageId,
                 epochNumber,

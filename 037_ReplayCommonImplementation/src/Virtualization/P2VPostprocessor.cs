@@ -99,7 +99,7 @@ namespace Replay.Common.Implementation.Virtualization
 
             // Values above 4294967195 (0xFFFFFFFF minus 100) would wrap when 100 is added. For
             // example, 500 becomes 600, while 4294967200 is capped at UInt32.MaxValue.
-            if (highestEpochNumber > 0xFFFFFFFF - P2VPostprocessor.NewEpochOffset)
+            if (highestEpochNumber > UInt32.MaxValue - P2VPostprocessor.NewEpochOffset)
             {
                 P2VPostprocessor._logger.Error(
                     "highestEpochNumber = {0}, adding {1} will result in overflow, setting to {2}",

@@ -98,8 +98,8 @@ namespace Replay.Common.Implementation.Win32Api
                 Context = ctx
             };
             aioState.Context.Handle = GCHandle.Alloc(aioState, GCHandleType.Normal);
-            byte* toWritePtr = (byte*)IntPtr.Add(ioParams.LockPtr(), (int)offsetInBuffer);
-            result = LibAio.StartRead(fd, toWritePtr, offset, length, _callbackAddress, GCHandle.ToIntPtr(aioState.Context.Handle),
+            byte* bufferPtr = (byte*)IntPtr.Add(ioParams.LockPtr(), (int)offsetInBuffer);
+            result = LibAio.StartRead(fd, bufferPtr, offset, length, _callbackAddress, GCHandle.ToIntPtr(aioState.Context.Handle),
                 out ctx.Aio);
             if (0 != result)
             {

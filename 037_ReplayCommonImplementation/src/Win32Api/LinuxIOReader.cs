@@ -162,17 +162,17 @@ namespace Replay.Common.Implementation.Win32Api
         {
             TaskCompletionSource<NativeIOOp> tcs = new TaskCompletionSource<NativeIOOp>(state);
             byte[] blockData = new byte[length];
-            FileStream tempStream = File.OpenRead(_filename);
+            FileStream readStream = File.OpenRead(_filename);
             try
             {
-                tempStream.Seek((long)offset, SeekOrigin.Begin);
-                tempStream.BeginRead(blockData, 0, (int)length, ar =>
+                readStream.Seek((long)offset, SeekOrigin.Begin);
+                readStream.BeginRead(blockData, 0, (int)length, ar =>
                 {
                     try
                     {
                         // Exceptions from EndRead fault the task instead of escaping on the
                         // callback thread.
-                        NativeIOOp result = EndRead(tempStream, ar, buffer, offsetIntoBuffer, blockData, offset);
+                        NativeIOOp result = EndRead(readStream, ar, buffer, offsetIntoBuffer, blockData, offset);
                         tcs.TrySetResult(result);
                     }
                     catch (Exception e)
@@ -181,14 +181,14 @@ namespace Replay.Common.Implementation.Win32Api
                     }
                     finally
                     {
-                        tempStream.Dispose();
+                        readStream.Dispose();
                     }
                 }, state);
             }
             catch (Exception e)
             {
                 _logger.ErrorException(e, "Failed to seek and begin read on {0}", _filename);
-                tempStream.Dispose();
+                readStream.Dispose();
                 throw;
             }
             return tcs.Task;

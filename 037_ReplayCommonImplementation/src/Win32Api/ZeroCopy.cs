@@ -24,9 +24,9 @@ namespace Replay.Common.Implementation.Win32Api
                 /* Negative return values indicate an error */
                 if (ret.ToInt64() < 0)
                 {
-                    int ernillno = (int)Stdlib.GetLastError();
+                    int errno = (int)Stdlib.GetLastError();
 
-                    switch (ernillno)
+                    switch (errno)
                     {
                         // These are transient errors, so the same count is retried.
                         case (int)Errno.EINTR: /* Interrupted system call. */
@@ -34,11 +34,11 @@ namespace Replay.Common.Implementation.Win32Api
                             continue;
                     }
 
-                    if (ernillno != (int)Errno.EAGAIN)
+                    if (errno != (int)Errno.EAGAIN)
                     {
-                        string error = Stdlib.strerror((Errno)ernillno);
+                        string error = Stdlib.strerror((Errno)errno);
                         throw new InvalidOperationException(string.Format("Copy operation offset '{0}' length '{1}' failed with error '{2} - {3}'",
-                            offset, length, (Errno)ernillno, error));
+                            offset, length, (Errno)errno, error));
                     }
                 }
                 else

@@ -32,7 +32,7 @@ namespace Replay.Common.Implementation.Storage.DiskLabel
             get { return Replay.Common.Contracts.Storage.PartitionStyle.GPT; }
         }
 
-        public MasterBootRecord ProtectectiveMasterBootRecord
+        public MasterBootRecord ProtectiveMasterBootRecord
         {
             get { return this._protectiveMbr; }
         }

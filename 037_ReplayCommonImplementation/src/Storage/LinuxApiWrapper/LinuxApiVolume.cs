@@ -205,8 +205,8 @@ namespace Replay.Common.Implementation.Storage.LinuxApiWrapper
                             {
                                 var mbrPartInfo = thisPartition as PartitionInfoMbr;
                                 system = mbrPartInfo != null && (mbrPartInfo.PartitionType == PartitionType.PartitionIfs ||
-                                                                 mbrPartInfo.PartitionType == (PartitionType)0xDE     || 
-                                                                 mbrPartInfo.PartitionType == (PartitionType)0xDB);
+                                                                 mbrPartInfo.PartitionType == PartitionType.PartitionTorritixEisaFat16 || 
+                                                                 mbrPartInfo.PartitionType == PartitionType.PartitionTorritixEisaFat32);
                             }
                             else if (thisPartition.PartitionStyle == PartitionStyle.GPT)
                             {
@@ -240,13 +240,13 @@ namespace Replay.Common.Implementation.Storage.LinuxApiWrapper
                 // If stat on "/" fails, root is reported as not boot.
                 if (rootFSStatRes == 0)
                 {
-                    var deviceSerialNumber = rootFSStat.st_dev;
+                    var rootDeviceId = rootFSStat.st_dev;
 
 
                     // rootFSStat is reused as the output, so the st_dev of "/" was saved first. A
                     // failed stat on /boot gives false.
                     var bootFSStatRes = Syscall.stat(_bootMountPointName, out rootFSStat);
-                    boot = bootFSStatRes == 0 && deviceSerialNumber == rootFSStat.st_dev;
+                    boot = bootFSStatRes == 0 && rootDeviceId == rootFSStat.st_dev;
                 }
             }
             else
