@@ -154,9 +154,9 @@ namespace Replay.Agent.Service
 
             // Using Factory for console kill protection
             Task.Factory.StartNew(StopServiceOnShutdown)
-                .ContinueWith(updateStatusTask =>
+                .ContinueWith(stopTask =>
                 {
-                    _logger.DebugException(updateStatusTask.Exception, "Pre-shutdown task is terminated due to an error.");
+                    _logger.DebugException(stopTask.Exception, "Pre-shutdown task is terminated due to an error.");
                 }, TaskContinuationOptions.OnlyOnFaulted);
         }
 
@@ -191,8 +191,7 @@ namespace Replay.Agent.Service
             // waits only about 10 s.
             while (!stopServiceTask.Wait(StatusUpdateInterval) && DateTime.Now < programStart + agentSettings.ShutdownTimeout)
             {
-                var additionalTimeLeft = RequestTimeOnStatusUpdate;
-                RequestAdditionalTime((int)additionalTimeLeft.TotalMilliseconds);
+                RequestAdditionalTime((int)RequestTimeOnStatusUpdate.TotalMilliseconds);
             }
 
             _logger.Debug("Pre-shutdown command has been handled successfully.");

@@ -96,7 +96,7 @@ namespace Replay.Agent.Service
 
             // The delivery of the signal only causes WaitAny to return,
             // the normal UNIX action or any actions set via libsigsegv will continue.
-            int signalIndex = UnixSignal.WaitAny(signals, -1);
+            int signalIndex = UnixSignal.WaitAny(signals, Timeout.Infinite);
             // WaitAny returns the position in the array, so the order of the signals array decides
             // which Signum is read here.
             var signal = signals[signalIndex].Signum;
@@ -187,17 +187,17 @@ namespace Replay.Agent.Service
             var type = Type.GetType("Mono.Runtime");
             if (type != null)
             {
-                var displayName = type.GetMethod("GetDisplayName");
-                if (displayName == null)
+                var displayNameMethod = type.GetMethod("GetDisplayName");
+                if (displayNameMethod == null)
                 {
                     // Falls back to a non-public static lookup because the first call only finds
                     // public methods.
-                    displayName = type.GetMethod("GetDisplayName", BindingFlags.NonPublic | BindingFlags.Static);
+                    displayNameMethod = type.GetMethod("GetDisplayName", BindingFlags.NonPublic | BindingFlags.Static);
                 }
 
-                if (displayName != null)
+                if (displayNameMethod != null)
                 {
-                    return (string)displayName.Invoke(null, null);
+                    return (string)displayNameMethod.Invoke(null, null);
                 }
             }
 

@@ -34,10 +34,8 @@ namespace Replay.Agent.Management.PowerShellExecution
 
         public void RunPowerShellScriptFromFile(RunPowerShellScriptRequest request)
         {
-            // The cast assumes ToDictionary returns a Dictionary<string, object>; any other
-            // dictionary type makes the cast throw InvalidCastException.
             _powerShellExecutionService.RunPowerShellScriptFromFile(
-                request.ScriptName, (Dictionary<string, object>)request.ScriptParameters.ToDictionary(), _shutdownCancellationToken);
+                request.ScriptName, request.ScriptParameters.ToDictionary(), _shutdownCancellationToken);
         }
     }
 }

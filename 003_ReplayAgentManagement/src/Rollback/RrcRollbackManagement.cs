@@ -202,9 +202,9 @@ namespace Replay.Agent.Management.Rollback
                 }
 
 
-                // rootPath starts as the root device and is changed to the /boot device when one
+                // bootDevice starts as the root device and is changed to the /boot device when one
                 // is separate. It is the device GRUB is installed for.
-                string rootPath = systemDevice;
+                string bootDevice = systemDevice;
                 // The pseudo file systems are added after root so they are mounted inside the
                 // tree. The chrooted script needs /proc, /dev and /sys.
                 mounter.AddPair("none", "/proc", "-t proc");
@@ -221,26 +221,26 @@ namespace Replay.Agent.Management.Rollback
                 if (fixBootRequest.BootVolume != null && fixBootRequest.BootVolume != fixBootRequest.SystemVolume)
                 {
                     // check if subvolume /boot mouted on device /boot before we try to bind mount /boot
-                    rootPath = GetDevicePathForVolumeName(fixBootRequest.BootVolume);
+                    bootDevice = GetDevicePathForVolumeName(fixBootRequest.BootVolume);
                     // A /boot recorded as a BTRFS subvolume is mounted with that subvol option.
                     // Otherwise the /boot device is mounted plainly.
                     KeyValuePair<string, string> bootSubvolume = mountPathSubvolumeMap.FirstOrDefault(m => m.Key == "/boot");
                     if (!bootSubvolume.Equals(default(KeyValuePair<string, string>)))
                     {
-                        mountArgs = LinuxUtilities.GetMountArgs(FileSystemType.Btrfs, false, rootPath, bootSubvolume.Value);
-                        mounter.AddPair(rootPath, "/boot", mountArgs);
+                        mountArgs = LinuxUtilities.GetMountArgs(FileSystemType.Btrfs, false, bootDevice, bootSubvolume.Value);
+                        mounter.AddPair(bootDevice, "/boot", mountArgs);
                     }
                     else
                     {
-                        mounter.AddPair(rootPath, "/boot");
+                        mounter.AddPair(bootDevice, "/boot");
                     }
 
                     // Mount additional subvolumes in /boot if there are any
                     foreach (var mountPointSubvolume in mountPathSubvolumeMap.Where(s => s.Key != "/boot" && s.Key.StartsWith("/boot", StringComparison.Ordinal)))
                     {
-                        mountArgs = LinuxUtilities.GetMountArgs(FileSystemType.Btrfs, false, rootPath, mountPointSubvolume.Value);
-                        mounter.AddPair(rootPath, mountPointSubvolume.Key, mountArgs);
-                        volumes.Add(mountPointSubvolume.Key, rootPath);
+                        mountArgs = LinuxUtilities.GetMountArgs(FileSystemType.Btrfs, false, bootDevice, mountPointSubvolume.Value);
+                        mounter.AddPair(bootDevice, mountPointSubvolume.Key, mountArgs);
+                        volumes.Add(mountPointSubvolume.Key, bootDevice);
                     }
                 }
 
@@ -289,17 +289,17 @@ namespace Replay.Agent.Management.Rollback
                     _logger.ErrorException(ex, "Failed to add all system mountpoints to the mounter. Anyway continue and try to complete BMR.");
                 }
 
-                string newBootDisk = null;
+                string uefiBootProblemMessage = null;
                 int newBootPartitionNumber = 0;
                 if (fixBootRequest.BiosType == BiosType.UnifiedExtensibleFirmwareInterface)
                 {
                     // check whether we're booted from legacy BIOS
                     if (!IsBootedOnEFI())
                     {
-                        // newBootDisk carries this message to the final InvalidOperationException
+                        // uefiBootProblemMessage carries this message to the final InvalidOperationException
                         // handler, which rethrows it in place of the script error.
-                        newBootDisk = "Unable to make machine bootable with UEFI boot type when Linux Live DVD has been booted on the the Legasy BIOS. Please boot Live DVD in the UEFI mode and then perform rollback.";
-                        _logger.Warn(newBootDisk);
+                        uefiBootProblemMessage = "Unable to make machine bootable with UEFI boot type when Linux Live DVD has been booted on the the Legasy BIOS. Please boot Live DVD in the UEFI mode and then perform rollback.";
+                        _logger.Warn(uefiBootProblemMessage);
                     }
 
                     // mount boot/efi if BIOS type is UEFI
@@ -316,8 +316,8 @@ namespace Replay.Agent.Management.Rollback
                     }
                     else
                     {
-                        newBootDisk = "UEFI boot type has been detected in the rollback request, but '/boot/efi' volume is not present in the drive mappings list. Machine will not be bootable.";
-                        _logger.Warn(newBootDisk);
+                        uefiBootProblemMessage = "UEFI boot type has been detected in the rollback request, but '/boot/efi' volume is not present in the drive mappings list. Machine will not be bootable.";
+                        _logger.Warn(uefiBootProblemMessage);
                     }
                 }
 
@@ -353,7 +353,7 @@ namespace Replay.Agent.Management.Rollback
                 }
 
                 // fix boot
-                IsOnXenOrKvmVirtIO(new[] { rootPath, systemDevice }, commonMetadata);
+                IsOnXenOrKvmVirtIO(new[] { bootDevice, systemDevice }, commonMetadata);
 
                 try
                 {
@@ -384,24 +384,24 @@ namespace Replay.Agent.Management.Rollback
                     // Physical drive: the disk of the boot partition is used for the GRUB installation.
                     // UEFI
                     // Physical drive: /boot/efi volume must be mounted and GRUB installation path is /boot/efi
-                    if (ParsePhysicalDeviceName(rootPath, out hd, out volume))
+                    if (ParsePhysicalDeviceName(bootDevice, out hd, out volume))
                     {
-                        grubDisks.Add(Regex.Match(rootPath, @"\D+").Value);
-                        _logger.Debug("Boot device '{0}' is located on the physical disk. Going to use '{1}' as device for grub installation.", rootPath, grubDisks.FirstOrDefault());
+                        grubDisks.Add(Regex.Match(bootDevice, @"\D+").Value);
+                        _logger.Debug("Boot device '{0}' is located on the physical disk. Going to use '{1}' as device for grub installation.", bootDevice, grubDisks.FirstOrDefault());
                     }
-                    else if (LinuxDisk.IsDeviceVirtualRaid(rootPath))
+                    else if (LinuxDisk.IsDeviceVirtualRaid(bootDevice))
                     {
                         //Get underlying RAID devices for link /dev/mdX installation grub to each of them
-                        GetUnderlyingRAIDdevicesByMDdevMdName(rootPath).ForEach(grubVolume => grubDisks.Add(Regex.Match(grubVolume, @"\D+").Value));
+                        GetUnderlyingRAIDdevicesByMDdevMdName(bootDevice).ForEach(grubVolume => grubDisks.Add(Regex.Match(grubVolume, @"\D+").Value));
 
-                        _logger.Debug("Boot device '{0}' is the software RAID partition. Going to use '{1}' as underlying device(s) of '{0}' for the GRUB installation.", rootPath, string.Join(", ", grubDisks));
+                        _logger.Debug("Boot device '{0}' is the software RAID partition. Going to use '{1}' as underlying device(s) of '{0}' for the GRUB installation.", bootDevice, string.Join(", ", grubDisks));
                         isSoftwareRaid = true;
                     }
                     // LVM device has to be determined after the RAID device because it could be "LVM on RAID" combination which has to be recognized as RAID device.
-                    else if (LinuxDisk.IsDeviceLvm(rootPath))
+                    else if (LinuxDisk.IsDeviceLvm(bootDevice))
                     {
                         //Get underlying LVM devices for link /dev/dm-X installation grub - need to specify all physical disks for /dev/vgmobility/root device.
-                        string bootDevFullPath = rootPath;
+                        string bootDevFullPath = bootDevice;
                         // dm- names are converted to mapper names because LVM metadata lists
                         // logical volumes by DeviceName or DeviceAltName.
                         if (bootDevFullPath.StartsWith("/dev/dm-", StringComparison.Ordinal))
@@ -436,23 +436,23 @@ namespace Replay.Agent.Management.Rollback
                     {
                         // Other devices use the disk from the hardware model, falling back to the
                         // device itself.
-                        LinuxPartition partitionForDevice = _linuxHardware.GetPartitionForDevice(rootPath);
+                        LinuxPartition partitionForDevice = _linuxHardware.GetPartitionForDevice(bootDevice);
                         string pathPhysicalDisk = partitionForDevice != null && partitionForDevice.Disk != null && !string.IsNullOrEmpty(partitionForDevice.Disk.DevicePath) ? partitionForDevice.Disk.DevicePath : null;
                         if (pathPhysicalDisk == null)
                         {
-                            pathPhysicalDisk = rootPath;
-                            _logger.Error("Failed to detect disk of the boot device '{0}'. Going to use boot device name '{0}' as device for grub installation.", rootPath);
+                            pathPhysicalDisk = bootDevice;
+                            _logger.Error("Failed to detect disk of the boot device '{0}'. Going to use boot device name '{0}' as device for grub installation.", bootDevice);
                         }
                         else
                         {
-                            _logger.Debug("Boot device '{0}' is not a physical partition. Going to use '{1}' as device for grub installation.", rootPath, pathPhysicalDisk);
+                            _logger.Debug("Boot device '{0}' is not a physical partition. Going to use '{1}' as device for grub installation.", bootDevice, pathPhysicalDisk);
                         }
 
                         grubDisks.Add(pathPhysicalDisk);
                     }
 
                     // Check if root volume is on RAID
-                    if (rootPath != systemDevice)
+                    if (bootDevice != systemDevice)
                     {
                         // Check if root device is software RAID
                         isRootOnSoftwareRaid = LinuxDisk.IsDeviceVirtualRaid(systemDevice);
@@ -469,8 +469,8 @@ namespace Replay.Agent.Management.Rollback
                             {
                                 isRootOnSoftwareRaid = true;
                                 var mdadmUUIDarray = new List<string>();
-                                foreach (string rootRaiMDdevice in raidMdRootMdadm)
-                                    mdadmUUIDarray.Add(GetMdadmUUIDBydevMdName(rootRaiMDdevice));
+                                foreach (string rootRaidMdDevice in raidMdRootMdadm)
+                                    mdadmUUIDarray.Add(GetMdadmUUIDBydevMdName(rootRaidMdDevice));
                                 mdDevMdadmArray = string.Join(",", mdadmUUIDarray.ToArray());
                             }
                         }
@@ -557,7 +557,7 @@ namespace Replay.Agent.Management.Rollback
                             case OperatingSystemFamily.LinuxCentos6:
                             case OperatingSystemFamily.LinuxOracle6:
                             case OperatingSystemFamily.LinuxScientific6:
-                                ModifyGrubConf(tmpRootFolder, fixBootRequest.OSVersion, systemDevice, rootPath, commonMetadata, null, true);
+                                ModifyGrubConf(tmpRootFolder, fixBootRequest.OSVersion, systemDevice, bootDevice, commonMetadata, null, true);
                                 string osCaption;
                                 // The caption is chosen from release files in the restored tree.
                                 // Oracle is checked before CentOS, then Scientific by the
@@ -624,17 +624,17 @@ namespace Replay.Agent.Management.Rollback
                     else // LegasyBiosType
                     {
                         // Modify grub.conf or menu.lst
-                        ModifyGrubConf(tmpRootFolder, fixBootRequest.OSVersion, systemDevice, rootPath, commonMetadata, swapDevice);
+                        ModifyGrubConf(tmpRootFolder, fixBootRequest.OSVersion, systemDevice, bootDevice, commonMetadata, swapDevice);
 
                         int hdRootOrBootDevice;
                         int volumeRootOrBootDevice = 0;
-                        if (ParseDeviceName(rootPath, out hdRootOrBootDevice, out volumeRootOrBootDevice))
+                        if (ParseDeviceName(bootDevice, out hdRootOrBootDevice, out volumeRootOrBootDevice))
                         {
-                            _logger.Debug("Boot device is '{0}'. HD id = {1}. Volume id = {2}", rootPath, hdRootOrBootDevice, volumeRootOrBootDevice);
+                            _logger.Debug("Boot device is '{0}'. HD id = {1}. Volume id = {2}", bootDevice, hdRootOrBootDevice, volumeRootOrBootDevice);
                         }
                         else
                         {
-                            _logger.Error("Failed to parse boot device name '{0}'", rootPath);
+                            _logger.Error("Failed to parse boot device name '{0}'", bootDevice);
                         }
 
 
@@ -716,10 +716,10 @@ namespace Replay.Agent.Management.Rollback
                 {
                     // When a UEFI precondition message exists, it replaces the script error as the
                     // exception text.
-                    _logger.ErrorException(ex, string.Format("Failed to install GRUB. Possible error: {0}.", newBootDisk));
-                    if (!string.IsNullOrEmpty(newBootDisk))
+                    _logger.ErrorException(ex, string.Format("Failed to install GRUB. Possible error: {0}.", uefiBootProblemMessage));
+                    if (!string.IsNullOrEmpty(uefiBootProblemMessage))
                     {
-                        throw new InvalidOperationException(newBootDisk);
+                        throw new InvalidOperationException(uefiBootProblemMessage);
                     }
 
                     throw;
@@ -729,10 +729,10 @@ namespace Replay.Agent.Management.Rollback
         }
         private void RollbackFinished(object sender, EventArgs e)
         {
-            var rollbacktEvent = e as RollbackEventArgs;
+            var rollbackEvent = e as RollbackEventArgs;
             // Rollbacks without a FixBootRequest finish without any boot changes.
-            if ((rollbacktEvent != null) && (rollbacktEvent.FixBootRequest != null))
-                FixBootable(rollbacktEvent.FixBootRequest);
+            if ((rollbackEvent != null) && (rollbackEvent.FixBootRequest != null))
+                FixBootable(rollbackEvent.FixBootRequest);
         }
 
         private static string FixBootCentOS7Based(string rootPath, string folder, string caption, int efiPartNum, bool callDracut = false)
@@ -1233,12 +1233,12 @@ namespace Replay.Agent.Management.Rollback
             {
                 _logger.Debug("BMRed machine is VM VirtualBox instance. It have weak EFI implementation which not saves BIOS settings.");
 
-                string efiLoaderMount = null;
+                string efiLoaderPath = null;
                 switch (fixBootRequest.OSVersion)
                 {
                     case OperatingSystemFamily.Linux:
                     case OperatingSystemFamily.LinuxDebian:
-                        efiLoaderMount = @"fs0:\efi\debian\grubx64.efi";
+                        efiLoaderPath = @"fs0:\efi\debian\grubx64.efi";
                         // LinuxGeneric falls through to the Debian loader path, and the warning
                         // shows it is a guess.
                         if (fixBootRequest.OSVersion != OperatingSystemFamily.LinuxDebian)
@@ -1247,23 +1247,23 @@ namespace Replay.Agent.Management.Rollback
                     case OperatingSystemFamily.LinuxDebian8:
                     case OperatingSystemFamily.LinuxDebian9:
                     case OperatingSystemFamily.LinuxDebian10:
-                        efiLoaderMount = @"fs0:\efi\debian\grubx64.efi";
+                        efiLoaderPath = @"fs0:\efi\debian\grubx64.efi";
                         break;
                     case OperatingSystemFamily.LinuxSles:
                     case OperatingSystemFamily.LinuxSles11:
-                        efiLoaderMount = @"fs0:\efi\SuSE\elilo.efi";
+                        efiLoaderPath = @"fs0:\efi\SuSE\elilo.efi";
                         break;
                     case OperatingSystemFamily.LinuxSles12:
                     case OperatingSystemFamily.LinuxSles15:
-                        efiLoaderMount = @"fs0:\efi\sles\grubx64.efi";
+                        efiLoaderPath = @"fs0:\efi\sles\grubx64.efi";
                         break;
                     case OperatingSystemFamily.LinuxSled:
                     case OperatingSystemFamily.LinuxSled15:
-                        efiLoaderMount = @"fs0:\efi\sled\grubx64.efi";
+                        efiLoaderPath = @"fs0:\efi\sled\grubx64.efi";
                         break;
                     case OperatingSystemFamily.LinuxOpensuse:
                     case OperatingSystemFamily.LinuxOpensuse15:
-                        efiLoaderMount = @"fs0:\efi\opensuse\grubx64.efi";
+                        efiLoaderPath = @"fs0:\efi\opensuse\grubx64.efi";
                         break;
                     case OperatingSystemFamily.LinuxUbuntu:
                     case OperatingSystemFamily.LinuxUbuntu12:
@@ -1274,17 +1274,17 @@ namespace Replay.Agent.Management.Rollback
                     case OperatingSystemFamily.LinuxUbuntu17:
                     case OperatingSystemFamily.LinuxUbuntu18:
                     case OperatingSystemFamily.LinuxUbuntu20:
-                        efiLoaderMount = @"fs0:\efi\ubuntu\grubx64.efi";
+                        efiLoaderPath = @"fs0:\efi\ubuntu\grubx64.efi";
                         break;
                     //RHEL/Centos 5.x/Scientific
                     case OperatingSystemFamily.LinuxRedhat5:
-                        efiLoaderMount = @"fs0:\efi\redhat\elilo.efi";
+                        efiLoaderPath = @"fs0:\efi\redhat\elilo.efi";
                         _logger.Warn("Can't determine exact OS version which is some '{0}', due to very old version of an agent which is made this recovery point. Suppose it's use ELILO boot loader like RHEL/CentOS 5.", fixBootRequest.OSVersion);
                         break;
                     case OperatingSystemFamily.LinuxCentos5:
                     case OperatingSystemFamily.LinuxOracle5:
                     case OperatingSystemFamily.LinuxScientific5:
-                        efiLoaderMount = @"fs0:\efi\redhat\elilo.efi";
+                        efiLoaderPath = @"fs0:\efi\redhat\elilo.efi";
                         break;
                     //RHEL/Centos 6.x/Scientific/Oracle
                     case OperatingSystemFamily.LinuxRedhat6:
@@ -1292,7 +1292,7 @@ namespace Replay.Agent.Management.Rollback
                     case OperatingSystemFamily.LinuxOracle6:
                     case OperatingSystemFamily.LinuxScientific6:
                         // For the RHEL 6 family the loader is copied to the removable-media
-                        // fallback path EFI/BOOT/BOOTX64, so efiLoaderMount stays null and no
+                        // fallback path EFI/BOOT/BOOTX64, so efiLoaderPath stays null and no
                         // startup.nsh is written. Copy errors here are not caught.
                         if (!Directory.Exists(rootPath + "/boot/efi/EFI/BOOT"))
                             Directory.CreateDirectory(rootPath + "/boot/efi/EFI/BOOT");
@@ -1302,7 +1302,7 @@ namespace Replay.Agent.Management.Rollback
                     //CentOS 7.x and 8.x OSes
                     case OperatingSystemFamily.LinuxCentos7:
                     case OperatingSystemFamily.LinuxCentos8:
-                        efiLoaderMount = @"fs0:\efi\centos\grubx64.efi";
+                        efiLoaderPath = @"fs0:\efi\centos\grubx64.efi";
                         break;
                     //RHEL based OSes
                     case OperatingSystemFamily.LinuxRedhat7:
@@ -1311,7 +1311,7 @@ namespace Replay.Agent.Management.Rollback
                     case OperatingSystemFamily.LinuxRedhat8:
                     case OperatingSystemFamily.LinuxOracle8:
                     case OperatingSystemFamily.LinuxScientific8:
-                        efiLoaderMount = @"fs0:\efi\redhat\grubx64.efi";
+                        efiLoaderPath = @"fs0:\efi\redhat\grubx64.efi";
                         break;
                     // Unknown OSes are bypassed here
                     default:
@@ -1322,16 +1322,16 @@ namespace Replay.Agent.Management.Rollback
                 try
                 {
                     string startupFilePath = rootPath + "/boot/efi/startup.nsh";
-                    _logger.Debug("Creating '{0}' file with content '{1}' to make BMRed machine bootable.", startupFilePath, efiLoaderMount);
+                    _logger.Debug("Creating '{0}' file with content '{1}' to make BMRed machine bootable.", startupFilePath, efiLoaderPath);
 
                     // An existing startup.nsh is only logged and never overwritten.
                     if (File.Exists(startupFilePath))
                     {
                         _logger.Debug("File '{0}' already exists with content: '{1}'", startupFilePath, File.ReadAllText(startupFilePath));
                     }
-                    else if (!string.IsNullOrEmpty(efiLoaderMount))
+                    else if (!string.IsNullOrEmpty(efiLoaderPath))
                     {
-                        File.WriteAllText(startupFilePath, efiLoaderMount);
+                        File.WriteAllText(startupFilePath, efiLoaderPath);
                         _logger.Debug("File '{0}' has been created with content: '{1}'", startupFilePath, File.ReadAllText(startupFilePath));
                     }
                 }
@@ -1757,7 +1757,7 @@ namespace Replay.Agent.Management.Rollback
                 string parameters = String.Format(@"-c ""ls -l /dev/mapper/ | grep -w ../{0} | awk '{{print \$(NF-2)}}'""", shortDeviceName);
                 _logger.Debug("Executing: /bin/bash {0}.", parameters);
                 var processInfo = new ProcessStartInfo("/bin/bash", parameters) { CreateNoWindow = false, WindowStyle = ProcessWindowStyle.Hidden, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = false, RedirectStandardError = true };
-                string propertyValue;
+                string mapperDevicePath;
 
                 using (var proc = Process.Start(processInfo))
                 {
@@ -1765,11 +1765,11 @@ namespace Replay.Agent.Management.Rollback
                     // WaitForExit runs before the output is read. Only the first output line is
                     // used. An empty result yields the bare "/dev/mapper/" prefix, not the
                     // original name.
-                    propertyValue = "/dev/mapper/" + proc.StandardOutput.ReadLine();
-                    _logger.Debug("Got {0} by {1}.", propertyValue, deviceName);
+                    mapperDevicePath = "/dev/mapper/" + proc.StandardOutput.ReadLine();
+                    _logger.Debug("Got {0} by {1}.", mapperDevicePath, deviceName);
                 }
 
-                return propertyValue;
+                return mapperDevicePath;
             }
             catch (Exception ex)
             {
@@ -2005,16 +2005,16 @@ namespace Replay.Agent.Management.Rollback
 
                 _logger.Debug("Executing: /bin/bash {0}.", parameters);
                 var processInfo = new ProcessStartInfo("/bin/bash", parameters) { CreateNoWindow = false, WindowStyle = ProcessWindowStyle.Hidden, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardInput = false, RedirectStandardError = true };
-                string propertyValue;
+                string mdadmUuid;
 
                 using (var proc = Process.Start(processInfo))
                 {
                     proc.WaitForExit();
-                    propertyValue = proc.StandardOutput.ReadLine();
-                    _logger.Debug("Got {0} by {1}.", propertyValue, deviceName);
+                    mdadmUuid = proc.StandardOutput.ReadLine();
+                    _logger.Debug("Got {0} by {1}.", mdadmUuid, deviceName);
                 }
 
-                return propertyValue;
+                return mdadmUuid;
             }
             catch (Exception ex)
             {

@@ -336,9 +336,9 @@ namespace Replay.Quanevex
                     break;
                 }
 
-                var commandVaraiations = commandAliases[key];
+                var aliases = commandAliases[key];
 
-                foreach (var variation in commandVaraiations)
+                foreach (var variation in aliases)
                 {
                     if (command == variation)
                     {
@@ -532,11 +532,11 @@ namespace Replay.Quanevex
             return recoveryPoints;
         }
 
-        private string formatVolumeCode(int agentId, int rpNumber, int viNumber)
+        private string formatVolumeCode(int agentNumber, int rpNumber, int viNumber)
         {
             // The format is {agent}-{rp}:{volume}, and it must match the Code format described in
             // VolumeImageSummary.
-            return string.Format("{0}-{1}:{2}", agentId, rpNumber, viNumber);
+            return string.Format("{0}-{1}:{2}", agentNumber, rpNumber, viNumber);
         }
 
         /// <summary>

@@ -194,8 +194,7 @@ namespace Replay.Quanevex
         {
             // Reads help.txt from the executable's folder, not the current working directory;
             // a missing file throws.
-            var lines = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help.txt"));
-            Console.Write(lines);
+            Console.Write(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help.txt")));
         }
 
         static void LogExecutionInfo(ILogger log)
@@ -211,9 +210,7 @@ namespace Replay.Quanevex
 
         static string GetApplicationVersion()
         {
-            Version version = Assembly.GetExecutingAssembly().GetName().Version;
-
-            return version.ToString();
+            return Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }
 
         static string GetMonoVersion()

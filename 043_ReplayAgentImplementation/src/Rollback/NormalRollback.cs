@@ -222,21 +222,21 @@ namespace Replay.Agent.Implementation.Rollback {
             var readBlocksTask = Task.Factory.StartNew(() => ReadBlocks(sourceVirtualVolumeHandle, bytesToCopy, writeBlocks, cts), cts.Token);
             // If either worker faults, the linked source is cancelled. The other worker then stops
             // waiting on the queue instead of blocking forever.
-            readBlocksTask.ContinueWith((t) => CancellTasks(cts), TaskContinuationOptions.OnlyOnFaulted);
+            readBlocksTask.ContinueWith((t) => CancelTasks(cts), TaskContinuationOptions.OnlyOnFaulted);
 
             var writeBlocksTask = Task.Factory.StartNew(() => WriteBlocks(targetVolumeHandle, writeBlocks, cts), cts.Token);
-            writeBlocksTask.ContinueWith((t) => CancellTasks(cts), TaskContinuationOptions.OnlyOnFaulted);
+            writeBlocksTask.ContinueWith((t) => CancelTasks(cts), TaskContinuationOptions.OnlyOnFaulted);
 
             try {
                 Task.WaitAll(readBlocksTask, writeBlocksTask);
             } catch (Exception ex) {
-                var aggreateException = ex as AggregateException;
-                if (aggreateException != null) {
+                var aggregateException = ex as AggregateException;
+                if (aggregateException != null) {
                     // A sibling fault cancels the other worker, which adds an
                     // OperationCanceledException beside the real error. Only those extra
                     // cancellations are removed. If the caller's token was cancelled, they are
                     // kept and surface as cancellation.
-                    ThrowIfErrorOccurred(aggreateException, cts);
+                    ThrowIfErrorOccurred(aggregateException, cts);
                 }
 
                 _logger.DebugException(ex, "Failed to copy data.");
@@ -272,13 +272,13 @@ namespace Replay.Agent.Implementation.Rollback {
         private bool IsLinkedCancellationRequestedOnly(CancellationTokenSource linkedCancellationTokenSource) {
             if (linkedCancellationTokenSource != null && linkedCancellationTokenSource.IsCancellationRequested) {
                 // This is true only when the linked source was cancelled but the caller's token
-                // was not. In that case cancellation came from CancellTasks after a worker fault.
+                // was not. In that case cancellation came from CancelTasks after a worker fault.
                 return !CancellationToken.IsCancellationRequested;
             }
             return false;
         }
 
-        private void CancellTasks(CancellationTokenSource cts) {
+        private void CancelTasks(CancellationTokenSource cts) {
             try {
                 // Both failure continuations can run. The lock and check make sure Cancel is
                 // called only once. An exception, for example on an already disposed source, is
@@ -320,9 +320,9 @@ namespace Replay.Agent.Implementation.Rollback {
                     // Reads are sequential, and each read is waited on before the next one starts.
                     // Only the writer runs in parallel.
                     sourceVirtualVolumeHandle.StartRead(data, 0, sourceOffset, amountOfDataToTransfer, null).Wait();
-                    // A timeout of -1 waits without limit for room in the queue. Cancelling the
+                    // An infinite timeout waits without limit for room in the queue. Cancelling the
                     // linked token makes this throw, and the catch then disposes the block.
-                    writeBlocks.TryAdd(block, -1, cts.Token);                    
+                    writeBlocks.TryAdd(block, Timeout.Infinite, cts.Token);                    
                 } catch {
                     block.Dispose();
                     throw;

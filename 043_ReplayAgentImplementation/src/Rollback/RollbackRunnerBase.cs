@@ -381,7 +381,7 @@ namespace Replay.Agent.Implementation.Rollback
                 return null;
             }
 
-            var result = new RollbackStatus
+            return new RollbackStatus
             {
                 BytesRestoredSoFar = rollback.BytesRestoredSoFar,
                 FailureReason = rollback.FailureReason,
@@ -391,8 +391,6 @@ namespace Replay.Agent.Implementation.Rollback
                 Volume = volume,
                 DiskName = diskName
             };
-
-            return result;
         }
     }
 }

@@ -52,7 +52,7 @@ namespace Replay.Agent.Implementation.Rollback
 
         public IRollbackRunner Create(StartRollbackRequest startRollbackRequest, VolumesCollection allAgentVolumes = null)
         {
-            IRollbackRunner rollback = null;
+            IRollbackRunner rollbackRunner = null;
 
             // An empty Volumes list makes both flags false, which falls through to the
             // InvalidOperationException below.
@@ -68,15 +68,15 @@ namespace Replay.Agent.Implementation.Rollback
 
             // Metadata is read on every Create call, so the runner sees the current recovery
             // console state rather than a value cached at construction.
-            var isRecoveryConsoleRootPathInstance = _agentMetadataService.GetCurrent(new MetadataCredentials()).IsRecoveryConsoleInstance;
+            var isRecoveryConsoleInstance = _agentMetadataService.GetCurrent(new MetadataCredentials()).IsRecoveryConsoleInstance;
 
             if (isNormalRollbackRequired)
             {
-                rollback = new NormalRollbackRunner(startRollbackRequest, _normalRollbackFactory, _tevoLibWrapper, _storageService, _commonMetadataService, _driverService, _coreCallbackConfigurationWriter, _win32, allAgentVolumes, isRecoveryConsoleRootPathInstance, null);
+                rollbackRunner = new NormalRollbackRunner(startRollbackRequest, _normalRollbackFactory, _tevoLibWrapper, _storageService, _commonMetadataService, _driverService, _coreCallbackConfigurationWriter, _win32, allAgentVolumes, isRecoveryConsoleInstance, null);
             }
             else if (isInstantRollbackRequired)
             {
-                rollback = new InstantRollbackRunner(startRollbackRequest, _instantRollbackFactory, _tevoLibWrapper, _storageService, _commonMetadataService, _driverService, _coreCallbackConfigurationWriter, _win32, allAgentVolumes, isRecoveryConsoleRootPathInstance, null);
+                rollbackRunner = new InstantRollbackRunner(startRollbackRequest, _instantRollbackFactory, _tevoLibWrapper, _storageService, _commonMetadataService, _driverService, _coreCallbackConfigurationWriter, _win32, allAgentVolumes, isRecoveryConsoleInstance, null);
             }
             else
             {
@@ -84,7 +84,7 @@ namespace Replay.Agent.Implementation.Rollback
                 throw new InvalidOperationException(RollbackLocalization.NoVolumesToRollbackException);
             }
 
-            return rollback;
+            return rollbackRunner;
         }
     }
 }

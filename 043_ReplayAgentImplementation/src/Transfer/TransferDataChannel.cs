@@ -85,7 +85,7 @@ namespace Replay.Agent.Implementation.Transfer
                 return Observable.Empty<TransferDataRequest>();
 
             return _client.Client.WhenDataReceived(sizeof(Int32))
-                    .Select((byte[] rawLength) => new { BinaryStream = rawLength, length = (rawLength.Length < sizeof(Int32)) ? (Int32)0 : BitConverter.ToInt32(rawLength, 0) })
+                    .Select((byte[] rawLength) => new { BinaryStream = rawLength, length = (rawLength.Length < sizeof(Int32)) ? 0 : BitConverter.ToInt32(rawLength, 0) })
                     .SelectMany((b) => Observable.If(() => b.length > 0, _client.Client.WhenDataReceived(b.length).Select(second => second), Observable.Empty<byte[]>()), (b, message) => message)
                     .RepeatUntilEmpty()
                     .TakeWhile(message => !cancellationToken.IsCancellationRequested)
@@ -135,7 +135,7 @@ namespace Replay.Agent.Implementation.Transfer
             }
             catch (Exception e)
             {
-                // Workaround for SR 12270381487: TransmitFile crashing with ArgumentException.
+                // Workaround for TransmitFile crashing with ArgumentException.
                 // Not resilient enough against naturally closed sockets, SendBuffer() can have the same issue
                 if (e is AggregateException || e is ArgumentException)
                 {
@@ -151,7 +151,7 @@ namespace Replay.Agent.Implementation.Transfer
                     }
                 }
                 else if (e is IOException)
-                // Workaround for SR 12273883953: Volume reader stops responding when change tracking becomes corrupted.
+                // Workaround for the volume reader that stops responding when change tracking becomes corrupted.
                 {
                     _logger.WarnException(
                         e,

@@ -79,13 +79,13 @@ namespace Replay.Agent.Implementation.Transfer
                 
                 // The hash covers the full requested length, zero padding included, so the
                 // receiver hashes exactly the bytes it gets.
-                byte[] hashKey = _hashCalculator.ComputeHashForBuffer(_dataBuffer.Block, 0, (uint)byteLength);
+                byte[] dataHash = _hashCalculator.ComputeHashForBuffer(_dataBuffer.Block, 0, (uint)byteLength);
                 
                 // The frame is a 4-byte data length, a 4-byte hash length, the hash, then the
                 // data. The int cast means lengths must fit in a signed 32-bit value.
                 SendBuffer(BitConverter.GetBytes((int) byteLength), 0, 4);
-                SendBuffer(BitConverter.GetBytes(hashKey.Length), 0, 4);
-                SendBuffer(hashKey, 0, (uint)hashKey.Length);
+                SendBuffer(BitConverter.GetBytes(dataHash.Length), 0, 4);
+                SendBuffer(dataHash, 0, (uint)dataHash.Length);
                                 
                 SendBuffer(_dataBuffer.Block, 0, (uint)byteLength);
 

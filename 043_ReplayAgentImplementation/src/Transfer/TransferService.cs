@@ -128,7 +128,7 @@ namespace Replay.Agent.Implementation.Transfer
                     {
                         session.Cancel();
                         session.Delete(backupSucceeded);
-                        ((IDisposable)session).Dispose();
+                        session.Dispose();
                     }
                     finally
                     {

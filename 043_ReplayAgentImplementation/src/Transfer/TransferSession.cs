@@ -96,18 +96,18 @@ namespace Replay.Agent.Implementation.Transfer
                     ITransferDataServer dataServer = null;
 
                     Dictionary<VolumeName, ShadowCopyFilesCollection> shadowCopyFiles;
-                    List<VolumeName> ignoredVolumesNotSupportedByCurrentDriver;
+                    List<VolumeName> skippedVolumes;
                     List<ExcludedWriterStatus> excludedWritersStatusCollection;
                     
                     PrepareToTakeSnapshot(request, shadowCopyService, driversService, driverApi, storageMetadata,
-                    out errorVolumes, out shadowCopy, out shadowCopyFiles, out ignoredVolumesNotSupportedByCurrentDriver, out excludedWritersStatusCollection);
+                    out errorVolumes, out shadowCopy, out shadowCopyFiles, out skippedVolumes, out excludedWritersStatusCollection);
 
                     try
                     {
                         // Any failure from here on must undo what was created so far;
                         // PrepareToTakeSnapshot already produced the shadow copy, so the catch
                         // below always disposes it.
-                        volumes = FixVolumeListAfterRetrievingShadowVolumeInformation(request, driversService, storageService, storageMetadata, shadowCopy, ignoredVolumesNotSupportedByCurrentDriver, errorVolumes);
+                        volumes = FixVolumeListAfterRetrievingShadowVolumeInformation(request, driversService, storageService, storageMetadata, shadowCopy, skippedVolumes, errorVolumes);
                         dataServer = CreateTransferDataServer(agentHostName, coreIPAddress, request, cancellationToken, transferDataServerFactory, volumes, transferSettings.DisableTransmitFileFeature);
 
                         return new TransferSession(agentHostName, request, cancellationToken, storageService, shadowCopy, dataServer, volumes, errorVolumes, transferSettings, shadowCopyFiles, excludedWritersStatusCollection, blockChecksumReaderFactory);

@@ -369,7 +369,7 @@ namespace Replay.Agent.Implementation.Transfer
                     IShadowCopy shadowCopy;
                     Dictionary<VolumeName, VolumeInfo> volumes = null;
                     Dictionary<VolumeName, ShadowCopyFilesCollection> shadowCopyFiles;
-                    List<VolumeName> shadowCopyCbtReportEnabledVolumes;
+                    List<VolumeName> skippedVolumes;
                     List<ExcludedWriterStatus> excludedWritersOnTakeSnapshot;
 
                     PrepareToTakeSnapshot(request,
@@ -380,7 +380,7 @@ namespace Replay.Agent.Implementation.Transfer
                         out volumeSnapshotErrorMap,
                         out shadowCopy,
                         out shadowCopyFiles,
-                        out shadowCopyCbtReportEnabledVolumes,
+                        out skippedVolumes,
                         out excludedWritersOnTakeSnapshot);
 
                     // If building the session fails after the snapshot was taken, the shadow copy
@@ -389,7 +389,7 @@ namespace Replay.Agent.Implementation.Transfer
                     try
                     {
                         volumes = FixVolumeListAfterRetrievingShadowVolumeInformation(request, driversService, storageService, metadata,
-                            shadowCopy, shadowCopyCbtReportEnabledVolumes, volumeSnapshotErrorMap);
+                            shadowCopy, skippedVolumes, volumeSnapshotErrorMap);
 
                         return new TransferSessionDirectToTarget(agentHostName, request, cancellationToken, storageService,
                             shadowCopy, volumes,
@@ -398,20 +398,20 @@ namespace Replay.Agent.Implementation.Transfer
                     }
                     catch
                     {
-                        ((IDisposable)shadowCopy).Dispose();
+                        shadowCopy.Dispose();
 
                         if (volumes != null)
                         {
-                            foreach (var value in volumes.Values)
+                            foreach (var volumeInfo in volumes.Values)
                             {
-                                if (value.Volume != null)
+                                if (volumeInfo.Volume != null)
                                 {
-                                    value.Volume.Dispose();
+                                    volumeInfo.Volume.Dispose();
                                 }
 
-                                if (value.DriverVolume != null)
+                                if (volumeInfo.DriverVolume != null)
                                 {
-                                    value.DriverVolume.Dispose();
+                                    volumeInfo.DriverVolume.Dispose();
                                 }
                             }
 
@@ -765,8 +765,8 @@ namespace Replay.Agent.Implementation.Transfer
             BlockingCollection<ReadWriteOperation> writeOperations,
             uint maxDataBlockSize)
         {
-            VolumeLinux linuxData = context.VolumeInfo.Volume as VolumeLinux;
-            if (linuxData == null)
+            VolumeLinux linuxVolume = context.VolumeInfo.Volume as VolumeLinux;
+            if (linuxVolume == null)
             {
                 // This transfer path supports only Linux volumes. Any other volume type fails
                 // before reading starts.
@@ -775,15 +775,15 @@ namespace Replay.Agent.Implementation.Transfer
                     context.VolumeInfo.VolumeName));
             }
 
-            if (linuxData.IsSwap)
+            if (linuxVolume.IsSwap)
             {
                 // Neither filesystem nor bitmap is available for a swap device...
-                ReadSwapVolume(context, operationsStore, writeOperations, maxDataBlockSize, linuxData);
+                ReadSwapVolume(context, operationsStore, writeOperations, maxDataBlockSize, linuxVolume);
                 return true;
             }
 
             // The check happens after the swap test, so swap volumes are never rejected by it.
-            if (linuxData.IsClosedForReading())
+            if (linuxVolume.IsClosedForReading())
             {
                 throw new TransferFailedException(
                         SafeFormatter.Format(TransferLocalization.Culture, TransferLocalization.VolumeDatastoreDepleted,

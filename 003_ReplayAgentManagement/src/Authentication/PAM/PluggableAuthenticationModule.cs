@@ -134,7 +134,7 @@ namespace Replay.Agent.Management.Authentication.PAM
 
                 // This local is the only reference to the delegate while native code holds the pointer.
                 // It is kept alive until pam_end returns, because if it were collected, the native callback would fail.
-                PamDelegate conversation = GetInnerDelegate();
+                PamDelegate conversation = CreateConversationCallback();
                 pam_conv.conv = Marshal.GetFunctionPointerForDelegate(conversation);
 
                 pam_conv.appdata_ptr = IntPtr.Zero;
@@ -179,7 +179,7 @@ namespace Replay.Agent.Management.Authentication.PAM
             }
         }
 
-        private PamDelegate GetInnerDelegate()
+        private PamDelegate CreateConversationCallback()
         {
             return (int num_msg, ref IntPtr msg, ref IntPtr resp, IntPtr appData) =>
             {
@@ -199,14 +199,14 @@ namespace Replay.Agent.Management.Authentication.PAM
                     pamResponse.resp_retcode = 0;
 
                     // Allocate Memory for the response structures
-                    IntPtr Responses = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(PamResponse)));
+                    IntPtr responsePointer = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(PamResponse)));
 
                     // marshal them from a managed object list to a pointer
-                    Marshal.StructureToPtr(pamResponse, Responses, false);
+                    Marshal.StructureToPtr(pamResponse, responsePointer, false);
 
                     // Copy the PamResponse to the unmanaged resp.
                     // PamResponse is already a pointer.  Resp->IntPtr
-                    resp = Responses;
+                    resp = responsePointer;
 
                     // Zero tells the caller that a response was filled in.
                     return 0;

@@ -334,11 +334,11 @@ namespace Replay.Agent.Management.Transfer.SelfBackup
 
         private Volume VolumeMetadataFromVolumeDirName(string volumeDirectoryName)
         {
-            var summaryResult = _agentMetadataService.GetCurrent(null);
+            var agentMetadata = _agentMetadataService.GetCurrent(null);
 
             // Matches case-insensitively against the directory name built from each volume's
             // label; throws if no current volume matches.
-            return summaryResult.Volumes.First(
+            return agentMetadata.Volumes.First(
                 x => string.Compare(volumeDirectoryName, SelfBackupPathHelper.BuildVolumeDirectoryName(x.Label), StringComparison.OrdinalIgnoreCase) == 0);
         }
 

@@ -141,8 +141,8 @@ namespace Replay.Quanevex.Commands
             // Only the first 500 recovery points are fetched, so higher numbers fail the range
             // check.
             const int defaultPageSize = 500;
-            const int firstOffset = 1;
-            var recoveryPoints = stateManager.GetRecoveryPoints(agentId, defaultPageSize, firstOffset);
+            const int firstPage = 1;
+            var recoveryPoints = stateManager.GetRecoveryPoints(agentId, defaultPageSize, firstPage);
 
             if (recoveryPointNumber > recoveryPoints.Length)
             {

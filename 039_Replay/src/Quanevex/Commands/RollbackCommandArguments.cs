@@ -15,7 +15,7 @@ namespace Replay.Quanevex.Commands
         private const int ARG_COUNT_WITH_VOLUME_NUMBERS = 6;
         private const int ARG_MACHINE_NUMBER = 2;
         private const int ARG_RECOVERY_POINT_NUMBER = 3;
-        private const int ARG_VOLUME_LETTER = 4;
+        private const int ARG_VOLUME_NUMBER = 4;
 
         private RollbackCommandArguments(string[] args, InteractiveStateManager stateManager) : base(args, skip: true)
         {
@@ -52,7 +52,7 @@ namespace Replay.Quanevex.Commands
             {
                 string machineId = GetMachineIdFromArgument(args[ARG_MACHINE_NUMBER], stateManager.GetAgents());
                 string recoveryPointNumber = args[ARG_RECOVERY_POINT_NUMBER];
-                string volumeNumber = args[ARG_VOLUME_LETTER];
+                string volumeNumber = args[ARG_VOLUME_NUMBER];
 
                 VolumeImageId = GetVolumeImageIdFromArguments(machineId, recoveryPointNumber, volumeNumber, stateManager);
 

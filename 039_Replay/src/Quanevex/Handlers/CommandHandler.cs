@@ -69,10 +69,10 @@ namespace Replay.Quanevex.Handlers
         /// <summary>
         /// Constructor
         /// </summary>
-        /// <param name="p">CommandParser to use for state.</param>
-        public CommandHandler(CommandParser p)
+        /// <param name="parser">CommandParser to use for state.</param>
+        public CommandHandler(CommandParser parser)
         {
-            Parser = p;
+            Parser = parser;
         }
 
         /// <summary>
@@ -219,8 +219,7 @@ namespace Replay.Quanevex.Handlers
         /// <param name="mountedVolumeName">TevoLib name of the device to detach</param>
         protected void DetachVolume(VolumeName mountedVolumeName)
         {
-            var tlw = GetTevoLibWrapper();
-            tlw.DismountVirtualDiskVolume(mountedVolumeName);
+            GetTevoLibWrapper().DismountVirtualDiskVolume(mountedVolumeName);
         }
 
         /// <summary>
@@ -275,12 +274,12 @@ namespace Replay.Quanevex.Handlers
                     sb.AppendLine("**** Debug Info ****");
 
                     // blocksnap version
-                    var dr = GetBlockSnapDriver();
-                    var bver = dr.GetBlockSnapVersion();
+                    var blockSnapDriver = GetBlockSnapDriver();
+                    var bver = blockSnapDriver.GetBlockSnapVersion();
                     sb.AppendFormat("blocksnap version = '{0}'\n", bver);
 
                     //attached devices
-                    List<BlockSnapDevice> attachedDevices = dr.GetAttachedDevices();
+                    List<BlockSnapDevice> attachedDevices = blockSnapDriver.GetAttachedDevices();
                     sb.AppendLine("Attached devices:");
                     if (attachedDevices.Count == 0)
                     {

@@ -12,9 +12,9 @@ namespace Replay.Quanevex.Handlers
         /// <summary>
         /// Constructor
         /// </summary>
-        /// <param name="p"></param>
-        public ListAgentHandler(CommandParser p)
-            : base(p)
+        /// <param name="parser"></param>
+        public ListAgentHandler(CommandParser parser)
+            : base(parser)
         {
             // This requires host/cert thumbprint, domain\username, password
             RequiresServerCredentials = true;

@@ -16,7 +16,7 @@ namespace Replay.Quanevex.Handlers
 {
     public class ListLocalMountsHandler : CommandHandler
     {
-        public ListLocalMountsHandler(CommandParser p) : base(p)
+        public ListLocalMountsHandler(CommandParser parser) : base(parser)
         {
             this.RequiresServerCredentials = false;
         }

@@ -54,11 +54,11 @@ namespace Replay.Quanevex.Handlers
             // server port (8006 unless given), not the separate agent port.
             var endpoint = new Uri(string.Format("https://{0}:{1}/ralridor/api/agent/", serverInfo.Server, serverInfo.Port));
             // The last argument is taken as the data node, so any earlier tokens are ignored.
-            string basedDataNode = args[args.Length - 1];
+            string baseSnapshotDirectory = args[args.Length - 1];
             AgentClient client = new AgentClient(endpoint);
 
             client.UseSpecificCredentials(serverInfo.Credentials);
-            return client.TransferManagementSelfBackup.GetAllBackups(basedDataNode);
+            return client.TransferManagementSelfBackup.GetAllBackups(baseSnapshotDirectory);
         }
 
         public void DisplayBackups(VolumeSelfBackupInfoCollection backups)

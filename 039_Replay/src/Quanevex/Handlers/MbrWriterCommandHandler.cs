@@ -16,9 +16,9 @@ namespace Replay.Quanevex.Handlers
         /// Resolved once when the class is first used; a missing setting falls back to the default
         /// script path.
         /// </summary>
-        static string _grubWriter = GetGrubWriterConf();
+        static string _grubInstallScriptPath = GetGrubInstallScriptPath();
 
-        private static string GetGrubWriterConf()
+        private static string GetGrubInstallScriptPath()
         {
             string grubScript = ConfigurationManager.AppSettings["grubInstallScriptPath"];
             if (String.IsNullOrEmpty(grubScript))
@@ -68,7 +68,7 @@ namespace Replay.Quanevex.Handlers
         {
             ProcessStartInfo processStartInfo = new ProcessStartInfo
             {
-                FileName = _grubWriter,
+                FileName = _grubInstallScriptPath,
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
                 Arguments = string.Format("{0} {1} {2}", QuoteArgument(args.DevicePath), QuoteArgument(args.MountPoint), QuoteArgument(args.DrivePath))

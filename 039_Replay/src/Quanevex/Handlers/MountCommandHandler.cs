@@ -317,9 +317,9 @@ namespace Replay.Quanevex.Handlers
         private bool MountRaid(string devicePath, string mountPath, MountFlags mountFlags, bool canMountXfs = true, bool canMountBtrfs = true)
         {
             bool result = true;
-            var answer = string.Empty;
+            var mdadmOutput = string.Empty;
             // The RAID config is backed up only if incremental assembly succeeded.
-            if (LinuxUtilities.ExecuteRaidCommand($"--incremental {devicePath}", ref answer, true))
+            if (LinuxUtilities.ExecuteRaidCommand($"--incremental {devicePath}", ref mdadmOutput, true))
             {
                 LinuxUtilities.BackupRaidConfig();
             }
@@ -398,10 +398,10 @@ namespace Replay.Quanevex.Handlers
 
                         // A CentOS-based OS on x86-64 is treated as unable to mount XFS, and the
                         // same flag is passed on as canMountXfs false for nested volumes.
-                        var cent7BasedOsWith3_10_Kernel = CommonMetadataService.GetOSInfo().IsCentosBased() &&
+                        var isCentosBasedAmd64 = CommonMetadataService.GetOSInfo().IsCentosBased() &&
                                                           CommonMetadataService.GetOSArchitecture() == Common.Contracts.Metadata.System.ProcessorArchitecture.amd64;
                         if (volImage.FileSystem == Common.Contracts.Storage.FileSystemType.Xfs &&
-                            cent7BasedOsWith3_10_Kernel)
+                            isCentosBasedAmd64)
                         {
                             Console.WriteLine(
                                 $"Failed to mount volume image. The file system of source volume '{FileSystemTypeConverter.ToFileSystemName(volImage.FileSystem)}' does not compatible with machine's operating system.");
@@ -425,7 +425,7 @@ namespace Replay.Quanevex.Handlers
                         var remoteVolume = AttachRemoteVolume(volumeImageId, serverInfo, args.Flags, null, maxBlockSize);
                         // remoteVolume.DisplayName is used as the local device path of the
                         // attached nbd device.
-                        if (!ProcessAttachedDevice(remoteVolume.DisplayName, volImage.DataSourceType, args.MountPath, args.Flags, !cent7BasedOsWith3_10_Kernel, !cent8BasedOs))
+                        if (!ProcessAttachedDevice(remoteVolume.DisplayName, volImage.DataSourceType, args.MountPath, args.Flags, !isCentosBasedAmd64, !cent8BasedOs))
                         {
                             Console.WriteLine(
                                 "Please make sure you have the appropriate permissions.  Are you running with sudo?");

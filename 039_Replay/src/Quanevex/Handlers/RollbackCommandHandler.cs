@@ -175,9 +175,9 @@ namespace Replay.Quanevex.Handlers
                             .Where( vi => vi.Id.StartsWith(targetVolumeId, StringComparison.Ordinal) );
                         // Sorting numerically rather than by string matters: "10" would sort
                         // before "9" as text. Last() throws if nothing matches.
-                        var maxEpoch = filtered .OrderBy( vi => uint.Parse( GetEpochFromRpId( vi.Id ) ) )
+                        var newestVolumeImage = filtered .OrderBy( vi => uint.Parse( GetEpochFromRpId( vi.Id ) ) )
                             .Last();
-                        uint maxEpochNumber = uint.Parse( GetEpochFromRpId( maxEpoch.Id ) );
+                        uint maxEpochNumber = uint.Parse( GetEpochFromRpId( newestVolumeImage.Id ) );
 
                         var volumeInfo = new VolumeInformation();
 

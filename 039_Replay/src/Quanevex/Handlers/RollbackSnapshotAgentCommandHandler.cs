@@ -116,9 +116,10 @@ namespace Replay.Quanevex.Handlers
                 var origVolumeInformation = reader.SnapshotInfo; 
                 VolumeInformation targetVolumeInfo = new VolumeInformation();
                 targetVolumeInfo.Guid = destinationPartition.UniqueId;
-                // The new epoch is set 100 above the snapshot's epoch, with the previous epoch
-                // pointing back to the snapshot and the restored epoch equal to the new one.
-                targetVolumeInfo.Epoch = (uint) (origVolumeInformation.Epoch + 100);
+                // The new epoch is set _epochNumberIncrement (100) above the snapshot's epoch, with
+                // the previous epoch pointing back to the snapshot and the restored epoch equal to
+                // the new one.
+                targetVolumeInfo.Epoch = (uint) (origVolumeInformation.Epoch + _epochNumberIncrement);
                 targetVolumeInfo.PreviousEpoch = (uint) origVolumeInformation.Epoch;
                 targetVolumeInfo.RestoredEpoch = targetVolumeInfo.Epoch;
                 targetVolumeInfo.VolumeState = wasBackupEnabled ? VolumeStateFlags.Enabled : VolumeStateFlags.None;
@@ -184,10 +185,10 @@ namespace Replay.Quanevex.Handlers
             // The cumulative bitmap counts 8192-byte blocks, so a bitmap of 1,000 blocks with 250
             // set gives 8,192,000 bytes in total and 2,048,000 bytes to read.
             ulong totalBytesToRestore = reader.CumulativeBitmap.Count*SnapshotBlockSize;
-            ulong totaDataToRead = Math.Min(reader.CumulativeBitmap.CountSetBits() * SnapshotBlockSize, totalBytesToRestore);
+            ulong totalDataToRead = Math.Min(reader.CumulativeBitmap.CountSetBits() * SnapshotBlockSize, totalBytesToRestore);
 
             Console.WriteLine("{0} of {1} will be transferred from '{2}' to '{3}'",
-                ByteCount.Format(totaDataToRead), ByteCount.Format(totalBytesToRestore), sourcePath, targetPath);
+                ByteCount.Format(totalDataToRead), ByteCount.Format(totalBytesToRestore), sourcePath, targetPath);
 
             using (FileStream outputStream = File.OpenWrite(targetPath))
             {
@@ -242,7 +243,7 @@ namespace Replay.Quanevex.Handlers
                         try
                         {
                             TimeSpan timeLeft = (!double.IsNaN(dataPerSecond)
-                                ? TimeSpan.FromSeconds((totaDataToRead - totalDataRead) / dataPerSecond)
+                                ? TimeSpan.FromSeconds((totalDataToRead - totalDataRead) / dataPerSecond)
                                 : TimeSpan.MaxValue);
 
                             // Returns to the start of the current line so each update overwrites
@@ -253,15 +254,15 @@ namespace Replay.Quanevex.Handlers
                                 @"Remaining {0}, {1}/{2} copied,  {3:0.#}% completed ({4}/s).    ",
                                 timeLeft.ToString(@"hh\:mm\:ss"),
                                 ByteCount.Format(totalDataRead),
-                                ByteCount.Format(totaDataToRead),
-                                (double)(100 * totalDataRead) / (double)totaDataToRead, /* NOTE: this step may overflow! */
+                                ByteCount.Format(totalDataToRead),
+                                (double)(100 * totalDataRead) / (double)totalDataToRead, /* NOTE: this step may overflow! */
                                 ByteCount.Format((ulong)dataPerSecond));
                         }
                         catch (Exception ex)
                         {
                             CommandHandler._logger.ErrorException(ex,
                                 "Failed to display transfer data progress: totalDataRead={0}, totalBytesToRestore={1}, dataPerSecond={2}.",
-                                totalDataRead, totaDataToRead, dataPerSecond);
+                                totalDataRead, totalDataToRead, dataPerSecond);
                         }
                     }
                     catch (Exception ex)
@@ -273,10 +274,10 @@ namespace Replay.Quanevex.Handlers
                     }
                 }
 
-                TimeSpan elaspedTime = DateTime.Now - startTime;
+                TimeSpan totalElapsedTime = DateTime.Now - startTime;
 
                 Console.WriteLine();
-                Console.WriteLine("Total elapsed time: {0}. ", elaspedTime.ToString(@"hh\:mm\:ss"));
+                Console.WriteLine("Total elapsed time: {0}. ", totalElapsedTime.ToString(@"hh\:mm\:ss"));
                 Console.WriteLine();
             }
         }

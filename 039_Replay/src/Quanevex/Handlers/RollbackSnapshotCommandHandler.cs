@@ -120,9 +120,9 @@ namespace Replay.Quanevex.Handlers
             {
                 // Requires the ".bitmap" file that the snapshot command saved next to the image;
                 // if it is missing, the load throws and the restore is reported as failed.
-                IBitmap sourcePartition = LoadBitmap(args.SourceDevice + ".bitmap");
+                IBitmap restoreBitmap = LoadBitmap(args.SourceDevice + ".bitmap");
 
-                this.TransferData(sourcePartition, args.SourceDevice, args.TargetPath, (ulong)sourceDeviceSize);
+                this.TransferData(restoreBitmap, args.SourceDevice, args.TargetPath, (ulong)sourceDeviceSize);
             }
             catch (Exception ex)
             {

@@ -59,7 +59,7 @@ namespace Replay.Quanevex.Handlers
                 return;
             }
 
-            var agentAddess = new Uri($"https://{serverInfo.Server}:{serverInfo.Port}/ralridor/api/agent/");
+            var agentAddress = new Uri($"https://{serverInfo.Server}:{serverInfo.Port}/ralridor/api/agent/");
             string directory = args[args.Length - 1];
 
             LinuxHardware hw = this.GetLinuxHardware();
@@ -83,7 +83,7 @@ namespace Replay.Quanevex.Handlers
                 }
             }
 
-            var agentClient = new AgentClient(agentAddess);
+            var agentClient = new AgentClient(agentAddress);
             agentClient.UseSpecificCredentials(serverInfo.Credentials);
 
             // Only agent volumes whose driver id matches a resolved partition id are included;

@@ -103,16 +103,16 @@ namespace Replay.Quanevex.Handlers
 
             VolumeName sourceVolName = new VolumeName(sourcePartition.GuidName);
 
-            var driverInfoApi = GetDriverMetadataManager();
-            DriverApiImplementation driverApi = new DriverApiImplementation(hw, _blksnap, driverInfoApi);
+            var driverMetadataManager = GetDriverMetadataManager();
+            DriverApiImplementation driverApi = new DriverApiImplementation(hw, _blksnap, driverMetadataManager);
             // Volume logging is only enabled when the driver metadata says it is off; if enabling
             // throws, no target file has been created yet.
-            bool deviceEnabled = driverInfoApi.IsEnabled(sourcePartition);
+            bool deviceEnabled = driverMetadataManager.IsEnabled(sourcePartition);
             if (!deviceEnabled)
             {
                 try
                 {
-                    driverApi.EnableVolumeLogging(sourceVolName, driverInfoApi.GetVolumeInformation(sourcePartition).Epoch, false);
+                    driverApi.EnableVolumeLogging(sourceVolName, driverMetadataManager.GetVolumeInformation(sourcePartition).Epoch, false);
                 }
                 catch (Exception ex)
                 {
@@ -184,7 +184,7 @@ namespace Replay.Quanevex.Handlers
             {
                 snapshotDevicePath = usesSnapshots ? driverApi.RequestSnapshot(args.SourceDevice) : args.SourceDevice;
 
-                IBitmap sourceAllocations = GetAllocatedBlocks(sourcePartition, snapshotDevicePath, driverInfoApi);
+                IBitmap sourceAllocations = GetAllocatedBlocks(sourcePartition, snapshotDevicePath, driverMetadataManager);
 
                 // The bitmap is written before the data, so a failed transfer can leave a bitmap
                 // next to a partial image.
@@ -308,11 +308,11 @@ namespace Replay.Quanevex.Handlers
 
             // Fallback for file systems that are not handled above: every block is marked, so the
             // whole partition is copied.
-            ulong blockCount2 = (ulong)Math.Ceiling((double)partition.NumberOfBytes / LinuxUtilities.DefaultBlockSize);
-            SparseBitmap fullBitmap2 = new SparseBitmap(blockCount2, LinuxUtilities.DefaultBlockSize);
-            fullBitmap2.SetRange(0, blockCount2, true);
+            ulong allBlocksCount = (ulong)Math.Ceiling((double)partition.NumberOfBytes / LinuxUtilities.DefaultBlockSize);
+            SparseBitmap allBlocksBitmap = new SparseBitmap(allBlocksCount, LinuxUtilities.DefaultBlockSize);
+            allBlocksBitmap.SetRange(0, allBlocksCount, true);
 
-            return fullBitmap2;
+            return allBlocksBitmap;
         }
     }
 }

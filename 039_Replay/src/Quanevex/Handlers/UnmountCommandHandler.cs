@@ -270,14 +270,14 @@ namespace Replay.Quanevex.Handlers
             }
 
             var volumeNames = this.GetAttachedVolumeNames();
-            var findVolumeName = volumeNames.FirstOrDefault(mvn => mvn.DisplayName == args.DevicePath);
+            var attachedVolumeName = volumeNames.FirstOrDefault(mvn => mvn.DisplayName == args.DevicePath);
 
-            if (findVolumeName != null)
+            if (attachedVolumeName != null)
             {
                 ProcessUnmountDevice(args.DevicePath);
                 // Local teardown runs first; the virtual disk is detached only after its file
                 // systems and volume groups are released.
-                this.UnattachVolume(findVolumeName);
+                this.UnattachVolume(attachedVolumeName);
                 Console.WriteLine("Successfully unmounted remote recovery point volume.");
                 return;
             }

@@ -34,9 +34,9 @@ namespace Replay.Agent.Implementation.Transfer.Cloud
         {
             // Reads the current metadata with a null argument; the AgentId it returns becomes the
             // client id string.
-            var commonSummaryData = _agentMetadataService.GetCurrent(null);
+            var agentMetadata = _agentMetadataService.GetCurrent(null);
 
-            return new ClientId { Id = commonSummaryData.AgentId.ToString() };
+            return new ClientId { Id = agentMetadata.AgentId.ToString() };
         }
     }
 }

@@ -193,12 +193,12 @@ namespace Replay.Agent.Implementation.Transfer.Cloud
                     IShadowCopy shadowCopy;
                     Dictionary<VolumeName, VolumeInfo> volumes = null;
                     Dictionary<VolumeName, ShadowCopyFilesCollection> shadowCopyFiles;
-                    List<VolumeName> volumeNamesOfUnassociatedMountPoints;
+                    List<VolumeName> skippedVolumes;
                     List<ExcludedWriterStatus> excludedWritersStatuses;
-                    PrepareToTakeSnapshot(request, shadowCopyService, driversService, driverApi, storageMetadata, out errors, out shadowCopy, out shadowCopyFiles, out volumeNamesOfUnassociatedMountPoints, out excludedWritersStatuses);
+                    PrepareToTakeSnapshot(request, shadowCopyService, driversService, driverApi, storageMetadata, out errors, out shadowCopy, out shadowCopyFiles, out skippedVolumes, out excludedWritersStatuses);
                     try
                     {
-                        volumes = FixVolumeListAfterRetrievingShadowVolumeInformation(request, driversService, storageService, storageMetadata, shadowCopy, volumeNamesOfUnassociatedMountPoints, errors);
+                        volumes = FixVolumeListAfterRetrievingShadowVolumeInformation(request, driversService, storageService, storageMetadata, shadowCopy, skippedVolumes, errors);
 
                         return new CloudTransferSession(agentHostName, request, cancellationToken, storageService, shadowCopy, volumes, errors, transferSettings, shadowCopyFiles, excludedWritersStatuses,
                             cloudConnectionFactory, blockChecksumReaderFactory);
@@ -528,9 +528,9 @@ namespace Replay.Agent.Implementation.Transfer.Cloud
                     {
                         FileWriter.Close(false);
                     }
-                    catch (Exception ex_)
+                    catch (Exception closeException)
                     {
-                        Logger.DebugException(ex_, "File writer close without committing changes was failed");
+                        Logger.DebugException(closeException, "File writer close without committing changes was failed");
                         //exception handled otherwise we will loose the original exception
                     }
 

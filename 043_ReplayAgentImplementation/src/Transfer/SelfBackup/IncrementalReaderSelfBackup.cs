@@ -82,10 +82,10 @@ namespace Replay.Agent.Implementation.Transfer.SelfBackup
                 {
                     // Each run is read at the same offset in its own file, because every snapshot
                     // file mirrors volume offsets.
-                    var content = _contexts[context.FileId];
+                    var snapshotContext = _contexts[context.FileId];
 
-                    content.Reader.Seek((long)context.FileReadOffset, SeekOrigin.Begin);
-                    content.Reader.Read(data.Block, (int)(data.StartingOffset + context.OriginalBufferOffset), (int)context.Length);
+                    snapshotContext.Reader.Seek((long)context.FileReadOffset, SeekOrigin.Begin);
+                    snapshotContext.Reader.Read(data.Block, (int)(data.StartingOffset + context.OriginalBufferOffset), (int)context.Length);
                 }
             }
         }

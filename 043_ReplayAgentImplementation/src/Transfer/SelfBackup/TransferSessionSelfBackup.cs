@@ -200,22 +200,22 @@ namespace Replay.Agent.Implementation.Transfer.SelfBackup
         {
             try
             {
-                using (var driverMetadata = storageService.GetMetadata(false, false, false, false))
+                using (var storageMetadata = storageService.GetMetadata(false, false, false, false))
                 {
                     Dictionary<VolumeName, Exception> errorVolumes;
                     IShadowCopy shadowCopy;
                     Dictionary<VolumeName, VolumeInfo> volumes = null;
                     Dictionary<VolumeName, ShadowCopyFilesCollection> shadowCopyFiles;
-                    List<VolumeName> obsoleteVolumes;
+                    List<VolumeName> skippedVolumes;
                     List<ExcludedWriterStatus> excludedWritersStatuses;
                     // Prepares shadow copy and volume lists; errorVolumes collects volumes that
                     // failed without aborting the whole session.
-                    PrepareToTakeSnapshot(request, shadowCopyService, driversService, driverApi, driverMetadata, out errorVolumes, out shadowCopy, out shadowCopyFiles, out obsoleteVolumes, out excludedWritersStatuses);
+                    PrepareToTakeSnapshot(request, shadowCopyService, driversService, driverApi, storageMetadata, out errorVolumes, out shadowCopy, out shadowCopyFiles, out skippedVolumes, out excludedWritersStatuses);
 
                     try
                     {
                         volumes = FixVolumeListAfterRetrievingShadowVolumeInformation(request, driversService, storageService,
-                            driverMetadata, shadowCopy, obsoleteVolumes, errorVolumes);
+                            storageMetadata, shadowCopy, skippedVolumes, errorVolumes);
 
                         return new TransferSessionSelfBackup(agentHostName, request, cancellationToken, storageService, shadowCopy, volumes,
                             errorVolumes, transferSettings, shadowCopyFiles, excludedWritersStatuses, blockChecksumReaderFactory, agentMetadataService);
