@@ -11,6 +11,7 @@ using Xunit;
 
 namespace Replay.Tests.AgentJobs
 {
+    [Collection(SnapshotTests.LoopVolumes)]
     public class PartitionDisksTests
     {
         [Fact]

@@ -14,6 +14,7 @@ namespace Replay.Tests.Quanevex
     /// Runs the mount tool as its own program, from the folder it is copied to, against a backup
     /// server on 127.0.0.1.
     /// </summary>
+    [Collection(AgentJobs.SnapshotTests.LoopVolumes)]
     public class MainClassTests
     {
         private static readonly Guid Alpha = Guid.NewGuid();

@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Replay.Tests.Quanevex
 {
+    [Collection(AgentJobs.SnapshotTests.LoopVolumes)]
     public class RollbackSnapshotAgentTests
     {
         private const int BlockSize = 8192;
