@@ -1,6 +1,5 @@
 namespace Replay.Agent.Management.PowerShellExecution
 {
-    using System.Collections.Generic;
     using System.ServiceModel;
     using System.Threading;
 
