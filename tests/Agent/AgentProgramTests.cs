@@ -56,7 +56,7 @@ namespace Replay.Tests.Agent
         /// </summary>
         internal static void RunAgent(int signal, Action<Uri, string> whileRunning)
         {
-            var directory = AppDomain.CurrentDomain.BaseDirectory;
+            var directory = AgentJobs.AgentDomain.Folder;
             var home = Path.Combine(Path.GetTempPath(), "agent-test-" + Guid.NewGuid().ToString("N"));
             var registry = Path.Combine(home, "registry");
             var port = FreePort();

@@ -14,6 +14,11 @@ namespace Replay.Tests.AgentJobs
     /// </summary>
     internal sealed class AgentDomain : IDisposable
     {
+        /// <summary>
+        /// The tests' build folder, beside the agent's and the mount tool's files.
+        /// </summary>
+        internal static readonly string Folder = Path.GetDirectoryName(typeof(AgentDomain).Assembly.Location);
+
         private static readonly object CreateLock = new object();
         private readonly string _registryKey;
         private readonly string _configurationFile;
@@ -31,7 +36,7 @@ namespace Replay.Tests.AgentJobs
             Directory.CreateDirectory("/var/lib/dhcp");
             _registryKey = registryKey;
             _ownsKey = ownsKey;
-            var configuration = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReplayAgentService.exe.config"));
+            var configuration = XDocument.Load(Path.Combine(Folder, "ReplayAgentService.exe.config"));
             foreach (var key in configuration.Root.Element("castle").Descendants("registryKey"))
             {
                 key.Value = registryKey;
@@ -57,7 +62,7 @@ namespace Replay.Tests.AgentJobs
             {
                 _domain = AppDomain.CreateDomain("agent", null, new AppDomainSetup
                 {
-                    ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                    ApplicationBase = Folder,
                     ConfigurationFile = _configurationFile,
                 });
             }

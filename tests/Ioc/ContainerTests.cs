@@ -31,6 +31,15 @@ namespace Replay.Tests.Ioc
         [Fact]
         public void ImplementationsAreListedWithTheImplementationsTheyDependOnThroughOtherComponents()
         {
+            // The container reads the castle section of the configuration of the domain it runs in.
+            using (var agent = new AgentJobs.AgentDomain())
+            {
+                agent.Run(ListImplementationsWithTheirDependents);
+            }
+        }
+
+        private static void ListImplementationsWithTheirDependents()
+        {
             using (var container = Container.CreateNew())
             {
                 container.RegisterComponent(typeof(Store), typeof(Store));

@@ -154,12 +154,12 @@ namespace Replay.Tests.Quanevex
         /// </summary>
         private static string Run(string input, params string[] args)
         {
-            return RunIn(AppDomain.CurrentDomain.BaseDirectory, input, args);
+            return RunIn(AgentJobs.AgentDomain.Folder, input, args);
         }
 
         private static string RunIn(string folder, string input, params string[] args)
         {
-            var tool = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Quanevex.exe");
+            var tool = Path.Combine(AgentJobs.AgentDomain.Folder, "Quanevex.exe");
             var start = new ProcessStartInfo("mono", "\"" + tool + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
             {
                 WorkingDirectory = folder,

@@ -64,7 +64,7 @@ namespace Replay.Tests.Quanevex
         /// </summary>
         private static string Tool(string folder)
         {
-            var directory = AppDomain.CurrentDomain.BaseDirectory;
+            var directory = AgentJobs.AgentDomain.Folder;
             var configuration = XDocument.Load(Path.Combine(directory, "Quanevex.exe.config"));
             configuration.Root.Element("appSettings").Add(new XElement("add", new XAttribute("key", "unsupportedDevices"), new XAttribute("value", "ram, sr, nbd")));
             configuration.Save(Path.Combine(folder, "Quanevex.exe.config"));
@@ -78,10 +78,10 @@ namespace Replay.Tests.Quanevex
         /// </summary>
         private static string Run(string program, string arguments, string toolFolder)
         {
-            var start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory };
+            var start = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = AgentJobs.AgentDomain.Folder };
             if (toolFolder != null)
             {
-                start.EnvironmentVariables["MONO_PATH"] = AppDomain.CurrentDomain.BaseDirectory;
+                start.EnvironmentVariables["MONO_PATH"] = AgentJobs.AgentDomain.Folder;
                 start.EnvironmentVariables["BSCTL_STATE_DIR"] = Path.Combine(toolFolder, "bsctl");
             }
 

@@ -10,31 +10,21 @@ namespace Replay.Tests.ServiceHost
 {
     public class RegistryConfigurationServiceTests
     {
-        private const string Serializing = "Replay.ServiceHost.Implementation.Configuration.Serializing.";
-
-        // The serializer's components as the agent's configuration names them.
-        private static readonly string[] Handlers =
-        {
-            "DateTimeHandler", "DomainObjectHandler", "DwordPrimitiveHandler", "GuidDictionaryHandler", "GuidHandler",
-            "IntBasedEnumHandler", "ListHandler", "QwordHandler", "StringDictionaryHandler", "StringHandler",
-            "TimeSpanHandler", "UintHandler", "UlongHandler", "UndefinedPrimitiveHandler", "UriHandler", "VersionHandler",
-        };
-
         [Fact]
         public void InstallerPortIsTakenOnceForTheServiceHostAndTheBoundPortIsKeptAfter()
+        {
+            // The container reads the serializer's components from the agent's configuration.
+            using (var agent = new AgentJobs.AgentDomain())
+            {
+                agent.Run(TakeTheInstallerPortAndBindAnother);
+            }
+        }
+
+        private static void TakeTheInstallerPortAndBindAnother()
         {
             var key = @"SOFTWARE\RalriDor.Tests." + Guid.NewGuid().ToString("N");
             using (var container = Container.CreateNew())
             {
-                var assembly = typeof(RegistryConfigurationService).Assembly;
-                container.RegisterComponent(typeof(ITypeRetriever), assembly.GetType(Serializing + "TypeRetriever", true));
-                container.RegisterComponent(typeof(ISerializingHandlersProvider), assembly.GetType(Serializing + "SerializingHandlersProvider", true));
-                container.RegisterComponent(typeof(IRegistrySerializer), assembly.GetType(Serializing + "RegistrySerializer", true));
-                foreach (var handler in Handlers)
-                {
-                    container.RegisterComponent(typeof(ISerializingHandler), assembly.GetType(Serializing + "TypeHandlers." + handler, true));
-                }
-
                 var serializer = container.Resolve<IRegistrySerializer>();
                 try
                 {
