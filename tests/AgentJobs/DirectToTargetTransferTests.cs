@@ -13,6 +13,12 @@ using Replay.Common.Contracts.Storage;
 using Replay.Common.Containers.Implementation.Collections;
 using Replay.Common.Ioc;
 using Replay.Common.O3E.Phantom.Contracts;
+using Replay.Common.O3E.Phantom.Contracts.Diagnostic;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem;
+using Replay.Common.O3E.Phantom.Contracts.O3EFileSystem.Data;
+using Replay.Common.O3E.Phantom.Contracts.Storage;
+using Replay.Common.O3E.Phantom.Implementation.Internal;
+using Replay.Common.O3E.Phantom.Implementation.Storage;
 using Replay.ServiceHost.Contracts.Configuration;
 using Xunit;
 
@@ -139,6 +145,31 @@ namespace Replay.Tests.AgentJobs
                 session.Cancel();
                 session.Dispose();
             }
+        }
+
+        /// <summary>
+        /// A repository file opened as a replication source opens for sharing only, and opened as
+        /// a replication target opens as a fragment emptied first, so the source keeps its data.
+        /// </summary>
+        [Fact]
+        public void ReplicationSourceAndTargetOpenWithTheirOwnModes()
+        {
+            var modes = new List<OpenModes>();
+            var underlying = Fake.Of<IDevice>(invocation =>
+            {
+                if (invocation.Method.Name == "Open")
+                {
+                    modes.Add((OpenModes)invocation.Arguments[1]);
+                }
+                return invocation.Method.Name == "GetPathEntry" ? new DirectoryEntry { EntryType = DirectoryEntryType.File } : null;
+            });
+            using (var device = new O3EDevice(underlying, Fake.Of<IO3EStorageGroupInternal>(), Fake.Of<IO3EDiagnosticsMessageProcessor>(), Fake.Of<IFileReplicatorFactory>()))
+            {
+                ((IO3EDeviceInternal)device).OpenFileAsReplicationSource("/AppRecoveryRoot/file").Dispose();
+                ((IO3EDeviceInternal)device).OpenFileAsReplicationTarget("/AppRecoveryRoot/file").Dispose();
+            }
+
+            Assert.Equal(new List<OpenModes> { OpenModes.Sharing, OpenModes.Fragment | OpenModes.Truncate }, modes);
         }
 
         private sealed class Session : TransferSessionDirectToTarget

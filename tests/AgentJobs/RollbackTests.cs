@@ -4,6 +4,8 @@ using System.IO;
 using System.Net;
 using System.Threading;
 using Replay.Agent.Contracts.Rollback;
+using Replay.Agent.Contracts.Transfer;
+using Replay.Agent.Management.Rollback;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Storage;
 using Replay.Common.Implementation.Drivers;
@@ -66,6 +68,83 @@ namespace Replay.Tests.AgentJobs
             finally
             {
                 SnapshotTests.Shell("grep '^" + source + " ' /proc/self/mounts | cut -d' ' -f2 | xargs -r umount");
+            }
+        }
+
+        /// <summary>
+        /// A failed update of the snapshot module's storage after a rollback only warns: the
+        /// restored volume's name is still returned.
+        /// </summary>
+        [Fact]
+        public void AFailedUpdateOfTheSnapshotStorageAfterARollbackOnlyWarns()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "post-rollback-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "mount"));
+            SnapshotTests.Shell("truncate -s 8M " + folder + "/volume.img && mkfs.ext4 -q " + folder + "/volume.img");
+            var device = SnapshotTests.Shell("losetup -f --show " + folder + "/volume.img");
+            SnapshotTests.Shell("mount " + device + " " + folder + "/mount");
+            try
+            {
+                using (var agent = new AgentDomain(SnapshotTests.LoopVolumesSupported))
+                {
+                    agent.SetData("device", device);
+                    agent.Run(() =>
+                    {
+                        // The mounted device reads as attached to the snapshot module, whose storage update fails.
+                        var blksnap = Fake.Of<IBlockSnap>(invocation =>
+                        {
+                            if (invocation.Method.Name == "UpdateMetadataStorage")
+                            {
+                                throw new InvalidOperationException("no storage");
+                            }
+                            return invocation.Method.ReturnType == typeof(bool) ? (object)true : null;
+                        });
+                        var hardware = Container.Current.Resolve<LinuxHardware>();
+                        hardware.RefreshDevices();
+                        var manager = new Replay.Common.Implementation.Rollback.VolumeRollbackManager(blksnap, Fake.Of<IDriverMetadataManager>(),
+                            hardware, (string)AppDomain.CurrentDomain.GetData("device"), false) { FsType = FileSystemType.Ext4 };
+
+                        Assert.NotNull(manager.PerformPostRollbackOperations("volume", new VolumeInformation()));
+                    });
+                }
+            }
+            finally
+            {
+                SnapshotTests.Shell("umount " + folder + "/mount; losetup -d " + device);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// Each rollback the service starts relays its finish once, however many were started.
+        /// </summary>
+        [Fact]
+        public void ASecondRollbackStartRelaysOneFinishOnce()
+        {
+            EventHandler finished = null;
+            var service = Fake.Of<IRollbackService>(invocation =>
+            {
+                if (invocation.Method.Name == "add_RollbackFinished")
+                {
+                    finished += (EventHandler)invocation.Arguments[0];
+                }
+                return invocation.Method.Name == "GetRollbackStatus" ? new RollbackStatus() : null;
+            });
+            var remount = Fake.Of<IRemountDatabaseService>(invocation => invocation.Method.Name == "GetRemountStatus" ? new MountDismountStatus() : null);
+            var management = new RollbackManagement(null, service, remount, Fake.Of<ITransferService>());
+            var relayed = 0;
+            management.RollbackFinished += (sender, args) => relayed++;
+            try
+            {
+                management.StartRollback(new StartRollbackRequest { ReplayEngineIpv4Address = 1 });
+                management.StartRollback(new StartRollbackRequest { ReplayEngineIpv4Address = 1 });
+                finished(null, EventArgs.Empty);
+
+                Assert.Equal(1, relayed);
+            }
+            finally
+            {
+                management.CancelRollback();
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using Replay.Common.Contracts.Agents;
@@ -67,6 +68,34 @@ namespace Replay.Tests.AgentJobs
                             () => service.RunPowerShellScriptFromFile(ScriptName.PostTransferScript, null, CancellationToken.None));
                         Assert.Contains("ExitCode = 3", error.Message);
                         Assert.Contains("no space left", error.Message);
+                    });
+                }
+            }
+            finally
+            {
+                Directory.Delete(scripts, true);
+            }
+        }
+
+        [Fact]
+        public void CancellingTheTokenStopsARunningScript()
+        {
+            var scripts = CreateScriptsFolder();
+            try
+            {
+                File.WriteAllText(Path.Combine(scripts, "PreTransferScript.sh"), "for i in $(seq 300); do sleep 0.1; done\n");
+
+                using (var agent = new AgentDomain(new Dictionary<string, string> { { "garnenorScriptsPath", scripts } }))
+                {
+                    agent.Run(() =>
+                    {
+                        using (var cancellation = new CancellationTokenSource(1000))
+                        {
+                            var watch = Stopwatch.StartNew();
+                            Assert.Throws<PowerShellExecutionException>(() => Container.Current.Resolve<IPowerShellExecutionService>()
+                                .RunPowerShellScriptFromFile(ScriptName.PreTransferScript, null, cancellation.Token));
+                            Assert.True(watch.Elapsed < TimeSpan.FromSeconds(15), watch.Elapsed.ToString());
+                        }
                     });
                 }
             }

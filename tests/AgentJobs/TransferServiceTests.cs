@@ -14,6 +14,7 @@ using Replay.Common.Containers.Implementation.Buffers;
 using Replay.Common.Contracts.Metadata;
 using Replay.Common.Contracts.Storage;
 using Replay.Common.Contracts.Transfer;
+using Replay.Common.Implementation.Authentication;
 using Replay.Common.Implementation.Hash;
 using Replay.Common.Implementation.Storage;
 using Replay.Common.Ioc;
@@ -138,6 +139,28 @@ namespace Replay.Tests.AgentJobs
             }
 
             new MonoCertificateStorage().Forget(certificates.LocalServerThumbprint);
+        }
+
+        /// <summary>
+        /// A data connection's request with a wrong response leaves the nonce counter where it was:
+        /// an accepted request replayed is still refused, and the client's next one passes.
+        /// </summary>
+        [Fact]
+        public void ARequestWithAWrongResponseDoesNotMoveTheNonceCounter()
+        {
+            var server = new DigestAuthenticatorServer("realm", "user", "secret");
+            var client = new DigestAuthenticatorClient("user", "secret");
+            string realm, nonce, opaque;
+            server.GenerateChallenge(out realm, out nonce, out opaque);
+            client.Initialize(nonce, realm, opaque);
+            var body = new byte[] { 1, 2, 3 };
+            Func<int, string, bool> send = (counter, response) => server.AuthenticateRequest(
+                "user", nonce, opaque, client.ClientNonce, counter, response, body, 0, body.Length);
+
+            Assert.True(send(1, client.GenerateResponse(1, body, 0, body.Length)));
+            Assert.False(send(int.MaxValue, "wrong"));
+            Assert.False(send(1, client.GenerateResponse(1, body, 0, body.Length)));
+            Assert.True(send(2, client.GenerateResponse(2, body, 0, body.Length)));
         }
 
         /// <summary>

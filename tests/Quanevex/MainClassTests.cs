@@ -105,6 +105,44 @@ namespace Replay.Tests.Quanevex
             Directory.Delete(folder, true);
         }
 
+        /// <summary>
+        /// A rollback that fails after the volume image is attached detaches it again.
+        /// </summary>
+        [Fact]
+        public void ARollbackThatFailsAfterTheAttachLeavesNoVolumeAttached()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Execute("mkfs.ext3", "-q", Path.Combine(folder, "volume.img"), "8M");
+            var target = AgentJobs.SnapshotTests.Shell("truncate -s 8M " + folder + "/target.img && losetup -f --show " + folder + "/target.img");
+            var imageId = Alpha + "#" + Guid.NewGuid() + ":7";
+            // No machine line: the recovery points of the image's machine cannot be listed.
+            File.WriteAllText(Path.Combine(folder, "data.txt"), string.Join("\n",
+                "point p1 " + Alpha + " 2020-01-03T00:00:00Z", "image p1 " + imageId + " ext3 / volume.img"));
+            File.WriteAllText(Path.Combine(folder, "aavdisk.conf"), "sockets_path = " + Path.Combine(folder, "sockets"));
+            var random = new Random();
+            var address = string.Format("127.{0}.{1}.{2}", random.Next(1, 255), random.Next(1, 255), random.Next(1, 255));
+            try
+            {
+                using (var server = new BackupServer("bob", "secret"))
+                using (var dispatcher = new VirtualDiskDispatcher(Path.Combine(folder, "sockets")))
+                {
+                    server.Load(Path.Combine(folder, "data.txt"));
+                    server.Start(address, 0, 8007);
+                    dispatcher.Start();
+
+                    RunIn(folder, null, "bob:secret@" + address + ":" + server.Port, "rollback", imageId, target);
+
+                    Assert.Contains("No remote volumes are currently mounted", RunIn(folder, null, "l"));
+                }
+            }
+            finally
+            {
+                AgentJobs.SnapshotTests.Shell("losetup -d " + target);
+                Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void BadCommandLinePrintsTheUsage()
         {

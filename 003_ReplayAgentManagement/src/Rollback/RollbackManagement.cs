@@ -30,6 +30,8 @@ namespace Replay.Agent.Management.Rollback
         private readonly IRollbackService _rollbackService;
         private readonly IRemountDatabaseService _remountDatabaseService;
         private readonly ITransferService _transferService;
+        private bool _relaysFinish;
+        private bool _relaysFailure;
 
         public RollbackManagement(
             IClientCertificateAuthenticator clientCertificateAuthenticator,
@@ -56,15 +58,17 @@ namespace Replay.Agent.Management.Rollback
                 this.RollbackStarted(null, new RollbackStartedEventArgs() { Request = request });
             }
 
-            if (this.RollbackFinished != null)
+            if (this.RollbackFinished != null && !_relaysFinish)
             {
-                // A new handler is added to the rollback service on every call and never removed,
-                // so after several rollbacks one finish is relayed several times.
+                // The relaying handler is added to the rollback service once, on the first call
+                // that finds subscribers, so one finish is relayed once.
+                _relaysFinish = true;
                 _rollbackService.RollbackFinished += (sender, args) => this.RollbackFinished(sender, args);
             }
 
-            if (this.RollbackFailed != null)
+            if (this.RollbackFailed != null && !_relaysFailure)
             {
+                _relaysFailure = true;
                 // Failure is relayed with null sender and null arguments, so subscribers get no
                 // detail from this event.
                 _rollbackService.RollbackFailed += (sender, args) => this.RollbackFailed(null, null);

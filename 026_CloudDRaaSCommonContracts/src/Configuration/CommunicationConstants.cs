@@ -49,13 +49,9 @@ namespace Cloud.DRaaS.Common.Contracts.Configuration
 
         public const uint EncryptionKeysServiceInternalTcpPort = 7014;
 
-        /// <summary>
-        /// InfoService and MetadataService share port 7015, so both cannot listen on the same node
-        /// and address.
-        /// </summary>
         public const uint InfoServiceInternalTcpPort = 7015;
 
-        public const uint MetadataServiceInternalTcpPort = 7015;
+        public const uint MetadataServiceInternalTcpPort = 7017;
 
         public const uint RecoveryPointsServiceInternalTcpPort = 7016;
     }

@@ -147,11 +147,11 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 		{
 			try
 			{
-				return new NativeO3EFileWrapper(((IO3EFileOpener)this).OpenFileAsReplicationTarget(fullPath), fullPath, true, false, this);
+				return new NativeO3EFileWrapper(((IO3EFileOpener)this).OpenFileAsReplicationSource(fullPath), fullPath, true, false, this);
 			}
 			catch (Exception exception)
 			{
-				_logger.ErrorException(exception, "Failed to open file as replication target at path '{0}'", fullPath);
+				_logger.ErrorException(exception, "Failed to open file as replication source at path '{0}'", fullPath);
 
 				throw;
 			}
@@ -161,11 +161,11 @@ namespace Replay.Common.O3E.Phantom.Implementation.Storage
 		{
 			try
 			{
-				return new NativeO3EFileWrapper(((IO3EFileOpener)this).OpenFileAsReplicationSource(fullPath), fullPath, true, false, this);
+				return new NativeO3EFileWrapper(((IO3EFileOpener)this).OpenFileAsReplicationTarget(fullPath), fullPath, true, false, this);
 			}
 			catch (Exception exception)
 			{
-				_logger.ErrorException(exception, "Failed to open file as replication source at path '{0}'", fullPath);
+				_logger.ErrorException(exception, "Failed to open file as replication target at path '{0}'", fullPath);
 
 				throw;
 			}

@@ -214,6 +214,16 @@ namespace Replay.Common.Contracts.Diagnostics
                 this.ProcessSubitems(reader, targetContext, lazyTypeLoadCallback);
             }
 
+            // An array's items were gathered in a List<T> (see CollectionDeserializationContext),
+            // so they are copied into an array of the expected type here.
+            if (dataContractType.IsArray && targetContext is CollectionDeserializationContext)
+            {
+                var items = (ICollection)targetContext.Instance;
+                var array = Array.CreateInstance(dataContractType.GetElementType(), items.Count);
+                items.CopyTo(array, 0);
+                return array;
+            }
+
             return targetContext != null ? targetContext.Instance : null;
         }
 
@@ -587,7 +597,7 @@ namespace Replay.Common.Contracts.Diagnostics
 
         private static bool IsValueType(Type instanceType)
         {
-            return instanceType == typeof(string) || instanceType.IsEnum || instanceType.IsValueType || instanceType.IsPrimitive || instanceType.IsArray
+            return instanceType == typeof(string) || instanceType.IsEnum || instanceType.IsValueType || instanceType.IsPrimitive || instanceType == typeof(byte[])
                 || instanceType == typeof(DateTime) || instanceType == typeof(DateTimeOffset) || instanceType == typeof(TimeSpan)
                 || instanceType == typeof(Version);
         }
@@ -879,7 +889,7 @@ namespace Replay.Common.Contracts.Diagnostics
             public CollectionDeserializationContext(XmlReader reader, Type dataContractType, CustomXmlSerializer serializer)
                 : base(reader, dataContractType, serializer)
             {
-                this._addMethod = dataContractType.GetMethod("Add");
+                this._addMethod = this.Instance.GetType().GetMethod("Add");
 
                 var enumerable = dataContractType.GetInterfaces().FirstOrDefault(x => x.IsGenericType && x.GetGenericTypeDefinition() == EnumerableGenericTypeDefinition);
                 if (enumerable != null)
@@ -919,6 +929,13 @@ namespace Replay.Common.Contracts.Diagnostics
 
             protected override object CreateObject(XmlReader reader)
             {
+                // An array has no parameterless constructor and no public Add, so its items are
+                // gathered in a List<T> that DeserializeDataContractInternal copies into an array.
+                if (this.DataContractType.IsArray)
+                {
+                    return Activator.CreateInstance(typeof(List<>).MakeGenericType(this.DataContractType.GetElementType()));
+                }
+
                 return this.DataContractType.GetConstructor(new Type[0]).Invoke(new object[0]);
             }
         }

@@ -99,16 +99,16 @@ namespace Replay.Common.Implementation.Authentication
                 return false;
             }
 
-            // The counter advances before the response is checked, so a request with a wrong
-            // response still uses up its counter value.
-            Interlocked.Exchange(ref _nextClientNonceCounter, nonceCounter + 1);
-
             string ourResponse = this.ComputeResponse(nonce, clientNonce, nonceCounter, requestBuffer, payloadStartOffset, payloadLength);
             if (response != ourResponse)
             {
                 _logger.Error("Client sent response '{0}', but it does not match the expected value", response);
                 return false;
             }
+
+            // The counter advances only after the response is checked, so a request with a wrong
+            // response does not use up its counter value.
+            Interlocked.Exchange(ref _nextClientNonceCounter, nonceCounter + 1);
 
             return true;
         }

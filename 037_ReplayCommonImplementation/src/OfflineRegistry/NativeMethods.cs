@@ -76,10 +76,10 @@ namespace Replay.Common.Implementation.OfflineRegistry
             );
 
         [DllImport("offreg.dll", CharSet = CharSet.Unicode)]
-        public static extern uint ORGetKeySecurity(IntPtr Handle, IntPtr SecurityInformation, ref IntPtr pSecurityDescriptor, ref uint lpcbSecurityDescriptor);
+        public static extern uint ORGetKeySecurity(IntPtr Handle, IntPtr SecurityInformation, byte[] pSecurityDescriptor, ref uint lpcbSecurityDescriptor);
 
         [DllImport("offreg.dll", CharSet = CharSet.Unicode)]
-        public static extern uint ORSetKeySecurity(IntPtr Handle, IntPtr SecurityInformation, ref IntPtr pSecurityDescriptor);
+        public static extern uint ORSetKeySecurity(IntPtr Handle, IntPtr SecurityInformation, byte[] pSecurityDescriptor);
 
         [DllImport("offreg.dll", CharSet = CharSet.Unicode)]
         public static extern uint ORGetVirtualFlags(IntPtr Handle, ref uint pdwFlags);

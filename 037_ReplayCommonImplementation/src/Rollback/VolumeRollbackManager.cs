@@ -291,9 +291,6 @@ namespace Replay.Common.Implementation.Rollback
                             _logger.WarnException(ex, "Failed to map persistant storage files, future snapshots may not behave properly");
                             LogMessage("WARNING! There was an error performing post rollback operations.  Please force a base snapshot to repair snapshot functionality.");
                             LogMessage("This will only impact future incrementals and snapshots on this volume.");
-                            // Rethrown despite the comment above, so the outer handler logs the
-                            // remount message and the caller sees the failure.
-                            throw;
                         }
                     }
                 }

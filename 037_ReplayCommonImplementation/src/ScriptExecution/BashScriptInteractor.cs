@@ -64,9 +64,14 @@ namespace Replay.Common.Implementation.ScriptExecution
             {
                 try
                 {
+                    cancellationToken.ThrowIfCancellationRequested();
                     // Output is collected by the status writer into the two builders created
-                    // above.
-                    processRunner.Execute(_scriptExecutionTimeout, false);
+                    // above. Cancelling the token kills the script, which then fails on its exit
+                    // code.
+                    using (cancellationToken.Register(() => processRunner.Kill()))
+                    {
+                        processRunner.Execute(_scriptExecutionTimeout, false);
+                    }
 
                     finalResult = FormatOutput(output, errorOutput, processRunner.ExitCode);
 

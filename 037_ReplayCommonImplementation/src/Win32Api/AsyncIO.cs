@@ -117,7 +117,7 @@ namespace Replay.Common.Implementation.Win32Api
             public int FileDescriptor { get; set; }
             public IntPtr Aio;
             public TaskCompletionSource<object> TaskCompletionSource { get; set; }
-            public GCHandle Handle { get; set; }
+            public GCHandle Handle;
             public NativeIOOp NativeIo { get; set; }
 
             /// <summary>

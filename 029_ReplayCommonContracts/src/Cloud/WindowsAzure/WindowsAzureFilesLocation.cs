@@ -7,8 +7,8 @@ using System.Runtime.Serialization;
 namespace Replay.Common.Contracts.Cloud.WindowsAzure
 {
     /// <summary>
-    /// Equality uses ContainerName, FolderName and CloudAccountId only; StorageAccountName feeds
-    /// the hash but not Equals.
+    /// Equality and the hash use ContainerName, FolderName and CloudAccountId only;
+    /// StorageAccountName takes no part in either.
     /// </summary>
     [Serializable]
     [DataContract(Name = "windowsAzureFilesLocation", Namespace = "http://ralridor.com/management/api/2010/05")]
@@ -75,7 +75,6 @@ namespace Replay.Common.Contracts.Cloud.WindowsAzure
                 // Null and empty hash alike to 0, yet Equals treats null and empty as different.
                 hash = hash * 16777619 ^ (string.IsNullOrEmpty(FolderName) ? 0 : FolderName.GetHashCode());
                 hash = hash * 16777619 ^ (string.IsNullOrEmpty(ContainerName) ? 0 : ContainerName.GetHashCode());
-                hash = hash * 16777619 ^ (string.IsNullOrEmpty(StorageAccountName) ? 0 : StorageAccountName.GetHashCode());
                 return hash;
             }
         }

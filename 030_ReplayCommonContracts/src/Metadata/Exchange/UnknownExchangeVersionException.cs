@@ -6,13 +6,13 @@ namespace Replay.Common.Contracts.Metadata.Exchange
     public class UnknownExchangeVersionException : ReplayException
     {
         /// <summary>
-        /// The message reports the local machine name and the version found, and lists version
-        /// prefixes that are recognised.
+        /// The message reports the version found; the resource text has a placeholder for it
+        /// alone, so the machine name and version prefixes after it are not shown.
         /// </summary>
         public UnknownExchangeVersionException(string version)
             : base(string.Format(MetadataLocalization.Culture,
-                MetadataLocalization.ExchangeServerNotRecognizedVersionExceptionMessage, Environment.MachineName,
-                version, "Version 6.5", "Version 8.", "Version 14."))
+                MetadataLocalization.ExchangeServerNotRecognizedVersionExceptionMessage, version,
+                Environment.MachineName, "Version 6.5", "Version 8.", "Version 14."))
         {
         }
     }

@@ -156,13 +156,12 @@ namespace Replay.Quanevex.Handlers
                     if( askUser ) {
                         Console.Write( "Are you sure you want to proceed? (Y/N) " );
                         // Only "y" or "yes", in any case and with surrounding spaces, proceeds;
-                        // any other answer falls through to cleanup. ReadLine returns null at end
-                        // of input, which would throw here.
-                        proceed = Console.ReadLine().ToLower().Trim();
+                        // any other answer, or end of input, falls through to cleanup.
+                        proceed = Console.ReadLine()?.ToLower().Trim();
                     } else
 						proceed = "yes";
                     if( proceed == "yes" || proceed == "y" ) {
-
+                        try {
                         hardware.RefreshDevices();
                         string physicalVolumeDevice = hardware.GetDeviceForFile( args.TargetPath ).DevicePath;
                         var tevoHeader = ((TevoLibWrapperLinux)GetTevoLibWrapper()).GetTevoHeader(uuid);
@@ -189,7 +188,6 @@ namespace Replay.Quanevex.Handlers
                         volumeInfo.RestoredEpoch     = volumeImageInfo.Header.ReplayInfo.Number;      // restored epoch
                         volumeInfo.Guid              = volumeImageInfo.Header.ReplayInfo.Id;
 
-                        try {
                         using( var manager = new VolumeRollbackManager( _blksnap, dmm, hardware, physicalVolumeDevice, false, false, VolumeRollbackManager.OutputMethod.ToConsole ) ) {
                             _logger.Debug("Is the targeted path already attached? {0}, is the targeted path already mounted? {1}", manager.WasAttached, manager.WasMounted);
                             // Outside the recovery console, a mounted target whose mount point is

@@ -67,9 +67,9 @@ namespace Replay.Common.Contracts.Appliance.Virtual.StorageLocations
         /// </returns>
         public override int GetHashCode()
         {
-            // This starts from object.GetHashCode, which is tied to the instance and not to its
-            // field values.
-            var hashCode = base.GetHashCode();
+            // This starts from a fixed seed, not from object.GetHashCode, so that two instances
+            // with the same field values hash alike.
+            var hashCode = 0;
             // Id is always mixed in, even when it is Guid.Empty.
             hashCode = (hashCode * 397) ^ Id.GetHashCode();
             // A null or empty FriendlyName is left out of the hash.

@@ -247,8 +247,8 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
         }
         
         /// <summary>
-        /// The watchdog report and native teardown also run on the finalizer path; only the
-        /// managed-disposing flag is ignored here.
+        /// The watchdog report and native teardown also run on the finalizer path; a failed
+        /// terminate is reported only when disposing, so the finalizer never throws.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -272,14 +272,18 @@ namespace Replay.Common.O3E.Phantom.Native.FileSystem.WrapperClasses
             }
             if (_nativeApi != IntPtr.Zero)
             {
-                // If terminate fails this throws, and the logger callback stays registered and the
-                // handle stays pinned.
-                VerifyCallResult(NativeMethods.O3ETerminate(_nativeApi), "O3EMain.Terminate");
+                // If terminate fails, the callback is still unregistered and the handle cleared
+                // before this throws, so neither a second Dispose nor the finalizer terminates again.
+                var result = NativeMethods.O3ETerminate(_nativeApi);
                 // The callback is unregistered only after terminate, so log messages written
                 // during shutdown are still delivered.
                 NativeMethods.RegisterLoggerCallback(null);
                 // Clearing the handle makes a second Dispose skip terminate.
                 _nativeApi = IntPtr.Zero;
+                if (disposing)
+                {
+                    VerifyCallResult(result, "O3EMain.Terminate");
+                }
             }
             if (_loggerCallbackPin.IsAllocated)
             {
