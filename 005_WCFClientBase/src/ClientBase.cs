@@ -811,7 +811,7 @@ namespace WCFClientBase
                     InternalCredentials = credentials;
                     client.TransportSettings.Credentials = credentials;
                     result.Dispose();
-                    result = ExecuteAction(client, uri, method);
+                    result = ExecuteAction(client, uri, method, content);
                     retry = (result.StatusCode == HttpStatusCode.Unauthorized);
                 }
 

@@ -5,6 +5,7 @@ using System.Net;
 using System.Threading;
 using Replay.Agent.Contracts.Rollback;
 using Replay.Agent.Contracts.Transfer;
+using Replay.Agent.Implementation.Utilities;
 using Replay.Agent.Management.Rollback;
 using Replay.Common.Contracts.Metadata.Storage;
 using Replay.Common.Contracts.Storage;
@@ -141,6 +142,27 @@ namespace Replay.Tests.AgentJobs
                 finished(null, EventArgs.Empty);
 
                 Assert.Equal(1, relayed);
+            }
+            finally
+            {
+                management.CancelRollback();
+            }
+        }
+
+        /// <summary>
+        /// A rollback refused for want of the backup server's address leaves the agent not busy.
+        /// </summary>
+        [Fact]
+        public void ARollbackWithNoServerAddressLeavesTheAgentNotBusy()
+        {
+            var service = Fake.Of<IRollbackService>(invocation => invocation.Method.Name == "GetRollbackStatus" ? new RollbackStatus() : null);
+            var remount = Fake.Of<IRemountDatabaseService>(invocation => invocation.Method.Name == "GetRemountStatus" ? new MountDismountStatus() : null);
+            var management = new RollbackManagement(null, service, remount, Fake.Of<ITransferService>());
+            try
+            {
+                Assert.Throws<InvalidOperationException>(() => management.StartRollback(new StartRollbackRequest()));
+
+                Assert.False(AgentState.IsBusy);
             }
             finally
             {

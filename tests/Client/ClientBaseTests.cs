@@ -111,6 +111,20 @@ namespace Replay.Tests.Client
             }
         }
 
+        [Fact]
+        public void APostRetriedWithAlternateCredentialsSendsItsContentAgain()
+        {
+            using (var listener = Listen(out var address))
+            {
+                var served = Task.Run(() => new[] { Answer(listener, 401, new Volume()).Result, Answer(listener, 200, new Volume()).Result });
+                var agent = new AgentClient(address) { GetAlternateCredentials = uri => new NetworkCredential("user", "secret") };
+
+                agent.TransferManagement.TransferRecordsHash("s1", "sda1", HttpContent.Create(new byte[] { 1, 2, 3 }, "application/octet-stream")).Dispose();
+
+                Assert.Equal(new byte[] { 1, 2, 3 }, served.Result[1].Content);
+            }
+        }
+
         private static HttpListener Listen(out Uri address)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);

@@ -27,6 +27,7 @@ namespace Replay.Tests.Common
             Assert.Equal(files, sameFiles);
             Assert.Contains(sameFiles, new HashSet<WindowsAzureFilesLocation> { files });
             Assert.Contains(sameStore, new HashSet<VirtualApplianceStorageLocationBase> { store });
+            Assert.NotEqual(new HyperVApplianceStorageLocation { FolderPath = @"D:\A" }, new HyperVApplianceStorageLocation { FolderPath = @"D:\B" });
         }
 
         [Fact]

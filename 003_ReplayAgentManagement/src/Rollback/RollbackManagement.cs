@@ -80,11 +80,11 @@ namespace Replay.Agent.Management.Rollback
                 throw new OperationAlreadyRunningException(errMessage);
             }
 
-            // The agent state is marked before the address is resolved, so a failed lookup throws
-            // with the state still set until CancelRollback clears it.
-            AgentState.StartRollback();
+            // The agent state is marked only once the rollback service has started the rollback,
+            // so a request refused for want of an address, or by the service, leaves it unset.
             AcquireReplayEngineAddress(request);
             _rollbackService.StartRollback(request);
+            AgentState.StartRollback();
         }
 
         public void CancelRollback()

@@ -68,18 +68,34 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 				alignedLength -= _blockSize;
 			}
 			DataChunk[] chunks = BuildReadChunks(alignedOffset, alignedLength);
-			if (chunks.Length == 1)
+			// Every chunk is held until its copy is done, so a read that evicts it meanwhile leaves
+			// its buffer to the last Release.
+			foreach (DataChunk chunk in chunks)
 			{
-				CopyChunkDataToBuffer(buffer, bufferOffset, offset, length, chunks, 0, alignedOffset);
+				chunk.Retain();
 			}
-			else
+			try
 			{
-				// Each chunk writes to its own part of the destination buffer, so chunks can be
-				// filled and copied in parallel.
-				Parallel.For(0, chunks.Length, delegate(int i)
+				if (chunks.Length == 1)
 				{
-					CopyChunkDataToBuffer(buffer, bufferOffset, offset, length, chunks, i, alignedOffset);
-				});
+					CopyChunkDataToBuffer(buffer, bufferOffset, offset, length, chunks, 0, alignedOffset);
+				}
+				else
+				{
+					// Each chunk writes to its own part of the destination buffer, so chunks can be
+					// filled and copied in parallel.
+					Parallel.For(0, chunks.Length, delegate(int i)
+					{
+						CopyChunkDataToBuffer(buffer, bufferOffset, offset, length, chunks, i, alignedOffset);
+					});
+				}
+			}
+			finally
+			{
+				foreach (DataChunk chunk in chunks)
+				{
+					chunk.Release();
+				}
 			}
 			// Always reports the requested length, even when the range was trimmed at the end of
 			// the file.
@@ -119,7 +135,7 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 		private static ILruDictionary<ulong, DataChunk> SetupLruCache(uint readChunkSize, uint maxMemoryUsage)
 		{
 			// Capacity is counted in entries, not bytes: maxMemoryUsage / readChunkSize. Evicted
-			// chunks are disposed so their buffers are released.
+			// chunks are disposed so their buffers are released once no read holds them.
 			return new LruDictionary<ulong, DataChunk>(maxMemoryUsage / readChunkSize, delegate(DataChunk x)
 			{
 				x.Dispose();
@@ -199,12 +215,16 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 		}
 
 		/// <summary>
-		/// One cache entry: it is filled exactly once and owns its data buffer until it is
-		/// disposed.
+		/// One cache entry: it is filled once and owns its data buffer until it is disposed and no
+		/// read holds it.
 		/// </summary>
 		private sealed class DataChunk : IDisposable
 		{
+			private readonly object _usersLock = new object();
+
 			private ITypedBuffer<byte> _dataBuffer;
+
+			private int _users;
 
 			private bool _disposed;
 
@@ -234,13 +254,49 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 				Filled = true;
 			}
 
+			public void Retain()
+			{
+				lock (_usersLock)
+				{
+					_users++;
+				}
+			}
+
+			public void Release()
+			{
+				lock (_usersLock)
+				{
+					_users--;
+					if (_disposed && _users == 0)
+					{
+						ReleaseDataBuffer();
+					}
+				}
+			}
+
 			public void Dispose()
 			{
-				if (!_disposed)
+				lock (_usersLock)
 				{
-					_dataBuffer?.Dispose();
-					_disposed = true;
+					if (!_disposed)
+					{
+						// A chunk still held by a read keeps its buffer until the last Release.
+						_disposed = true;
+						if (_users == 0)
+						{
+							ReleaseDataBuffer();
+						}
+					}
 				}
+			}
+
+			private void ReleaseDataBuffer()
+			{
+				_dataBuffer?.Dispose();
+				// The buffer reference is cleared and the chunk is empty again, so a read that
+				// still holds it fills it anew instead of reading released memory.
+				_dataBuffer = null;
+				Filled = false;
 			}
 		}
 	}

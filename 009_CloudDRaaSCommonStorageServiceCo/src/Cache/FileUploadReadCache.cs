@@ -235,16 +235,32 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 				alignedLength -= _blockSize;
 			}
 			DataChunk[] chunks = BuildReadChunks(alignedOffset, alignedLength);
-			if (chunks.Length == 1)
+			// Every chunk is held until its copy is done, so a read that evicts it meanwhile leaves
+			// its buffer to the last Release.
+			foreach (DataChunk chunk in chunks)
 			{
-				CopyChunkDataToBuffer(buffer, bufferOffset, offset, length, chunks, 0, alignedOffset);
+				chunk.Retain();
 			}
-			else
+			try
 			{
-				Parallel.For(0, chunks.Length, delegate(int i)
+				if (chunks.Length == 1)
 				{
-					CopyChunkDataToBuffer(buffer, bufferOffset, offset, length, chunks, i, alignedOffset);
-				});
+					CopyChunkDataToBuffer(buffer, bufferOffset, offset, length, chunks, 0, alignedOffset);
+				}
+				else
+				{
+					Parallel.For(0, chunks.Length, delegate(int i)
+					{
+						CopyChunkDataToBuffer(buffer, bufferOffset, offset, length, chunks, i, alignedOffset);
+					});
+				}
+			}
+			finally
+			{
+				foreach (DataChunk chunk in chunks)
+				{
+					chunk.Release();
+				}
 			}
 		}
 
@@ -315,7 +331,11 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 
 		private sealed class DataChunk : IDisposable
 		{
+			private readonly object _usersLock = new object();
+
 			private ITypedBuffer<byte> _dataBuffer;
+
+			private int _users;
 
 			private bool _disposed;
 
@@ -343,16 +363,49 @@ namespace Cloud.DRaaS.Common.StorageService.Common.Cache
 				Filled = true;
 			}
 
+			public void Retain()
+			{
+				lock (_usersLock)
+				{
+					_users++;
+				}
+			}
+
+			public void Release()
+			{
+				lock (_usersLock)
+				{
+					_users--;
+					if (_disposed && _users == 0)
+					{
+						ReleaseDataBuffer();
+					}
+				}
+			}
+
 			public void Dispose()
 			{
-				if (!_disposed)
+				lock (_usersLock)
 				{
-					_dataBuffer?.Dispose();
-					// The buffer reference is cleared so a disposed chunk no longer exposes
-					// released memory through DataBuffer.
-					_dataBuffer = null;
-					_disposed = true;
+					if (!_disposed)
+					{
+						// A chunk still held by a read keeps its buffer until the last Release.
+						_disposed = true;
+						if (_users == 0)
+						{
+							ReleaseDataBuffer();
+						}
+					}
 				}
+			}
+
+			private void ReleaseDataBuffer()
+			{
+				_dataBuffer?.Dispose();
+				// The buffer reference is cleared and the chunk is empty again, so a read that
+				// still holds it fills it anew instead of reading released memory.
+				_dataBuffer = null;
+				Filled = false;
 			}
 		}
 	}

@@ -121,11 +121,9 @@ namespace Replay.Common.Containers.Implementation.Buffers
 
         public void Release()
         {
-            // The count is decremented on every call, but the callback fires only on the first
-            // Release.
-            System.Threading.Interlocked.Decrement(ref _refCount);
-
-            if (_releaseCallback != null)
+            // The count is decremented on every call, and the callback fires once, when the last
+            // reference is released.
+            if (System.Threading.Interlocked.Decrement(ref _refCount) <= 0 && _releaseCallback != null)
             {
                 _releaseCallback();
                 _releaseCallback = null;

@@ -270,7 +270,8 @@ namespace Replay.Agent.Implementation.Transfer.SelfBackup
         /// <summary>
         /// Pipeline: one reader fills pooled buffers and queues them; writeTasksCount writers drain
         /// the queue and return buffers to the pool. Metadata is saved only after all writes are
-        /// flushed.
+        /// done, and before they are flushed and the volume is reported finished, so a failed save
+        /// fails the volume and cleans up its snapshot files.
         /// </summary>
         private void DataTransferTask(VolumeTransferContext context,
             VolumeTransferParametersSelfBackup transferParameters, uint maxDataBlockSize, uint writeTasksCount)
@@ -305,8 +306,8 @@ namespace Replay.Agent.Implementation.Transfer.SelfBackup
                 // metadata.
                 context.WaitCompletion(rethrow: true);
 
-                FinalizeWrites(context);
                 SaveAgentMetadata(transferParameters);
+                FinalizeWrites(context);
             }
             catch (AggregateException e)
             {

@@ -96,10 +96,9 @@ namespace Replay.Common.Contracts.Appliance.Virtual.StorageLocations
                 return false;
             }
             // Any one match is enough: the same Id, the same FriendlyName ignoring case, or the
-            // same ToString ignoring case. Two locations whose FriendlyName is null in both
-            // therefore compare equal.
+            // same ToString ignoring case. A FriendlyName that is not set matches no other.
             return other.Id.Equals(Id) ||
-                   string.Equals(other.FriendlyName, FriendlyName, StringComparison.OrdinalIgnoreCase) ||
+                   (FriendlyName != null && string.Equals(other.FriendlyName, FriendlyName, StringComparison.OrdinalIgnoreCase)) ||
                    string.Equals(other.ToString(), ToString(), StringComparison.OrdinalIgnoreCase);
         }
     }

@@ -34,7 +34,7 @@ namespace Replay.ServiceHost.Implementation.Configuration
         #region IConfigurationReader members
 
         /// <summary>
-        /// Returns the configuration element with the specified type and name. If no such element is found a new instance of given type is returned.
+        /// Returns the configuration element with the specified type and name. If no such element is found a new instance of given type is returned, or its default value when it has no public parameterless constructor.
         /// </summary>
         /// <typeparam name="T">The type of setting to be returned.</typeparam>
         /// <param name="name">The name of the configuration element being read.</param>
@@ -44,8 +44,8 @@ namespace Replay.ServiceHost.Implementation.Configuration
             T result;
 
             // A missing setting gives a new T from its public parameterless constructor, not
-            // default(T). A T without one makes Activator throw.
-            return TryReadSetting(name, out result) ? result : Activator.CreateInstance<T>();
+            // default(T). A T without one, such as string, gives default(T).
+            return TryReadSetting(name, out result) ? result : (typeof(T).IsValueType || typeof(T).GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance<T>() : default(T));
         }
 
         /// <summary>

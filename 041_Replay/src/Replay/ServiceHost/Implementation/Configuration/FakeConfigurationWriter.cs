@@ -38,9 +38,9 @@ namespace Replay.ServiceHost.Implementation.Configuration
             T value;
             if (!this.TryReadSetting(name, out value))
             {
-                // A missing setting yields a new instance, so T needs a public parameterless
-                // constructor; string has none and throws here.
-                return Activator.CreateInstance<T>();
+                // A missing setting yields a new instance, or default(T) when T has no public
+                // parameterless constructor, as string has none.
+                return typeof(T).IsValueType || typeof(T).GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance<T>() : default(T);
             }
 
             return value;

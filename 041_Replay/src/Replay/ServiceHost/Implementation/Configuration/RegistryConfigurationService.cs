@@ -415,9 +415,9 @@ namespace Replay.ServiceHost.Implementation.Configuration
 
             if (returnValue == null)
             {
-                // An absent key or entry yields a new instance, so T needs a public parameterless
-                // constructor.
-                return Activator.CreateInstance<T>();
+                // An absent key or entry yields a new instance, or default(T) when T has no public
+                // parameterless constructor, as string has none.
+                return typeof(T).IsValueType || typeof(T).GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance<T>() : default(T);
             }
 
             return (T)returnValue;

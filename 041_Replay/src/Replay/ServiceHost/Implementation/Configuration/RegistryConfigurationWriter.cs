@@ -111,10 +111,9 @@ namespace Replay.ServiceHost.Implementation.Configuration
 
 			if (!foundValue)
 			{
-				// A missing setting yields a new instance, not default(T). T therefore needs a
-				// public parameterless constructor or must be a value type; a string T would throw
-				// here.
-				return Activator.CreateInstance<T>();
+				// A missing setting yields a new instance, not default(T), when T is a value type
+				// or has a public parameterless constructor; otherwise, as for string, default(T).
+				return typeof(T).IsValueType || typeof(T).GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance<T>() : default(T);
 			}
 
 			return value;
@@ -221,11 +220,13 @@ namespace Replay.ServiceHost.Implementation.Configuration
 
 		private void StageDelete(string name)
 		{
-			// OriginalValue is left null here, so this change carries no value to restore it with.
+			// OriginalValue is read as an object, so a failed commit can restore an entry stored
+			// under its own key with its type name. A bare registry value reads back null.
 			var change = new RegistryConfigurationChange
 			{
 				EntryName = name,
-				NewValue = null
+				NewValue = null,
+				OriginalValue = _service.ReadSingleEntry(name, typeof (object))
 			};
 			// This overwrites any staged add for the same name, so the last operation on a name
 			// wins.

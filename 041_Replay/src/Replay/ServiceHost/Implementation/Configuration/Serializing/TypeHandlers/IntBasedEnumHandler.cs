@@ -17,9 +17,8 @@ namespace Replay.ServiceHost.Implementation.Configuration.Serializing.TypeHandle
 			if (type.IsEnum)
 			{
 				var underlyingType = Enum.GetUnderlyingType(type);
-				// Long-based enums are accepted as well, but they are written through
-				// Convert.ToInt32, which throws for values outside the int range.
-				return underlyingType == typeof(int) || underlyingType == typeof(long);
+				// Long-based enums are left to LongBasedEnumHandler, which writes a QWORD.
+				return underlyingType == typeof(int);
 			}
 
 			return false;
