@@ -8,6 +8,10 @@ using Xunit;
 
 namespace Replay.Tests.AgentJobs
 {
+    // Agent domains that run at once all write the log file beside the program, and the lines of
+    // one can be lost to another's, so the test that reads it back runs with no other beside it.
+    [CollectionDefinition(nameof(DiagnosticsServiceTests), DisableParallelization = true)]
+    [Collection(nameof(DiagnosticsServiceTests))]
     public class DiagnosticsServiceTests
     {
         [Fact]
